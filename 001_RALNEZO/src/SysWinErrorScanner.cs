@@ -1,0 +1,28 @@
+using System;
+
+namespace RALNEZO
+{
+    /// <summary>
+    /// Removes error reports from both the machine-wide and per-user report archives.
+    /// </summary>
+    public class SysWinErrorScanner : FileScanner
+    {
+        public SysWinErrorScanner()
+            : base(
+                new ScanPath[] {
+                new ScanPath(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\Microsoft\\Windows\\WER\\ReportArchive",true),
+                new ScanPath(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Windows\\WER\\ReportArchive",true)
+                }, "*")
+        {
+
+        }
+
+        public override int DeleteTargets(int howMany, bool whipeFreeSpace, System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs ea, bool fromDeepClean)
+        {
+            base.DeleteTargets(howMany, whipeFreeSpace, worker, ea, fromDeepClean);
+            // Unlike the memory dump scanner, subfolders are pruned even when no file was deleted.
+            this.DeleteSubFolders();
+            return this.DeletedCount;
+        }
+    }
+}

@@ -1,0 +1,370 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+/// <summary>
+///     Класс диалогового окна "О пограмме"
+/// </summary>
+public sealed class ActivationDialog : Form
+{
+    private readonly IContainer _components1 = null;
+    private Label _contactMsg;
+    private Label _copyrightLabel;
+    private Label _expirationMsg;
+    private Label _trialVersion;
+    private Label _userMac;
+    private Label _userMsg;
+    private Label _macCaption;
+    private Label _durationCaption;
+    private Label _activationCaption;
+    private Label _keyCaption;
+    private Button _xButton;
+    private TextBox _key;
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="ActivationDialog"/> class.
+    /// </summary>
+    public ActivationDialog(MainForm parent)
+    {
+        // InitializeComponent must run first, because every step below writes to the controls it
+        // creates.
+        InitializeComponent();
+        // Without a parent the dialog keeps the designer placeholder texts and the white label
+        // colours.
+        if (parent != null)
+        {
+            StartPosition = FormStartPosition.CenterParent;
+            // Replaces the white foreground set in InitializeComponent with black values and
+            // orange captions.
+            SetLabelForeColor();
+            _macCaption.Text = StringResources.ResourceText383() + WS.DOUBLE_DOT;
+            _durationCaption.Text = StringResources.ResourceText381() + WS.DOUBLE_DOT;
+            _activationCaption.Text = StringResources.ResourceText379() + WS.DOUBLE_DOT;
+            _keyCaption.Text = StringResources.ResourceText382() + WS.DOUBLE_DOT;
+            _userMsg.Text = InitLabelUserItem();
+            var copyRightText = Setup.LabelSetup.LegalCopyright;
+            _copyrightLabel.Text = string.Format(WS.TWO_STRING_FORMAT, copyRightText, StringResources.ResourceText380());
+
+            if (!string.IsNullOrEmpty(Setup.Reviver.GetMacFromRegistry))
+            {
+                _userMac.Text = Setup.Reviver.GetMacFromRegistry;
+            }
+
+            if (!string.IsNullOrEmpty(Setup.Written.Duration))
+            {
+                _expirationMsg.Text = InitStringDuration(Setup.Written.Duration);
+            }
+
+            if (!string.IsNullOrEmpty(Setup.Written.ActivationDate))
+            {
+                var unixTimestamp = Convert.ToDouble(Setup.Written.ActivationDate);
+                var copyrightDate = Setup.Mutual.UnixTimeStampToDateTime(unixTimestamp);
+                _contactMsg.Text = InitStringTime(copyrightDate);
+            }
+
+            if (!string.IsNullOrWhiteSpace(Setup.Reviver.GetKeyFromRegister))
+            {
+                // The label displays the key; the hidden read-only text box gets the same text so
+                // the key can be selected and copied.
+                _key.Text = _trialVersion.Text = Setup.Reviver.GetKeyFromRegister;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Set labels and buttons forecolor
+    /// </summary>
+    private void SetLabelForeColor()
+    {
+        var labelResult = Color.Black;
+        _userMsg.ForeColor = _copyrightLabel.ForeColor = _trialVersion.ForeColor = _contactMsg.ForeColor = _expirationMsg.ForeColor = _userMac.ForeColor = labelResult;
+        labelResult = Color.FromArgb(248, 153, 57);
+        _keyCaption.ForeColor = _activationCaption.ForeColor = _durationCaption.ForeColor = _macCaption.ForeColor = labelResult;
+        _xButton.BackColor = Color.Transparent;
+    }
+
+    private string InitStringDuration(string durationInMonths)
+    {
+        string result;
+        var resultLicenseDuration = string.Empty;
+        string monthValue;
+        string yearValue;
+        int yearCount;
+        int monthCount;
+        // The undefined marker is matched case-insensitively before parsing, because
+        // Convert.ToInt32 would throw FormatException on it.
+        if (string.Equals(durationInMonths, DK.DESC_UNDEFINED_VALUE, StringComparison.InvariantCultureIgnoreCase))
+        {
+            result = StringResources.ResourceText378();
+        }
+        else
+        {
+            var durationDuration = Convert.ToInt32(durationInMonths);
+            // Whole years are shown only when the month count divides evenly by 12: 24 gives 2
+            // with the plural year word, 12 gives 1 with the singular one.
+            yearCount = durationDuration / 12;
+            monthCount = durationDuration % 12;
+            yearValue = yearCount == 1 ? StringResources.ResourceText376() : StringResources.ResourceText377();
+            monthValue = monthCount == 1 ? StringResources.ResourceText374() : StringResources.ResourceText375();
+
+            if (monthCount == 0)
+            {
+                resultLicenseDuration = string.Format(WS.TWO_STRING_INT_FORMAT, yearCount, yearValue);
+            }
+            else
+            {
+                // Otherwise the total month count is shown, not the remainder: 18 gives 18.
+                resultLicenseDuration = string.Format(WS.TWO_STRING_INT_FORMAT, durationDuration, monthValue);
+            }
+
+            result = resultLicenseDuration;
+        }
+
+        return result;
+    }
+
+    private string InitStringTime(DateTime copyrightDate)
+    {
+        // The date is formatted with the culture named by CD.INVARIANT_CULTURE rather than the
+        // thread's current culture.
+        var invar = new CultureInfo(CD.INVARIANT_CULTURE, true);
+        var result = copyrightDate.ToString(DT.DATE_STRING_FORMAT, invar);
+        return result;
+    }
+
+    /// <summary>
+    /// Init label user item
+    /// </summary>
+    private string InitLabelUserItem()
+    {
+        var result = string.Format(WS.VERSION_INFO_FORMAT, Setup.Mutual.VersionString, LicenseState.IsActivated() ? StringResources.ResourceText064() : StringResources.ResourceText065(), Setup.LabelSetup.LabelName);
+
+        return result;
+    }
+
+    /// <summary>
+    /// OK button click event handler
+    /// </summary>
+    private void OnButtonXButtonClick(object sender, EventArgs e)
+    {
+        Close();
+    }
+
+    /// <summary>
+    /// ВInfo form mouse move event handler
+    /// </summary>
+    private void OnFormInfoMouseMove(object sender, MouseEventArgs e)
+    {
+        NativeWindowing.RefreshFormAction(Handle, e.X, e.Y);
+    }
+
+    /// <summary>
+    /// Lable trial vercion unclick
+    /// </summary>
+    private void OnLabelTrialVersionDeactivate(object sender, EventArgs e)
+    {
+        // Runs both on the text box's Leave and on a click on the form, hiding the key again.
+        _key.Visible = false;
+    }
+
+    /// <summary>
+    /// Lable trial vercion click
+    /// </summary>
+    private void OnLabelTrialVersionMouseDown(object sender, MouseEventArgs e)
+    {
+        // The text box sits over the key label on the same row; selecting all lets the whole key
+        // be copied at once.
+        _key.Visible = true;
+        _key.BringToFront();
+        _key.SelectAll();
+    }
+
+    /// <summary>
+    /// Select all TextBox data short cut
+    /// </summary>
+    private void OnTextBoxKeyTrialVersionDoubleClick(object sender, EventArgs e)
+    {
+        _key.SelectAll();
+    }
+
+    /// <summary>
+    /// Clean up any resources being used
+    /// </summary>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && _components1 != null)
+        {
+            _components1.Dispose();
+        }
+
+        base.Dispose(disposing);
+    }
+
+    /// <summary>
+    /// Required method for Designer support
+    /// </summary>
+    private void InitializeComponent()
+    {
+        _userMsg = new Label();
+        _userMac = new Label();
+        _expirationMsg = new Label();
+        _contactMsg = new Label();
+        _trialVersion = new Label();
+        _copyrightLabel = new Label();
+        _macCaption = new Label();
+        _durationCaption = new Label();
+        _activationCaption = new Label();
+        _keyCaption = new Label();
+        _xButton = new Button();
+        _key = new TextBox();
+        SuspendLayout();
+
+        _userMsg.BackColor = Color.Transparent;
+        _userMsg.Font = new Font(WS.ARIAL_FAMILY, 10F);
+        _userMsg.ForeColor = Color.White;
+        _userMsg.Location = new Point(0, 288);
+        _userMsg.Name = DN.LABEL_CONTACT;
+        _userMsg.Size = new Size(550, 23);
+        _userMsg.TabIndex = 6;
+        _userMsg.TextAlign = ContentAlignment.MiddleCenter;
+        _userMac.BackColor = Color.Transparent;
+        _userMac.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        _userMac.ForeColor = Color.White;
+        _userMac.Location = new Point(49, 183);
+        _userMac.Name = DN.LABEL_EXPIRATION;
+        _userMac.Size = new Size(140, 22);
+        _userMac.TabIndex = 7;
+        _userMac.TextAlign = ContentAlignment.MiddleCenter;
+        _expirationMsg.BackColor = Color.Transparent;
+        _expirationMsg.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        _expirationMsg.ForeColor = Color.White;
+        _expirationMsg.Location = new Point(202, 183);
+        _expirationMsg.Name = DN.LABEL_MAC_ADDRESS;
+        _expirationMsg.Size = new Size(140, 22);
+        _expirationMsg.TabIndex = 8;
+        _expirationMsg.TextAlign = ContentAlignment.MiddleCenter;
+        _contactMsg.BackColor = Color.Transparent;
+        _contactMsg.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        _contactMsg.ForeColor = Color.White;
+        _contactMsg.Location = new Point(354, 183);
+        _contactMsg.Name = DN.LABEL_USER;
+        _contactMsg.Size = new Size(140, 22);
+        _contactMsg.TabIndex = 9;
+        _contactMsg.TextAlign = ContentAlignment.MiddleCenter;
+        _trialVersion.BackColor = Color.Transparent;
+        _trialVersion.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        _trialVersion.ForeColor = Color.White;
+        _trialVersion.Location = new Point(125, 249);
+        _trialVersion.Name = DN.LABEL_TRIAL_VERSION;
+        _trialVersion.Size = new Size(290, 22);
+        _trialVersion.TabIndex = 10;
+        _trialVersion.TextAlign = ContentAlignment.MiddleCenter;
+        _trialVersion.MouseDown += OnLabelTrialVersionMouseDown;
+        _copyrightLabel.BackColor = Color.Transparent;
+        _copyrightLabel.Font = new Font(WS.ARIAL_FAMILY, 10f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        _copyrightLabel.ForeColor = Color.White;
+        _copyrightLabel.Location = new Point(0, 311);
+        _copyrightLabel.Name = DN.LABEL_SUPPORT_SITE;
+        _copyrightLabel.Size = new Size(550, 22);
+        _copyrightLabel.TabIndex = 11;
+        _copyrightLabel.Text = ST.SITE_LINK;
+        _copyrightLabel.TextAlign = ContentAlignment.MiddleCenter;
+        _macCaption.AutoEllipsis = true;
+        _macCaption.BackColor = Color.Transparent;
+        _macCaption.Font = new Font(WS.ARIAL_FAMILY, 10, FontStyle.Bold, GraphicsUnit.Point, 0);
+        _macCaption.ForeColor = Color.FromArgb(92, 171, 255);
+        _macCaption.Location = new Point(44, 139);
+        _macCaption.Name = DN.LABEL_HISTORY;
+        _macCaption.Size = new Size(150, 36);
+        _macCaption.TabIndex = 12;
+        _macCaption.Text = DK.REVIEWS_COUNT;
+        _macCaption.TextAlign = ContentAlignment.BottomCenter;
+        _durationCaption.AutoEllipsis = true;
+        _durationCaption.BackColor = Color.Transparent;
+        _durationCaption.Font = new Font(WS.ARIAL_FAMILY, 10f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        _durationCaption.ForeColor = Color.FromArgb(92, 171, 255);
+        _durationCaption.Location = new Point(197, 139);
+        _durationCaption.Name = DN.LABEL_DURATION_INFO;
+        _durationCaption.Size = new Size(150, 36);
+        _durationCaption.TabIndex = 13;
+        _durationCaption.Text = DK.SUBSCRIPTION_INFO;
+        _durationCaption.TextAlign = ContentAlignment.BottomCenter;
+        _activationCaption.AutoEllipsis = true;
+        _activationCaption.BackColor = Color.Transparent;
+        _activationCaption.Font = new Font(WS.ARIAL_FAMILY, 10f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        _activationCaption.ForeColor = Color.FromArgb(92, 171, 255);
+        _activationCaption.Location = new Point(354, 139);
+        _activationCaption.Name = DN.LABEL_DURATION;
+        _activationCaption.Size = new Size(150, 36);
+        _activationCaption.TabIndex = 14;
+        _activationCaption.Text = DK.SET_LIFETIME;
+        _activationCaption.TextAlign = ContentAlignment.BottomCenter;
+        _keyCaption.AutoEllipsis = true;
+        _keyCaption.BackColor = Color.Transparent;
+        _keyCaption.Font = new Font(WS.ARIAL_FAMILY, 10f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        _keyCaption.ForeColor = Color.FromArgb(92, 171, 255);
+        _keyCaption.Location = new Point(125, 224);
+        _keyCaption.Name = DN.LABEL_BUY_UPDATE;
+        _keyCaption.Size = new Size(290, 18);
+        _keyCaption.TabIndex = 15;
+        _keyCaption.Text = DK.SELL_URL;
+        _keyCaption.TextAlign = ContentAlignment.MiddleCenter;
+        _xButton.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+        _xButton.BackColor = Color.Transparent;
+        _xButton.FlatAppearance.BorderSize = 0;
+        _xButton.FlatAppearance.MouseDownBackColor = Color.Transparent;
+        _xButton.FlatAppearance.MouseOverBackColor = Color.Transparent;
+        _xButton.FlatStyle = FlatStyle.Flat;
+        _xButton.Font = new Font(WS.ARIAL_FAMILY, 16f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        _xButton.ForeColor = Color.FromArgb(134, 198, 88);
+        _xButton.Location = new Point(520, -2);
+        _xButton.Name = DN.BUTTON_X_BUTTON;
+        _xButton.Size = new Size(30, 30);
+        _xButton.TabIndex = 18;
+        _xButton.TabStop = false;
+        _xButton.Text = ST.X_BUTTON;
+        _xButton.TextImageRelation = TextImageRelation.TextBeforeImage;
+        _xButton.UseVisualStyleBackColor = false;
+        _xButton.Click += OnButtonXButtonClick;
+        _key.BackColor = Color.FromArgb(114, 178, 226);
+        _key.BorderStyle = BorderStyle.None;
+        _key.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        _key.ForeColor = Color.White;
+        _key.Location = new Point(168, 249);
+        _key.Multiline = true;
+        _key.Name = DN.TEXT_BOX_KEY_TRIAL_VERSION;
+        _key.ReadOnly = true;
+        _key.Size = new Size(200, 22);
+        _key.TabIndex = 19;
+        _key.TextAlign = HorizontalAlignment.Center;
+        _key.Visible = false;
+        _key.DoubleClick += OnTextBoxKeyTrialVersionDoubleClick;
+        _key.Leave += OnLabelTrialVersionDeactivate;
+        AutoScaleDimensions = new SizeF(96F, 96F);
+        AutoScaleMode = AutoScaleMode.Dpi;
+        BackgroundImage = Resources2.ResourceBitmap66();
+        ClientSize = new Size(550, 350);
+        Controls.Add(_key);
+        Controls.Add(_xButton);
+        Controls.Add(_keyCaption);
+        Controls.Add(_activationCaption);
+        Controls.Add(_durationCaption);
+        Controls.Add(_macCaption);
+        Controls.Add(_copyrightLabel);
+        Controls.Add(_trialVersion);
+        Controls.Add(_contactMsg);
+        Controls.Add(_expirationMsg);
+        Controls.Add(_userMac);
+        Controls.Add(_userMsg);
+        FormBorderStyle = FormBorderStyle.None;
+        Name = DN.FORM_ABOUT;
+        ShowIcon = false;
+        ShowInTaskbar = false;
+        Text = CF.APPLICATION_DESCRIPTION;
+        Click += OnLabelTrialVersionDeactivate;
+        ResumeLayout(false);
+        PerformLayout();
+    }
+}

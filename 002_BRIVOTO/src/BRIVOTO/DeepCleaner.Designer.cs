@@ -1,0 +1,354 @@
+namespace BRIVOTO
+{
+    using System;
+    using System.Drawing;
+    using System.Linq;
+    using System.Windows.Forms;
+    using ComponentFactory.Krypton.Toolkit;
+
+    public sealed partial class DeepCleaner : UserControl
+    {
+        private bool AnyOptionChecked()
+        {
+            foreach (Control panel in optionsPanel.Controls
+                .Cast<Control>()
+                .Where(c => c is KryptonPanel))
+            {
+                foreach (Control control in panel.Controls
+                    .Cast<Control>()
+                    .Where(c => c is KryptonCheckBox)
+                    .Where(c => ((KryptonCheckBox) c).Checked))
+                {
+                    anyChecked = true;
+                    break;
+                }
+            }
+
+            return anyChecked;
+        }
+
+        private bool AnyPanelOptionChecked(KryptonWrapLabel e)
+        {
+            GetPanelForLabel(e);
+            foreach (Control control in currentPanel.Controls
+                .Cast<Control>()
+                .Where(c => c is KryptonCheckBox)
+                .Where(c => ((KryptonCheckBox) c).Checked))
+            {
+                anyChecked = true;
+                break;
+            }
+
+            return anyChecked;
+        }
+
+        private void UpdateCheckBoxAppearance(object e, EventArgs x)
+        {
+            KryptonCheckBox checkbox = (KryptonCheckBox) e;
+            if (checkbox == null) return;
+            if (checkbox.Checked == false)
+            {
+                checkbox.Checked = false;
+                checkbox.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+                checkbox.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+                checkbox.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+                checkbox.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            }
+            else
+            {
+                checkbox.Checked = true;
+                checkbox.StateCommon.ShortText.Color1 = Color.Black;
+                checkbox.Images.CheckedNormal = Resources2.ResourceBitmap84();
+                checkbox.Images.CheckedTracking = Resources2.ResourceBitmap84();
+                checkbox.Images.CheckedPressed = Resources2.ResourceBitmap84();
+            }
+
+            UpdateSelectAllState();
+        }
+
+        private void OnSelectAllChanged(object e, EventArgs x)
+        {
+            if (!selectAllCheckBox.Checked)
+            {
+                foreach (Control control in ((Control) optionsPanel).Controls
+                    .Cast<Control>()
+                    .Where(c => c is KryptonCheckBox)
+                    .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
+                    .Where(@t => @t.c is KryptonCheckBox)
+                    .Where(@t => @t.c is KryptonCheckBox)
+                    .Select(@t => @t.c))
+                {
+                    ((KryptonCheckBox) control).CheckedChanged -= OnOptionCheckedChanged;
+                    ((KryptonCheckBox) control).Checked = false;
+                    ((KryptonCheckBox) control).StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+                    ((KryptonCheckBox) control).Images.UncheckedNormal = Resources2.ResourceBitmap89();
+                    ((KryptonCheckBox) control).Images.UncheckedTracking = Resources2.ResourceBitmap89();
+                    ((KryptonCheckBox) control).Images.UncheckedPressed = Resources2.ResourceBitmap89();
+                    if ((KryptonCheckBox) control == riskyOptionCheckBox1
+                        || (KryptonCheckBox) control == riskyOptionCheckBox2
+                        || (KryptonCheckBox) control == riskyOptionCheckBox3
+                        || (KryptonCheckBox) control == riskyOptionCheckBox4
+                        || (KryptonCheckBox) control == riskyOptionCheckBox5
+                        || (KryptonCheckBox) control == riskyOptionCheckBox6
+                        || (KryptonCheckBox) control == riskyOptionCheckBox7
+                        || (KryptonCheckBox) control == riskyOptionCheckBox8
+                        || (KryptonCheckBox) control == riskyOptionCheckBox9
+                        || (KryptonCheckBox) control == riskyOptionCheckBox10
+                        || (KryptonCheckBox) control == riskyOptionCheckBox11
+                        || (KryptonCheckBox) control == riskyOptionCheckBox12
+                        || (KryptonCheckBox) control == riskyOptionCheckBox13
+                        || (KryptonCheckBox) control == riskyOptionCheckBox14
+                        || (KryptonCheckBox) control == riskyOptionCheckBox15
+                        || (KryptonCheckBox) control == riskyOptionCheckBox16
+                        || (KryptonCheckBox) control == riskyOptionCheckBox17
+                        || (KryptonCheckBox) control == riskyOptionCheckBox18
+                        || (KryptonCheckBox) control == riskyOptionCheckBox19)
+                    {
+                        OnOptionCheckedChanged(control, x);
+                    }
+                }
+            }
+            else
+            {
+                foreach (Control control in ((Control) optionsPanel).Controls
+                    .Cast<Control>()
+                    .Where(c => c is KryptonCheckBox)
+                    .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
+                    .Where(@t => @t.c is KryptonCheckBox)
+                    .Where(@t => @t.c is KryptonCheckBox)
+                    .Select(@t => @t.c))
+                {
+                    ((KryptonCheckBox) control).CheckedChanged -= OnOptionCheckedChanged;
+                    ((KryptonCheckBox) control).Checked = true;
+                    ((KryptonCheckBox) control).StateCommon.ShortText.Color1 = Color.Black;
+                    ((KryptonCheckBox) control).Images.CheckedNormal = Resources2.ResourceBitmap84();
+                    ((KryptonCheckBox) control).Images.CheckedTracking = Resources2.ResourceBitmap84();
+                    ((KryptonCheckBox) control).Images.CheckedPressed = Resources2.ResourceBitmap84();
+                    if ((KryptonCheckBox) control == riskyOptionCheckBox1
+                        || (KryptonCheckBox) control == riskyOptionCheckBox2
+                        || (KryptonCheckBox) control == riskyOptionCheckBox3
+                        || (KryptonCheckBox) control == riskyOptionCheckBox4
+                        || (KryptonCheckBox) control == riskyOptionCheckBox5
+                        || (KryptonCheckBox) control == riskyOptionCheckBox6
+                        || (KryptonCheckBox) control == riskyOptionCheckBox7
+                        || (KryptonCheckBox) control == riskyOptionCheckBox8
+                        || (KryptonCheckBox) control == riskyOptionCheckBox9
+                        || (KryptonCheckBox) control == riskyOptionCheckBox10
+                        || (KryptonCheckBox) control == riskyOptionCheckBox11
+                        || (KryptonCheckBox) control == riskyOptionCheckBox12
+                        || (KryptonCheckBox) control == riskyOptionCheckBox13
+                        || (KryptonCheckBox) control == riskyOptionCheckBox14
+                        || (KryptonCheckBox) control == riskyOptionCheckBox15
+                        || (KryptonCheckBox) control == riskyOptionCheckBox16
+                        || (KryptonCheckBox) control == riskyOptionCheckBox17
+                        || (KryptonCheckBox) control == riskyOptionCheckBox18
+                        || (KryptonCheckBox) control == riskyOptionCheckBox19)
+                    {
+                        OnOptionCheckedChanged(control, x);
+                    }
+                }
+            }
+
+            UpdateSelectAllState();
+        }
+
+        private void UpdateSelectAllState()
+        {
+            foreach (Control check in ((Control) optionsPanel).Controls.Cast<Control>().Where(c => c is KryptonCheckBox)
+                .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
+                .Where(@t => @t.c is KryptonCheckBox).Select(@t => (KryptonCheckBox) @t.c))
+            {
+                if (!((KryptonCheckBox) check).Checked)
+                {
+                    selectAllCheckBox.CheckedChanged -= OnSelectAllChanged;
+                    selectAllCheckBox.Checked = false;
+                    selectAllCheckBox.CheckedChanged += OnSelectAllChanged;
+                    break;
+                }
+
+                selectAllCheckBox.CheckedChanged -= OnSelectAllChanged;
+                selectAllCheckBox.Checked = true;
+                selectAllCheckBox.CheckedChanged += OnSelectAllChanged;
+            }
+        }
+
+        private void DisableOptions()
+        {
+            foreach (Control control in ((Control) optionsPanel).Controls.Cast<Control>().Where(c => c is KryptonCheckBox)
+                .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
+                .Where(@t => @t.c is KryptonCheckBox).Select(@t => @t.c))
+            {
+                control.Enabled = false;
+            }
+        }
+
+        private void EnableOptions()
+        {
+            foreach (Control control in ((Control) optionsPanel).Controls.Cast<Control>().Where(c => c is KryptonCheckBox)
+                .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
+                .Where(@t => @t.c is KryptonCheckBox).Select(@t => @t.c))
+            {
+                control.Enabled = true;
+            }
+        }
+
+        public void FocusPanel()
+        {
+            optionsPanel.Focus();
+        }
+
+        private void OnOptionCheckedChanged(object e, EventArgs x)
+        {
+            var checkbox = (KryptonCheckBox) e;
+            if (checkbox == riskyOptionCheckBox1 || checkbox == riskyOptionCheckBox2 || checkbox == riskyOptionCheckBox3 || checkbox == riskyOptionCheckBox4)
+                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText216()}";
+            if (checkbox == riskyOptionCheckBox5)
+                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText220()}";
+            if (checkbox == riskyOptionCheckBox6)
+                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText221()}";
+            if (checkbox == riskyOptionCheckBox7 || checkbox == riskyOptionCheckBox8 || checkbox == riskyOptionCheckBox9)
+                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText118()}";
+            if (checkbox == riskyOptionCheckBox10)
+                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText117()}";
+            if (checkbox == riskyOptionCheckBox11)
+                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText119()}";
+            if (checkbox == riskyOptionCheckBox12)
+                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText122()}";
+            if (checkbox == riskyOptionCheckBox13)
+                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText115()}";
+            if (checkbox == riskyOptionCheckBox14)
+                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText114()}";
+            if (checkbox == riskyOptionCheckBox15)
+                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText121()}";
+            if (checkbox == riskyOptionCheckBox16)
+                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText120()}";
+            if (checkbox == riskyOptionCheckBox17)
+                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText116()}";
+            if (checkbox == riskyOptionCheckBox18 || checkbox == riskyOptionCheckBox19)
+                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText113()}";
+            ConfirmOption(checkbox, warningText);
+        }
+
+        private void ConfirmOption(KryptonCheckBox e, string text)
+        {
+            if (e.Checked)
+            {
+                confirmDialog = new ConfirmDialog(text, GetHost(), true, true);
+                if (confirmDialog.ShowDialog() != DialogResult.No)
+                {
+                    e.CheckedChanged -= OnOptionCheckedChanged;
+                    e.Checked = true;
+                    e.StateCommon.ShortText.Color1 = Color.Black;
+                    e.Images.CheckedNormal = Resources2.ResourceBitmap84();
+                    e.Images.CheckedTracking = Resources2.ResourceBitmap84();
+                    e.Images.CheckedPressed = Resources2.ResourceBitmap84();
+                    e.CheckedChanged += OnOptionCheckedChanged;
+                }
+                else
+                {
+                    e.CheckedChanged -= OnOptionCheckedChanged;
+                    e.Checked = false;
+                    e.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+                    e.Images.CheckedNormal = Resources2.ResourceBitmap89();
+                    e.Images.CheckedTracking = Resources2.ResourceBitmap89();
+                    e.Images.CheckedPressed = Resources2.ResourceBitmap89();
+                    e.CheckedChanged += OnOptionCheckedChanged;
+                }
+            }
+            else
+            {
+                if (e.Checked == false)
+                {
+                    e.CheckedChanged -= OnOptionCheckedChanged;
+                    e.Checked = false;
+                    e.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+                    e.Images.CheckedNormal = Resources2.ResourceBitmap89();
+                    e.Images.CheckedTracking = Resources2.ResourceBitmap89();
+                    e.Images.CheckedPressed = Resources2.ResourceBitmap89();
+                    e.CheckedChanged += OnOptionCheckedChanged;
+                }
+            }
+        }
+
+        private void ResetAllOnMouseDown(object e, MouseEventArgs i)
+        {
+            ResetGroupOneDefaults();
+            ResetGroupTwoDefaults();
+            ResetGroupThreeDefaults();
+            ResetGroupFourDefaults();
+            ResetGroupFiveDefaults();
+            ResetGroupSixDefaults();
+            ResetGroupSevenDefaults();
+            ResetGroupEightDefaults();
+            selectAllCheckBox.CheckedChanged -= OnSelectAllChanged;
+            selectAllCheckBox.Checked = false;
+            selectAllCheckBox.CheckedChanged += OnSelectAllChanged;
+        }
+
+        private void ShowToolTipIfTruncated(object e, EventArgs s)
+        {
+            var label = e as KryptonCheckBox;
+            var labelsetup = new Setup.LabelSetup(Size);
+            var size = TextRenderer.MeasureText(label.Text, label.StateCommon.ShortText.Font);
+            var maxchecklabelwidth = (int) (labelsetup.RelativeX * label.Width);
+            var actualchecklabelwidth = (int) (labelsetup.RelativeX * size.Width);
+            if (actualchecklabelwidth >= maxchecklabelwidth)
+            {
+                var toolTip = new ToolTip();
+                toolTip.AutoPopDelay = 5000;
+                toolTip.InitialDelay = 650;
+                toolTip.ReshowDelay = 500;
+                toolTip.ShowAlways = true;
+                toolTip.SetToolTip(label, label.Text);
+            }
+        }
+
+        private void ScaleLayout(object s, EventArgs e)
+        {
+            var csetup = new Setup.LabelSetup(Size);
+            var rx = csetup.RelativeX;
+            var ry = csetup.RelativeY;
+            optionsPanel.MaximumSize = new Size((int) (rx * 240), (int) (ry * 1940));
+            foreach (Control control in Controls)
+            {
+                var b = control.Name == ""
+                        || control.Name == ""
+                        || control.Name == ""
+                        || control.Name == ""
+                        || control.Name == ""
+                        || control.Name == ""
+                        || control.Name == ""
+                        || control.Name == ""
+                        || control.Name == ""
+                        || control.Name == ""
+                        || control.Name == "";
+                if (b)
+                    continue;
+                control.Location = new Point((int)(rx * control.Location.X), (int)(ry * control.Location.Y));
+                control.Size = new Size((int)(rx * control.Size.Width), (int)(ry * control.Size.Height));
+            }
+
+            GetHost().GetScaleFactor();
+            foreach (Control control in ((Control) optionsPanel).Controls)
+            {
+                control.Location = new Point((int) (rx * control.Location.X), (int) (ry * control.Location.Y));
+                control.Size = new Size((int) (rx * control.Size.Width), (int) (ry * control.Size.Height));
+                foreach(Control c in control.Controls)
+                {
+                    c.Location = new Point((int) (rx * c.Location.X), (int) (ry * c.Location.Y));
+                    c.Size = new Size((int) (rx * c.Size.Width), (int) (ry * c.Size.Height));
+                }
+            }
+
+            infoLabel.Width = (int) (320 * rx);
+            countLabel.Width = (int) (100 * rx);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}

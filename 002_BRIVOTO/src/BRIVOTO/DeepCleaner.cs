@@ -1,0 +1,862 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Drawing;
+using System.IO;
+using System.IO.Compression;
+using System.Windows.Forms;
+using BrightIdeasSoftware;
+using Microsoft.Win32.TaskScheduler;
+using Papirkurv;
+using Setup;
+using DC = ES.DC;
+
+namespace BRIVOTO
+{
+    public sealed partial class DeepCleaner : UserControl
+    {
+        private void ApplyLabelTexts()
+        {
+            headerLabel1.Text = StringResources.ResourceText139();
+            headerLabel2.Text = StringResources.ResourceText138();
+            headerLabel3.Text = StringResources.ResourceText415();
+            headerLabel4.Text = StringResources.ResourceText180();
+            infoLink1.Text = StringResources.ResourceText130();
+            infoLink2.Text = StringResources.ResourceText182();
+            headerLabel5.Text = StringResources.ResourceText134();
+            // The section caption is built from a table format string filled with two resource
+            // texts. The format must use no more than two placeholders.
+            sectionLabel1.Text = string.Format(StringTable.Get(-1082047204), StringResources.ResourceText243(), StringResources.ResourceText157());
+            groupOneOption1.Text = StringResources.ResourceText194();
+            groupOneOption2.Text = StringResources.ResourceText152();
+            groupOneOption3.Text = StringResources.ResourceText142();
+            groupOneOption4.Text = StringResources.ResourceText176();
+            groupOneOption5.Text = StringResources.ResourceText154();
+            groupOneOption6.Text = StringResources.ResourceText159();
+            groupOneOption7.Text = StringResources.ResourceText133();
+            groupOneOption8.Text = StringResources.ResourceText185();
+            sectionLabel2.Text = StringResources.ResourceText203();
+            groupTwoOption1.Text = StringResources.ResourceText393();
+            groupTwoOption2.Text = StringResources.ResourceText181();
+            groupTwoOption3.Text = StringResources.ResourceText174();
+            groupTwoOption4.Text = StringResources.ResourceText195();
+            groupTwoOption5.Text = StringResources.ResourceText169();
+            sectionLabel3.Text = StringResources.ResourceText191();
+            groupThreeOption1.Text = StringResources.ResourceText147();
+            groupThreeOption2.Text = StringResources.ResourceText193();
+            groupThreeOption3.Text = StringResources.ResourceText140();
+            groupThreeOption4.Text = StringResources.ResourceText160();
+            groupThreeOption5.Text = StringResources.ResourceText136();
+            groupThreeOption6.Text = StringResources.ResourceText204();
+            groupThreeOption7.Text = StringResources.ResourceText201();
+            groupThreeOption8.Text = StringResources.ResourceText145();
+            groupThreeOption9.Text = StringResources.ResourceText150();
+            groupThreeOption10.Text = StringResources.ResourceText190();
+            groupThreeOption11.Text = StringResources.ResourceText143();
+            sectionLabel4.Text = StringResources.ResourceText129();
+            groupFourOption1.Text = StringResources.ResourceText202();
+            groupFourOption2.Text = StringResources.ResourceText148();
+            groupFourOption3.Text = StringResources.ResourceText207();
+            groupFourOption4.Text = StringResources.ResourceText153();
+            infoLink3.Text = StringResources.ResourceText135();
+            infoLink4.Text = StringResources.ResourceText196();
+            infoLink5.Text = StringResources.ResourceText130();
+            infoLink6.Text = StringResources.ResourceText137();
+            infoLink7.Text = StringResources.ResourceText179();
+            pageLabel1.Text = StringResources.ResourceText144();
+            pageLabel2.Text = StringResources.ResourceText170();
+            pageLabel3.Text = StringResources.ResourceText131();
+            pageLabel4.Text = StringResources.ResourceText124();
+            pageLabel5.Text = StringResources.ResourceText125();
+            // Both lists share the first two column captions, and only the first list has a third
+            // column.
+            firstListColumn1.Text = secondListColumn1.Text = StringResources.ResourceText168();
+            firstListColumn2.Text = secondListColumn2.Text = StringResources.ResourceText188();
+            firstListColumn3.Text = StringResources.ResourceText172();
+            sectionLabel5.Text = StringResources.ResourceText149();
+            groupFiveOption1.Text = StringResources.ResourceText156();
+            groupFiveOption2.Text = StringResources.ResourceText158();
+            groupFiveOption3.Text = StringResources.ResourceText142();
+            groupFiveOption4.Text = StringResources.ResourceText146();
+            groupFiveOption5.Text = StringResources.ResourceText186();
+            groupFiveOption6.Text = StringResources.ResourceText187();
+            groupFiveOption7.Text = StringResources.ResourceText183();
+            groupFiveOption8.Text = StringResources.ResourceText184();
+            groupFiveOption9.Text = StringResources.ResourceText141();
+            sectionLabel6.Text = StringResources.ResourceText151();
+            // Group six repeats group five's texts except option six, so a change to one group's
+            // option text may also belong in the other.
+            groupSixOption1.Text = StringResources.ResourceText156();
+            groupSixOption2.Text = StringResources.ResourceText158();
+            groupSixOption3.Text = StringResources.ResourceText142();
+            groupSixOption4.Text = StringResources.ResourceText146();
+            groupSixOption5.Text = StringResources.ResourceText186();
+            groupSixOption6.Text = StringResources.ResourceText159();
+            groupSixOption7.Text = StringResources.ResourceText183();
+            groupSixOption8.Text = StringResources.ResourceText184();
+            groupSixOption9.Text = StringResources.ResourceText141();
+            sectionLabel7.Text = StringResources.ResourceText132();
+            groupSevenOption1.Text = StringResources.ResourceText127();
+            groupSevenOption2.Text = StringResources.ResourceText171();
+            groupSevenOption3.Text = StringResources.ResourceText189();
+            groupSevenOption4.Text = StringResources.ResourceText206();
+            sectionLabel8.Text = StringResources.ResourceText197();
+            groupEightOption1.Text = StringResources.ResourceText126();
+            groupEightOption2.Text = StringResources.ResourceText192();
+            groupEightOption3.Text = StringResources.ResourceText200();
+            // List styling is reapplied on every text refresh, so theme fonts and colours follow
+            // each time the labels are relocalized.
+            ApplyListStyles();
+        }
+
+        private void ApplyListStyles()
+        {
+            firstListView.Font = ThemeData.Theme.ListFont;
+            firstListView.ForeColor = ThemeData.Theme.ListForeColor;
+            secondListView.Font = ThemeData.Theme.ListFont;
+            secondListView.ForeColor = ThemeData.Theme.ListForeColor;
+
+            // One HeaderFormatStyle instance is shared by both lists. The hot and pressed colours
+            // set through either list change the same object, so the two headers always look
+            // alike.
+            HeaderFormatStyle style = new HeaderFormatStyle();
+
+            firstListView.HeaderFormatStyle = style;
+            firstListView.HeaderFormatStyle.Hot.BackColor = ThemeData.Theme.HeaderHotBackColor;
+            firstListView.HeaderFormatStyle.Pressed.BackColor = ThemeData.Theme.HeaderPressedBackColor;
+
+            secondListView.HeaderFormatStyle = style;
+            secondListView.HeaderFormatStyle.Hot.BackColor = ThemeData.Theme.HeaderHotBackColor;
+            secondListView.HeaderFormatStyle.Pressed.BackColor = ThemeData.Theme.HeaderPressedBackColor;
+        }
+
+        private MainForm GetHost()
+        {
+            return host;
+        }
+
+        public void SetHost(MainForm value)
+        {
+            host = value;
+        }
+
+        private bool IsContextBlocked()
+        {
+            return contextBlocked;
+        }
+
+        private void SetContextBlocked(bool value)
+        {
+            contextBlocked = value;
+        }
+
+        /// <summary>
+        /// A right press opens the group menu and sets the blocked flag, so repeated right presses
+        /// before the mouse is released open no second menu. A left press is swallowed here so it
+        /// does not reach this control's own OnMouseDown. While blocked, every press falls through
+        /// and is forwarded.
+        /// </summary>
+        private void OnCheckBoxMouseDown(object sender, MouseEventArgs args)
+        {
+            var checkBox = (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)sender;
+
+            bool rightPress = args.Button == MouseButtons.Right && !IsContextBlocked();
+            if (rightPress)
+            {
+                SetContextBlocked(true);
+                bool hasMenu = panelContextMenu != null;
+                if (hasMenu)
+                {
+                    // Cursor.Position is in screen coordinates, so the menu opens at the pointer
+                    // whatever control raised the event. The sender becomes the menu's Caller,
+                    // which the menu handlers read to find the group.
+                    panelContextMenu.Show(sender, Cursor.Position);
+                }
+                else
+                {
+                    panelContextMenu?.Close();
+                }
+            }
+            else
+            {
+                bool leftPress = args.Button == MouseButtons.Left && !IsContextBlocked();
+                if (leftPress)
+                {
+                    return;
+                }
+            }
+            this.OnMouseDown(args);
+        }
+
+        /// <summary>
+        /// Clears the flag set on a right press, so the next press is handled again. This runs on
+        /// every release, whichever button was used.
+        /// </summary>
+        private void OnCheckBoxMouseUp(object sender, MouseEventArgs args)
+        {
+            SetContextBlocked(false);
+            this.OnMouseUp(args);
+        }
+
+        public void ResetView()
+        {
+        }
+
+        /// <summary>
+        /// Presses on this page are passed to the host so the window can be moved through the title
+        /// bar.
+        /// </summary>
+        private void OnHostMouseDown(object sender, MouseEventArgs args)
+        {
+            GetHost().HandleTitleBarPress(args);
+        }
+
+        /// <summary>
+        /// Releases are passed to the host for its window buttons.
+        /// </summary>
+        private void OnHostMouseUp(object sender, MouseEventArgs args)
+        {
+            GetHost().HandleWindowButtons(args);
+        }
+
+        /// <summary>
+        /// The error count and size are shown only when the deep-clean errors file exists.
+        /// Otherwise the dialog gets zero and an empty size.
+        /// </summary>
+        private void ShowCleanDialog()
+        {
+            int errorCount = 0;
+            string size = string.Empty;
+            if (File.Exists(Mutual.DeepCleanErrorsPath))
+            {
+                errorCount = Mutual.DeepCleanerErrorCount;
+                size = Mutual.DeepCleanerSize;
+            }
+
+            var dialog = new CreatePointDialog(errorCount, size, GetHost().Config.NeedsRenewal);
+
+            // The overlay is shown before the modal dialog and is hidden again once the chosen
+            // path is finished.
+            GetHost().ShowOverlay();
+            dialog.ShowDialog(GetHost());
+
+            var choice = dialog.GetChoice();
+            switch (choice)
+            {
+                // Both of these choices lead to the same renewal dialog.
+                case CreatePointDialog.CreatePointChoice.cUpdateSize:
+                case CreatePointDialog.CreatePointChoice.cClose:
+                    var renewalDialog = new RenewalDialog(GetHost().Config.NeedsRenewal);
+                    renewalDialog.SetMainForm(GetHost());
+                    renewalDialog.ShowDialog(GetHost());
+                    GetHost().HideOverlay();
+                    break;
+                // The purchase page is opened first, and the renewal dialog is shown after it on
+                // the same path as closing.
+                case CreatePointDialog.CreatePointChoice.cBuy:
+                    Reviver.OpenReviverUrl(ReviverType.DeepCleaner, GetHost().Config.Buylink);
+
+                    renewalDialog = new RenewalDialog(GetHost().Config.NeedsRenewal);
+                    renewalDialog.SetMainForm(GetHost());
+                    renewalDialog.ShowDialog(GetHost());
+                    GetHost().HideOverlay();
+                    break;
+                case CreatePointDialog.CreatePointChoice.cDoNotDelete:
+                    GetHost().HideOverlay();
+                    break;
+                default:
+                    // An unlisted choice throws before the final HideOverlay is reached.
+                    throw new ArgumentOutOfRangeException();
+            }
+
+            // This runs after every handled choice, so the overlay is hidden even on paths that
+            // already hid it. Calling HideOverlay twice must be harmless.
+            GetHost().HideOverlay();
+        }
+
+        /// <summary>
+        /// The incoming message argument is always replaced. A sender that is none of the listed
+        /// links gets an empty message.
+        /// </summary>
+        private void ShowInfoDialog(object sender, string message)
+        {
+            message = string.Empty;
+
+            bool isSecondInfo = sender == infoLink2 || sender == infoLink6;
+            if (isSecondInfo)
+            {
+                message = string.Format(StringResources.ResourceText217());
+            }
+            else if (sender == infoLink1)
+            {
+                // Both links use the same table format: the first text, a line break passed as an
+                // argument, then a link-specific second text.
+                message = string.Format(StringTable.Get(-1082044947), StringResources.ResourceText094(), Environment.NewLine, StringResources.ResourceText095());
+            }
+            else if (sender == infoLink5)
+            {
+                message = string.Format(StringTable.Get(-1082044947), StringResources.ResourceText094(), Environment.NewLine, StringResources.ResourceText218());
+            }
+
+            // The dialog is kept in a field, so it replaces any earlier reference each time.
+            infoDialog = new InfoDialog(message, GetHost(), true);
+            infoDialog.ShowDialog();
+        }
+
+        /// <summary>
+        /// The host's menu opens anchored at menuButton, whichever control raised the event.
+        /// </summary>
+        private void ShowMenuForLabel(object sender, EventArgs args)
+        {
+            GetHost().ContextMenu.Show(menuButton);
+        }
+
+        /// <summary>
+        /// Sets the hover image on whichever section label raised the event. ApplyPlainIcons
+        /// restores the normal image, so the two must be wired as an enter and leave pair for each
+        /// label.
+        /// </summary>
+        private void ApplyHoverIcons(object sender, EventArgs args)
+        {
+            if (sender == sectionLabel1)
+            {
+                sectionLabel1.Image = Resources2.ResourceBitmap22();
+            }
+
+            if (sender == sectionLabel2)
+            {
+                sectionLabel2.Image = Resources2.ResourceBitmap22();
+            }
+
+            if (sender == sectionLabel3)
+            {
+                sectionLabel3.Image = Resources2.ResourceBitmap22();
+            }
+
+            if (sender == sectionLabel4)
+            {
+                sectionLabel4.Image = Resources2.ResourceBitmap22();
+            }
+
+            if (sender == sectionLabel5)
+            {
+                sectionLabel5.Image = Resources2.ResourceBitmap22();
+            }
+
+            if (sender == sectionLabel6)
+            {
+                sectionLabel6.Image = Resources2.ResourceBitmap22();
+            }
+
+            if (sender == sectionLabel7)
+            {
+                sectionLabel7.Image = Resources2.ResourceBitmap22();
+            }
+
+            if (sender == sectionLabel8)
+            {
+                sectionLabel8.Image = Resources2.ResourceBitmap22();
+            }
+        }
+
+        /// <summary>
+        /// Restores the normal section image that ApplyHoverIcons replaced.
+        /// </summary>
+        private void ApplyPlainIcons(object sender, EventArgs args)
+        {
+            if (sender == sectionLabel1)
+            {
+                sectionLabel1.Image = Resources2.ResourceBitmap23();
+            }
+
+            if (sender == sectionLabel2)
+            {
+                sectionLabel2.Image = Resources2.ResourceBitmap23();
+            }
+
+            if (sender == sectionLabel3)
+            {
+                sectionLabel3.Image = Resources2.ResourceBitmap23();
+            }
+
+            if (sender == sectionLabel4)
+            {
+                sectionLabel4.Image = Resources2.ResourceBitmap23();
+            }
+
+            if (sender == sectionLabel5)
+            {
+                sectionLabel5.Image = Resources2.ResourceBitmap23();
+            }
+
+            if (sender == sectionLabel6)
+            {
+                sectionLabel6.Image = Resources2.ResourceBitmap23();
+            }
+
+            if (sender == sectionLabel7)
+            {
+                sectionLabel7.Image = Resources2.ResourceBitmap23();
+            }
+
+            if (sender == sectionLabel8)
+            {
+                sectionLabel8.Image = Resources2.ResourceBitmap23();
+            }
+        }
+
+        /// <summary>
+        /// Only a right click opens the group menu. The clicked control is passed as the Caller
+        /// that the check, uncheck and reset handlers read.
+        /// </summary>
+        private void ShowMenuOnRightClick(object sender, MouseEventArgs args)
+        {
+            switch (args.Button)
+            {
+                case MouseButtons.Left:
+
+                    break;
+                case MouseButtons.Right:
+                    panelContextMenu.Show(sender);
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Maps a section label to its group panel by comparing the label's Name with table
+        /// strings. If no name matches, selectedPanel is left as it was, so the previously selected
+        /// panel is returned. Before any match it is whatever value the field starts with.
+        /// </summary>
+        private ComponentFactory.Krypton.Toolkit.KryptonPanel GetPanelForLabel(ComponentFactory.Krypton.Toolkit.KryptonWrapLabel label)
+        {
+            bool isGroupOne = label.Name == StringTable.Get(-1082047188);
+            if (isGroupOne)
+            {
+                selectedPanel = groupOnePanel;
+            }
+            else
+            {
+                bool isGroupTwo = label.Name == StringTable.Get(-1082047291);
+                if (isGroupTwo)
+                {
+                    selectedPanel = groupTwoPanel;
+                }
+                else
+                {
+                    bool isGroupThree = label.Name == StringTable.Get(-1082047267);
+                    if (isGroupThree)
+                    {
+                        selectedPanel = groupThreePanel;
+                    }
+                    else
+                    {
+                        bool isGroupFour = label.Name == StringTable.Get(-1082047252);
+                        if (isGroupFour)
+                        {
+                            selectedPanel = groupFourPanel;
+                        }
+                        else
+                        {
+                            bool isGroupFive = label.Name == StringTable.Get(-1082047235);
+                            if (isGroupFive)
+                            {
+                                selectedPanel = groupFivePanel;
+                            }
+                            else
+                            {
+                                bool isGroupSix = label.Name == StringTable.Get(-1082047347);
+                                if (isGroupSix)
+                                {
+                                    selectedPanel = groupSixPanel;
+                                }
+                                else
+                                {
+                                    bool isGroupSeven = label.Name == StringTable.Get(-1082047322);
+                                    if (isGroupSeven)
+                                    {
+                                        selectedPanel = groupSevenPanel;
+                                    }
+                                    else
+                                    {
+                                        bool isGroupEight = label.Name == StringTable.Get(-1082047301);
+                                        if (isGroupEight)
+                                        {
+                                            selectedPanel = groupEightPanel;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+
+            return selectedPanel;
+        }
+
+        private void CheckPanelFromMenu(object sender, EventArgs args)
+        {
+            // The menu handlers act only when the menu was opened from a KryptonWrapLabel. A menu
+            // opened from a check box has a non-label Caller, so the action is ignored.
+            var label = panelContextMenu.Caller as ComponentFactory.Krypton.Toolkit.KryptonWrapLabel;
+            if (label == null)
+            {
+                return;
+            }
+
+            // The return value is not used. GetPanelForLabel stores its result in selectedPanel,
+            // and the next line reads that field.
+            GetPanelForLabel(label);
+            SetPanelCheckStates(selectedPanel, true);
+        }
+
+        /// <summary>
+        /// Sets every KryptonCheckBox placed directly on the panel to the given state. It restyles
+        /// each one: checked boxes get black text and the checked images, unchecked ones get grey
+        /// text (150, 150, 150) and the unchecked images. Controls nested inside child containers
+        /// are not visited, and the exact type test skips subclasses of KryptonCheckBox.
+        /// </summary>
+        private void SetPanelCheckStates(ComponentFactory.Krypton.Toolkit.KryptonPanel panel, bool check)
+        {
+            foreach (Control control in panel.Controls)
+            {
+                bool isCheckBox = control.GetType() == typeof(ComponentFactory.Krypton.Toolkit.KryptonCheckBox);
+                if (isCheckBox)
+                {
+                    // Only boxes whose state actually differs are touched, so a box already in the
+                    // target state keeps its current colour and images and its handler stays
+                    // attached.
+                    bool mustCheck = !((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Checked && check;
+                    if (mustCheck)
+                    {
+                        ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).CheckedChanged -= OnOptionCheckedChanged;
+                        ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Checked = true;
+                        ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).StateCommon.ShortText.Color1 = Color.Black;
+                        ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.CheckedNormal = Resources2.ResourceBitmap84();
+                        ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.CheckedTracking = Resources2.ResourceBitmap84();
+                        ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.CheckedPressed = Resources2.ResourceBitmap84();
+
+                        // For the boxes in this list the handler is still run, once and directly,
+                        // with null event args. Any change to OnOptionCheckedChanged must accept a
+                        // null args value.
+                        bool isSpecial = (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupOneOption8 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption8 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption8 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupTwoOption5 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption1 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption3 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupOneOption7 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption7 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption7 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption7 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption8 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption9 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption10 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption11 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption2 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption4 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption6 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption9 || 
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption9;
+                        if (isSpecial)
+                        {
+                            OnOptionCheckedChanged((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control, null);
+                        }
+                    }
+                    else
+                    {
+                        // This branch is reached both when check is true and the box is already
+                        // checked, and when check is false. Only a checked box with check false is
+                        // changed here.
+                        bool mustUncheck = ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Checked && !check;
+                        if (mustUncheck)
+                        {
+                            ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).CheckedChanged -= OnOptionCheckedChanged;
+                            ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Checked = false;
+                            ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+                            ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.UncheckedNormal = Resources2.ResourceBitmap89();
+                            ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.UncheckedTracking = Resources2.ResourceBitmap89();
+                            ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.UncheckedPressed = Resources2.ResourceBitmap89();
+                            // This list must match the list in the checking branch, so the same
+                            // boxes get the direct handler call whichever way the group is
+                            // switched.
+                            bool isSpecial = (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupOneOption8 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption8 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption8 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupTwoOption5 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption1 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption3 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupOneOption7 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption7 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption7 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption7 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption8 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption9 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption10 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption11 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption2 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption4 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption6 ||
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption9 || 
+                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption9;
+                            if (isSpecial)
+                            {
+                                OnOptionCheckedChanged((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control, null);
+                            }
+                        }
+                    }
+                }
+            }
+
+            // Runs once after the whole panel is processed, not once per box. It also runs when no
+            // box changed.
+            RefreshSelection();
+        }
+
+        private void UncheckPanelFromMenu(object sender, EventArgs args)
+        {
+            // Clears every option in the group whose section label opened the menu.
+            var label = panelContextMenu.Caller as ComponentFactory.Krypton.Toolkit.KryptonWrapLabel;
+            if (label == null)
+            {
+                return;
+            }
+
+            GetPanelForLabel(label);
+            SetPanelCheckStates(selectedPanel, false);
+        }
+
+        private void ApplyPanelDefaultsFromMenu(object sender, EventArgs args)
+        {
+            // Restores the defaults of the group whose section label opened the menu.
+            var label = panelContextMenu.Caller as ComponentFactory.Krypton.Toolkit.KryptonWrapLabel;
+            if (label == null)
+            {
+                return;
+            }
+
+            GetPanelForLabel(label);
+            DispatchPanelReset(selectedPanel);
+        }
+
+        /// <summary>
+        /// Calls the reset for the given group once for every check box on that panel, so a group
+        /// of eight boxes is reset eight times. A panel with no check boxes is not reset at all,
+        /// and a panel outside the eight groups does nothing.
+        /// </summary>
+        private void DispatchPanelReset(ComponentFactory.Krypton.Toolkit.KryptonPanel panel)
+        {
+            foreach (Control control in panel.Controls)
+            {
+                bool isCheckBox = control.GetType() == typeof(ComponentFactory.Krypton.Toolkit.KryptonCheckBox);
+                if (isCheckBox)
+                {
+                    bool isGroupOne = panel == groupOnePanel;
+                    if (isGroupOne)
+                    {
+                        ResetGroupOneDefaults();
+                    }
+                    else
+                    {
+                        bool isGroupTwo = panel == groupTwoPanel;
+                        if (isGroupTwo)
+                        {
+                            ResetGroupTwoDefaults();
+                        }
+                        else
+                        {
+                            bool isGroupThree = panel == groupThreePanel;
+                            if (isGroupThree)
+                            {
+                                ResetGroupThreeDefaults();
+                            }
+                            else
+                            {
+                                bool isGroupFour = panel == groupFourPanel;
+                                if (isGroupFour)
+                                {
+                                    ResetGroupFourDefaults();
+                                }
+                                else
+                                {
+                                    bool isGroupFive = panel == groupFivePanel;
+                                    if (isGroupFive)
+                                    {
+                                        ResetGroupFiveDefaults();
+                                    }
+                                    else
+                                    {
+                                        bool isGroupSix = panel == groupSixPanel;
+                                        if (isGroupSix)
+                                        {
+                                            ResetGroupSixDefaults();
+                                        }
+                                        else
+                                        {
+                                            bool isGroupSeven = panel == groupSevenPanel;
+                                            if (isGroupSeven)
+                                            {
+                                                ResetGroupSevenDefaults();
+                                            }
+                                            else
+                                            {
+                                                bool isGroupEight = panel == groupEightPanel;
+                                                if (isGroupEight)
+                                                {
+                                                    ResetGroupEightDefaults();
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Restores the group's default selection: options one to six are on, seven and eight are
+        /// off. Checked is set with the handler still attached, so any subscribed
+        /// OnOptionCheckedChanged runs for each box whose state changes.
+        /// </summary>
+        private void ResetGroupOneDefaults()
+        {
+            groupOneOption1.Checked = true;
+            groupOneOption2.Checked = true;
+            groupOneOption3.Checked = true;
+            groupOneOption4.Checked = true;
+            groupOneOption5.Checked = true;
+            groupOneOption6.Checked = true;
+            groupOneOption7.Checked = false;
+            groupOneOption8.Checked = false;
+            // The options reset to off are given the grey text and unchecked images explicitly, so
+            // they look the same as boxes cleared through the group menu.
+            groupOneOption7.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupOneOption7.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupOneOption7.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupOneOption7.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupOneOption8.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupOneOption8.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupOneOption8.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupOneOption8.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+        }
+
+        /// <summary>
+        /// Default: the first four options are on and the fifth is off and greyed.
+        /// </summary>
+        private void ResetGroupTwoDefaults()
+        {
+            groupTwoOption1.Checked = true;
+            groupTwoOption2.Checked = true;
+            groupTwoOption3.Checked = true;
+            groupTwoOption4.Checked = true;
+            groupTwoOption5.Checked = false;
+            groupTwoOption5.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupTwoOption5.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupTwoOption5.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupTwoOption5.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+        }
+
+        /// <summary>
+        /// Default: options one to six are on and seven to eleven are off. The off options get the
+        /// grey unchecked styling.
+        /// </summary>
+        private void ResetGroupThreeDefaults()
+        {
+            groupThreeOption1.Checked = true;
+            groupThreeOption2.Checked = true;
+            groupThreeOption3.Checked = true;
+            groupThreeOption4.Checked = true;
+            groupThreeOption5.Checked = true;
+            groupThreeOption6.Checked = true;
+            groupThreeOption7.Checked = false;
+            groupThreeOption8.Checked = false;
+            groupThreeOption9.Checked = false;
+            groupThreeOption10.Checked = false;
+            groupThreeOption11.Checked = false;
+            groupThreeOption7.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupThreeOption7.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupThreeOption7.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupThreeOption7.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupThreeOption8.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupThreeOption8.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupThreeOption8.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupThreeOption8.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupThreeOption9.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupThreeOption9.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupThreeOption9.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupThreeOption9.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupThreeOption10.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupThreeOption10.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupThreeOption10.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupThreeOption10.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupThreeOption11.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupThreeOption11.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupThreeOption11.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupThreeOption11.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+        }
+
+        /// <summary>
+        /// Every option in this group defaults to off, and all four get the grey unchecked styling.
+        /// </summary>
+        private void ResetGroupFourDefaults()
+        {
+            groupFourOption1.Checked = false;
+            groupFourOption2.Checked = false;
+            groupFourOption3.Checked = false;
+            groupFourOption4.Checked = false;
+            groupFourOption1.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupFourOption1.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupFourOption1.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupFourOption1.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupFourOption2.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupFourOption2.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupFourOption2.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupFourOption2.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupFourOption3.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupFourOption3.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupFourOption3.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupFourOption3.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupFourOption4.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupFourOption4.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupFourOption4.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupFourOption4.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+        }
+
+        /// <summary>
+        /// Default: options one to five are on and six to nine are off. The off options get the
+        /// grey unchecked styling.
+        /// </summary>
+        private void ResetGroupFiveDefaults()
+        {
+            groupFiveOption1.Checked = true;
+            groupFiveOption2.Checked = true;
+            groupFiveOption3.Checked = true;
+            groupFiveOption4.Checked = true;
+            groupFiveOption5.Checked = true;
+            groupFiveOption6.Checked = false;
+            groupFiveOption7.Checked = false;
+            groupFiveOption8.Checked = false;
+            groupFiveOption9.Checked = false;
+            groupFiveOption6.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupFiveOption6.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupFiveOption6.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupFiveOption6.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupFiveOption7.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupFiveOption7.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupFiveOption7.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupFiveOption7.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupFiveOption8.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupFiveOption8.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupFiveOption8.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupFiveOption8.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupFiveOption9.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupFiveOption9.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupFiveOption9.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupFiveOption9.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using System.Drawing;
+
+/// <summary>
+/// All 24 images are converted when the instance is constructed. The Secondary fields are separate
+/// copies of the same resources, so disposing one image leaves its counterpart usable.
+/// </summary>
+public sealed class BannerImageSet
+{
+    public readonly Image PrimaryIcon01 = ToPremultipliedImage(Resources2.ResourceBitmap01());
+
+    public readonly Image PrimaryIcon02 = ToPremultipliedImage(Resources2.ResourceBitmap02());
+
+    public readonly Image PrimaryIcon03 = ToPremultipliedImage(Resources2.ResourceBitmap03());
+
+    public readonly Image PrimaryIcon04 = ToPremultipliedImage(Resources2.ResourceBitmap04());
+
+    public readonly Image PrimaryIcon05 = ToPremultipliedImage(Resources2.ResourceBitmap05());
+
+    public readonly Image PrimaryIcon06 = ToPremultipliedImage(Resources2.ResourceBitmap07());
+
+    public readonly Image PrimaryIcon07 = ToPremultipliedImage(Resources2.ResourceBitmap08());
+
+    public readonly Image PrimaryIcon08 = ToPremultipliedImage(Resources2.ResourceBitmap06());
+
+    public readonly Image PrimaryIcon09 = ToPremultipliedImage(Resources2.ResourceBitmap09());
+
+    public readonly Image PrimaryIcon10 = ToPremultipliedImage(Resources2.ResourceBitmap10());
+
+    public readonly Image PrimaryIcon11 = ToPremultipliedImage(Resources2.ResourceBitmap11());
+
+    public readonly Image PrimaryIcon12 = ToPremultipliedImage(Resources2.ResourceBitmap12());
+
+    public readonly Image SecondaryIcon01 = ToPremultipliedImage(Resources2.ResourceBitmap01());
+
+    public readonly Image SecondaryIcon02 = ToPremultipliedImage(Resources2.ResourceBitmap02());
+
+    public readonly Image SecondaryIcon03 = ToPremultipliedImage(Resources2.ResourceBitmap03());
+
+    public readonly Image SecondaryIcon04 = ToPremultipliedImage(Resources2.ResourceBitmap04());
+
+    public readonly Image SecondaryIcon05 = ToPremultipliedImage(Resources2.ResourceBitmap05());
+
+    public readonly Image SecondaryIcon06 = ToPremultipliedImage(Resources2.ResourceBitmap07());
+
+    public readonly Image SecondaryIcon07 = ToPremultipliedImage(Resources2.ResourceBitmap08());
+
+    public readonly Image SecondaryIcon08 = ToPremultipliedImage(Resources2.ResourceBitmap06());
+
+    public readonly Image SecondaryIcon09 = ToPremultipliedImage(Resources2.ResourceBitmap09());
+
+    public readonly Image SecondaryIcon10 = ToPremultipliedImage(Resources2.ResourceBitmap10());
+
+    public readonly Image SecondaryIcon11 = ToPremultipliedImage(Resources2.ResourceBitmap11());
+
+    public readonly Image SecondaryIcon12 = ToPremultipliedImage(Resources2.ResourceBitmap12());
+
+    public BannerImageSet()
+    {
+    }
+
+    /// <summary>
+    /// The image is redrawn into 32bpp premultiplied ARGB, which GDI+ can blend without converting
+    /// pixels on each draw.
+    /// </summary>
+    private static Image ToPremultipliedImage(Image source)
+    {
+        Image result = null;
+        using (var bitmap = new Bitmap(source.Width, source.Height,
+            System.Drawing.Imaging.PixelFormat.Format32bppPArgb))
+        {
+            // Copying the resolution keeps the image's physical size the same as the source when
+            // it is drawn without an explicit size.
+            bitmap.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+            using (var graphics = Graphics.FromImage(bitmap))
+            {
+                // The source and target rectangles are both the full bitmap in pixels, so pixels
+                // map one to one with no scaling.
+                graphics.DrawImage(source, new Rectangle(new Point(0, 0), bitmap.Size),
+                    new Rectangle(new Point(0, 0), bitmap.Size), GraphicsUnit.Pixel);
+            }
+            // The clone must be taken before the using block disposes the bitmap; returning the
+            // bitmap itself would hand back a disposed image.
+            result = bitmap.Clone() as Image;
+        }
+        return result;
+    }
+}

@@ -1,0 +1,883 @@
+using RALNEZO;
+using Papirkurv;
+using Setup;
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Media;
+using System.Windows.Forms;
+
+public sealed partial class CleanerPanel : UserControl {
+    /// <summary>
+    /// Builds and encrypts three tables: per-category counts with their thresholds, one row per
+    /// found file, and one row per found cookie. The out totals are the counts after licence
+    /// adjustment, except the cookie total, which is never adjusted.
+    /// </summary>
+    private void ExportScanResults(out int recycleCount, out int tempCount, out int systemCount, out int cookieCount) {
+        recycleCount = 0;
+        tempCount = 0;
+        systemCount = 0;
+        cookieCount = 0;
+        // Summary table holding a single row: a timestamp, one count column per category, then one
+        // "retained" column and one "limit" column per category.
+        var dataTable4 = new DataTable(StringTable.cha(-1082053931));
+        dataTable4.Columns.Add(StringTable.cha(-1082053910), typeof(DateTime));
+        dataTable4.Columns.Add(StringTable.cha(-1082053898), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082054015), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082053994), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082053974), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082053959), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082054068), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082054051), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082054030), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082054137), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082054119), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046064), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046042), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046022), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046131), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046105), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046087), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046195), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046175), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046151), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046250), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046226), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046212), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046320), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046293), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046275), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046377), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046357), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046337), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046441), typeof(int));
+        dataTable4.Columns.Add(StringTable.cha(-1082046420), typeof(int));
+        var dataRow = dataTable4.NewRow();
+        dataRow[StringTable.cha(-1082053910)] = DateTime.Now;
+        var num = 0;
+        var num2 = 0;
+        // When a scanner is null, its category counts as 0 and the call is skipped. num and num2
+        // then stay 0 and are still written and stored.
+        recycleCount += recycleBinScanner == null ? 0 : ComputeCleanableCount(recycleBinScanner.Count, out num, out num2, ScanKind.RecycleBin);
+        dataRow[StringTable.cha(-1082053898)] = recycleCount;
+        dataRow[StringTable.cha(-1082046064)] = num;
+        dataRow[StringTable.cha(-1082046226)] = num2;
+        // Storing retained and limit through MainForm is what lets the next scan's
+        // ComputeCleanableCount compare new counts against this scan's baseline. The order
+        // matters: compute first, then store.
+        MainForm.SetItemCount01(num);
+        MainForm.SetItemCount11(num2);
+        var num3 = 0;
+        var num4 = 0;
+        var num5 = sysTempScanner == null ? 0 : ComputeCleanableCount(sysTempScanner.Count, out num3, out num4, ScanKind.IEWindowsTemp);
+        tempCount += num5;
+        dataRow[StringTable.cha(-1082054015)] = num5;
+        dataRow[StringTable.cha(-1082046042)] = num3;
+        dataRow[StringTable.cha(-1082046212)] = num4;
+        MainForm.SetItemCount02(num3);
+        MainForm.SetItemCount12(num4);
+        var num6 = 0;
+        var num7 = 0;
+        var num8 = ieTempFileScanner == null ? 0 : ComputeCleanableCount(ieTempFileScanner.Count, out num6, out num7, ScanKind.WindowsTemp);
+        tempCount += num8;
+        dataRow[StringTable.cha(-1082053994)] = num8;
+        dataRow[StringTable.cha(-1082046022)] = num6;
+        dataRow[StringTable.cha(-1082046320)] = num7;
+        MainForm.SetItemCount03(num6);
+        MainForm.SetItemCount13(num7);
+        var num9 = 0;
+        var num10 = 0;
+        var num11 = act == null ? 0 : ComputeCleanableCount(act.Count, out num9, out num10, ScanKind.WindowsLogFile);
+        systemCount += num11;
+        dataRow[StringTable.cha(-1082053974)] = num11;
+        dataRow[StringTable.cha(-1082046131)] = num9;
+        dataRow[StringTable.cha(-1082046293)] = num10;
+        MainForm.SetItemCount04(num9);
+        MainForm.SetItemCount14(num10);
+        var num12 = 0;
+        var num13 = 0;
+        var num14 = memoryDumpScanner == null ? 0 : ComputeCleanableCount(memoryDumpScanner.Count, out num12, out num13, ScanKind.MemoryDumpFile);
+        systemCount += num14;
+        dataRow[StringTable.cha(-1082053959)] = num14;
+        dataRow[StringTable.cha(-1082046105)] = num12;
+        dataRow[StringTable.cha(-1082046275)] = num13;
+        MainForm.SetItemCount05(num12);
+        MainForm.SetItemCount15(num13);
+        var num15 = 0;
+        var num16 = 0;
+        var num17 = thumbCacheScanner == null ? 0 : ComputeCleanableCount(thumbCacheScanner.Count, out num15, out num16, ScanKind.ThumbCache);
+        systemCount += num17;
+        dataRow[StringTable.cha(-1082054068)] = num17;
+        dataRow[StringTable.cha(-1082046087)] = num15;
+        dataRow[StringTable.cha(-1082046377)] = num16;
+        MainForm.SetItemCount06(num15);
+        MainForm.SetItemCount16(num16);
+        var num18 = 0;
+        var num19 = 0;
+        var num20 = searchIndexScanner == null ? 0 : ComputeCleanableCount(searchIndexScanner.Count, out num18, out num19, ScanKind.WindowsSearch);
+        systemCount += num20;
+        dataRow[StringTable.cha(-1082054051)] = num20;
+        dataRow[StringTable.cha(-1082046195)] = num18;
+        dataRow[StringTable.cha(-1082046357)] = num19;
+        MainForm.SetItemCount07(num18);
+        MainForm.SetItemCount17(num19);
+        var num21 = 0;
+        var num22 = 0;
+        // Cookie counts bypass ComputeCleanableCount, so the shown value is the raw scanner count
+        // in every licence state.
+        var num23 = chromeCookieScanner == null ? 0 : chromeCookieScanner.Count;
+        cookieCount += num23;
+        dataRow[StringTable.cha(-1082054030)] = num23;
+        // Cookie retained and limit are always 0 here, so every export resets their stored
+        // thresholds to zero.
+        dataRow[StringTable.cha(-1082046175)] = num21;
+        dataRow[StringTable.cha(-1082046337)] = num22;
+        MainForm.SetItemCount08(num21);
+        MainForm.SetItemCount20(num22);
+        var num24 = 0;
+        var num25 = 0;
+        var num26 = firefoxCookieScanner == null ? 0 : firefoxCookieScanner.Count;
+        cookieCount += num26;
+        dataRow[StringTable.cha(-1082054137)] = num26;
+        dataRow[StringTable.cha(-1082046151)] = num24;
+        dataRow[StringTable.cha(-1082046441)] = num25;
+        MainForm.SetItemCount09(num24);
+        MainForm.SetItemCount21(num25);
+        var num27 = 0;
+        var num28 = 0;
+        var num29 = edgeCookieScanner == null ? 0 : edgeCookieScanner.Count;
+        cookieCount += num29;
+        dataRow[StringTable.cha(-1082054119)] = num29;
+        dataRow[StringTable.cha(-1082046250)] = num27;
+        dataRow[StringTable.cha(-1082046420)] = num28;
+        MainForm.SetItemCount10(num27);
+        MainForm.SetItemCount22(num28);
+        // The row must be added before encryption or the file would hold only the schema.
+        dataTable4.Rows.Add(dataRow);
+        Mutual.EncryptFile(dataTable4, Mutual.XmlFileErrorsPath);
+        dataTable4 = new DataTable(StringTable.cha(-1082054094));
+        dataTable4.Columns.Add(StringTable.cha(-1082045481));
+        dataTable4.Columns.Add(StringTable.cha(-1082045500));
+        dataTable4.Columns.Add(StringTable.cha(-1082053177), typeof(long));
+        // Each item is added on its own inside a try, so one failing item is logged to the console
+        // and skipped without stopping the export.
+        if (recycleBinScanner != null) {
+            foreach (FileItem fileItem in recycleBinScanner.Items) {
+                try {
+                    dataRow = dataTable4.NewRow();
+                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045471);
+                    dataRow[StringTable.cha(-1082045500)] = fileItem.Description;
+                    // Every row found is written, not the licence-reduced count shown to the user.
+                    dataRow[StringTable.cha(-1082053177)] = Convert.ToInt64((long)fileItem.Size);
+                    dataTable4.Rows.Add(dataRow);
+                } catch (Exception ex) {
+                    Console.WriteLine(ex.Message);
+                }
+            }
+        }
+        if (sysTempScanner != null) {
+            foreach (IItem item in sysTempScanner.Items) {
+                try {
+                    dataRow = dataTable4.NewRow();
+                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045453);
+                    dataRow[StringTable.cha(-1082045500)] = item.Description;
+                    dataRow[StringTable.cha(-1082053177)] = item.Size.SizeInBytes;
+                    dataTable4.Rows.Add(dataRow);
+                } catch (Exception ex2) {
+                    Console.WriteLine(ex2.Message);
+                }
+            }
+        }
+        if (ieTempFileScanner != null) {
+            foreach (IItem item2 in ieTempFileScanner.Items) {
+                try {
+                    dataRow = dataTable4.NewRow();
+                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045565);
+                    dataRow[StringTable.cha(-1082045500)] = item2.Description;
+                    dataRow[StringTable.cha(-1082053177)] = item2.Size.SizeInBytes;
+                    dataTable4.Rows.Add(dataRow);
+                } catch (Exception ex3) {
+                    Console.WriteLine(ex3.Message);
+                }
+            }
+        }
+        if (act != null) {
+            foreach (IItem item3 in act.Items) {
+                try {
+                    dataRow = dataTable4.NewRow();
+                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045546);
+                    dataRow[StringTable.cha(-1082045500)] = item3.Description;
+                    dataRow[StringTable.cha(-1082053177)] = item3.Size.SizeInBytes;
+                    dataTable4.Rows.Add(dataRow);
+                } catch (Exception ex4) {
+                    Console.WriteLine(ex4.Message);
+                }
+            }
+        }
+        if (memoryDumpScanner != null) {
+            foreach (IItem item4 in memoryDumpScanner.Items) {
+                try {
+                    dataRow = dataTable4.NewRow();
+                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045532);
+                    dataRow[StringTable.cha(-1082045500)] = item4.Description;
+                    dataRow[StringTable.cha(-1082053177)] = item4.Size.SizeInBytes;
+                    dataTable4.Rows.Add(dataRow);
+                } catch (Exception ex5) {
+                    Console.WriteLine(ex5.Message);
+                }
+            }
+        }
+        if (thumbCacheScanner != null) {
+            foreach (IItem item5 in thumbCacheScanner.Items) {
+                try {
+                    dataRow = dataTable4.NewRow();
+                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045510);
+                    dataRow[StringTable.cha(-1082045500)] = item5.Description;
+                    dataRow[StringTable.cha(-1082053177)] = item5.Size.SizeInBytes;
+                    dataTable4.Rows.Add(dataRow);
+                } catch (Exception ex6) {
+                    Console.WriteLine(ex6.Message);
+                }
+            }
+        }
+        if (searchIndexScanner != null) {
+            foreach (IItem item6 in searchIndexScanner.Items) {
+                try {
+                    dataRow = dataTable4.NewRow();
+                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045622);
+                    dataRow[StringTable.cha(-1082045500)] = item6.Description;
+                    dataRow[StringTable.cha(-1082053177)] = item6.Size.SizeInBytes;
+                    dataTable4.Rows.Add(dataRow);
+                } catch (Exception ex7) {
+                    Console.WriteLine(ex7.Message);
+                }
+            }
+        }
+        // Written even when every scanner is null, so the file is replaced by an empty table
+        // rather than left from a previous scan.
+        Mutual.EncryptFile(dataTable4, Mutual.XmlFileErrorsDataPath);
+        dataTable4 = new DataTable(StringTable.cha(-1082053162));
+        dataTable4.Columns.Add(StringTable.cha(-1082045481));
+        dataTable4.Columns.Add(StringTable.cha(-1082045586));
+        dataTable4.Columns.Add(StringTable.cha(-1082045575));
+        dataTable4.Columns.Add(StringTable.cha(-1082045682));
+        dataTable4.Columns.Add(StringTable.cha(-1082045665));
+        // Cookie rows keep the id, host, name and database path of each cookie instead of a size.
+        if (chromeCookieScanner != null) {
+            foreach (IItem item7 in chromeCookieScanner.Items) {
+                try {
+                    dataRow = dataTable4.NewRow();
+                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045606);
+                    dataRow[StringTable.cha(-1082045586)] = item7.CookieId;
+                    dataRow[StringTable.cha(-1082045575)] = item7.CookieHost;
+                    dataRow[StringTable.cha(-1082045682)] = item7.CookieName;
+                    dataRow[StringTable.cha(-1082045665)] = item7.CookieDatabasePath;
+                    dataTable4.Rows.Add(dataRow);
+                } catch (Exception ex8) {
+                    Console.WriteLine(ex8.Message);
+                }
+            }
+        }
+        if (firefoxCookieScanner != null) {
+            foreach (IItem item8 in firefoxCookieScanner.Items) {
+                try {
+                    dataRow = dataTable4.NewRow();
+                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045644);
+                    dataRow[StringTable.cha(-1082045586)] = item8.CookieId;
+                    dataRow[StringTable.cha(-1082045575)] = item8.CookieHost;
+                    dataRow[StringTable.cha(-1082045682)] = item8.CookieName;
+                    dataRow[StringTable.cha(-1082045665)] = item8.CookieDatabasePath;
+                    dataTable4.Rows.Add(dataRow);
+                } catch (Exception ex9) {
+                    Console.WriteLine(ex9.Message);
+                }
+            }
+        }
+
+        if (edgeCookieScanner != null) {
+            foreach (IItem item9 in edgeCookieScanner.Items) {
+                try {
+                    dataRow = dataTable4.NewRow();
+                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045751);
+                    dataRow[StringTable.cha(-1082045586)] = item9.CookieId;
+                    dataRow[StringTable.cha(-1082045575)] = item9.CookieHost;
+                    dataRow[StringTable.cha(-1082045682)] = item9.CookieName;
+                    dataRow[StringTable.cha(-1082045665)] = item9.CookieDatabasePath;
+                    dataTable4.Rows.Add(dataRow);
+                } catch (Exception ex10) {
+                    Console.WriteLine(ex10.Message);
+                }
+            }
+        }
+
+        Mutual.EncryptFile(dataTable4, Mutual.XmlCookiesErrorsDataPath);
+
+    }
+
+    /// <summary>
+    /// Writes the registry summary and up to registryCount registry entries. With no invalid keys,
+    /// the stored registry data is cleared and registryCount stays 0.
+    /// </summary>
+    private void ExportRegistryErrors(out int registryCount) {
+        registryCount = 0;
+        if (InvalidRegKeys.Count == 0) {
+            Mutual.ClearAndSaveAsNoRegistryErrors();
+            return;
+        }
+
+        var dataTable = new DataTable(StringTable.cha(-1082053141));
+        dataTable.Columns.Add(StringTable.cha(-1082053910), typeof(DateTime));
+        dataTable.Columns.Add(StringTable.cha(-1082053125), typeof(int));
+        dataTable.Columns.Add(StringTable.cha(-1082045972), typeof(int));
+        dataTable.Columns.Add(StringTable.cha(-1082046078), typeof(int));
+
+        var dataRow = dataTable.NewRow();
+        dataRow[StringTable.cha(-1082053910)] = DateTime.Now;
+
+        int num = 0, num2 = 0;
+        // RegistryErrorCount goes through the same licence rule as file categories. Its retained
+        // and limit values are stored in counters 18 and 19 for the next scan.
+        registryCount = ComputeCleanableCount(RegistryErrorCount, out num, out num2, ScanKind.Registry);
+        dataRow[StringTable.cha(-1082053125)] = registryCount;
+        dataRow[StringTable.cha(-1082045972)] = num;
+        dataRow[StringTable.cha(-1082046078)] = num2;
+
+        MainForm.SetItemCount18(num);
+        MainForm.SetItemCount19(num2);
+
+        dataTable.Rows.Add(dataRow);
+        Mutual.EncryptFile(dataTable, Mutual.XmlRegistryErrorsPath);
+
+        dataTable = new DataTable(StringTable.cha(-1082053243));
+        dataTable.Columns.Add(StringTable.cha(-1082045918));
+        dataTable.Columns.Add(StringTable.cha(-1082045908));
+        dataTable.Columns.Add(StringTable.cha(-1082045890));
+        dataTable.Columns.Add(StringTable.cha(-1082044984));
+        dataTable.Columns.Add(StringTable.cha(-1082044971));
+
+        // Only the first registryCount child nodes are exported, walking sections in tree order.
+        // For example, with registryCount 3 and sections holding 2 and 5 entries, both entries of
+        // the first section are exported and one of the second.
+        int counter = 0;
+        int takeItems = registryCount;
+        bool done = false;
+        foreach (Brka brka3 in this.folderTree.Nodes) {
+            foreach (Brka brka4 in brka3.Nodes) {
+                counter++;
+                // counter rises before the check, so exactly takeItems rows are added. The done
+                // flag carries the stop out of the inner loop so the outer loop ends too.
+                if (counter > takeItems) {
+                    done = true;
+                    break;
+                }
+
+                dataRow = dataTable.NewRow();
+                dataRow[StringTable.cha(-1082045918)] = brka3.SectionName;
+                dataRow[StringTable.cha(-1082045908)] = brka4.Problem;
+                dataRow[StringTable.cha(-1082045890)] = brka4.baseRegKey;
+                dataRow[StringTable.cha(-1082044984)] = brka4.subRegKey;
+                dataRow[StringTable.cha(-1082044971)] = brka4.ValueName;
+                dataTable.Rows.Add(dataRow);
+            }
+            if (done) {
+                break;
+            }
+        }
+        Mutual.EncryptFile(dataTable, Mutual.XmlRegistryErrorsDataPath);
+
+    }
+
+    /// <summary>
+    /// Updates the results page after a scan ends. Cancelled goes home. A normal finish exports the
+    /// fresh results. A cancel request reuses counts read from the saved file.
+    /// </summary>
+    private void RefreshState() {
+        this.HookActionButtons();
+        this.SubscribeLinkClick();
+        this.actionButton.ui(false);
+        // isCanceled leaves the page before anything is exported or shown.
+        if (this.isCanceled) {
+            var profile = this.GetCurrentProfile();
+            profile.NavigateToPage(ActionKind.Home, null, null);
+            return;
+        }
+        var flag = false;
+        var flag2 = false;
+        var num = 0;
+        var num2 = 0;
+        if (!this.isCancelRequested) {
+            if (InvalidRegKeys.Count > 0) {
+                // Found keys are checked by default and added to folderTree before
+                // ExportRegistryErrors, which reads its entries from that tree.
+                foreach (Brka brka in InvalidRegKeys) {
+                    brka.CheckState = CheckState.Checked;
+                    this.folderTree.Nodes.Add(brka);
+                }
+            }
+            var num8 = 0;
+            var num9 = 0;
+            var num10 = 0;
+            var num11 = 0;
+            var num12 = 0;
+            this.ExportRegistryErrors(out num8);
+            // Registry export runs first so its counters are stored before the file counters. Each
+            // method writes distinct MainForm counters.
+            this.ExportScanResults(out num9, out num10, out num11, out num12);
+            num = num8;
+            num2 = num9 + num10 + num11 + num12;
+            // Without a licence, only the cookie count feeds the non-registry total, so temp, log
+            // and cache findings do not count toward enabling the action button.
+            if (!LicenseState.aun()) {
+                num2 = num12;
+            }
+            flag2 = (num2 > 0);
+            flag = (num > 0);
+
+            LicenseState.atq(DateTime.Now);
+        } else {
+            // Cancel-request path: the registry count is treated as 0. Each group of categories is
+            // read from the saved file only when one of its scanners is missing.
+            var num13 = 0;
+            var num14 = 0;
+            var num15 = 0;
+            var num16 = 0;
+            num = 0;
+            if (recycleBinScanner == null) {
+                // Every group checks XmlFileErrorsPath, the summary file, so a missing file leaves
+                // that group at 0.
+                var xfile = File.Exists(Mutual.XmlFileErrorsPath);
+                if (xfile)
+                {
+                    num13 = this.ReadFirstFileErrorCount();
+                }
+                
+            }
+            if (sysTempScanner == null || ieTempFileScanner == null) {
+                var xfile = File.Exists(Mutual.XmlFileErrorsPath);
+                if (xfile)
+                {
+                    num14 = this.ReadSecondFileErrorCount();
+                }
+                
+            }
+            if (act == null || memoryDumpScanner == null || thumbCacheScanner == null || searchIndexScanner == null) {
+                var xfile = File.Exists(Mutual.XmlFileErrorsPath);
+                if (xfile)
+                {
+                    num15 = this.ReadThirdFileErrorCount();
+                }
+                
+            }
+            if (chromeCookieScanner == null || firefoxCookieScanner == null || edgeCookieScanner == null)
+            {
+                var xfile = File.Exists(Mutual.XmlFileErrorsPath);
+                if (xfile)
+                {
+                    num16 = this.ReadFourthFileErrorCount();
+                }
+                
+            }
+
+            num2 = num13 + num14 + num15 + num16;
+            flag2 = (num2 > 0);
+            flag = (num > 0);
+        }
+        this.SetTitle(false);
+        this.statusLabel.Visible = false;
+        // Set here, but in the unlicensed branch below the button is forced on whatever the counts
+        // are.
+        this.actionButton.Enabled = (flag || flag2);
+        this.statusLabel.Text = StringResources.ResourceText260();
+        this.detailsLabel.Visible = false;
+        // num17 is the registry count plus the licence-adjusted file or cookie total. It drives
+        // the text and the empty-result case below.
+        var num17 = num + num2;
+        if (!LicenseState.aun()) {
+            this.noticeLabel.Text = StringResources.ResourceText261();
+            this.normalLabel.Text = string.Format(StringTable.cha(-1082047858), this.FormatItemCount(num17));
+            // The shown count comes from the saved file through ReadFourthFileErrorCount rather
+            // than from num17.
+            var num18 = this.ReadFourthFileErrorCount();
+            this.countLabel.Text = this.FormatItemCount(num18);
+            this.actionButton.Enabled = true;
+            this.detailsLabel.Visible = true;
+        } else {
+            this.noticeLabel.Text = string.Format(StringTable.cha(-1082043264), StringResources.ResourceText251(), string.Format(StringResources.ResourceText259(), this.FormatItemCount(num17)));
+            var num20 = this.ReadFourthFileErrorCount();
+            this.cookieCountLabel.Text = this.FormatItemCount(num20);
+            normalLabel.Visible = false;
+            detailsLabel.Visible = false;   
+            cookieSection.Visible = false;
+            itemRowThree.Visible = false;
+            detailsPanel.Visible = false;
+            footerPanel.Visible = false;
+            buttonPanel.Visible = false;
+            helpGroup.Visible = false;
+        }
+        var dataGridView = this.noticeLabel;
+        var label = this.middleSeparator;
+        // A chained assignment: the two separators, panelOne and noticeLabel all share the
+        // visibility returned by LicenseState.aun().
+        var flag3 = this.bottomSeparator.Visible = this.panelOne.Visible = LicenseState.aun();
+        var flag4 = label.Visible = flag3;
+        dataGridView.Visible = flag4;
+        this.contentPanel.Visible = true;
+        this.footerNoteLabel.Visible = (flag || flag2);
+        if (!LicenseState.aun()) {
+            // Without a licence only the cookie step is marked as done. With one, all five steps
+            // are.
+            this.SetStepProgress(true, BrowserKind.Cookies);
+        } else {
+            this.SetStepProgress(true, BrowserKind.System);
+            this.SetStepProgress(true, BrowserKind.Temporary);
+            this.SetStepProgress(true, BrowserKind.Caches);
+            this.SetStepProgress(true, BrowserKind.Blue);
+            this.SetStepProgress(true, BrowserKind.Cookies);
+        }
+        // The sound plays only when LicenseState.aux() holds, something was found, no cancel was
+        // requested, the culture matches that string, and detailed mode is off.
+        if (LicenseState.aux() && (flag || flag2) && !this.isCancelRequested && Mutual.MyCultureInfo() == StringTable.cha(-1082053940) && !this.isDetailedMode) {
+            var soundPlayer = new SoundPlayer(Resources2.ResourceStream());
+            soundPlayer.Play();
+        }
+        if (!LicenseState.aun() && flag2) {
+            this.ShowClearLink();
+        }
+        // An unlicensed result with nothing found leaves the panel in a final state. The upgrade
+        // handler is detached and RunStartupCheck is skipped by the return.
+        if (!LicenseState.aun() && num17 == 0) {
+            // Detaching before the return stops a handler attached earlier by ShowClearLink from
+            // staying active on the "nothing found" text.
+            this.clearLink.Click -= this.OnUpgradeClicked;
+            this.clearPanel.Visible = true;
+            this.clearLink.Font = new Font(StringTable.cha(-1082034130), 10.25f, FontStyle.Bold);
+            this.clearLink.Text = StringResources.ResourceText405();
+            this.normalLabel.Visible = false;
+            return;
+        }
+        if (this.isDetailedMode || this.acceptedFlag == true) {
+            this.RunStartupCheck();
+        }
+    }
+
+    private void ShowClearLink() {
+        // Removing before adding keeps a single subscription when this runs after several scans,
+        // so one click calls OnUpgradeClicked once.
+        this.clearLink.Click -= this.OnUpgradeClicked;
+        this.clearPanel.Visible = false;
+        this.clearLink.Font = new Font(StringTable.cha(-1082034130), 10.25f, FontStyle.Bold | FontStyle.Underline);
+        this.clearLink.Text = StringResources.ResourceText080();
+        this.clearLink.Click += this.OnUpgradeClicked;
+        this.normalLabel.Visible = true;
+    }
+
+    /// <summary>
+    /// While a scan or clean thread is alive, a click stops both workers and does nothing else. The
+    /// buy link opens only when idle, unlicensed and configured.
+    /// </summary>
+    private void OnUpgradeClicked(object sender, EventArgs e) {
+        var flag = (this.scanThread != null && this.scanThread.IsAlive) || (this.cleanThread != null && this.cleanThread.IsAlive);
+        if (flag) {
+            this.StopRegistryWorker();
+            this.StopFileWorker();
+            return;
+        }
+        if (this.GetCurrentProfile() != null) {
+            this.GetCurrentProfile().TopMost = true;
+        }
+        // GetCurrentProfile() is dereferenced here without the null check used just above.
+        if (!LicenseState.aun() && !string.IsNullOrEmpty(this.GetCurrentProfile().Config.Buylink)) {
+            Reviver.OpenReviverUrl(ReviverType.buyLink, this.GetCurrentProfile().Config.Buylink, false, false);
+        }
+        this.RunStartupCheck();
+    }
+
+    private string FormatItemCount(int count) {
+        var text = string.Format(StringTable.cha(-1082053223), count);
+        return text;
+    }
+
+    private int ScaleToTenth(int value) {
+        // Math.Round uses banker's rounding, so halves go to the even number: 25 gives 2 and 35
+        // gives 4.
+        var num = value = (int)Math.Round(value * 0.1);
+        return num;
+    }
+
+    private long ScaleToTenthLong(long value) {
+        var num = value = (long)Math.Round(value * 0.1);
+        return num;
+    }
+
+    /// <summary>
+    /// Licence-adjusted count for a category, using stored thresholds read by CategoryKind. With a
+    /// licence, count is returned unchanged.
+    /// </summary>
+    private int ComputeRetainedCount(int count, CategoryKind kind) {
+        int result;
+        if (!LicenseState.aun()) {
+            var num = GetSecondaryCategoryTotal(kind);
+            var num2 = GetPrimaryCategoryTotal(kind);
+            if (num == 0 || num2 == 0) {
+                // With no stored thresholds, a tenth is shown, so 57 becomes 6.
+                count = (int)Math.Round(count * 0.1);
+                result = count;
+            } else if (count > num && count < num2) {
+                // Between the two thresholds only the growth over the secondary total is shown:
+                // count 55 against 51 gives 4.
+                count -= num;
+                result = count;
+            } else if (count > num && count > num2) {
+                count = (int)Math.Round(count * 0.1);
+                result = count;
+            } else if (count <= num) {
+                result = 0;
+            } else if (count == num2) {
+                result = (int)Math.Round(num2 * 0.1);
+            } else {
+                result = count;
+            }
+        } else {
+            result = count;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Licence rule for cleanable counts. Unlicensed, about a tenth is shown and the rest becomes
+    /// retained. retained and limit come back so the caller can store them as the next baseline.
+    /// </summary>
+    private static int ComputeCleanableCount(int count, out int retained, out int limit, ScanKind kind) {
+        retained = GetTargetCount(kind);
+        limit = GetTargetLimit(kind);
+        int result;
+        if (!LicenseState.aun()) {
+            if (retained == 0 || limit == 0) {
+                // First baseline. For count 57: round(5.7) is 6, so retained is 51, limit is 57
+                // and the result is 6.
+                retained = count - (int)Math.Round(count * 0.1);
+                limit = count;
+                count = (int)Math.Round(count * 0.1);
+                result = count;
+            } else if (count > retained && count < limit) {
+                count -= retained;
+                result = count;
+            } else if (count > retained && count > limit) {
+                // A count above both thresholds sets a new baseline the same way as the first
+                // case. For 80: shown 8, retained 72, limit 80.
+                retained = count - (int)Math.Round(count * 0.1);
+                limit = count;
+                count = (int)Math.Round(count * 0.1);
+                result = count;
+            } else if (count <= retained) {
+                result = 0;
+            } else if (count == limit) {
+                result = (int)Math.Round(limit * 0.1);
+            } else {
+                result = count;
+            }
+        } else {
+            result = count;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Maps each category to its stored "limit" counter. The mapping differs from GetTargetLimit
+    /// for some kinds, so the two must be edited side by side. Unknown kinds give 0.
+    /// </summary>
+    private static int GetPrimaryCategoryTotal(CategoryKind kind) {
+        var result = 0;
+        if (kind == CategoryKind.Registry) {
+            result = MainForm.GetItemCount19();
+        } else if (kind == CategoryKind.RecycleBin) {
+            result = MainForm.GetItemCount13();
+        } else if (kind == CategoryKind.SystemTemp) {
+            result = MainForm.GetItemCount12();
+        } else if (kind == CategoryKind.Logs) {
+            result = MainForm.GetItemCount15();
+        } else if (kind == CategoryKind.MemoryDumps) {
+            result = MainForm.GetItemCount16();
+        } else if (kind == CategoryKind.InternetTemp) {
+            result = MainForm.GetItemCount14();
+        } else if (kind == CategoryKind.ThumbCache) {
+            result = MainForm.GetItemCount17();
+        } else if (kind == CategoryKind.Search) {
+            result = MainForm.GetItemCount11();
+        } else if (kind == CategoryKind.ChromeCookies) {
+            result = MainForm.GetItemCount20();
+        } else if (kind == CategoryKind.FirefoxCookies) {
+            result = MainForm.GetItemCount21();
+        } else if (kind == CategoryKind.EdgeCookies) {
+            result = MainForm.GetItemCount22();
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Maps each category to its stored "retained" counter. Unknown kinds give 0, which sends
+    /// callers to the tenth-scaling case.
+    /// </summary>
+    private static int GetSecondaryCategoryTotal(CategoryKind kind) {
+        var result = 0;
+        if (kind == CategoryKind.Registry) {
+            result = MainForm.GetItemCount18();
+        } else if (kind == CategoryKind.RecycleBin) {
+            result = MainForm.GetItemCount03();
+        } else if (kind == CategoryKind.SystemTemp) {
+            result = MainForm.GetItemCount02();
+        } else if (kind == CategoryKind.Logs) {
+            result = MainForm.GetItemCount05();
+        } else if (kind == CategoryKind.MemoryDumps) {
+            result = MainForm.GetItemCount06();
+        } else if (kind == CategoryKind.InternetTemp) {
+            result = MainForm.GetItemCount04();
+        } else if (kind == CategoryKind.ThumbCache) {
+            result = MainForm.GetItemCount07();
+        } else if (kind == CategoryKind.Search) {
+            result = MainForm.GetItemCount01();
+        } else if (kind == CategoryKind.ChromeCookies) {
+            result = MainForm.GetItemCount08();
+        } else if (kind == CategoryKind.FirefoxCookies) {
+            result = MainForm.GetItemCount09();
+        } else if (kind == CategoryKind.EdgeCookies) {
+            result = MainForm.GetItemCount10();
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Stored retained value per ScanKind, read back from the counters that ExportScanResults and
+    /// ExportRegistryErrors write.
+    /// </summary>
+    private static int GetTargetCount(ScanKind kind) {
+        var result = 0;
+        if (kind == ScanKind.Registry) {
+            result = MainForm.GetItemCount18();
+        } else if (kind == ScanKind.RecycleBin) {
+            result = MainForm.GetItemCount01();
+        } else if (kind == ScanKind.IEWindowsTemp) {
+            result = MainForm.GetItemCount02();
+        } else if (kind == ScanKind.WindowsTemp) {
+            result = MainForm.GetItemCount03();
+        } else if (kind == ScanKind.MemoryDumpFile) {
+            result = MainForm.GetItemCount05();
+        } else if (kind == ScanKind.ThumbCache) {
+            result = MainForm.GetItemCount06();
+        } else if (kind == ScanKind.WindowsLogFile) {
+            result = MainForm.GetItemCount04();
+        } else if (kind == ScanKind.WindowsSearch) {
+            result = MainForm.GetItemCount07();
+        } else if (kind == ScanKind.ChromeCookies) {
+            result = MainForm.GetItemCount08();
+        } else if (kind == ScanKind.FirefoxCookies) {
+            result = MainForm.GetItemCount09();
+        } else if (kind == ScanKind.EdgeCookies) {
+            result = MainForm.GetItemCount10();
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Stored limit value per ScanKind. It pairs with GetTargetCount through the 0x and 1x counter
+    /// numbering.
+    /// </summary>
+    private static int GetTargetLimit(ScanKind kind) {
+        var result = 0;
+        if (kind == ScanKind.Registry) {
+            result = MainForm.GetItemCount19();
+        } else if (kind == ScanKind.RecycleBin) {
+            result = MainForm.GetItemCount11();
+        } else if (kind == ScanKind.IEWindowsTemp) {
+            result = MainForm.GetItemCount12();
+        } else if (kind == ScanKind.WindowsTemp) {
+            result = MainForm.GetItemCount13();
+        } else if (kind == ScanKind.MemoryDumpFile) {
+            result = MainForm.GetItemCount15();
+        } else if (kind == ScanKind.ThumbCache) {
+            result = MainForm.GetItemCount16();
+        } else if (kind == ScanKind.WindowsLogFile) {
+            result = MainForm.GetItemCount14();
+        } else if (kind == ScanKind.WindowsSearch) {
+            result = MainForm.GetItemCount17();
+        } else if (kind == ScanKind.ChromeCookies) {
+            result = MainForm.GetItemCount20();
+        } else if (kind == ScanKind.FirefoxCookies) {
+            result = MainForm.GetItemCount21();
+        } else if (kind == ScanKind.EdgeCookies) {
+            result = MainForm.GetItemCount22();
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Size counterpart of ComputeRetainedCount. A tenth of the size is shown in every scaled case,
+    /// and zero when count is not above the secondary total.
+    /// </summary>
+    private RALNEZO.Size ScaleSizeByRule(int count, RALNEZO.Size size, CategoryKind kind) {
+        if (!LicenseState.aun()) {
+            var num = GetSecondaryCategoryTotal(kind);
+            var num2 = GetPrimaryCategoryTotal(kind);
+            if (num == 0 || num2 == 0) {
+                // The scaled size goes through int before long, so a tenth larger than
+                // int.MaxValue does not fit.
+                size = new RALNEZO.Size((long)((int)Math.Round((long)size * 0.1)));
+                return size;
+            }
+            if (count > num && count < num2) {
+                size = new RALNEZO.Size((long)((int)Math.Round((long)size * 0.1)));
+                return size;
+            }
+            if (count > num && count > num2) {
+                size = new RALNEZO.Size((long)((int)Math.Round((long)size * 0.1)));
+                return size;
+            }
+            if (count <= num) {
+                return new RALNEZO.Size(0L);
+            }
+            if (count == num2) {
+                size = new RALNEZO.Size((long)((int)Math.Round((long)size * 0.1)));
+                return size;
+            }
+        }
+        return size;
+    }
+
+    /// <summary>
+    /// Each call adds another handler, and RefreshState calls this on every refresh.
+    /// </summary>
+    private void SubscribeLinkClick() {
+        ActionLink.LinkClicked += new EventHandler(this.OnHelpLinkClick);
+    }
+
+    private void UnsubscribeLinkClick() {
+        ActionLink.LinkClicked -= new EventHandler(this.OnHelpLinkClick);
+    }
+
+    private MainForm GetCurrentProfile() {
+        var result = currentProfile;
+        return result;
+    }
+
+    /// <summary>
+    /// The scanner fields are read from the profile once, here. Scanners the profile replaces later
+    /// are not seen until this runs again.
+    /// </summary>
+    public void BindProfile(MainForm profile) {
+        actionBar.SetCurrentNode(profile);
+        currentProfile = profile;
+        ieTempFileScanner = GetCurrentProfile().InternetCacheScanner;
+        thumbCacheScanner = GetCurrentProfile().ThumbCacheScanner;
+        sysTempScanner = GetCurrentProfile().TempScanner;
+        memoryDumpScanner = GetCurrentProfile().MemoryDumpScanner;
+        act = GetCurrentProfile().LogScanner;
+        searchIndexScanner = GetCurrentProfile().SearchIndexScanner;
+        recycleBinScanner = GetCurrentProfile().RecycleBinScanner;
+        chromeCookieScanner = GetCurrentProfile().ChromeCookieScanner;
+        firefoxCookieScanner = GetCurrentProfile().FirefoxCookieScanner;
+        edgeCookieScanner = GetCurrentProfile().EdgeCookieScanner;
+        this.BuildScannerList();
+        this.HookActionButtons();
+    }
+}

@@ -1,0 +1,996 @@
+#region
+
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Security;
+using System.Security.Permissions;
+using System.Threading;
+using System.Windows.Forms;
+using RALNEZO;
+using Papirkurv;
+using Setup;
+
+#endregion
+
+public sealed partial class CleanerPanel : UserControl
+{
+    private void RefreshChildControls()
+    {
+        foreach (Control child in this.Controls)
+        {
+            if (child != null)
+            {
+                child.Refresh();
+            }
+        }
+    }
+
+    protected override void OnKeyDown(KeyEventArgs e)
+    {
+        if (e.KeyCode == Keys.Return)
+        {
+            // Swallows Enter so that pressing it on the panel does not produce a key press.
+            e.SuppressKeyPress = true;
+        }
+    }
+
+    /// <summary>
+    /// Runs one full scan: the registry sections one after another, then the file scanners. It
+    /// signals completion through the finally block even when it is aborted.
+    /// </summary>
+    private void RunScan(object e)
+    {
+        this.actionButton.ui(true);
+        // Short pause after the button change, before the scan begins.
+        Thread.Sleep(100);
+
+        try
+        {
+            // A failure here is ignored so that it cannot stop the scan from starting.
+            LicenseState.atq(DateTime.Now);
+        }
+        catch (Exception)
+        {
+        }
+
+        DateTime started = DateTime.Now;
+        // Minimum length, in seconds, of each registry section group. A group that finishes sooner
+        // is padded out by CountdownDelay.
+        int i = 15;
+        // Marks the scan as a critical region so the host can treat an abort here as affecting
+        // more than this thread. It is closed again at the end of the method.
+        Thread.BeginCriticalRegion();
+
+        try
+        {
+            GetCurrentProfile().czc(StringResources.ResourceText264() + DateTime.Now.ToString());
+
+            if (!LicenseState.aun())
+            {
+                if (LicenseState.auk() || LicenseState.aul() || LicenseState.aum())
+                {
+                    if (LicenseState.auk())
+                    {
+                        this.pendingScanners.Add(this.chromeCookieScanner);
+                    }
+                    if (LicenseState.aul())
+                    {
+                        this.pendingScanners.Add(this.firefoxCookieScanner);
+                    }
+                    if (LicenseState.aum())
+                    {
+                        this.pendingScanners.Add(this.edgeCookieScanner);
+                    }
+                }
+
+                // Every scanner is reset before any of them starts analysing, so counts from an
+                // earlier run never mix with this one.
+                foreach (FileScanner fileScanner in this.pendingScanners)
+                {
+                    fileScanner.Reset();
+                }
+                foreach (FileScanner fileScanner in this.pendingScanners)
+                {
+                    // Each scanner gets its own worker. The field keeps only the last one created.
+                    this.scanWorker = new BackgroundWorker();
+                    // The handlers are attached again on every run, so a scanner kept across runs
+                    // gets one more subscription each time.
+                    fileScanner.Found += new Scanner.FoundEventHandler(this.OnScannerFound);
+                    fileScanner.ScanStarted += new Scanner.ScanStartedEventHandler(this.OnScannerStarted);
+                    fileScanner.Analyse(this.scanWorker, null);
+                }
+            }
+            else
+            {
+                if (LicenseState.att() || LicenseState.atv() || LicenseState.atw() || LicenseState.atx() || LicenseState.atz() || LicenseState.aty() || LicenseState.aua() || LicenseState.aub())
+                {
+                    if (LicenseState.att() || LicenseState.atv() || LicenseState.atw())
+                    {
+                        DateTime sectionStart = DateTime.Now;
+                        List<string> messages = new List<string>();
+
+                        // Each EndStep call moves the progress bar forward by one, including for
+                        // sections whose flag is off. The bar's Maximum must therefore allow for
+                        // every step.
+                        this.EndStep(BrowserKind.System);
+
+                        if (LicenseState.att())
+                        {
+                            // Counts the sections started. The matching group is added to
+                            // InvalidRegKeys only if it found at least one node (see RunSection).
+                            InvalidRegKeys.SectionCount++;
+                            BadRegKeyGroupA c = new BadRegKeyGroupA();
+                            c.jh(GetCurrentProfile());
+                            c.jh(LicenseState.dbu());
+                            c.jh(LicenseState.auw());
+                            c.kz(new BadRegKeyGroupA.aa(this.OnItemFound));
+                            c.kz(new BadRegKeyGroupA.ad(this.TryAddRegistryItem));
+                            this.RunSection(c);
+                            messages.AddRange(c.jf);
+                        }
+
+                        this.EndStep(BrowserKind.System);
+
+                        if (LicenseState.atv())
+                        {
+                            InvalidRegKeys.SectionCount++;
+                            BadRegKeyGroupI c = new BadRegKeyGroupI();
+                            c.jh(GetCurrentProfile());
+                            c.jh(LicenseState.dbu());
+                            c.jh(LicenseState.auw());
+                            c.kv(new BadRegKeyGroupI.w(this.OnItemFound));
+                            c.kv(new BadRegKeyGroupI.z(this.TryAddRegistryItem));
+                            this.RunSection(c);
+                            messages.AddRange(c.jf);
+                        }
+
+                        this.EndStep(BrowserKind.System);
+
+                        if (LicenseState.atw())
+                        {
+                            InvalidRegKeys.SectionCount++;
+                            LocalMachineRunScanner c = new LocalMachineRunScanner();
+                            c.jh(GetCurrentProfile());
+                            c.jh(LicenseState.dbu());
+                            c.jh(LicenseState.auw());
+                            c.AddValueFoundListener(new LocalMachineRunScanner.ValueFoundHandler(this.OnItemFound));
+                            c.AddInvalidEntryListener(new LocalMachineRunScanner.InvalidEntryHandler(this.TryAddRegistryItem));
+                            this.RunSection(c);
+                            messages.AddRange(c.jf);
+                        }
+
+                        // Seconds is the seconds component of the TimeSpan, not the total. A group
+                        // that took 1 min 5 s reads as 5 and is padded by a further 10 s.
+                        TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
+                        int seconds = elapsed.Seconds;
+
+                        // Pads the group up to i seconds. For example, a group that took 4 s is
+                        // followed by an 11 s countdown.
+                        if (seconds < i)
+                        {
+                            this.CountdownDelay(i - seconds, messages);
+                        }
+                    }
+
+                    if (LicenseState.atx())
+                    {
+                        DateTime sectionStart = DateTime.Now;
+                        List<string> messages = new List<string>();
+
+                        this.EndStep(BrowserKind.System);
+
+                        if (LicenseState.atx())
+                        {
+                            InvalidRegKeys.SectionCount++;
+                            BadRegKeyGroupC c = new BadRegKeyGroupC();
+                            c.jh(GetCurrentProfile());
+                            c.jh(LicenseState.dbu());
+                            c.jh(LicenseState.auw());
+                            c.ix(new BadRegKeyGroupC.gk(this.OnItemFound));
+                            c.ix(new BadRegKeyGroupC.gl(this.TryAddRegistryItem));
+                            this.RunSection(c);
+                            messages.AddRange(c.jf);
+                        }
+
+                        TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
+                        int seconds = elapsed.Seconds;
+
+                        if (seconds < i)
+                        {
+                            this.CountdownDelay(i - seconds, messages);
+                        }
+                    }
+
+                    if (LicenseState.atz() || LicenseState.aty() || LicenseState.aua() || LicenseState.aub())
+                    {
+                        DateTime sectionStart = DateTime.Now;
+                        List<string> messages = new List<string>();
+
+                        this.EndStep(BrowserKind.System);
+
+                        if (LicenseState.atz())
+                        {
+                            InvalidRegKeys.SectionCount++;
+
+                            BadRegKeyGroupD c = new BadRegKeyGroupD();
+                            c.jh(GetCurrentProfile());
+                            c.jh(LicenseState.dbu());
+                            c.jh(LicenseState.auw());
+                            c.kr(new BadRegKeyGroupD.x(this.OnItemFound));
+                            c.kr(new BadRegKeyGroupD.y(this.TryAddRegistryItem));
+                            this.RunSection(c);
+                            messages.AddRange(c.jf);
+                        }
+
+                        this.EndStep(BrowserKind.System);
+
+                        if (LicenseState.aty())
+                        {
+                            InvalidRegKeys.SectionCount++;
+
+                            BadRegKeyGroupB c = new BadRegKeyGroupB();
+                            c.jh(GetCurrentProfile());
+                            c.jh(LicenseState.dbu());
+                            c.jh(LicenseState.auw());
+                            c.tc(new BadRegKeyGroupB.ar(this.OnItemFound));
+                            c.tc(new BadRegKeyGroupB.at(this.TryAddRegistryItem));
+                            this.RunSection(c);
+                            messages.AddRange(c.jf);
+                        }
+
+                        this.EndStep(BrowserKind.System);
+
+                        if (LicenseState.aua())
+                        {
+                            InvalidRegKeys.SectionCount++;
+
+                            CurrentUserRunScanner c = new CurrentUserRunScanner();
+                            c.jh(GetCurrentProfile());
+                            c.jh(LicenseState.dbu());
+                            c.jh(LicenseState.auw());
+                            c.AddKeyFoundListener(new CurrentUserRunScanner.KeyFoundHandler(this.OnItemFound));
+                            c.AddInvalidKeyListener(new CurrentUserRunScanner.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(c);
+                            messages.AddRange(c.jf);
+                        }
+
+                        this.EndStep(BrowserKind.System);
+
+                        if (LicenseState.aub())
+                        {
+                            InvalidRegKeys.SectionCount++;
+
+                            UninstallEntryScanner c = new UninstallEntryScanner();
+                            c.jh(GetCurrentProfile());
+                            c.jh(LicenseState.dbu());
+                            c.jh(LicenseState.auw());
+                            c.AddNameFoundListener(new UninstallEntryScanner.NameFoundHandler(this.OnItemFound));
+                            c.AddInvalidUninstallListener(new UninstallEntryScanner.InvalidUninstallHandler(this.TryAddRegistryItem));
+                            this.RunSection(c);
+                            messages.AddRange(c.jf);
+                        }
+
+                        this.EndStep(BrowserKind.System);
+
+                        // These two sections sit inside the check at line 184, which does not test
+                        // auc or aud. If none of atz, aty, aua or aub is set, they are skipped
+                        // even when their own flag is set.
+                        if (LicenseState.auc())
+                        {
+                            InvalidRegKeys.SectionCount++;
+                            BadRegKeyGroupG c = new BadRegKeyGroupG();
+                            c.jh(GetCurrentProfile());
+                            c.jh(LicenseState.dbu());
+                            c.jh(LicenseState.auw());
+                            c.xa(new BadRegKeyGroupG.bv(this.OnItemFound));
+                            c.xa(new BadRegKeyGroupG.bw(this.TryAddRegistryItem));
+                            this.RunSection(c);
+                            messages.AddRange(c.jf);
+                        }
+
+                        this.EndStep(BrowserKind.System);
+
+                        if (LicenseState.aud())
+                        {
+                            InvalidRegKeys.SectionCount++;
+
+                            BadRegKeyGroupH c = new BadRegKeyGroupH();
+                            c.jh(GetCurrentProfile());
+                            c.jh(LicenseState.dbu());
+                            c.jh(LicenseState.auw());
+                            c.xe(new BadRegKeyGroupH.bx(this.OnItemFound));
+                            c.xe(new BadRegKeyGroupH.bz(this.TryAddRegistryItem));
+                            this.RunSection(c);
+                            messages.AddRange(c.jf);
+                        }
+
+                        TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
+                        int seconds = elapsed.Seconds;
+
+                        if (seconds < i)
+                        {
+                            this.CountdownDelay(i - seconds, messages);
+                        }
+                    }
+                    // Refreshes the System counts once, after every registry group has run.
+                    this.UpdateScanCounts(BrowserKind.System);
+                }
+
+                // Empties the list so it holds only this run's file scanners. It is filled again
+                // from the flags below.
+                this.pendingScanners.Clear();
+
+                if (LicenseState.atq() || LicenseState.aue() || LicenseState.auf() || LicenseState.aug() || LicenseState.auh() || LicenseState.aui() || LicenseState.auj())
+                {
+                    if (LicenseState.aue() || LicenseState.auf())
+                    {
+                        if (LicenseState.aue())
+                        {
+                            this.pendingScanners.Add(this.sysTempScanner);
+                        }
+                        if (LicenseState.auf())
+                        {
+                            this.pendingScanners.Add(this.ieTempFileScanner);
+                        }
+                    }
+
+                    if (LicenseState.aug() || LicenseState.auh() || LicenseState.aui() || LicenseState.auj())
+                    {
+                        if (LicenseState.aug())
+                        {
+                            this.pendingScanners.Add(this.sysLogScanner);
+                        }
+                        if (LicenseState.auh())
+                        {
+                            this.pendingScanners.Add(this.memoryDumpScanner);
+                        }
+                        if (LicenseState.aui())
+                        {
+                            this.pendingScanners.Add(this.searchIndexScanner);
+                        }
+                        if (LicenseState.auj())
+                        {
+                            this.pendingScanners.Add(this.thumbCacheScanner);
+                        }
+                    }
+
+                    if (LicenseState.atq())
+                    {
+                        this.pendingScanners.Add(this.recycleBinScanner);
+                    }
+                }
+
+                if (LicenseState.auk() || LicenseState.aul() || LicenseState.aum())
+                {
+                    if (LicenseState.auk())
+                    {
+                        this.pendingScanners.Add(this.chromeCookieScanner);
+                    }
+                    if (LicenseState.aul())
+                    {
+                        this.pendingScanners.Add(this.firefoxCookieScanner);
+                    }
+                    if (LicenseState.aum())
+                    {
+                        this.pendingScanners.Add(this.edgeCookieScanner);
+                    }
+                }
+
+                // Same rule as above: all scanners are reset before any Analyse call.
+                foreach (FileScanner fileScanner in this.pendingScanners)
+                {
+                    fileScanner.Reset();
+                }
+                foreach (FileScanner fileScanner in this.pendingScanners)
+                {
+                    this.scanWorker = new BackgroundWorker();
+                    fileScanner.Found += new Scanner.FoundEventHandler(this.OnScannerFound);
+                    fileScanner.ScanStarted += new Scanner.ScanStartedEventHandler(this.OnScannerStarted);
+                    fileScanner.Analyse(this.scanWorker, null);
+                }
+            }
+        }
+        catch (ThreadAbortException)
+        {
+            // On abort, the clean thread and the countdown worker are stopped first. Then
+            // StartScanning runs before the closing log line.
+            GetCurrentProfile().czd(StringTable.cha(-1082053200));
+
+            if (this.cleanThread != null && this.cleanThread.IsAlive)
+            {
+                this.cleanThread.Abort();
+            }
+            if (this.cleanWorker.IsBusy)
+            {
+                this.cleanWorker.CancelAsync();
+            }
+            this.StartScanning();
+
+            GetCurrentProfile().czd(StringTable.cha(-1082053300));
+        }
+        finally
+        {
+            // instanceCount is the running total that OnItemFound increments for each registry
+            // item examined.
+            InvalidRegKeys.ItemsScanned = instanceCount;
+
+            TimeSpan f2 = DateTime.Now.Subtract(started);
+            GetCurrentProfile().czd(string.Format(StringTable.cha(-1082053283), f2.TotalSeconds));
+            GetCurrentProfile().czd(string.Format(StringTable.cha(-1082053369), InvalidRegKeys.Count));
+            GetCurrentProfile().czd(string.Format(StringTable.cha(-1082053337), InvalidRegKeys.ItemsScanned));
+            GetCurrentProfile().czd(StringTable.cha(-1082053436) + DateTime.Now.ToString());
+
+            // The finally block always moves the UI to its finished state and fills the progress
+            // bar, whether the scan completed or was aborted.
+            this.InvokeOnUiThread();
+            this.BeginStep(BrowserKind.System);
+        }
+
+        // Reached only when no exception escapes. An abort is re-raised at the end of the catch
+        // block, so the region stays open in that case.
+        Thread.EndCriticalRegion();
+    }
+
+    /// <summary>
+    /// Blocks the calling thread for about the given number of seconds while random section
+    /// messages are shown. If the worker is already busy, it returns at once and shows no delay.
+    /// </summary>
+    private void CountdownDelay(int seconds, List<string> messages)
+    {
+        if (this.cleanWorker.IsBusy)
+        {
+            return;
+        }
+
+        // The worker reads its arguments by position: index 0 is the seconds as an int, index 1 is
+        // the message list.
+        List<object> arguments = new List<object>();
+        arguments.Add(seconds);
+        arguments.Add(messages);
+
+        this.cleanWorker.RunWorkerAsync(arguments);
+
+        // Polls every 50 ms until the worker ends. DoEvents keeps the message queue pumping while
+        // it waits.
+        while (this.cleanWorker.IsBusy)
+        {
+            Application.DoEvents();
+            Thread.Sleep(50);
+        }
+    }
+
+    /// <summary>
+    /// Worker body for CountdownDelay. It shows a randomly chosen message about every 50 ms until
+    /// the time is up or cancellation is requested.
+    /// </summary>
+    private void ScanWorkerDoWork(object e, DoWorkEventArgs cc)
+    {
+        BackgroundWorker worker = e as BackgroundWorker;
+
+        List<object> itemsList = cc.Argument as List<object>;
+        int seconds = (int) itemsList[0];
+        List<string> messages = itemsList[1] as List<string>;
+
+        DateTime started = DateTime.Now;
+        Random rnd = new Random();
+
+        // With no messages there is nothing to show, so the countdown ends at once.
+        if (messages.Count == 0)
+        {
+            return;
+        }
+
+        // Compares against the seconds component of the elapsed time, so the loop runs for about
+        // seconds + 1 seconds. It stops being bounded this way once a minute has passed.
+        while (seconds >= DateTime.Now.Subtract(started).Seconds)
+        {
+            if (worker.CancellationPending)
+            {
+                break;
+            }
+
+            // The upper bound is exclusive, so n is always a valid index.
+            int n = rnd.Next(0, messages.Count);
+
+            // BeginInvoke needs a window handle. Without one, that tick simply skips the update.
+            if (this.IsHandleCreated)
+            {
+                // Posted without waiting, so the worker's 50 ms pacing does not depend on the UI
+                // thread.
+                this.statusLabel.BeginInvoke(new Action<string>(this.ShowStatus), messages[n]);
+            }
+
+            Thread.Sleep(50);
+        }
+    }
+
+    private void ShowStatus(string text)
+    {
+        this.statusLabel.Visible = true;
+        this.statusLabel.Text = text;
+    }
+
+    /// <summary>
+    /// Runs on a scanner thread. Invoke blocks that thread until the labels are updated on the UI
+    /// thread. In the second branch, UpdateCounts runs once for each label listed.
+    /// </summary>
+    private void OnScannerFound(object e, FoundEventArgs args)
+    {
+        if (!LicenseState.aun())
+        {
+            if (this.IsHandleCreated)
+            {
+                this.cookieCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
+            }
+        }
+        else
+        {
+            if (this.IsHandleCreated)
+            {
+                this.hintLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
+                this.subHintLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
+                this.groupLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
+                this.footerLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
+                this.recycleBinCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
+                this.cookieCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Runs on a scanner thread when a scanner starts. The tag chooses which UI action is run
+    /// synchronously on the UI thread.
+    /// </summary>
+    private void OnScannerStarted(object e)
+    {
+        Scanner scanner = e as Scanner;
+        string tag = string.Empty;
+
+        if (scanner != null)
+        {
+            // The tag stays null when it is not a string, and then no comparison below matches.
+            tag = scanner.Tag as string;
+        }
+
+        if (!LicenseState.aun())
+        {
+            if (!this.ignoreWarningShown && (tag == StringTable.cha(-1082045855) || tag == StringTable.cha(-1082045835) || tag == StringTable.cha(-1082045938)))
+            {
+                this.Invoke(new Action(this.aix));
+            }
+        }
+        else
+        {
+            if (!this.isRunning && (tag == StringTable.cha(-1082045821) || tag == StringTable.cha(-1082045713)))
+            {
+                this.Invoke(new Action(this.aiy));
+            }
+            if (!this.browserNotified && (tag == StringTable.cha(-1082045802) || tag == StringTable.cha(-1082045787) || tag == StringTable.cha(-1082045767) || tag == StringTable.cha(-1082045873)))
+            {
+                this.Invoke(new Action(this.aiz));
+            }
+            if (tag == StringTable.cha(-1082045731))
+            {
+                this.Invoke(new Action(this.aja));
+            }
+            if (!this.ignoreWarningShown && (tag == StringTable.cha(-1082045855) || tag == StringTable.cha(-1082045835) || tag == StringTable.cha(-1082045938)))
+            {
+                this.Invoke(new Action(this.ajb));
+            }
+        }
+    }
+
+    /// <summary>
+    /// Recomputes every category total from the current scanner counts. It must run on the UI
+    /// thread because it writes label text.
+    /// </summary>
+    private void UpdateCounts(object e, FoundEventArgs args)
+    {
+        Scanner scanner = e as Scanner;
+        string tag = string.Empty;
+
+        this.statusLabel.Text = args.Item.Description;
+        this.statusLabel.Visible = !string.IsNullOrEmpty(args.Item.Description);
+
+        if (scanner != null)
+        {
+            tag = scanner.Tag as string;
+        }
+
+        if (this.ieTempFileScanner != null && LicenseState.auf() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045821))
+        {
+            this.filesFound = this.ieTempFileScanner.Count;
+            this.ieTempSizeLevel = this.ComputeRetainedCount(this.filesFound, CategoryKind.InternetTemp);
+        }
+        if (this.sysTempScanner != null && LicenseState.aue() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045713))
+        {
+            this.filesDeleted = this.sysTempScanner.Count;
+            this.registryDeleted = this.ComputeRetainedCount(this.filesDeleted, CategoryKind.SystemTemp);
+        }
+        // The temp totals are rebuilt whenever either temp scanner reports, from the latest values
+        // of both.
+        if (this.ieTempFileScanner != null && LicenseState.auf() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045821) || this.sysTempScanner != null && LicenseState.aue() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045713))
+        {
+            this.fileCountA = this.filesDeleted + this.filesFound;
+            this.registrySkipped = this.ieTempSizeLevel + this.registryDeleted;
+
+            // The size label is refreshed only when the retained total grows. The previous total
+            // is stored either way.
+            if (this.registrySkipped > this.previousTempTotal)
+            {
+                this.hintLabel.Text = this.GetTempTotalSize().ToString();
+            }
+            this.previousTempTotal = this.registrySkipped;
+
+            // A zero total shows a fixed placeholder text instead of a count.
+            this.groupLabel.Text = this.registrySkipped > 0 ? this.FormatItemCount(this.registrySkipped) : StringTable.cha(-1082037328);
+        }
+
+        if (this.sysLogScanner != null && LicenseState.aug() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045802))
+        {
+            this.filesSkipped = this.sysLogScanner.Count;
+            this.cacheCount = this.ComputeRetainedCount(this.filesSkipped, CategoryKind.SystemLog);
+        }
+        if (this.memoryDumpScanner != null && LicenseState.auh() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045787))
+        {
+            this.foldersFound = this.memoryDumpScanner.Count;
+            this.logCount = this.ComputeRetainedCount(this.foldersFound, CategoryKind.MemoryDump);
+        }
+        if (this.thumbCacheScanner != null && LicenseState.auj() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045767))
+        {
+            this.foldersDeleted = this.thumbCacheScanner.Count;
+            this.cookieCount = this.ComputeRetainedCount(this.foldersDeleted, CategoryKind.ThumbnailCache);
+        }
+        if (this.searchIndexScanner != null && LicenseState.aui() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045873))
+        {
+            this.errorCount = this.searchIndexScanner.Count;
+            this.dumpCount = this.ComputeRetainedCount(this.errorCount, CategoryKind.SearchIndex);
+        }
+        // Same rule as for temp files: a report from any of the four system scanners rebuilds the
+        // combined system total.
+        if (this.sysLogScanner != null && LicenseState.aug() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045802) || this.memoryDumpScanner != null && LicenseState.auh() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045787) || this.thumbCacheScanner != null && LicenseState.auj() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045767) || this.searchIndexScanner != null && LicenseState.aui() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045873))
+        {
+            this.fileCountB = this.filesSkipped + this.foldersFound + this.foldersDeleted + this.errorCount;
+            this.searchCount = this.cacheCount + this.logCount + this.cookieCount + this.dumpCount;
+
+            if (this.searchCount > this.previousSystemTotal)
+            {
+                this.subHintLabel.Text = this.GetSystemTotalSize().ToString();
+            }
+            this.previousSystemTotal = this.searchCount;
+
+            this.footerLabel.Text = this.searchCount > 0 ? this.FormatItemCount(this.searchCount) : StringTable.cha(-1082037328);
+        }
+
+        if (this.recycleBinScanner != null && LicenseState.atq() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045731))
+        {
+            this.lockedCount = this.recycleBinScanner.Count;
+            this.bytesFound = this.recycleBinScanner.SumSize();
+            this.recycleBinSizeLevel = this.ComputeRetainedCount(this.lockedCount, CategoryKind.RecycleBin);
+
+            this.recycleBinCountLabel.Text = this.recycleBinSizeLevel > 0 ? this.FormatItemCount(this.recycleBinSizeLevel) : StringTable.cha(-1082037328);
+
+            if (this.recycleBinSizeLevel > 0)
+            {
+                // Makes the size non-negative before it is scaled and formatted.
+                this.bytesFound = Math.Abs(this.bytesFound);
+
+                long scaledBytes = this.ScaleToTenthLong(this.bytesFound);
+                this.recycleBinSizeLabel.Text = Mutual.StrFormatByteSize(scaledBytes);
+            }
+            else
+            {
+                this.recycleBinSizeLabel.Text = StringTable.cha(-1082037328);
+            }
+        }
+
+        if (this.chromeCookieScanner != null && LicenseState.auk() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045855))
+        {
+            // Once set, a browser flag stays true, so its last count keeps being added to the
+            // cookie total.
+            this.chromeSelected = true;
+            this.chromeCookieCount = this.chromeCookieScanner.Count;
+        }
+        if (this.firefoxCookieScanner != null && LicenseState.aul() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045835))
+        {
+            this.firefoxSelected = true;
+            this.firefoxCookieCount = this.firefoxCookieScanner.Count;
+        }
+        if (this.edgeCookieScanner != null && LicenseState.aum() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045938))
+        {
+            this.edgeSelected = true;
+            this.edgeCookieCount = this.edgeCookieScanner.Count;
+        }
+
+        if (this.chromeSelected || this.firefoxSelected || this.edgeSelected)
+        {
+            this.browserItemCount = this.chromeCookieCount + this.firefoxCookieCount + this.edgeCookieCount;
+
+            this.cookieCountLabel.Text = this.browserItemCount > 0 ? this.FormatItemCount(this.browserItemCount) : StringTable.cha(-1082037328);
+        }
+
+        // The overall count is the result-label count plus the retained totals from each category.
+        int total = this.UpdateResultLabel() + this.registrySkipped + this.searchCount + this.recycleBinSizeLevel + this.browserItemCount;
+        this.countLabel.Text = total > 0 ? this.FormatItemCount(total) : StringTable.cha(-1082037328);
+    }
+
+    private RALNEZO.Size GetTempTotalSize()
+    {
+        long cc = 0;
+
+        if (!LicenseState.aun())
+        {
+            // Without aun, each size is scaled by the category rule against the retained count.
+            // With aun, the raw sizes are summed.
+            cc = (long) (this.ScaleSizeByRule(this.filesFound, this.ieTempFileScanner.Size, CategoryKind.InternetTemp) + this.ScaleSizeByRule(this.filesDeleted, this.sysTempScanner.Size, CategoryKind.SystemTemp));
+        }
+        else
+        {
+            cc = (long) (this.ieTempFileScanner.Size + this.sysTempScanner.Size);
+        }
+
+        RALNEZO.Size size = new RALNEZO.Size(cc);
+        return size;
+    }
+
+    private RALNEZO.Size ApplyTenPercent(RALNEZO.Size size)
+    {
+        // Math.Round rounds halves to even, so 12345 becomes 1234. The cast to int overflows
+        // without an error for results above int.MaxValue.
+        size = new RALNEZO.Size((long) (int) Math.Round(((long) size)*0.1));
+        return size;
+    }
+
+    private RALNEZO.Size GetSystemTotalSize()
+    {
+        long cc = 0;
+
+        if (!LicenseState.aun())
+        {
+            cc = (long) (this.ScaleSizeByRule(this.filesSkipped, this.sysLogScanner.Size, CategoryKind.SystemLog) + this.ScaleSizeByRule(this.foldersFound, this.memoryDumpScanner.Size, CategoryKind.MemoryDump) + this.ScaleSizeByRule(this.foldersDeleted, this.thumbCacheScanner.Size, CategoryKind.ThumbnailCache) + this.ScaleSizeByRule(this.errorCount, this.searchIndexScanner.Size, CategoryKind.SearchIndex));
+        }
+        else
+        {
+            cc = (long) (this.sysLogScanner.Size + this.memoryDumpScanner.Size + this.thumbCacheScanner.Size + this.searchIndexScanner.Size);
+        }
+
+        RALNEZO.Size size = new RALNEZO.Size(cc);
+        return size;
+    }
+
+    private void BeginStep(BrowserKind kind)
+    {
+        if (this.IsHandleCreated)
+        {
+            this.progressBar.BeginInvoke(new Action<bool, BrowserKind>(this.SetStepProgress), true, kind);
+        }
+    }
+
+    /// <summary>
+    /// With e true, this completes the bar and the totals of the given kind. With e false, it
+    /// advances one step.
+    /// </summary>
+    private void SetStepProgress(bool e, BrowserKind kind)
+    {
+        if (e)
+        {
+            // Filling to Maximum marks the whole scan as finished, whatever steps remain.
+            this.progressBar.Value = this.progressBar.Maximum;
+
+            if (kind == BrowserKind.System)
+            {
+                this.ShowRegistryErrorTotal(true);
+            }
+            else if (kind == BrowserKind.Temporary)
+            {
+                this.ShowTertiaryTotal(true);
+            }
+            else if (kind == BrowserKind.Caches)
+            {
+                this.ShowQuaternaryTotal(true);
+            }
+            else if (kind == BrowserKind.Blue)
+            {
+                this.ShowSecondaryTotal(true);
+            }
+            else if (kind == BrowserKind.Cookies)
+            {
+                this.ShowFileErrorsTotal(true);
+            }
+        }
+        else
+        {
+            // The bar only advances while a step is left, so Value never exceeds Maximum.
+            if (this.progressBar.Maximum >= this.progressBar.Value + 1)
+            {
+                if (kind == BrowserKind.System)
+                {
+                    this.ShowRegistryErrorTotal(false);
+                }
+                else if (kind == BrowserKind.Temporary)
+                {
+                    this.ShowTertiaryTotal(false);
+                }
+                else if (kind == BrowserKind.Caches)
+                {
+                    this.ShowQuaternaryTotal(false);
+                }
+                else if (kind == BrowserKind.Blue)
+                {
+                    this.ShowSecondaryTotal(false);
+                }
+                else if (kind == BrowserKind.Cookies)
+                {
+                    this.ShowFileErrorsTotal(false);
+                }
+
+                this.progressBar.Value += 1;
+            }
+        }
+    }
+
+    private void EndStep(BrowserKind kind)
+    {
+        if (this.IsHandleCreated)
+        {
+            this.progressBar.BeginInvoke(new Action<bool, BrowserKind>(this.SetStepProgress), false, kind);
+        }
+    }
+
+    /// <summary>
+    /// Returns true only when the entry is added to the current section. Empty input, a missing key
+    /// or value, a parse failure, an ignored path, a recently cleaned item or a denied permission
+    /// each return false and add nothing.
+    /// </summary>
+    private bool TryAddRegistryItem(string name, string keyPath, string valueName, BrowserKind kind)
+    {
+        if (string.IsNullOrEmpty(name) || string.IsNullOrEmpty(keyPath))
+        {
+            return false;
+        }
+
+        string rootKey = null;
+        string subKey = null;
+        if (string.IsNullOrEmpty(valueName))
+        {
+            // With no value name the entry refers to the key itself, so only the key has to exist.
+            if (!Mutual.RegKeyExists(keyPath))
+            {
+                return false;
+            }
+        }
+        else if (!Mutual.ValueNameExists(keyPath, valueName))
+        {
+            return false;
+        }
+        if (!Mutual.ParseRegKeyPath(keyPath, ref rootKey, ref subKey))
+        {
+            return false;
+        }
+        // Entries on the ignore list are dropped before anything is recorded or counted.
+        if (Mutual.IsOnIgnoreList(keyPath, LicenseState.dbu()))
+        {
+            return false;
+        }
+
+        if (!string.IsNullOrEmpty(valueName))
+        {
+            // The value is checked again through the parsed root and subkey, the form that is
+            // stored in the node.
+            if (!Mutual.ValueNameExists(rootKey, subKey, valueName))
+            {
+                return false;
+            }
+        }
+        // The cleaned-item check is skipped when no list is loaded.
+        if (this.cleanedItems != null && Mutual.IsFixedFiveDaysAgo(default(Mutual.TipOcisceneStavke), rootKey, subKey, valueName, this.cleanedItems))
+        {
+            return false;
+        }
+
+        try
+        {
+            // A SecurityException from the demand means the key is skipped rather than failing the
+            // scan.
+            RegistryPermission permission = new RegistryPermission(RegistryPermissionAccess.AllAccess, keyPath);
+            permission.Demand();
+        }
+        catch (SecurityException)
+        {
+            return false;
+        }
+
+        // Adds to whichever section RunSection set most recently. That is only valid while that
+        // section's scan is running.
+        currentSection.jg.Nodes.Add(new Brka(name, rootKey, subKey, valueName));
+        InvalidRegKeys.Problems++;
+
+        if (!string.IsNullOrEmpty(valueName))
+        {
+            GetCurrentProfile().czd(string.Format(StringTable.cha(-1082053412), name, keyPath, valueName));
+        }
+        else
+        {
+            GetCurrentProfile().czd(string.Format(StringTable.cha(-1082053463), name, keyPath));
+        }
+
+        this.UpdateScanCounts(kind);
+        return true;
+    }
+
+    /// <summary>
+    /// Called from the section's scan thread. instanceCount becomes the scanned total written out
+    /// in RunScan.
+    /// </summary>
+    private void OnItemFound(string text)
+    {
+        instanceCount++;
+        this.statusLabel.Text = text;
+    }
+
+    /// <summary>
+    /// Runs a single section synchronously: Join blocks the caller until the section's Scan
+    /// returns.
+    /// </summary>
+    public void RunSection(AppState e)
+    {
+        currentSection = e;
+        GetCurrentProfile().czd(StringTable.cha(-1082053530) + e.GetDescription());
+        e.jg.SectionName = e.GetDescription();
+        GetCurrentProfile().czd(e.GetDescription());
+
+        this.cleanThread = new Thread(currentSection.Scan);
+        this.cleanThread.IsBackground = true;
+        this.cleanThread.Start();
+        this.cleanThread.Join();
+
+        // Short pause after the section thread ends, before its node count is read.
+        Thread.Sleep(250);
+
+        // Only sections that found at least one node are added to the results.
+        if (e.jg.Nodes.Count > 0)
+        {
+            InvalidRegKeys.Add(e.jg);
+        }
+
+        GetCurrentProfile().czd(StringTable.cha(-1082053508) + e.GetDescription());
+    }
+
+    private void SetTitle(bool finished)
+    {
+        if (finished)
+        {
+            this.actionButton.Text = StringResources.ResourceText263().Trim();
+        }
+        else
+        {
+            this.actionButton.Text = StringResources.ResourceText262().Trim();
+        }
+    }
+
+    /// <summary>
+    /// Opens the results panel only when the action bar's load worker is not busy.
+    /// </summary>
+    private void OnIdleTick(object e, EventArgs cc)
+    {
+        if (!this.actionBar.loadWorker.IsBusy)
+        {
+            this.ShowPanel();
+        }
+    }
+
+    public void ShowPanel()
+    {
+        this.actionBar.LoadResults();
+        this.actionBar.BringToFront();
+        this.actionBar.Visible = true;
+        // The tree is read after LoadResults so that it reflects the newly loaded results.
+        this.folderTree = this.actionBar.GetTree();
+    }
+
+    public void HidePanel()
+    {
+        this.actionBar.Visible = false;
+    }
+}

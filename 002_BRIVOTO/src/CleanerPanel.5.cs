@@ -1,0 +1,110 @@
+using System.Diagnostics;
+using System.Threading;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using Setup;
+using ThreadState = System.Threading.ThreadState;
+using RALNEZO;
+
+public sealed partial class CleanerPanel : UserControl
+{
+    public delegate void ProgressChangedHandler(object sender, float leftPercent);
+
+    public delegate void FileFoundHandler(object sender, FoundEventArgs foundEventArgs);
+
+    public delegate void CompletedHandler();
+
+    public delegate void ValueChangedHandler(object sender);
+
+    public delegate void BlueCountCallback();
+
+    public delegate void TemporaryCountCallback();
+
+    public delegate void CookiesCountCallback();
+
+    public delegate void CachesCountCallback();
+
+    public delegate void SystemCountCallback();
+
+    private delegate void StatusMessageHandler(string text);
+
+    private delegate void FlagChangedHandler(bool value);
+
+    private delegate void RowUpdateHandler(bool value, BrowserKind browser);
+
+    /// <summary>
+    /// Each Reset method hides one total row by passing false to the Show method it calls.
+    /// </summary>
+    private void ResetLicenseRow()
+    {
+        ShowRegistryErrorTotal(false);
+    }
+
+    private void ResetTrialRow()
+    {
+        ShowTertiaryTotal(false);
+    }
+
+    private void ResetExpiredRow()
+    {
+        ShowQuaternaryTotal(false);
+    }
+
+    private void ResetActivatedRow()
+    {
+        ShowSecondaryTotal(false);
+    }
+
+    private void ResetPendingRow()
+    {
+        ShowFileErrorsTotal(false);
+    }
+
+    /// <summary>
+    /// The Clear methods that take a flag set it first and leave it set. Every cleared label gets
+    /// the same table entry, so all cleared labels show identical text.
+    /// </summary>
+    private void ClearRowStatusC()
+    {
+        ignoreWarningShown = true;
+        cookieCountLabel.Text = StringTable.cha(-1082037328
+            );
+    }
+
+    private void ClearRowStatusA()
+    {
+        isRunning = true;
+        groupLabel.Text = StringTable.cha(-1082037328
+            );
+        hintLabel.Text = StringTable.cha(-1082037328
+            );
+    }
+
+    private void ClearRowStatusB()
+    {
+        browserNotified = true;
+        footerLabel.Text = StringTable.cha(-1082037328
+            );
+        subHintLabel.Text = StringTable.cha(-1082037328
+            );
+    }
+
+    /// <summary>
+    /// Unlike the other Clear methods, this one sets no flag and touches only the two recycle-bin
+    /// labels.
+    /// </summary>
+    private void ClearSecondaryLabels()
+    {
+        recycleBinCountLabel.Text = StringTable.cha(-1082037328
+            );
+        recycleBinSizeLabel.Text = StringTable.cha(-1082037328
+            );
+    }
+
+    private void ClearRowStatusD()
+    {
+        ignoreWarningShown = true;
+        cookieCountLabel.Text = StringTable.cha(-1082037328
+            );
+    }
+}

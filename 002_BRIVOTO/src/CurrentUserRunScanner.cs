@@ -1,0 +1,190 @@
+using Microsoft.Win32;
+using Setup;
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Threading;
+
+/// <summary>
+/// Walks a current-user branch recursively, checking the default value of subkeys with two specific
+/// names against the file system.
+/// </summary>
+public sealed class CurrentUserRunScanner : AppState
+{
+    public delegate void KeyFoundHandler(string Value);
+
+    public delegate bool InvalidKeyHandler(string Name, string KeyName, string Path, BrowserKind FixStatus);
+
+    [field: DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    private KeyFoundHandler keyFound;
+
+    [field: DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    private InvalidKeyHandler invalidKey;
+
+    public CurrentUserRunScanner()
+    {
+    }
+
+    public void AddKeyFoundListener(KeyFoundHandler handler)
+    {
+        // Compare-and-swap loop keeps concurrent subscriptions from overwriting each other.
+        KeyFoundHandler current = this.keyFound;
+        KeyFoundHandler previous;
+        do
+        {
+            previous = current;
+            KeyFoundHandler combined = (KeyFoundHandler)Delegate.Combine(previous, handler);
+            current = Interlocked.CompareExchange(ref this.keyFound, combined, previous);
+        }
+        while ((object)current != previous);
+    }
+
+    public void RemoveKeyFoundListener(KeyFoundHandler handler)
+    {
+        // Removal uses the same retry loop; an unknown handler leaves the list as it was.
+        KeyFoundHandler current = this.keyFound;
+        KeyFoundHandler previous;
+        do
+        {
+            previous = current;
+            KeyFoundHandler remaining = (KeyFoundHandler)Delegate.Remove(previous, handler);
+            current = Interlocked.CompareExchange(ref this.keyFound, remaining, previous);
+        }
+        while ((object)current != previous);
+    }
+
+    public void AddInvalidKeyListener(InvalidKeyHandler handler)
+    {
+        InvalidKeyHandler current = this.invalidKey;
+        InvalidKeyHandler previous;
+        do
+        {
+            previous = current;
+            InvalidKeyHandler combined = (InvalidKeyHandler)Delegate.Combine(previous, handler);
+            current = Interlocked.CompareExchange(ref this.invalidKey, combined, previous);
+        }
+        while ((object)current != previous);
+    }
+
+    public void RemoveInvalidKeyListener(InvalidKeyHandler handler)
+    {
+        InvalidKeyHandler current = this.invalidKey;
+        InvalidKeyHandler previous;
+        do
+        {
+            previous = current;
+            InvalidKeyHandler remaining = (InvalidKeyHandler)Delegate.Remove(previous, handler);
+            current = Interlocked.CompareExchange(ref this.invalidKey, remaining, previous);
+        }
+        while ((object)current != previous);
+    }
+
+    [SpecialName]
+    public override string __ncfe78112be5f261aa0438716()
+    {
+        string text = StringResources.ResourceText527();
+        return text;
+    }
+
+    [SpecialName]
+    public override string GetDescription()
+    {
+        string text = StringTable.cha(-1082044130);
+        return text;
+    }
+
+    public override void Scan()
+    {
+        try
+        {
+            // The root key is disposed by the using block, but subkeys opened during recursion are
+            // not closed here.
+            using (RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StringTable.cha(-1082044109)))
+            {
+                if (registryKey != null)
+                {
+                    // The progress message is shown only when the root key exists.
+                    jh().czd(StringTable.cha(-1082044212));
+                    ScanSubKeys(registryKey);
+                }
+            }
+        }
+        catch (System.Security.SecurityException ex)
+        {
+            Logger.WriteErrorLog(string.Format(StringTable.cha(-1082044172), ex.Message), 0);
+            Console.WriteLine(ex.Message);
+        }
+        catch (Exception ex2)
+        {
+            Logger.WriteErrorLog(string.Format(StringTable.cha(-1082044172), ex2.Message), 0);
+            Console.WriteLine(ex2.Message);
+        }
+    }
+
+    /// <summary>
+    /// Recurses into every subkey, so depth is bounded only by the registry tree itself.
+    /// </summary>
+    private void ScanSubKeys(RegistryKey key)
+    {
+        try
+        {
+            // The outer catch covers failure to list subkeys; the inner one lets one bad subkey
+            // fail without stopping its siblings.
+            string[] subKeyNames = key.GetSubKeyNames();
+            foreach (string text in subKeyNames)
+            {
+                try
+                {
+                    // CompareTo is culture-sensitive and case-sensitive, so a name differing only
+                    // in case falls to the recursive branch.
+                    if (text.CompareTo(StringTable.cha(-1082044283)) == 0 || text.CompareTo(StringTable.cha(-1082044268)) == 0)
+                    {
+                        RegistryKey registryKey = key.OpenSubKey(text);
+                        if (registryKey != null)
+                        {
+                            string text2 = registryKey.ToString();
+                            // Check-then-add lets the list hold up to 101 entries.
+                            if (jf.Count <= 100)
+                            {
+                                jf.Add(text2);
+                            }
+                            // Both listener delegates are called without null checks and must be
+                            // set before scanning.
+                            keyFound(text2);
+                            // Only a non-empty default string is tested; a missing or empty
+                            // default value is never reported.
+                            string text3 = registryKey.GetValue(string.Empty) as string;
+                            if (!string.IsNullOrEmpty(text3) && !Mutual.FileExists(text3, cxm(), cxn()))
+                            {
+                                // The listener result is ignored; the reported path comes from the
+                                // string table, not from the value read.
+                                invalidKey(StringResources.ResourceText036(), registryKey.Name, StringTable.cha(-1082044252), BrowserKind.System);
+                            }
+                        }
+                    }
+                    else if (!string.IsNullOrEmpty(text))
+                    {
+                        RegistryKey registryKey2 = key.OpenSubKey(text);
+                        if (registryKey2 != null)
+                        {
+                            keyFound(registryKey2.ToString());
+                            // Matching keys are not descended into; only non-matching keys
+                            // recurse.
+                            ScanSubKeys(registryKey2);
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.WriteErrorLog(string.Format(StringTable.cha(-1082044172), ex.Message), 0);
+                    Console.WriteLine(ex.Message);
+                }
+            }
+        }
+        catch (Exception ex2)
+        {
+            Logger.WriteErrorLog(string.Format(StringTable.cha(-1082044172), ex2.Message), 0);
+            Console.WriteLine(ex2.Message);
+        }
+    }
+}

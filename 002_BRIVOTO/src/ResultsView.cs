@@ -1,0 +1,743 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using Papirkurv;
+using Setup;
+using Image = System.Drawing.Image;
+
+public sealed class ResultsView : UserControl
+{
+    #region FAST PC CLEANER
+    #region OTHER VARIABLES
+    private DrvoUzor drvoUzorRez;
+    private DataTable dataTableRut;
+    private DataTable dt2A;
+    private DataTable dt2B;
+    private int compNum2;
+    private DataTable dtF;
+    private int fileErrNum;
+    private int file;
+    private int file2;
+    private int file3;
+    private DataTable dtFileTotals;
+    private int reg2;
+    private int reg3;
+    private int reg4;
+    private int reg5;
+    private MainForm choice;
+    #endregion
+
+    private KryptonDataGridView resultsGrid;
+    private KryptonCheckBox selectAllCheckBox;
+    private SaveFileDialog saveFileDialog;
+    private KryptonLabel titleLabel;
+    public BackgroundWorker loadWorker;
+    private KryptonPalette palette;
+    public ImageButton exportButton;
+    public ImageButton closeButton;
+    private DataGridViewTextBoxColumn rowIndexColumn;
+    private DataGridViewTextBoxColumn compIndexColumn;
+    private DataGridViewImageColumn issueTypeColumn;
+    private DataGridViewTextBoxColumn issueColumn;
+    private DataGridViewTextBoxColumn issueInfoColumn;
+    private DataGridViewTextBoxColumn fixLinkColumn;
+    private DataGridViewTextBoxColumn fixStringColumn;
+    private IContainer components = null;
+
+    public ResultsView()
+    {
+        InitializeComponent();
+        exportButton.Text = StringResources.ResourceText419();
+        closeButton.Text = StringResources.ResourceText418();
+        selectAllCheckBox.Text = StringResources.ResourceText415();
+        saveFileDialog.Title = StringResources.ResourceText413();
+        titleLabel.Text = StringResources.ResourceText411();
+        compIndexColumn.HeaderText = StringResources.ResourceText409();
+        issueColumn.HeaderText = StringResources.ResourceText410();
+        issueInfoColumn.HeaderText = StringResources.ResourceText421();
+        fixLinkColumn.HeaderText = StringResources.ResourceText420();
+        fixStringColumn.HeaderText = StringResources.ResourceText408();
+        // The select-all box is hidden and unchecked; the panel offers no per-row selection.
+        selectAllCheckBox.Enabled = selectAllCheckBox.Checked = selectAllCheckBox.Visible = false;
+        saveFileDialog.DefaultExt = StringTable.cha(-1082001212);
+        saveFileDialog.FileName = StringTable.cha(-1082001198);
+        saveFileDialog.Filter = StringTable.cha(-1082001187);
+        saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+        var culture = Mutual.MyCultureInfo();
+        // A bold 7-point font for the export button in two cultures, where its caption would
+        // otherwise not fit.
+        if (culture == StringTable.cha(-1082044342) || culture == StringTable.cha(-1082060505))
+            exportButton.Font = new Font(StringTable.cha(-1082033967), 7f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
+    }
+
+    protected override CreateParams CreateParams
+    {
+        get
+        {
+            var createParams = base.CreateParams;
+            // Composited painting for the whole control tree, to cut flicker while the grid fills
+            // and resizes.
+            createParams.ExStyle |= 0x02000000; // WS_EX_COMPOSITED
+            return createParams;
+        }
+    }
+
+    private MainForm GetCurrentNode()
+    {
+        return choice;
+    }
+
+    public void SetCurrentNode(MainForm x)
+    {
+        choice = x;
+    }
+
+
+    //FAST PC CLEANER
+    #region SHOW RESULTS
+    public void LoadResults()
+    {
+        try
+        {
+            Cursor = Cursors.WaitCursor;
+            
+            dataTableRut = new DataTable("dtResults");
+            drvoUzorRez = MainForm.BuildBadRegKeyTree();
+            dt2A = MainForm.ReadFileErrorsDataTable();
+            dt2B = MainForm.ReadCookieErrorsTable();
+            // The Count methods must run before the worker starts, since the fill loop reads
+            // compNum2, file, file2, file3 and reg3 to reg5 as caps.
+            compNum2 = CountRegistryErrors();
+            CountFileErrors(out int no, out int qo, out int py);
+            fileErrNum = no + qo + py;
+            
+            // Must come after CountFileErrors: it reads dtF, which the count methods load, not
+            // dtFileTotals.
+            CountFileErrorTotals(out int hv, out int bw, out int tz, out int nb);
+            reg3 = hv;
+            reg4 = bw;
+            reg5 = tz;
+            reg2 = nb;
+            
+            dataTableRut.Columns.Add("RowIndex", typeof(int));
+            dataTableRut.Columns.Add("compIndex", typeof(int));
+            dataTableRut.Columns.Add("compIssueType", typeof(Image));
+            dataTableRut.Columns.Add("compIssue", typeof(String));
+            dataTableRut.Columns.Add("compIssueInfo", typeof(String));
+            dataTableRut.Columns.Add("compFixLnk", typeof(String));
+            dataTableRut.Columns.Add("compFixStr", typeof(String));
+            
+            loadWorker.RunWorkerAsync();
+            // Short pause so IsBusy is already set when the wait loop first checks it.
+            Thread.Sleep(100);
+            bool boss;
+            do
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+                boss = loadWorker.IsBusy;
+            } while (boss);
+
+            // Binding after the worker finishes means the grid never sees the table while rows are
+            // being added from another thread.
+            resultsGrid.DataSource = dataTableRut;
+        }
+        finally
+        {
+            Cursor = Cursors.Default;
+        }
+    }
+
+    #region NUMBER
+    private int CountRegistryErrors()
+    {
+        // A missing registry error file means zero registry rows; any read failure is logged and
+        // also gives zero.
+        var fajlzaregErrSKIP = System.IO.File.Exists(Mutual.XmlRegistryErrorsPath) == false; // file doesn't exist
+        if (fajlzaregErrSKIP)
+            return 0;
+        try
+        {
+            DataSet statusResultKoji = Mutual.DecryptFile(Mutual.XmlRegistryErrorsPath);
+            var dtReg = statusResultKoji.Tables[0];
+            var column = dtReg.Rows[0]["BackUpCount"]; // get the value of the 'BackUpCount' column in the first row of the specified table
+            // Also stores the value in compNum2; the caller assigns the same value again.
+            return compNum2 = Convert.ToInt32(column);
+        }
+        catch (Exception ex)
+        {
+            Logger.WriteErrorLog(ex.StackTrace);
+        }
+        return 0;
+    }
+
+    private void CountFileErrors(out int vsm, out int dgfh, out int vxc)
+    {
+        // When the file is missing, or any count throws, all three outputs are zero together,
+        // never a partial mix.
+        var fajlzafileErrSKIP = System.IO.File.Exists(Mutual.XmlFileErrorsPath);
+        if (fajlzafileErrSKIP)
+        {
+            try
+            {
+                vsm = CountSystemTempFiles();
+                dgfh = CountUserTempFiles();
+                vxc = CountWindowsCacheFiles();
+                return;
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteErrorLog(ex.StackTrace);
+            }
+        }
+
+        vsm = 0;
+        dgfh = 0;
+        vxc = 0;
+    }
+
+    private void CountFileErrorTotals(out int x, out int x2, out int y, out int sto)
+    {
+        var fajlzafileErrSKIP = System.IO.File.Exists(Mutual.XmlFileErrorsPath);
+        if (fajlzafileErrSKIP)
+        {
+            using (var uf = Mutual.DecryptFile(Mutual.XmlFileErrorsPath))
+                dtFileTotals = uf.Tables[0];
+
+            try
+            {
+                // Sum of the three group caps; for example 4 + 2 + 1 gives sto = 7.
+                x = Convert.ToInt32(dtF.Rows[0]["ntdb"]);
+                x2 = Convert.ToInt32(dtF.Rows[0]["hj"]);
+                y = Convert.ToInt32(dtF.Rows[0]["tp"]);
+                sto = x + x2 + y;
+                return;
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteErrorLog(ex.StackTrace);
+            }
+        }
+        x = 0;
+        x2 = 0;
+        y = 0;
+        sto = 0;
+    }
+
+    private int CountSystemTempFiles()
+    {
+        var op = 0;
+        try
+        {
+            DataSet bf;
+            using (bf = Mutual.DecryptFile(Mutual.XmlFileErrorsPath))
+                dtF = bf.Tables[0];
+            var column = dtF.Rows[0]["SystemTempFilesCount"];
+            op = file = Convert.ToInt32(column);
+        }
+        catch (Exception ex)
+        {
+            Logger.WriteErrorLog(ex.StackTrace);
+        }
+        return op;
+    }
+
+    private int CountUserTempFiles()
+    {
+        var op = 0;
+        try
+        {
+            DataSet bf;
+            using (bf = Mutual.DecryptFile(Mutual.XmlFileErrorsPath))
+                dtF = bf.Tables[0];
+            var column = dtF.Rows[0]["UserTempFilesCount"];
+            var column2 = dtF.Rows[0]["InternetCacheFilesCount"];
+            // User temp and internet cache counts are added into one cap, file2; for example 10 +
+            // 5 gives 15.
+            op = file2 = Convert.ToInt32(column) + Convert.ToInt32(column2);
+        }
+        catch (Exception ex)
+        {
+            Logger.WriteErrorLog(ex.StackTrace);
+        }
+        return op;
+    }
+
+    /// <summary>
+    /// Unlike its siblings this one rethrows, so a failure here zeroes all three outputs in
+    /// CountFileErrors.
+    /// </summary>
+    private int CountWindowsCacheFiles()
+    {
+        try
+        {
+            DataSet result;
+            using (result = Mutual.DecryptFile(Mutual.XmlFileErrorsPath))
+                dtF = result.Tables[0];
+            var column = dtF.Rows[0]["WinSxSCount"];
+            var column2 = dtF.Rows[0]["WinSxsBackupCount"];
+            var column3 = dtF.Rows[0]["WindowsInstallerPatchCacheCount"];
+            var column4 = dtF.Rows[0]["WindowsUpdateCacheCount"];
+            file3 = Convert.ToInt32(column) + Convert.ToInt32(column2) + Convert.ToInt32(column3) + Convert.ToInt32(column4);
+            return file3;
+        }
+        catch (Exception ex)
+        {
+            Console.WriteLine(ex);
+            throw;
+        }
+    }
+    #endregion
+    #region PRIVATE FUNCTIONS
+
+    public DrvoUzor GetTree()
+    {
+        return drvoUzorRez;
+    }
+
+    private void SetTree(DrvoUzor tree)
+    {
+        drvoUzorRez = tree;
+    }
+    
+    #region RESULT SHOW
+    /// <summary>
+    /// Runs on the worker thread and fills only dataTableRut; the grid is bound to it after the
+    /// worker finishes, so no control may be touched here. Rows from the registry tree, then dt2A,
+    /// then dt2B share one budget of 500.
+    /// </summary>
+    private void OnLoadWorkerDoWork(object sender, DoWorkEventArgs e)
+    {
+        int index = 0, index2 = 0, i;
+        dataTableRut.Rows.Clear(); // to prevent dataGridView query results duplication
+        if (drvoUzorRez != null)
+        {
+            var index3 = 0;
+            i = 0;
+            while (i < drvoUzorRez.Nodes.Count)
+            {
+                // Assumes every top-level node is a Brka; any other node type gives null here and
+                // the foreach throws.
+                Brka brkaNode = drvoUzorRez.Nodes[i] as Brka;
+                foreach (Brka brka in brkaNode.Nodes)
+                {
+                    index3++;
+                    index++;
+                    // index counts every tree row across all groups and index3 counts the same
+                    // rows, so both stop the fill at whichever comes first: 500 rows or the saved
+                    // BackUpCount in compNum2. With compNum2 = 0 no tree row is added.
+                    if (index > 500 || index3 > compNum2)
+                        break;
+                    var dataRow = dataTableRut.NewRow();
+                    dataRow["RowIndex"] = index;
+                    dataRow["compIndex"] = i;
+                    dataRow["compIssue"] = brka.Problem;
+                    dataRow["compIssueType"] = Resources2.ResourceBitmap20();
+                    // Strips anything that looks like an HTML tag, lazily matched, so rich
+                    // resource text shows as plain text in the grid.
+                    dataRow["compIssueInfo"] = Regex.Replace(StringResources.ResourceText249(), "<.*?>", "");
+                    dataRow["compFixLnk"] = String.Format("{0} - {1}", brka.baseRegKey, brka.subRegKey);
+                    dataRow["compFixStr"] = brka.Data;
+                    dataTableRut.Rows.Add(dataRow);
+                }
+                
+                // Stops the outer loop once the inner cap has tripped. index was already
+                // incremented for the row that broke out, so it ends one past the last row added.
+                if (index > 500 || index > compNum2)
+                    break;
+                i++;
+            }
+        }
+
+        if (dt2A != null)
+        {
+            int index4 = 0, index5 = 0, index6 = 0;
+            foreach (DataRow rdti in dt2A.Rows)
+            {
+                // index2 sums the rows counted so far in this table and is read again by the dt2B
+                // loop, so the dt2B budget is index plus whatever dt2A used.
+                index2 = index4 + index5 + index6;
+                var num = index + index2;
+                if (num > 500)
+                    break;
+                object key = null;
+                var dataRow = dataTableRut.NewRow();
+                dataRow["RowIndex"] = index;
+                dataRow["compIssueType"] = Resources2.ResourceBitmap20();
+                key = rdti["BadRegItemType"];
+                dataRow["compIssueInfo"] = GetIssueDescription(key);
+                dataRow["compFixLnk"] = rdti["BadRegItemName"]; 
+                // Each issue group is capped by its saved count: the counter grows while it is
+                // still at or below the cap, and the row is skipped once the counter passes it.
+                // With file = 2, the first three MissingSharedDLLs rows are kept and later ones
+                // are dropped.
+                if (key.Equals("MissingSharedDLLs") && index4 <= file)
+                    index4++;
+                if ((key.Equals("InvalidFileExtension") || key.Equals("InvalidFileProgId")) && index5 <= file2)
+                    index5++;
+                if ((key.Equals("InvalidSoftwareApplication") || key.Equals("InvalidWindowsService") || key.Equals("InvalidStartupProgram") || key.Equals("InvalidUninstallProgram")) && index6 <= file3)
+                    index6++;
+                // A row whose type matches no group is always added and never counted toward the
+                // 500 limit.
+                if (key.Equals("MissingSharedDLLs") && index4 > file)
+                    continue;
+                if ((key.Equals("InvalidFileExtension") || key.Equals("InvalidFileProgId")) && index5 > file2)
+                    continue;
+                if ((key.Equals("InvalidSoftwareApplication") || key.Equals("InvalidWindowsService") || key.Equals("InvalidStartupProgram") || key.Equals("InvalidUninstallProgram")) && index6 > file3)
+                    continue;
+                dataTableRut.Rows.Add(dataRow);
+            }
+        }
+
+        if (dt2B != null)
+        {
+            int index4 = 0, index5 = 0, index6 = 0;
+            foreach (DataRow rds in dt2B.Rows)
+            {
+                int num2 = index4 + index5 + index6;
+                var num = index + index2 + num2;
+                if (num > 500)
+                    break;
+                object key = null;
+                var dataRow = dataTableRut.NewRow();
+                dataRow["RowIndex"] = index;
+                dataRow["compIssueType"] = Resources2.ResourceBitmap20();
+                key = rds["BadRegItemType"];
+                dataRow["compIssueInfo"] = GetIssueDescription(key);
+                dataRow["compFixLnk"] = rds["BadRegItemName"];
+                // Same per-group capping as for dt2A, using reg3, reg4 and reg5 from
+                // CountFileErrorTotals; when those read as 0, one row of each group still gets
+                // through.
+                if (key.Equals("InvalidActiveXControl") && index4 <= reg3)
+                    index4++;
+                if (key.Equals("InvalidDeviceDriver") && index5 <= reg4)
+                    index5++;
+                if (key.Equals("GenericError") && index6 <= reg5)
+                    index6++;
+                if (key.Equals("InvalidActiveXControl") && index4 > reg3)
+                    continue;
+                if (key.Equals("InvalidDeviceDriver") && index5 > reg4)
+                    continue;
+                if (key.Equals("GenericError") && index6 > reg5)
+                    continue;
+                dataTableRut.Rows.Add(dataRow);
+            }
+        }
+    }
+    #endregion
+
+    /// <summary>
+    /// Maps a BadRegItemType to its tag-stripped description; unknown types give an empty string. A
+    /// null type throws here.
+    /// </summary>
+    private object GetIssueDescription(object obj)
+    {
+        if (obj.Equals("MissingSharedDLLs"))
+            return Regex.Replace(StringResources.ResourceText253(), "<.*?>", "");
+        if (obj.Equals("InvalidFileExtension") || obj.Equals("InvalidFileProgId"))
+            return Regex.Replace(StringResources.ResourceText250(), "<.*?>", "");
+        if (obj.Equals("InvalidSoftwareApplication") || obj.Equals("InvalidWindowsService") || obj.Equals("InvalidStartupProgram") || obj.Equals("InvalidUninstallProgram"))
+            return Regex.Replace(StringResources.ResourceText245(), "<.*?>", "");
+        if (obj.Equals("InvalidActiveXControl"))
+            return Regex.Replace(string.Format(StringTable.cha(-1082043264), StringResources.ResourceText151(), StringResources.ResourceText142()), "<.*?>", "");
+        if (obj.Equals("InvalidDeviceDriver"))
+            return Regex.Replace(string.Format(StringTable.cha(-1082043264), StringResources.ResourceText149(), StringResources.ResourceText142()), "<.*?>", "");
+        if (obj.Equals("GenericError"))
+            return Regex.Replace(string.Format(StringTable.cha(-1082043264), string.Format(StringTable.cha(-1082047204), StringResources.ResourceText243(), StringResources.ResourceText157()), StringResources.ResourceText142()), "<.*?>", "");
+        return string.Empty;
+    }
+
+    #endregion
+    
+    #region CLEAR DATATABLE
+    private void OnCloseClick(object sender, EventArgs e)
+    {
+        CloseResults();
+    }
+
+    /// <summary>
+    /// Clears rows only; the columns stay, so the next LoadResults must build a new table, which it
+    /// does.
+    /// </summary>
+    public void CloseResults()
+    {
+        resultsGrid.EndEdit();
+
+        // Nothing loaded yet means nothing to release, and the panel is left visible.
+        if (dataTableRut == null) return;
+        Visible = false;
+        dataTableRut.Clear(); // only rows in the result DT are erased, not columns, that's why results duplication could happen
+        dataTableRut.Dispose();
+        // Forces collection so the row images and the disposed table are reclaimed now rather than
+        // later.
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+    }
+    #endregion
+
+    #region SAVE RESULTS
+    private void OnExportClick(object sender, EventArgs e)
+    {
+        if (saveFileDialog.ShowDialog() != DialogResult.OK) return;
+        try
+        {
+            // init write into a file
+            using (var ooc = new StreamWriter(saveFileDialog.FileName))
+            {
+                var rn = resultsGrid.Rows.Count;
+                var index = 0;
+                while (index < rn)
+                {
+                    // Cells 4, 5 and 6 are issue info, fix link and fix string, by their order in
+                    // the column range. A null cell value throws, and the catch below ends the
+                    // export with a partly written file.
+                    string ern = resultsGrid.Rows[index].Cells[4].Value.ToString();
+                    string erd = resultsGrid.Rows[index].Cells[5].Value.ToString();
+                    string erv = resultsGrid.Rows[index].Cells[6].Value.ToString();
+                    string ers;
+                    // The Value line is written only when there is fix text, so each entry has two
+                    // or three lines.
+                    if (!string.IsNullOrEmpty(erv))
+                        ers = Environment.NewLine + "Value: " + erv;
+                    else
+                        ers = string.Empty;
+                    ooc.WriteLine("Problem: " + ern + Environment.NewLine + "Location: " + erd + Environment.NewLine +
+                                  ers); // write file
+                    index++;
+                }
+            }
+            //end write into a file
+        }
+        catch (Exception ex)
+        {
+            Logger.WriteErrorLog(ex.StackTrace);
+        }
+    }
+    #endregion
+    #endregion
+    #endregion
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && components != null)
+            components.Dispose();
+        base.Dispose(disposing);
+    }
+
+    private void InitializeComponent()
+    {
+        components = new Container();
+        var alternatingCellStyle = new DataGridViewCellStyle();
+        resultsGrid = new KryptonDataGridView();
+        rowIndexColumn = new DataGridViewTextBoxColumn();
+        compIndexColumn = new DataGridViewTextBoxColumn();
+        issueTypeColumn = new DataGridViewImageColumn();
+        issueColumn = new DataGridViewTextBoxColumn();
+        issueInfoColumn = new DataGridViewTextBoxColumn();
+        fixLinkColumn = new DataGridViewTextBoxColumn();
+        fixStringColumn = new DataGridViewTextBoxColumn();
+        palette = new KryptonPalette(components);
+        selectAllCheckBox = new KryptonCheckBox();
+        saveFileDialog = new SaveFileDialog();
+        titleLabel = new KryptonLabel();
+        loadWorker = new BackgroundWorker();
+        closeButton = new ImageButton();
+        exportButton = new ImageButton();
+        ((ISupportInitialize)(resultsGrid)).BeginInit();
+        SuspendLayout();
+        // 
+        // resultsGrid
+        // 
+        resultsGrid.AllowUserToAddRows = false;
+        resultsGrid.AllowUserToDeleteRows = false;
+        resultsGrid.AllowUserToOrderColumns = true;
+        resultsGrid.AllowUserToResizeRows = false;
+        alternatingCellStyle.BackColor = Color.FromArgb(220, 232, 246);
+        resultsGrid.AlternatingRowsDefaultCellStyle = alternatingCellStyle;
+        resultsGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+        resultsGrid.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
+        resultsGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+        resultsGrid.Columns.AddRange(new DataGridViewColumn[] {
+            rowIndexColumn,
+            compIndexColumn,
+            issueTypeColumn,
+            issueColumn,
+            issueInfoColumn,
+            fixLinkColumn,
+            fixStringColumn});
+        resultsGrid.Location = new Point(0, 47);
+        resultsGrid.MultiSelect = false;
+        resultsGrid.Name = StringTable.cha(-1082001295);
+        resultsGrid.Palette = palette;
+        resultsGrid.PaletteMode = PaletteMode.Custom;
+        resultsGrid.RowHeadersVisible = false;
+        resultsGrid.RowTemplate.DefaultCellStyle.SelectionBackColor = Color.Transparent;
+        resultsGrid.RowTemplate.DefaultCellStyle.SelectionForeColor = Color.Navy;
+        resultsGrid.Size = new Size(630, 330);
+        resultsGrid.TabIndex = 0;
+        // 
+        // rowIndexColumn
+        // 
+        rowIndexColumn.DataPropertyName = "RowIndex";
+        rowIndexColumn.HeaderText = StringTable.cha(-1082001407);
+        rowIndexColumn.Name = StringTable.cha(-1082001393);
+        rowIndexColumn.Visible = false;
+        rowIndexColumn.Width = 35;
+        // 
+        // compIndexColumn
+        // 
+        compIndexColumn.DataPropertyName = "compIndex";
+        compIndexColumn.HeaderText = StringResources.ResourceText409();
+        compIndexColumn.Name = StringTable.cha(-1082001384);
+        compIndexColumn.Visible = false;
+        compIndexColumn.Width = 46;
+        // 
+        // issueTypeColumn
+        // 
+        issueTypeColumn.DataPropertyName = "compIssueType";
+        issueTypeColumn.FillWeight = 50F;
+        issueTypeColumn.HeaderText = string.Empty;
+        issueTypeColumn.Name = StringTable.cha(-1082001366);
+        issueTypeColumn.Width = 7;
+        // 
+        // issueColumn
+        // 
+        issueColumn.DataPropertyName = "compIssue";
+        issueColumn.FillWeight = 50F;
+        issueColumn.HeaderText = StringResources.ResourceText410();
+        issueColumn.Name = StringTable.cha(-1082001355);
+        issueColumn.Visible = false;
+        issueColumn.Width = 62;
+        // 
+        // issueInfoColumn
+        // 
+        issueInfoColumn.DataPropertyName = "compIssueInfo";
+        issueInfoColumn.HeaderText = StringTable.cha(-1082000439);
+        issueInfoColumn.MinimumWidth = 120;
+        issueInfoColumn.Name = StringTable.cha(-1082000421);
+        issueInfoColumn.ReadOnly = true;
+        issueInfoColumn.Resizable = DataGridViewTriState.True;
+        issueInfoColumn.Width = 120;
+        // 
+        // fixLinkColumn
+        // 
+        fixLinkColumn.DataPropertyName = "compFixLnk";
+        fixLinkColumn.HeaderText = StringTable.cha(-1082000402);
+        fixLinkColumn.MinimumWidth = 500;
+        fixLinkColumn.Name = StringTable.cha(-1082000388);
+        fixLinkColumn.ReadOnly = true;
+        fixLinkColumn.Width = 500;
+        // 
+        // fixStringColumn
+        // 
+        fixStringColumn.DataPropertyName = "compFixStr";
+        fixStringColumn.HeaderText = StringResources.ResourceText408();
+        fixStringColumn.Name = StringTable.cha(-1082000499);
+        fixStringColumn.ReadOnly = true;
+        fixStringColumn.Width = 60;
+        // 
+        // palette
+        // 
+        palette.BasePaletteMode = PaletteMode.ProfessionalSystem;
+        palette.BaseRenderMode = RendererMode.Professional;
+        palette.Images.CheckBox.CheckedDisabled = Resources2.ResourceBitmap86();
+        palette.Images.CheckBox.CheckedNormal = Resources2.ResourceBitmap84();
+        palette.Images.CheckBox.CheckedPressed = Resources2.ResourceBitmap84();
+        palette.Images.CheckBox.CheckedTracking = Resources2.ResourceBitmap84();
+        palette.Images.CheckBox.UncheckedDisabled = Resources2.ResourceBitmap89();
+        palette.Images.CheckBox.UncheckedNormal = Resources2.ResourceBitmap87();
+        palette.Images.CheckBox.UncheckedPressed = Resources2.ResourceBitmap87();
+        palette.Images.CheckBox.UncheckedTracking = Resources2.ResourceBitmap87();
+        // 
+        // selectAllCheckBox
+        // 
+        selectAllCheckBox.Images.CheckedNormal = Resources2.ResourceBitmap84();
+        selectAllCheckBox.Images.CheckedPressed = Resources2.ResourceBitmap84();
+        selectAllCheckBox.Images.CheckedTracking = Resources2.ResourceBitmap84();
+        selectAllCheckBox.Images.UncheckedNormal = Resources2.ResourceBitmap87();
+        selectAllCheckBox.Images.UncheckedPressed = Resources2.ResourceBitmap87();
+        selectAllCheckBox.Images.UncheckedTracking = Resources2.ResourceBitmap87();
+        selectAllCheckBox.LabelStyle = LabelStyle.NormalControl;
+        selectAllCheckBox.Location = new Point(28, 392);
+        selectAllCheckBox.Name = StringTable.cha(-1082000481);
+        selectAllCheckBox.Size = new Size(82, 19);
+        selectAllCheckBox.StateCommon.ShortText.Color1 = Color.Black;
+        selectAllCheckBox.StateCommon.ShortText.Font = new Font(StringTable.cha(-1082042934), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
+        selectAllCheckBox.TabIndex = 15;
+        selectAllCheckBox.Text = StringResources.ResourceText415();
+        selectAllCheckBox.Values.Text = StringResources.ResourceText415();
+        // 
+        // saveFileDialog
+        // 
+        saveFileDialog.DefaultExt = StringTable.cha(-1082000468);
+        saveFileDialog.FileName = StringTable.cha(-1082001198);
+        saveFileDialog.Filter = StringTable.cha(-1082000454);
+        saveFileDialog.Title = StringResources.ResourceText413();
+        // 
+        // titleLabel
+        // 
+        titleLabel.Location = new Point(-2, 3);
+        titleLabel.Name = StringTable.cha(-1082059623);
+        titleLabel.Size = new Size(215, 32);
+        titleLabel.StateCommon.ShortText.Color1 = Color.Black;
+        titleLabel.StateCommon.ShortText.Font = new Font(StringTable.cha(-1082033967), 15F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
+        titleLabel.TabIndex = 50;
+        titleLabel.Values.Text = StringResources.ResourceText411();
+        // 
+        // loadWorker
+        // 
+        loadWorker.DoWork += new DoWorkEventHandler(OnLoadWorkerDoWork);
+        // 
+        // closeButton
+        // 
+        closeButton.BackColor = Color.Transparent;
+        closeButton.Font = new Font(StringTable.cha(-1082033967), 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
+        closeButton.up(false);
+        closeButton.Location = new Point(480, 392);
+        closeButton.Name = StringTable.cha(-1082000556);
+        closeButton.uq(false);
+        closeButton.Size = new Size(136, 31);
+        closeButton.TabIndex = 52;
+        closeButton.up(Color.White);
+        closeButton.up(new EventHandler(OnCloseClick));
+        // 
+        // exportButton
+        // 
+        exportButton.BackColor = Color.Transparent;
+        exportButton.Font = new Font(StringTable.cha(-1082033967), 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
+        exportButton.up(false);
+        exportButton.Location = new Point(337, 392);
+        exportButton.Name = StringTable.cha(-1082000538);
+        exportButton.uq(false);
+        exportButton.Size = new Size(136, 31);
+        exportButton.TabIndex = 51;
+        exportButton.up(Color.White);
+        exportButton.up(new EventHandler(OnExportClick));
+        // 
+        // ResultsView
+        // 
+        AutoScaleDimensions = new SizeF(6F, 13F);
+        AutoScaleMode = AutoScaleMode.Font;
+        BackColor = Color.White;
+        BackgroundImageLayout = ImageLayout.Stretch;
+        Controls.Add(closeButton);
+        Controls.Add(exportButton);
+        Controls.Add(titleLabel);
+        Controls.Add(selectAllCheckBox);
+        Controls.Add(resultsGrid);
+        DoubleBuffered = true;
+        Name = StringTable.cha(-1082000527);
+        Size = new Size(630, 440);
+        ((ISupportInitialize)(resultsGrid)).EndInit();
+        ResumeLayout(false);
+        PerformLayout();
+    }
+
+    private delegate void ProgressCallback(int value);
+}

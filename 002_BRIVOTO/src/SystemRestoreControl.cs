@@ -1,0 +1,1021 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Management;
+using System.Threading;
+using System.Windows.Forms;
+using BrightIdeasSoftware;
+using ComponentFactory.Krypton.Toolkit;
+using RALNEZO;
+using FastPCCleaner.Resources;
+using Microsoft.Win32;
+using Setup;
+using Reviver = Setup.Reviver;
+using RestorePoint = DC.SystemRestore.RestorePoint;
+
+public sealed class SystemRestoreControl : UserControl
+{
+    private InfoDialog msgBox0;
+    private ConfirmDialog msgBox;
+    private List<RestorePoint> restorePoints;
+    private string comment;
+    public KryptonLabel footerLabel;
+    private PictureBox info;
+    public Label titleLabel;
+    private AccentButton removeSelectedButton;
+    private LinkButton deleteSelectedButton;
+    private LinkButton fixSelectedMButton;
+    private LinkButton createPointButton;
+    private KryptonLabel lightLabel3;
+    public ObjectListView restorePointList;
+    private OLVColumn restorePointDateColumn;
+    private OLVColumn restorePointDescriptionColumn;
+    private ImageList imageList;
+    private KryptonWrapLabel lightLabel6;
+    private AccentButton doMButton;
+    private KryptonTextBox textBox;
+    private KryptonWrapLabel lightLabel7;
+    public BackgroundWorker restoreWorker;
+    private KryptonWrapLabel frequencyLabel;
+    private KryptonCheckBox panel2Button;
+    private KryptonWrapLabel repairLabel;
+    public Label captionLabel;
+    public KryptonLinkLabel helpLinkLabel;
+    private IContainer components = null;
+
+    public SystemRestoreControl()
+    {
+        InitializeComponent();
+
+        imageList.Images.Add(WB.UserAccount, Resources2.ResourceBitmap88());
+        imageList.Images.Add(WB.Computer, Resources2.ResourceBitmap85());
+        lightLabel3.ForeColor = Color.FromArgb(130, 160, 186);
+        lightLabel6.Text = StringResources.ResourceText047();
+        createPointButton.Text = StringResources.ResourceText504();
+        fixSelectedMButton.Text = StringResources.ResourceText075();
+        deleteSelectedButton.Text = StringResources.ResourceText076();
+        doMButton.Text = StringResources.ResourceText043();
+        frequencyLabel.Text = StringResources.ResourceText044();
+        repairLabel.Text = StringResources.ResourceText048();
+        lightLabel7.Text = StringResources.ResourceText049();
+        textBox.Text = String.Empty;
+        removeSelectedButton.Text = StringResources.ResourceText225();
+        lightLabel3.Text = StringResources.ResourceText521();
+        restorePointDateColumn.Text = StringResources.ResourceText045();
+        restorePointDescriptionColumn.Text = StringResources.ResourceText046();
+        footerLabel.Text = StringResources.ResourceText355();
+        helpLinkLabel.Text = StringResources.ResourceText024();
+
+        var mCulture = Mutual.MyCultureInfo();
+        switch (mCulture)
+        {
+            case "en":
+            case "en-AU":
+            case "en-GB":
+            case "de":
+                // Some languages get a smaller bold font on these buttons; cultures not listed
+                // keep the designer font.
+                fixSelectedMButton.Font = new Font("Verdana", 8, FontStyle.Bold, GraphicsUnit.Point, 204);
+                break;
+            case "es":
+                fixSelectedMButton.Font = new Font("Verdana", 8, FontStyle.Bold, GraphicsUnit.Point, 204);
+                deleteSelectedButton.Font = new Font("Verdana", 8, FontStyle.Bold, GraphicsUnit.Point, 204);
+                break;
+            case "fr":
+            case "it":
+            case "pt-PT":
+                deleteSelectedButton.Font = new Font("Verdana", 8, FontStyle.Bold, GraphicsUnit.Point, 204);
+                break;
+        }
+
+        // XP has no per-point delete, so checkboxes are hidden and the remove button gets
+        // different text.
+        if (Mutual.IsXp)
+        {
+            restorePointList.CheckBoxes = false;
+            removeSelectedButton.Text = StringResources.ResourceText444();
+        }
+
+        InitializeListview();
+    }
+
+    /// <summary>
+    /// The passed labels are added to this control's Controls after the designer controls, so
+    /// UpdateControlLocations also scales them.
+    /// </summary>
+    public SystemRestoreControl(KryptonWrapLabel browserDefaultLabel, KryptonWrapLabel defaultBrowserActionsLabel, KryptonWrapLabel privateWebLabel, KryptonWrapLabel mediaPlayerLabel, KryptonWrapLabel mediaPlayerActionsLabel, KryptonWrapLabel tempFilesLabel, KryptonWrapLabel recentItemsHistoryLabel, KryptonWrapLabel autoRunLabel, KryptonWrapLabel fileTypesLabel, KryptonWrapLabel unusedShortcutsLabel, KryptonWrapLabel compressedFolderLabel)
+        : this()
+    {
+        Controls.Add(browserDefaultLabel);
+        Controls.Add(defaultBrowserActionsLabel);
+        Controls.Add(privateWebLabel);
+        Controls.Add(mediaPlayerLabel);
+        Controls.Add(mediaPlayerActionsLabel);
+        Controls.Add(recentItemsHistoryLabel);
+        Controls.Add(autoRunLabel);
+        Controls.Add(fileTypesLabel);
+        Controls.Add(unusedShortcutsLabel);
+        Controls.Add(compressedFolderLabel);
+        Controls.Add(tempFilesLabel);
+    }
+    #region Initialization
+    private void InitializeListview()
+    {
+        restorePointList.Font = ThemeData.Theme.ListFont;
+        restorePointList.ForeColor = ThemeData.Theme.ListForeColor;
+
+        var headerFormat = new HeaderFormatStyle();
+        restorePointList.HeaderFormatStyle = headerFormat;
+        restorePointList.HeaderFormatStyle.Hot.BackColor = ThemeData.Theme.HeaderHotBackColor;
+        restorePointList.HeaderFormatStyle.Pressed.BackColor = ThemeData.Theme.HeaderPressedBackColor;
+    }
+    #endregion
+    #region deleteButton
+    private void Delete()
+    {
+        int checkedItemsCount;
+
+        if (restorePointList == null) return;
+
+        if (restorePointList.CheckedItems.Count == 0)
+        {
+            var text = StringResources.ResourceText063();
+            msgBox0 = new InfoDialog(text, FormRef, false);
+            msgBox0.ShowDialog();
+            return;
+        }
+
+        checkedItemsCount = restorePointList.CheckedItems.Count;
+        // The dialog is given the number of checked points and the renewal flag from the host's
+        // configuration.
+        var deleteForm = new CreatePointDialog(checkedItemsCount, String.Empty, FormRef.Config.NeedsRenewal, false, false, true, null);
+        FormRef.ShowOverlay();
+        deleteForm.ShowDialog(FormRef);
+        RenewalDialog novForm;
+        CreatePointDialog.CreatePointChoice fRes;
+        switch (fRes = deleteForm.GetUserChoice())
+        {
+            case CreatePointDialog.CreatePointChoice.Ok:
+            case CreatePointDialog.CreatePointChoice.YesCpp:
+                novForm = new RenewalDialog(FormRef.Config.NeedsRenewal);
+                novForm.BringToContForm(FormRef);
+                novForm.ShowDialog(FormRef);
+                FormRef.HideOverlay();
+                break;
+            case CreatePointDialog.CreatePointChoice.YesBuy:
+                Reviver.OpenReviverUrl(default(ReviverType), FormRef.Config.Buylink, false, false);
+                novForm = new RenewalDialog(FormRef.Config.NeedsRenewal);
+                novForm.BringToContForm(FormRef);
+                novForm.ShowDialog(FormRef);
+                FormRef.HideOverlay();
+                break;
+            case CreatePointDialog.CreatePointChoice.No:
+                FormRef.HideOverlay();
+                break;
+            default:
+                // Any choice not listed here ends with an exception, and the overlay stays shown.
+                throw new ArgumentOutOfRangeException();
+        }
+        // HideOverlay also runs inside each case, so every handled path calls it twice.
+        FormRef.HideOverlay();
+    }
+    #endregion
+    #region Properties
+    public void ReloadPoints()
+    {
+        RefreshRestorePoints();
+    }
+    private MainForm FormRef { get; set; }
+    /// <summary>
+    /// Must be called before the control is shown or used, since every handler goes through
+    /// FormRef.
+    /// </summary>
+    public void SetHost(MainForm argFormMain)
+    {
+        FormRef = argFormMain;
+    }
+    #endregion
+    #region Events
+    private void RestorePointsListControl_MouseDown(object sender, MouseEventArgs e)
+    {
+        FormRef.HandleTitleBarPress(e);
+    }
+    private void Restore_panel_MouseClick(object sender, MouseEventArgs e)
+    {
+        FormRef.HandleWindowButtons(e);
+    }
+    private void RevLinkLabel_LinkClicked(object sender, EventArgs e)
+    {
+        FormRef.ContextMenu.Show(helpLinkLabel);
+    }
+    private void CreatePointButton_Click(object sender, EventArgs e)
+    {
+        FormRef.NavigateToPage(ActionKind.CreateRestorePoint, null, null);
+    }
+    private void FixSelectedMButton_Click(object sender, EventArgs e)
+    {
+        FormRef.NavigateToPage(ActionKind.Home, null, null);
+    }
+    private void RemoveSelectedButton_Click(object sender, EventArgs e)
+    {
+        // Unlicensed users get the delete dialog, which only offers renewal or purchase; no points
+        // are removed on that path.
+        if (!LicenseState.IsLicensed())
+        {
+            Delete();
+            return;
+        }
+
+        // XP needs no checked items because its path resets all points at once.
+        if (restorePointList.CheckedItems.Count == 0 && !Mutual.IsXp)
+        {
+            var text = StringResources.ResourceText063();
+            msgBox0 = new InfoDialog(text, FormRef, false);
+            msgBox0.ShowDialog();
+        }
+        else
+        {
+            string text;
+            if (Mutual.IsXp)
+            {
+                text = String.Format(
+                    CyaL.Str_f_p_15,
+                    StringResources.ResourceText053(),
+                    Environment.NewLine,
+                    StringResources.ResourceText054());
+                msgBox = new ConfirmDialog(text, FormRef, true, false);
+            }
+            else
+            {
+                var text2 = String.Format(
+                    CyaL.Str_f_p_15,
+                    StringResources.ResourceText055(),
+                    Environment.NewLine,
+                    StringResources.ResourceText054());
+                msgBox = new ConfirmDialog(text2, FormRef, true, false);
+            }
+
+            if (msgBox.ShowDialog() == DialogResult.No) return;
+            if (Mutual.IsXp)
+            {
+                try
+                {
+                    Cursor = Cursors.WaitCursor;
+                    BlockAllButtons(false);
+
+                    // On XP, deleting means switching protection off, waiting 5 seconds, then back
+                    // on; no single point is removed.
+                    if (IsSystemRestoreEnabled())
+                    {
+                        SwitchOSProtection(false);
+                        Thread.Sleep(5000);
+                    }
+                    SwitchOSProtection(true);
+                }
+                finally
+                {
+                    BlockAllButtons(true);
+                    Cursor = Cursors.Default;
+                }
+            }
+            else
+            {
+                Cursor = Cursors.WaitCursor;
+                // Points are removed in the order they are checked; on the first failure, or a row
+                // that is not a RestorePoint, the method returns without refreshing the list or
+                // restoring the cursor.
+                for (int i = 0; i < restorePointList.CheckedItems.Count; i++)
+                {
+                    var item = (OLVListItem)restorePointList.CheckedItems[i];
+                    var rPoint = item.RowObject as RestorePoint;
+                    if (rPoint == null) return;
+                    try
+                    {
+                        rPoint.Remove();
+                    }
+                    catch (Exception err)
+                    {
+                        Logger.WriteErrorLog(err.StackTrace);
+                        var bad = StringResources.ResourceText056();
+                        msgBox0 = new InfoDialog(bad, FormRef, false);
+                        msgBox0.ShowDialog();
+                        return;
+                    }
+                }
+            }
+            RefreshRestorePoints();
+            Cursor = Cursors.Default;
+        }
+    }
+    private void FormMain3_MainThing(object sender, EventArgs e)
+    {
+        RefreshRestorePoints();
+        frequencyLabel.Visible = true;
+        var isOSProtectionOn = IsSystemRestoreEnabled();
+        // The handler is detached while syncing the checkbox to the current setting, so loading
+        // the page does not call SwitchOSProtection.
+        panel2Button.CheckedChanged -= Panel2Button_CheckedChanged;
+        panel2Button.Checked = isOSProtectionOn;
+        panel2Button.CheckedChanged += Panel2Button_CheckedChanged;
+        SetRestoreStatus(isOSProtectionOn);
+        textBox.Text = String.Empty;
+        UpdateControlLocations();
+    }
+    private void UpdateControlLocations()
+    {
+        LabelSetup setup = new LabelSetup(Size, null);
+        var relativeX = setup.RelativeX;
+        var relativeY = setup.RelativeY;
+        foreach (Control control in Controls)
+        {
+            // Controls are matched by their Name property, not by field name; several fields carry
+            // a different Name (footerLabel is "olightLabelX1", helpLinkLabel is "revLinkLabel",
+            // captionLabel is "pomocnaLabela"), so renaming a field does not change this list, but
+            // changing a Name does.
+            if (control.Name == "olightLabelX1" || control.Name == "lightLabel3" || control.Name == "info" || control.Name == "restorePointsListControl" || control.Name == "createPointButton" || control.Name == "deleteSelectedButton" || control.Name == "fixSelectedMButton" || control.Name == "doMButton" || control.Name == "textBox" || control.Name == "pomocnaLabela" || control.Name == "revLinkLabel") continue;
+
+            // Every other control is scaled in place by the ratios from LabelSetup; with a ratio
+            // of 1.5 a control at (200, 100) moves to (300, 150), and truncation to int can lose a
+            // pixel on each call.
+            control.Location = new Point((int)(relativeX * control.Location.X), (int)(relativeY * control.Location.Y));
+            control.Size = new Size((int)(relativeX * control.Size.Width), (int)(relativeY * control.Size.Height));
+        }
+    }
+    public void SetRestoreStatus(bool state)
+    {
+        var state1 = state;
+        if (state1)
+        {
+            frequencyLabel.Text = StringResources.ResourceText060();
+            repairLabel.Text = StringResources.ResourceText058();
+        }
+        else
+        {
+            frequencyLabel.Text = StringResources.ResourceText059();
+            repairLabel.Text = StringResources.ResourceText057();
+        }
+        // Creating a point is only allowed while protection is on.
+        doMButton.Enabled = state;
+    }
+    #endregion
+    #region Refresh
+    /// <summary>
+    /// Reloads every point from SystemRestore.Enumerate, dropping any checked state.
+    /// </summary>
+    public void RefreshRestorePoints()
+    {
+        restorePointList.Items.Clear();
+        var points = SystemRestore.Enumerate();
+        restorePointList.AddObjects(points);
+    }
+    /// <summary>
+    /// Reads the protection flag from the registry; any failure, including a missing key or value,
+    /// is logged and reported as disabled.
+    /// </summary>
+    public bool IsSystemRestoreEnabled()
+    {
+        int curValue;
+        bool returnData;
+        try
+        {
+            if (Mutual.IsXp)
+            {
+                if (Mutual.Is64BitOS)
+                {
+                    // On a 64-bit OS the 64-bit registry view is opened through Registry64.
+                    using (var remoteHklm = Registry64.LocalMachine.OpenSubKey(RegKeyC.SysRestorePath, false))
+                    {
+                        if (remoteHklm == null) throw new InvalidOperationException(
+                                $"Unable to locate requested key {RegKeyC.SysRestorePath}");
+
+                        // On XP the RpSessionInterval value is read, and 0 is taken to mean
+                        // enabled; other systems read DisableSr, where 1 is taken to mean enabled.
+                        curValue = (int)remoteHklm.GetValue(RegKeyC.RpSessionInterval, null);
+                    }
+                    returnData = curValue == 0;
+                }
+                else
+                {
+                    using (var hklm = Registry.LocalMachine.OpenSubKey(RegKeyC.SysRestorePath))
+                    {
+                        if (hklm == null) throw new InvalidOperationException(
+                                $"Unable to locate requested key {RegKeyC.SysRestorePath}");
+
+                        curValue = (int)hklm.GetValue(RegKeyC.RpSessionInterval);
+                    }
+                    returnData = curValue == 0;
+                }
+            }
+            else
+            {
+                if (Mutual.Is64BitOS)
+                {
+                    using (var remoteHklm = Registry64.LocalMachine.OpenSubKey(RegKeyC.SysRestorePath, false))
+                    {
+                        if (remoteHklm == null) throw new InvalidOperationException(
+                                    $"Unable to locate requested key {RegKeyC.SysRestorePath}");
+
+                        curValue = (int)remoteHklm.GetValue(RegKeyC.DisableSr, null);
+                    }
+                    returnData = curValue == 1;
+                }
+                else
+                {
+                    using (var hklm = Registry.LocalMachine.OpenSubKey(RegKeyC.SysRestorePath))
+                    {
+                        if (hklm == null) throw new InvalidOperationException(
+                                    $"Unable to locate requested key {RegKeyC.SysRestorePath}");
+
+                        curValue = (int)hklm.GetValue(RegKeyC.DisableSr);
+                    }
+                    returnData = curValue == 1;
+                }
+            }
+        }
+        catch (Exception exc)
+        {
+            Logger.WriteErrorLog(exc.StackTrace);
+            returnData = false;
+        }
+
+        return returnData;
+    }
+    #endregion
+    #region BackgroundWorker
+    private void CreatePointButton_Click0(object sender, EventArgs e)
+    {
+        // A second click while a point is being created acts as a cancel request; the wait loop
+        // pumps messages so the worker's completion handler can run on the UI thread before
+        // returning.
+        if (restoreWorker.IsBusy)
+        {
+            // A cancel has already been requested, so further clicks are ignored.
+            if (restoreWorker.CancellationPending) return;
+            restoreWorker.CancelAsync();
+            while (restoreWorker.IsBusy)
+            {
+                try
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                catch (Exception err)
+                {
+                    Logger.WriteErrorLog(err.StackTrace);
+                }
+            }
+            return;
+        }
+
+        if (Mutual.IsWin8)
+        {
+            if (SystemRestore.Last != null)
+            {
+                var last = SystemRestore.Last.CreationTime;
+
+                // Both checks measure the same span in different units, so together they reject
+                // any new point within 24 hours of the last one.
+                var httl = (DateTime.Now - last).TotalDays < 1.0;
+                var tooClose = (DateTime.Now - last).TotalHours < 24.0;
+                if (httl && tooClose)
+                {
+                    var text = StringResources.ResourceText052();
+                    msgBox0 = new InfoDialog(text, FormRef, false);
+                    msgBox0.ShowDialog();
+                    return;
+                }
+            }
+        }
+        // Creation is skipped without a message when protection reads as off or the registry read
+        // failed.
+        if (!IsSystemRestoreEnabled()) return;
+
+        comment = textBox.Text;
+        // An empty description is replaced by a default resource text before the label name is
+        // appended to it.
+        if (textBox.Text == String.Empty) comment = StringResources.ResourceText051();
+        textBox.Enabled = false;
+        frequencyLabel.Visible = true;
+        frequencyLabel.Text = StringResources.ResourceText044();
+        panel2Button.Enabled = false;
+        repairLabel.Enabled = false;
+        Cursor = Cursors.WaitCursor;
+        removeSelectedButton.Enabled = false;
+        doMButton.Enabled = false;
+        // The controls disabled above are re-enabled only in M0CompReview, which always runs after
+        // the worker ends, even after an exception.
+        restoreWorker.RunWorkerAsync();
+    }
+    private void M0DoWork(object sender, DoWorkEventArgs e)
+    {
+        try
+        {
+            // Snapshot of the existing points; the loop below only detects the new point by a
+            // change in this count, so it must be taken before BeginRestorePoint.
+            restorePoints = new List<RestorePoint>(SystemRestore.Enumerate());
+
+            // This runs on the worker thread yet sets a property on a UI control.
+            doMButton.IsBig = true;
+
+            long sequenceNumber;
+            RestoreService.BeginRestorePoint(
+                $"{comment}_{LabelSetup.LabelName}",
+                out sequenceNumber);
+            RestoreService.EndRestorePoint(sequenceNumber);
+
+            var temporaryPoints = new List<RestorePoint>(SystemRestore.Enumerate());
+            // Polls until the enumeration grows past the count taken before creation; if the new
+            // point never appears in the list, this loop never ends and the worker never
+            // completes.
+            while (temporaryPoints.Count == restorePoints.Count)
+            {
+                Thread.Sleep(200);
+                temporaryPoints.Clear();
+                temporaryPoints.AddRange(SystemRestore.Enumerate());
+            }
+            // e.Result stays null when an exception is caught above, and the completion handler
+            // then adds a null array to the list.
+            e.Result = temporaryPoints.ToArray();
+        }
+        catch (Exception ez0)
+        {
+            Logger.WriteErrorLog(ez0.StackTrace);
+        }
+    }
+    private void M0CompReview(object sender, RunWorkerCompletedEventArgs e)
+    {
+        frequencyLabel.Text = StringResources.ResourceText050();
+        Cursor = Cursors.Default;
+        removeSelectedButton.Enabled = true;
+        doMButton.Enabled = true;
+        panel2Button.Enabled = true;
+        repairLabel.Enabled = true;
+        doMButton.Text = StringResources.ResourceText043();
+        textBox.Enabled = true;
+        textBox.Text = String.Empty;
+        restorePointList.BeginUpdate();
+        restorePointList.Items.Clear();
+        restorePointList.AddObjects(((RestorePoint[])e.Result));
+        restorePointList.EndUpdate();
+        restorePointList.Refresh();
+    }
+    private void Panel2Button_CheckedChanged(object sender, EventArgs eventArgs)
+    {
+        // Only turning protection off on XP asks for confirmation; turning it on, or any change on
+        // later systems, goes straight to the switch.
+        if (!panel2Button.Checked && Mutual.IsXp)
+        {
+            var m2 = String.Format(
+                CyaL.Str_f_p_15,
+                StringResources.ResourceText061(),
+                Environment.NewLine,
+                StringResources.ResourceText062());
+            msgBox = new ConfirmDialog(m2, FormRef, true, false);
+            if (msgBox.ShowDialog() != DialogResult.Yes)
+            {
+                // Reverting the checkbox with the handler detached keeps this revert from running
+                // the switch logic again.
+                panel2Button.CheckedChanged -= Panel2Button_CheckedChanged;
+                panel2Button.Checked = true;
+                panel2Button.CheckedChanged += Panel2Button_CheckedChanged;
+                return;
+            }
+        }
+        try
+        {
+            Cursor = Cursors.WaitCursor;
+            BlockAllButtons(false);
+            SwitchOSProtection(panel2Button.Checked);
+            RefreshRestorePoints();
+        }
+        finally
+        {
+            BlockAllButtons(true);
+            Cursor = Cursors.Default;
+        }
+        // Called after the finally block, so doMButton ends up enabled only when protection is now
+        // on, overriding BlockAllButtons(true).
+        SetRestoreStatus(panel2Button.Checked);
+    }
+    /// <summary>
+    /// Passing false disables the controls that start restore operations; passing true enables them
+    /// again.
+    /// </summary>
+    private void BlockAllButtons(bool blkall)
+    {
+        panel2Button.Enabled = blkall;
+        repairLabel.Enabled = blkall;
+        doMButton.Enabled = blkall;
+        removeSelectedButton.Enabled = blkall;
+    }
+    /// <summary>
+    /// Enables or disables System Restore through the WMI SystemRestore class on the drive that
+    /// holds the system directory; WMI failures are shown in a message box and not rethrown.
+    /// </summary>
+    private void SwitchOSProtection(bool state)
+    {
+        // Path.GetPathRoot turns a system directory such as C:\Windows\system32 into C:\, the
+        // drive root the WMI methods take.
+        var path = Path.GetPathRoot(Environment.SystemDirectory);
+
+        if (state)
+        {
+            try
+            {
+                ManagementScope scope = new ManagementScope(@"\root\default");
+                ManagementPath path2 = new ManagementPath("SystemRestore");
+                ObjectGetOptions options = new ObjectGetOptions();
+                ManagementClass process = new ManagementClass(scope, path2, options);
+                ManagementBaseObject methodParameters = process.GetMethodParameters("Enable");
+
+                methodParameters["UseSystemDrive"] = true;
+                methodParameters["Drive"] = path;
+
+                ManagementBaseObject outParameters = process.InvokeMethod("Enable", methodParameters, null);
+            }
+            catch (ManagementException erMngGlobal)
+            {
+                MessageBox.Show(@"An error occurred while trying to exacute the WMI method: " + erMngGlobal.Message);
+            }
+        }
+        else
+        {
+            try
+            {
+                ManagementScope scope = new ManagementScope(@"\root\default");
+                ManagementPath path2 = new ManagementPath("SystemRestore");
+                ObjectGetOptions options = new ObjectGetOptions();
+                ManagementClass process = new ManagementClass(scope, path2, options);
+                ManagementBaseObject methodParameters = process.GetMethodParameters("Disable");
+
+                methodParameters["Drive"] = path;
+
+                ManagementBaseObject outParameters = process.InvokeMethod("Disable", methodParameters, null);
+            }
+            catch (ManagementException erMngGlobal)
+            {
+                MessageBox.Show(@"An error occurred while trying to exacute the WMI method: " + erMngGlobal.Message);
+            }
+        }
+    }
+    #endregion
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    #region Windows Form Designer generated code
+
+    /// <summary> 
+    /// Required method for Designer support - do not modify 
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent()
+    {
+        components = new System.ComponentModel.Container();
+        footerLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
+        info = new System.Windows.Forms.PictureBox();
+        helpLinkLabel = new ComponentFactory.Krypton.Toolkit.KryptonLinkLabel();
+        titleLabel = new Label();
+        lightLabel3 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
+        imageList = new ImageList(components);
+        lightLabel6 = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
+        textBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
+        lightLabel7 = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
+        restoreWorker = new System.ComponentModel.BackgroundWorker();
+        frequencyLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
+        panel2Button = new ComponentFactory.Krypton.Toolkit.KryptonCheckBox();
+        repairLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
+        captionLabel = new Label();
+        restorePointList = new ObjectListView();
+        restorePointDateColumn = new OLVColumn();
+        restorePointDescriptionColumn = new OLVColumn();
+        doMButton = new AccentButton();
+        deleteSelectedButton = new LinkButton();
+        fixSelectedMButton = new LinkButton();
+        createPointButton = new LinkButton();
+        removeSelectedButton = new AccentButton();
+        ((System.ComponentModel.ISupportInitialize)(info)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(restorePointList)).BeginInit();
+        SuspendLayout();
+        // 
+        // footerLabel
+        // 
+        footerLabel.Location = new Point(278, 536);
+        footerLabel.Name = "olightLabelX1";
+        footerLabel.Size = new Size(67, 21);
+        footerLabel.StateCommon.ShortText.Color1 = Color.White;
+        footerLabel.StateCommon.ShortText.Font = new Font("Verdana", 9.75F, FontStyle.Regular, GraphicsUnit.Point, 238);
+        footerLabel.TabIndex = 108;
+        footerLabel.Values.Text = StringResources.ResourceText355();
+        // 
+        // info
+        // 
+        info.BackColor = Color.Transparent;
+        info.Image = Resources2.ResourceBitmap48();
+        info.Location = new Point(813, 538);
+        info.Margin = new Padding(0);
+        info.Name = "info";
+        info.Size = new Size(15, 15);
+        info.SizeMode = PictureBoxSizeMode.AutoSize;
+        info.TabIndex = 122;
+        info.TabStop = false;
+        // 
+        // helpLinkLabel
+        // 
+        helpLinkLabel.Location = new Point(830, 536);
+        helpLinkLabel.Name = "revLinkLabel";
+        helpLinkLabel.OverrideFocus.DrawFocus = ComponentFactory.Krypton.Toolkit.InheritBool.False;
+        helpLinkLabel.OverrideNotVisited.ShortText.Color1 = Color.White;
+        helpLinkLabel.OverridePressed.ShortText.Color1 = Color.White;
+        helpLinkLabel.OverrideVisited.ShortText.Color1 = Color.White;
+        helpLinkLabel.Size = new Size(36, 20);
+        helpLinkLabel.StateCommon.DrawFocus = ComponentFactory.Krypton.Toolkit.InheritBool.False;
+        helpLinkLabel.StateCommon.ShortText.Color1 = Color.White;
+        helpLinkLabel.StateCommon.ShortText.Color2 = Color.White;
+        helpLinkLabel.TabIndex = 121;
+        helpLinkLabel.Values.Text = StringResources.ResourceText024();
+        helpLinkLabel.LinkClicked += RevLinkLabel_LinkClicked;
+        // 
+        // titleLabel
+        // 
+        titleLabel.BackColor = Color.Transparent;
+        titleLabel.Font = new Font("Verdana", 15, FontStyle.Bold, GraphicsUnit.Point, 238);
+        titleLabel.ForeColor = Color.Black;
+        titleLabel.Location = new Point(645, 25);
+        titleLabel.Name = "lightLabel0";
+        titleLabel.Size = new Size(185, 32);
+        titleLabel.TabIndex = 151;
+        titleLabel.TabStop = true;
+        titleLabel.TextAlign = ContentAlignment.MiddleCenter;
+        // 
+        // lightLabel3
+        // 
+        lightLabel3.Location = new Point(244, 87);
+        lightLabel3.Name = "lightLabel3";
+        lightLabel3.Size = new Size(65, 32);
+        lightLabel3.StateCommon.ShortText.Color1 = Color.Black;
+        lightLabel3.StateCommon.ShortText.Font = new Font("Verdana", 15F, FontStyle.Bold, GraphicsUnit.Point, 238);
+        lightLabel3.TabIndex = 307;
+        lightLabel3.Values.Text = "Backup";
+        // 
+        // imageList
+        // 
+        imageList.ColorDepth = ColorDepth.Depth8Bit;
+        imageList.ImageSize = new Size(15, 15);
+        imageList.TransparentColor = Color.Transparent;
+        // 
+        // lightLabel6
+        // 
+        lightLabel6.AutoEllipsis = true;
+        lightLabel6.AutoSize = false;
+        lightLabel6.Font = new Font("Verdana", 9F, FontStyle.Bold, GraphicsUnit.Point, 204);
+        lightLabel6.ForeColor = Color.Black;
+        lightLabel6.Location = new Point(238, 123);
+        lightLabel6.Name = "lightLabel6";
+        lightLabel6.Size = new Size(650, 17);
+        lightLabel6.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Bold, GraphicsUnit.Point, 204);
+        lightLabel6.StateCommon.TextColor = Color.Black;
+        lightLabel6.Text = "Fix the operating system by returning it to the selected recovery point.";
+        lightLabel6.TextAlign = ContentAlignment.MiddleLeft;
+        // 
+        // textBox
+        // 
+        textBox.Location = new Point(443, 480);
+        textBox.Name = "textBox";
+        textBox.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.ProfessionalSystem;
+        textBox.Size = new Size(239, 23);
+        textBox.TabIndex = 315;
+        // 
+        // lightLabel7
+        // 
+        lightLabel7.AutoEllipsis = true;
+        lightLabel7.AutoSize = false;
+        lightLabel7.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+        lightLabel7.ForeColor = Color.Black;
+        lightLabel7.Location = new Point(444, 442);
+        lightLabel7.Name = "lightLabel7";
+        lightLabel7.Size = new Size(303, 33);
+        lightLabel7.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+        lightLabel7.StateCommon.TextColor = Color.Black;
+        lightLabel7.Text = "Can specify a new restore point (optional)";
+        lightLabel7.TextAlign = ContentAlignment.BottomLeft;
+        // 
+        // restoreWorker
+        // 
+        restoreWorker.WorkerSupportsCancellation = true;
+        restoreWorker.DoWork += M0DoWork;
+        restoreWorker.RunWorkerCompleted += M0CompReview;
+        // 
+        // frequencyLabel
+        // 
+        frequencyLabel.AutoEllipsis = true;
+        frequencyLabel.AutoSize = false;
+        frequencyLabel.Font = new Font("Verdana", 9F, FontStyle.Bold, GraphicsUnit.Point, 204);
+        frequencyLabel.ForeColor = Color.Black;
+        frequencyLabel.Location = new Point(379, 503);
+        frequencyLabel.Name = "frequencyLabel";
+        frequencyLabel.Size = new Size(370, 17);
+        frequencyLabel.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Bold, GraphicsUnit.Point, 204);
+        frequencyLabel.StateCommon.TextColor = Color.Black;
+        frequencyLabel.Text = "Periodically (Every 20 hours) create a restore point";
+        frequencyLabel.TextAlign = ContentAlignment.MiddleCenter;
+        frequencyLabel.Visible = false;
+        // 
+        // panel2Button
+        // 
+        panel2Button.Images.CheckedDisabled = Resources2.ResourceBitmap75();
+        panel2Button.Images.CheckedNormal = Resources2.ResourceBitmap74();
+        panel2Button.Images.CheckedPressed = Resources2.ResourceBitmap74();
+        panel2Button.Images.CheckedTracking = Resources2.ResourceBitmap74();
+        panel2Button.Images.UncheckedDisabled = Resources2.ResourceBitmap77();
+        panel2Button.Images.UncheckedNormal = Resources2.ResourceBitmap76();
+        panel2Button.Images.UncheckedPressed = Resources2.ResourceBitmap76();
+        panel2Button.Images.UncheckedTracking = Resources2.ResourceBitmap76();
+        panel2Button.LabelStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.NormalControl;
+        panel2Button.Location = new Point(240, 451);
+        panel2Button.Name = "panel2Button";
+        panel2Button.Size = new Size(22, 16);
+        panel2Button.StateCommon.ShortText.Color1 = Color.Black;
+        panel2Button.StateCommon.ShortText.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        panel2Button.StateDisabled.ShortText.Color1 = Color.Gray;
+        panel2Button.TabIndex = 351;
+        panel2Button.Values.Text = String.Empty;
+        panel2Button.CheckedChanged += Panel2Button_CheckedChanged;
+        // 
+        // repairLabel
+        // 
+        repairLabel.AutoEllipsis = true;
+        repairLabel.AutoSize = false;
+        repairLabel.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+        repairLabel.ForeColor = Color.Black;
+        repairLabel.Location = new Point(262, 444);
+        repairLabel.Name = "repairLabel";
+        repairLabel.Size = new Size(150, 30);
+        repairLabel.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+        repairLabel.StateCommon.TextColor = Color.Black;
+        repairLabel.StateDisabled.TextColor = Color.Gray;
+        repairLabel.Text = "Use scheduled protection when the computer is on and until it is turned off";
+        repairLabel.TextAlign = ContentAlignment.MiddleLeft;
+        // 
+        // captionLabel
+        // 
+        captionLabel.BackColor = Color.Transparent;
+        captionLabel.Font = new Font("Arial", 9F, FontStyle.Regular, GraphicsUnit.Point, 238);
+        captionLabel.ForeColor = Color.White;
+        captionLabel.Location = new Point(540, 60);
+        captionLabel.Name = "pomocnaLabela";
+        captionLabel.Size = new Size(360, 17);
+        captionLabel.TabIndex = 355;
+        captionLabel.TabStop = true;
+        captionLabel.TextAlign = ContentAlignment.MiddleCenter;
+        // 
+        // restorePointList
+        // 
+        restorePointList.AllColumns.Add(restorePointDateColumn);
+        restorePointList.AllColumns.Add(restorePointDescriptionColumn);
+        restorePointList.BorderStyle = BorderStyle.FixedSingle;
+        restorePointList.CheckBoxes = true;
+        restorePointList.Columns.AddRange(new ColumnHeader[] { restorePointDateColumn, restorePointDescriptionColumn });
+        restorePointList.Font = new Font("Arial", 8.75F, FontStyle.Regular, GraphicsUnit.Point, 238);
+        restorePointList.ForeColor = Color.Black;
+        restorePointList.FullRowSelect = true;
+        restorePointList.HideSelection = false;
+        restorePointList.HighlightForegroundColor = Color.White;
+        restorePointList.Location = new Point(239, 142);
+        restorePointList.MultiSelect = false;
+        restorePointList.Name = "objLV";
+        restorePointList.SelectAllOnControlA = false;
+        restorePointList.SelectColumnsOnRightClick = false;
+        restorePointList.SelectColumnsOnRightClickBehaviour = ObjectListView.ColumnSelectBehaviour.None;
+        restorePointList.ShowGroups = false;
+        restorePointList.Size = new Size(650, 299);
+        restorePointList.StateImageList = imageList;
+        restorePointList.TabIndex = 311;
+        restorePointList.UseCompatibleStateImageBehavior = false;
+        restorePointList.View = View.Details;
+        // 
+        // restorePointDateColumn
+        // 
+        restorePointDateColumn.AspectName = "CreationTime";
+        restorePointDateColumn.CellPadding = null;
+        restorePointDateColumn.Text = "Date";
+        restorePointDateColumn.Width = 320;
+        // 
+        // restorePointDescriptionColumn
+        // 
+        restorePointDescriptionColumn.AspectName = "Description";
+        restorePointDescriptionColumn.CellPadding = null;
+        restorePointDescriptionColumn.Text = "Description";
+        restorePointDescriptionColumn.Width = 330;
+        // 
+        // doMButton
+        // 
+        doMButton.BackColor = Color.Transparent;
+        doMButton.Font = new Font("Verdana", 10F, FontStyle.Bold, GraphicsUnit.Point, 204);
+        doMButton.IsBig = false;
+        doMButton.Location = new Point(252, 480);
+        doMButton.Name = "doMButton";
+        doMButton.NoImageFromUpDown = false;
+        doMButton.Size = new Size(124, 30);
+        doMButton.TabIndex = 312;
+        doMButton.TextColor = Color.White;
+        doMButton.Click += CreatePointButton_Click0;
+        // 
+        // deleteSelectedButton
+        // 
+        deleteSelectedButton.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+        deleteSelectedButton.BackColor = Color.Transparent;
+        deleteSelectedButton.BackgroundImageLayout = ImageLayout.Stretch;
+        deleteSelectedButton.BorderColor = Color.White;
+        deleteSelectedButton.Cursor = Cursors.Hand;
+        deleteSelectedButton.Location = new Point(706, 84);
+        deleteSelectedButton.Margin = new Padding(0);
+        deleteSelectedButton.Name = "deleteSelectedButton";
+        deleteSelectedButton.Size = new Size(152, 27);
+        deleteSelectedButton.TabIndex = 159;
+        // 
+        // fixSelectedMButton
+        // 
+        fixSelectedMButton.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+        fixSelectedMButton.BackColor = Color.Transparent;
+        fixSelectedMButton.BackgroundImageLayout = ImageLayout.Stretch;
+        fixSelectedMButton.BorderColor = Color.White;
+        fixSelectedMButton.Cursor = Cursors.Hand;
+        fixSelectedMButton.Location = new Point(550, 84);
+        fixSelectedMButton.Margin = new Padding(0);
+        fixSelectedMButton.Name = "fixSelectedMButton";
+        fixSelectedMButton.Size = new Size(152, 27);
+        fixSelectedMButton.TabIndex = 158;
+        fixSelectedMButton.Click += FixSelectedMButton_Click;
+        // 
+        // createPointButton
+        // 
+        createPointButton.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+        createPointButton.BackColor = Color.Transparent;
+        createPointButton.BackgroundImageLayout = ImageLayout.Stretch;
+        createPointButton.BorderColor = Color.White;
+        createPointButton.Cursor = Cursors.Hand;
+        createPointButton.Location = new Point(394, 84);
+        createPointButton.Margin = new Padding(0);
+        createPointButton.Name = "createPointButton";
+        createPointButton.Size = new Size(152, 27);
+        createPointButton.TabIndex = 157;
+        createPointButton.Click += CreatePointButton_Click;
+        // 
+        // removeSelectedButton
+        // 
+        removeSelectedButton.BackColor = Color.Transparent;
+        removeSelectedButton.Font = new Font("Verdana", 10F, FontStyle.Bold, GraphicsUnit.Point, 204);
+        removeSelectedButton.IsBig = false;
+        removeSelectedButton.Location = new Point(751, 480);
+        removeSelectedButton.Name = "removeSelectedButton";
+        removeSelectedButton.NoImageFromUpDown = false;
+        removeSelectedButton.Size = new Size(124, 30);
+        removeSelectedButton.TabIndex = 129;
+        removeSelectedButton.TextColor = Color.White;
+        removeSelectedButton.Click += RemoveSelectedButton_Click;
+        // 
+        // UserControl2
+        // 
+        AutoScaleMode = AutoScaleMode.None;
+        BackgroundImage = Resources2.ResourceBitmap08();
+        Controls.Add(captionLabel);
+        Controls.Add(repairLabel);
+        Controls.Add(panel2Button);
+        Controls.Add(frequencyLabel);
+        Controls.Add(lightLabel7);
+        Controls.Add(textBox);
+        Controls.Add(doMButton);
+        Controls.Add(lightLabel6);
+        Controls.Add(restorePointList);
+        Controls.Add(lightLabel3);
+        Controls.Add(deleteSelectedButton);
+        Controls.Add(fixSelectedMButton);
+        Controls.Add(createPointButton);
+        Controls.Add(titleLabel);
+        Controls.Add(removeSelectedButton);
+        Controls.Add(info);
+        Controls.Add(helpLinkLabel);
+        Controls.Add(footerLabel);
+        DoubleBuffered = true;
+        Name = "UserControl2";
+        Size = new Size(900, 567);
+        Load += FormMain3_MainThing;
+        MouseClick += Restore_panel_MouseClick;
+        MouseDown += RestorePointsListControl_MouseDown;
+        ((System.ComponentModel.ISupportInitialize)(info)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(restorePointList)).EndInit();
+        ResumeLayout(false);
+        PerformLayout();
+    }
+
+    #endregion
+}

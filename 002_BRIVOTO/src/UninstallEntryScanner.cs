@@ -1,0 +1,180 @@
+using Microsoft.Win32;
+using Setup;
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Threading;
+
+/// <summary>
+/// Reports installed-program entries whose subkey has no values and no subkeys.
+/// </summary>
+public sealed class UninstallEntryScanner : AppState
+{
+    public delegate void NameFoundHandler(string Value);
+
+    public delegate bool InvalidUninstallHandler(string Name, string KeyName, string Path, BrowserKind FixStatus);
+
+    [field: DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    private NameFoundHandler nameFound;
+
+    [field: DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    private InvalidUninstallHandler invalidUninstall;
+
+    public UninstallEntryScanner()
+    {
+    }
+
+    public void AddNameFoundListener(NameFoundHandler handler)
+    {
+        // Retry until the swap succeeds so concurrent additions are not lost.
+        NameFoundHandler current = this.nameFound;
+        NameFoundHandler previous;
+        do
+        {
+            previous = current;
+            NameFoundHandler combined = (NameFoundHandler)Delegate.Combine(previous, handler);
+            current = Interlocked.CompareExchange(ref this.nameFound, combined, previous);
+        }
+        while ((object)current != previous);
+    }
+
+    public void RemoveNameFoundListener(NameFoundHandler handler)
+    {
+        // Same retry loop for removal.
+        NameFoundHandler current = this.nameFound;
+        NameFoundHandler previous;
+        do
+        {
+            previous = current;
+            NameFoundHandler remaining = (NameFoundHandler)Delegate.Remove(previous, handler);
+            current = Interlocked.CompareExchange(ref this.nameFound, remaining, previous);
+        }
+        while ((object)current != previous);
+    }
+
+    public void AddInvalidUninstallListener(InvalidUninstallHandler handler)
+    {
+        InvalidUninstallHandler current = this.invalidUninstall;
+        InvalidUninstallHandler previous;
+        do
+        {
+            previous = current;
+            InvalidUninstallHandler combined = (InvalidUninstallHandler)Delegate.Combine(previous, handler);
+            current = Interlocked.CompareExchange(ref this.invalidUninstall, combined, previous);
+        }
+        while ((object)current != previous);
+    }
+
+    public void RemoveInvalidUninstallListener(InvalidUninstallHandler handler)
+    {
+        InvalidUninstallHandler current = this.invalidUninstall;
+        InvalidUninstallHandler previous;
+        do
+        {
+            previous = current;
+            InvalidUninstallHandler remaining = (InvalidUninstallHandler)Delegate.Remove(previous, handler);
+            current = Interlocked.CompareExchange(ref this.invalidUninstall, remaining, previous);
+        }
+        while ((object)current != previous);
+    }
+
+    [SpecialName]
+    public override string __ncfe78112be5f261aa0438716()
+    {
+        string text = StringResources.ResourceText041();
+        return text;
+    }
+
+    [SpecialName]
+    public override string GetDescription()
+    {
+        string text = StringTable.cha(-1082034473);
+        return text;
+    }
+
+    /// <summary>
+    /// The second pair is scanned only on 64-bit systems; an exception in any call skips the rest.
+    /// </summary>
+    public override void Scan()
+    {
+        try
+        {
+            ScanUninstallKey(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.cha(-1082034446)));
+            // The same path string is opened under both hives; an absent key returns null and is
+            // skipped.
+            ScanUninstallKey(Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StringTable.cha(-1082034446)));
+            if (Mutual.Is64BitOS)
+            {
+                ScanUninstallKey(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.cha(-1082034435)));
+                ScanUninstallKey(Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StringTable.cha(-1082034435)));
+            }
+        }
+        catch (System.Security.SecurityException ex)
+        {
+            Logger.WriteErrorLog(string.Format(StringTable.cha(-1082034536), ex.Message), 0);
+            Console.WriteLine(ex.Message);
+        }
+        catch (Exception ex2)
+        {
+            Logger.WriteErrorLog(string.Format(StringTable.cha(-1082034536), ex2.Message), 0);
+            Console.WriteLine(ex2.Message);
+        }
+    }
+
+    private void ScanUninstallKey(RegistryKey key)
+    {
+        if (key == null)
+        {
+            return;
+        }
+        jh().czd(StringTable.cha(-1082033567) + key.Name + StringTable.cha(-1082034509));
+        string[] subKeyNames = key.GetSubKeyNames();
+        foreach (string text in subKeyNames)
+        {
+            // Listed names, including one built from the setup label, are skipped and never
+            // reported.
+            if (text == StringTable.cha(-1082034606) || text == StringTable.cha(-1082034590) || text == StringTable.cha(-1082034579) || text == StringTable.cha(-1082034561) || text == StringTable.cha(-1082033349) || text == StringTable.cha(-1082034674) || text == StringTable.cha(-1082034653) || text == string.Format(StringTable.cha(-1082034633), Setup.LabelSetup.LabelNameNoSpace))
+            {
+                continue;
+            }
+            // Opened writable, so on a key without write access this throws and the exception
+            // aborts the whole scan, not just this entry.
+            if (IsEmptyKey(key.OpenSubKey(text, true)))
+            {
+                // Path is passed empty; the full key name joins the parent name and subkey with a
+                // separator from the string table.
+                invalidUninstall(StringResources.ResourceText042(), key.Name + StringTable.cha(-1082037819) + text, string.Empty, BrowserKind.System);
+            }
+        }
+        // Closes the parent passed in, so callers must not reuse it; the opened subkeys are not
+        // closed here.
+        key.Close();
+    }
+
+    /// <summary>
+    /// Returns false for a null key, so an unopenable subkey is never reported as empty.
+    /// </summary>
+    private bool IsEmptyKey(RegistryKey key)
+    {
+        if (key == null)
+        {
+            return false;
+        }
+        string text = key.ToString();
+        if (jf.Count <= 100)
+        {
+            jf.Add(text);
+        }
+        // Called without a null check; a name listener must be registered before scanning.
+        nameFound(text);
+        int valueCount = key.ValueCount;
+        int subKeyCount = key.SubKeyCount;
+        // A key holding only a default value counts as having one value, so it is not treated as
+        // empty.
+        if (key.ValueCount == 0 && key.GetValue(string.Empty) != null)
+        {
+            valueCount = 1;
+        }
+        return valueCount == 0 && subKeyCount == 0;
+    }
+}
