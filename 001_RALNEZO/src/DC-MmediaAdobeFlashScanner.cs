@@ -81,21 +81,10 @@ namespace RALNEZO
     /// </summary>
     public class RecycleQuick : FileScanner
     {
-        /// <summary>
-        /// The flags are combined with bitwise OR, so each value must be a distinct bit.
-        /// </summary>
-        [Flags]
-        private enum SHERB : uint
-        {
-            SHERB_NOCONFIRMATION = 0x00000001,
-            SHERB_NOPROGRESSUI = 0x00000002,
-            SHERB_NOSOUND = 0x00000004
-        }
-
         private long totalSize;
 
         [System.Runtime.InteropServices.DllImport("Shell32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
-        private static extern int SHEmptyRecycleBin(IntPtr hwnd, string pszRootPath, SHERB dwFlags);
+        private static extern int SHEmptyRecycleBin(IntPtr hwnd, string pszRootPath, EmptyRecycleFlags dwFlags);
         [System.Runtime.InteropServices.DllImport("Shell32.dll")]
         private static extern IntPtr SHUpdateRecycleBinIcon();
 
@@ -133,7 +122,7 @@ namespace RALNEZO
         /// </summary>
         public void StartCollecting(BackgroundWorker worker, bool fake0)
         {
-            var rBin = GetRecycleBin();
+            var rBin = Win32.GetRecycleBin();
 
             foreach (Shell32.FolderItem2 item in rBin.Items())
             {
@@ -156,15 +145,6 @@ namespace RALNEZO
 
             // Releases the Folder COM object so the shell object is not held until finalization.
             System.Runtime.InteropServices.Marshal.ReleaseComObject(rBin);
-        }
-
-        private Shell32.Folder GetRecycleBin()
-        {
-            var shell32Type = Type.GetTypeFromProgID("Shell.Application");
-            var shell32Obj = Activator.CreateInstance(shell32Type);
-            // Shell special folder 10 is the Recycle Bin namespace. The Shell.Application instance
-            // is created late-bound through its ProgID.
-            return (Shell32.Folder)shell32Type.InvokeMember("NameSpace", System.Reflection.BindingFlags.InvokeMethod, null, shell32Obj, new object[] { 10 });
         }
 
         /// <summary>
@@ -232,9 +212,9 @@ namespace RALNEZO
             try
             {
                 int retval = SHEmptyRecycleBin(IntPtr.Zero, null,
-                                               SHERB.SHERB_NOCONFIRMATION |
-                                               SHERB.SHERB_NOPROGRESSUI |
-                                               SHERB.SHERB_NOSOUND);
+                                               EmptyRecycleFlags.SHERB_NOCONFIRMATION |
+                                               EmptyRecycleFlags.SHERB_NOPROGRESSUI |
+                                               EmptyRecycleFlags.SHERB_NOSOUND);
                 // A nonzero HRESULT means the shell call failed. The fallback removes the recycle
                 // folder on drive C through cmd and waits for it to finish.
                 if (retval != 0)
@@ -284,7 +264,7 @@ namespace RALNEZO
         /// </summary>
         public void FixSome(int howMany)
         {
-            var rBin = GetRecycleBin();
+            var rBin = Win32.GetRecycleBin();
             var items = rBin.Items();
             var count = 0;
 

@@ -44,9 +44,9 @@ namespace RALNEZO
         /// <summary>
         /// Always an empty size; these entries have no meaningful size to report.
         /// </summary>
-        public System.Drawing.Size Size
+        public Size Size
         {
-            get { return new System.Drawing.Size(); }
+            get { return new Size(0L); }
         }
 
         public bool IsExcluded
