@@ -88,7 +88,7 @@ public sealed partial class CleanerPanel : UserControl {
         MainForm.SetItemCount13(num7);
         var num9 = 0;
         var num10 = 0;
-        var num11 = act == null ? 0 : ComputeCleanableCount(act.Count, out num9, out num10, ScanKind.WindowsLogFile);
+        var num11 = sysLogScanner == null ? 0 : ComputeCleanableCount(sysLogScanner.Count, out num9, out num10, ScanKind.WindowsLogFile);
         systemCount += num11;
         dataRow[StringTable.cha(-1082053974)] = num11;
         dataRow[StringTable.cha(-1082046131)] = num9;
@@ -202,8 +202,8 @@ public sealed partial class CleanerPanel : UserControl {
                 }
             }
         }
-        if (act != null) {
-            foreach (IItem item3 in act.Items) {
+        if (sysLogScanner != null) {
+            foreach (IItem item3 in sysLogScanner.Items) {
                 try {
                     dataRow = dataTable4.NewRow();
                     dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045546);
@@ -395,7 +395,7 @@ public sealed partial class CleanerPanel : UserControl {
     private void RefreshState() {
         this.HookActionButtons();
         this.SubscribeLinkClick();
-        this.actionButton.ui(false);
+        this.actionButton.BoldText = false;
         // isCanceled leaves the page before anything is exported or shown.
         if (this.isCanceled) {
             var profile = this.GetCurrentProfile();
@@ -461,7 +461,7 @@ public sealed partial class CleanerPanel : UserControl {
                 }
                 
             }
-            if (act == null || memoryDumpScanner == null || thumbCacheScanner == null || searchIndexScanner == null) {
+            if (sysLogScanner == null || memoryDumpScanner == null || thumbCacheScanner == null || searchIndexScanner == null) {
                 var xfile = File.Exists(Mutual.XmlFileErrorsPath);
                 if (xfile)
                 {
@@ -871,7 +871,7 @@ public sealed partial class CleanerPanel : UserControl {
         thumbCacheScanner = GetCurrentProfile().ThumbCacheScanner;
         sysTempScanner = GetCurrentProfile().TempScanner;
         memoryDumpScanner = GetCurrentProfile().MemoryDumpScanner;
-        act = GetCurrentProfile().LogScanner;
+        sysLogScanner = GetCurrentProfile().LogScanner;
         searchIndexScanner = GetCurrentProfile().SearchIndexScanner;
         recycleBinScanner = GetCurrentProfile().RecycleBinScanner;
         chromeCookieScanner = GetCurrentProfile().ChromeCookieScanner;

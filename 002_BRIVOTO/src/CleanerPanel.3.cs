@@ -41,7 +41,7 @@ public sealed partial class CleanerPanel : UserControl
     /// </summary>
     private void RunScan(object e)
     {
-        this.actionButton.ui(true);
+        this.actionButton.BoldText = true;
         // Short pause after the button change, before the scan begins.
         Thread.Sleep(100);
 
@@ -64,7 +64,7 @@ public sealed partial class CleanerPanel : UserControl
 
         try
         {
-            GetCurrentProfile().czc(StringResources.ResourceText264() + DateTime.Now.ToString());
+            GetCurrentProfile().LogMessage(StringResources.ResourceText264() + DateTime.Now.ToString());
 
             if (!LicenseState.aun())
             {
@@ -124,8 +124,8 @@ public sealed partial class CleanerPanel : UserControl
                             c.jh(GetCurrentProfile());
                             c.jh(LicenseState.dbu());
                             c.jh(LicenseState.auw());
-                            c.kz(new BadRegKeyGroupA.aa(this.OnItemFound));
-                            c.kz(new BadRegKeyGroupA.ad(this.TryAddRegistryItem));
+                            c.AddKeyFoundListener(new BadRegKeyGroupA.KeyFoundHandler(this.OnItemFound));
+                            c.AddInvalidKeyListener(new BadRegKeyGroupA.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
                             messages.AddRange(c.jf);
                         }
@@ -139,8 +139,8 @@ public sealed partial class CleanerPanel : UserControl
                             c.jh(GetCurrentProfile());
                             c.jh(LicenseState.dbu());
                             c.jh(LicenseState.auw());
-                            c.kv(new BadRegKeyGroupI.w(this.OnItemFound));
-                            c.kv(new BadRegKeyGroupI.z(this.TryAddRegistryItem));
+                            c.AddKeyFoundListener(new BadRegKeyGroupI.KeyFoundHandler(this.OnItemFound));
+                            c.AddInvalidKeyListener(new BadRegKeyGroupI.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
                             messages.AddRange(c.jf);
                         }
@@ -187,8 +187,8 @@ public sealed partial class CleanerPanel : UserControl
                             c.jh(GetCurrentProfile());
                             c.jh(LicenseState.dbu());
                             c.jh(LicenseState.auw());
-                            c.ix(new BadRegKeyGroupC.gk(this.OnItemFound));
-                            c.ix(new BadRegKeyGroupC.gl(this.TryAddRegistryItem));
+                            c.AddKeyFoundListener(new BadRegKeyGroupC.KeyFoundHandler(this.OnItemFound));
+                            c.AddInvalidKeyListener(new BadRegKeyGroupC.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
                             messages.AddRange(c.jf);
                         }
@@ -217,8 +217,8 @@ public sealed partial class CleanerPanel : UserControl
                             c.jh(GetCurrentProfile());
                             c.jh(LicenseState.dbu());
                             c.jh(LicenseState.auw());
-                            c.kr(new BadRegKeyGroupD.x(this.OnItemFound));
-                            c.kr(new BadRegKeyGroupD.y(this.TryAddRegistryItem));
+                            c.AddKeyFoundListener(new BadRegKeyGroupD.KeyFoundHandler(this.OnItemFound));
+                            c.AddInvalidKeyListener(new BadRegKeyGroupD.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
                             messages.AddRange(c.jf);
                         }
@@ -233,8 +233,8 @@ public sealed partial class CleanerPanel : UserControl
                             c.jh(GetCurrentProfile());
                             c.jh(LicenseState.dbu());
                             c.jh(LicenseState.auw());
-                            c.tc(new BadRegKeyGroupB.ar(this.OnItemFound));
-                            c.tc(new BadRegKeyGroupB.at(this.TryAddRegistryItem));
+                            c.AddKeyFoundListener(new BadRegKeyGroupB.KeyFoundHandler(this.OnItemFound));
+                            c.AddInvalidKeyListener(new BadRegKeyGroupB.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
                             messages.AddRange(c.jf);
                         }
@@ -283,8 +283,8 @@ public sealed partial class CleanerPanel : UserControl
                             c.jh(GetCurrentProfile());
                             c.jh(LicenseState.dbu());
                             c.jh(LicenseState.auw());
-                            c.xa(new BadRegKeyGroupG.bv(this.OnItemFound));
-                            c.xa(new BadRegKeyGroupG.bw(this.TryAddRegistryItem));
+                            c.AddKeyFoundListener(new BadRegKeyGroupG.KeyFoundHandler(this.OnItemFound));
+                            c.AddInvalidKeyListener(new BadRegKeyGroupG.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
                             messages.AddRange(c.jf);
                         }
@@ -299,8 +299,8 @@ public sealed partial class CleanerPanel : UserControl
                             c.jh(GetCurrentProfile());
                             c.jh(LicenseState.dbu());
                             c.jh(LicenseState.auw());
-                            c.xe(new BadRegKeyGroupH.bx(this.OnItemFound));
-                            c.xe(new BadRegKeyGroupH.bz(this.TryAddRegistryItem));
+                            c.AddKeyFoundListener(new BadRegKeyGroupH.KeyFoundHandler(this.OnItemFound));
+                            c.AddInvalidKeyListener(new BadRegKeyGroupH.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
                             messages.AddRange(c.jf);
                         }
@@ -395,7 +395,7 @@ public sealed partial class CleanerPanel : UserControl
         {
             // On abort, the clean thread and the countdown worker are stopped first. Then
             // StartScanning runs before the closing log line.
-            GetCurrentProfile().czd(StringTable.cha(-1082053200));
+            GetCurrentProfile().LogLine(StringTable.cha(-1082053200));
 
             if (this.cleanThread != null && this.cleanThread.IsAlive)
             {
@@ -407,7 +407,7 @@ public sealed partial class CleanerPanel : UserControl
             }
             this.StartScanning();
 
-            GetCurrentProfile().czd(StringTable.cha(-1082053300));
+            GetCurrentProfile().LogLine(StringTable.cha(-1082053300));
         }
         finally
         {
@@ -416,10 +416,10 @@ public sealed partial class CleanerPanel : UserControl
             InvalidRegKeys.ItemsScanned = instanceCount;
 
             TimeSpan f2 = DateTime.Now.Subtract(started);
-            GetCurrentProfile().czd(string.Format(StringTable.cha(-1082053283), f2.TotalSeconds));
-            GetCurrentProfile().czd(string.Format(StringTable.cha(-1082053369), InvalidRegKeys.Count));
-            GetCurrentProfile().czd(string.Format(StringTable.cha(-1082053337), InvalidRegKeys.ItemsScanned));
-            GetCurrentProfile().czd(StringTable.cha(-1082053436) + DateTime.Now.ToString());
+            GetCurrentProfile().LogLine(string.Format(StringTable.cha(-1082053283), f2.TotalSeconds));
+            GetCurrentProfile().LogLine(string.Format(StringTable.cha(-1082053369), InvalidRegKeys.Count));
+            GetCurrentProfile().LogLine(string.Format(StringTable.cha(-1082053337), InvalidRegKeys.ItemsScanned));
+            GetCurrentProfile().LogLine(StringTable.cha(-1082053436) + DateTime.Now.ToString());
 
             // The finally block always moves the UI to its finished state and fills the progress
             // bar, whether the scan completed or was aborted.
@@ -557,26 +557,26 @@ public sealed partial class CleanerPanel : UserControl
         {
             if (!this.ignoreWarningShown && (tag == StringTable.cha(-1082045855) || tag == StringTable.cha(-1082045835) || tag == StringTable.cha(-1082045938)))
             {
-                this.Invoke(new Action(this.aix));
+                this.Invoke(new Action(this.ClearRowStatusC));
             }
         }
         else
         {
             if (!this.isRunning && (tag == StringTable.cha(-1082045821) || tag == StringTable.cha(-1082045713)))
             {
-                this.Invoke(new Action(this.aiy));
+                this.Invoke(new Action(this.ClearRowStatusA));
             }
             if (!this.browserNotified && (tag == StringTable.cha(-1082045802) || tag == StringTable.cha(-1082045787) || tag == StringTable.cha(-1082045767) || tag == StringTable.cha(-1082045873)))
             {
-                this.Invoke(new Action(this.aiz));
+                this.Invoke(new Action(this.ClearRowStatusB));
             }
             if (tag == StringTable.cha(-1082045731))
             {
-                this.Invoke(new Action(this.aja));
+                this.Invoke(new Action(this.ClearSecondaryLabels));
             }
             if (!this.ignoreWarningShown && (tag == StringTable.cha(-1082045855) || tag == StringTable.cha(-1082045835) || tag == StringTable.cha(-1082045938)))
             {
-                this.Invoke(new Action(this.ajb));
+                this.Invoke(new Action(this.ClearRowStatusD));
             }
         }
     }
@@ -630,22 +630,22 @@ public sealed partial class CleanerPanel : UserControl
         if (this.sysLogScanner != null && LicenseState.aug() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045802))
         {
             this.filesSkipped = this.sysLogScanner.Count;
-            this.cacheCount = this.ComputeRetainedCount(this.filesSkipped, CategoryKind.SystemLog);
+            this.cacheCount = this.ComputeRetainedCount(this.filesSkipped, CategoryKind.Logs);
         }
         if (this.memoryDumpScanner != null && LicenseState.auh() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045787))
         {
             this.foldersFound = this.memoryDumpScanner.Count;
-            this.logCount = this.ComputeRetainedCount(this.foldersFound, CategoryKind.MemoryDump);
+            this.logCount = this.ComputeRetainedCount(this.foldersFound, CategoryKind.MemoryDumps);
         }
         if (this.thumbCacheScanner != null && LicenseState.auj() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045767))
         {
             this.foldersDeleted = this.thumbCacheScanner.Count;
-            this.cookieCount = this.ComputeRetainedCount(this.foldersDeleted, CategoryKind.ThumbnailCache);
+            this.cookieCount = this.ComputeRetainedCount(this.foldersDeleted, CategoryKind.ThumbCache);
         }
         if (this.searchIndexScanner != null && LicenseState.aui() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045873))
         {
             this.errorCount = this.searchIndexScanner.Count;
-            this.dumpCount = this.ComputeRetainedCount(this.errorCount, CategoryKind.SearchIndex);
+            this.dumpCount = this.ComputeRetainedCount(this.errorCount, CategoryKind.Search);
         }
         // Same rule as for temp files: a report from any of the four system scanners rebuilds the
         // combined system total.
@@ -748,7 +748,7 @@ public sealed partial class CleanerPanel : UserControl
 
         if (!LicenseState.aun())
         {
-            cc = (long) (this.ScaleSizeByRule(this.filesSkipped, this.sysLogScanner.Size, CategoryKind.SystemLog) + this.ScaleSizeByRule(this.foldersFound, this.memoryDumpScanner.Size, CategoryKind.MemoryDump) + this.ScaleSizeByRule(this.foldersDeleted, this.thumbCacheScanner.Size, CategoryKind.ThumbnailCache) + this.ScaleSizeByRule(this.errorCount, this.searchIndexScanner.Size, CategoryKind.SearchIndex));
+            cc = (long) (this.ScaleSizeByRule(this.filesSkipped, this.sysLogScanner.Size, CategoryKind.Logs) + this.ScaleSizeByRule(this.foldersFound, this.memoryDumpScanner.Size, CategoryKind.MemoryDumps) + this.ScaleSizeByRule(this.foldersDeleted, this.thumbCacheScanner.Size, CategoryKind.ThumbCache) + this.ScaleSizeByRule(this.errorCount, this.searchIndexScanner.Size, CategoryKind.Search));
         }
         else
         {
@@ -903,16 +903,16 @@ public sealed partial class CleanerPanel : UserControl
 
         // Adds to whichever section RunSection set most recently. That is only valid while that
         // section's scan is running.
-        currentSection.jg.Nodes.Add(new Brka(name, rootKey, subKey, valueName));
+        currentSection.RootNode.Nodes.Add(new Brka(name, rootKey, subKey, valueName));
         InvalidRegKeys.Problems++;
 
         if (!string.IsNullOrEmpty(valueName))
         {
-            GetCurrentProfile().czd(string.Format(StringTable.cha(-1082053412), name, keyPath, valueName));
+            GetCurrentProfile().LogLine(string.Format(StringTable.cha(-1082053412), name, keyPath, valueName));
         }
         else
         {
-            GetCurrentProfile().czd(string.Format(StringTable.cha(-1082053463), name, keyPath));
+            GetCurrentProfile().LogLine(string.Format(StringTable.cha(-1082053463), name, keyPath));
         }
 
         this.UpdateScanCounts(kind);
@@ -936,9 +936,9 @@ public sealed partial class CleanerPanel : UserControl
     public void RunSection(AppState e)
     {
         currentSection = e;
-        GetCurrentProfile().czd(StringTable.cha(-1082053530) + e.GetDescription());
-        e.jg.SectionName = e.GetDescription();
-        GetCurrentProfile().czd(e.GetDescription());
+        GetCurrentProfile().LogLine(StringTable.cha(-1082053530) + e.GetDescription());
+        e.RootNode.SectionName = e.GetDescription();
+        GetCurrentProfile().LogLine(e.GetDescription());
 
         this.cleanThread = new Thread(currentSection.Scan);
         this.cleanThread.IsBackground = true;
@@ -949,12 +949,12 @@ public sealed partial class CleanerPanel : UserControl
         Thread.Sleep(250);
 
         // Only sections that found at least one node are added to the results.
-        if (e.jg.Nodes.Count > 0)
+        if (e.RootNode.Nodes.Count > 0)
         {
-            InvalidRegKeys.Add(e.jg);
+            InvalidRegKeys.Add(e.RootNode);
         }
 
-        GetCurrentProfile().czd(StringTable.cha(-1082053508) + e.GetDescription());
+        GetCurrentProfile().LogLine(StringTable.cha(-1082053508) + e.GetDescription());
     }
 
     private void SetTitle(bool finished)

@@ -60,7 +60,7 @@ public sealed partial class CleanerPanel : UserControl
 
 
                                 var bPanel = new RenewalDialog(GetCurrentProfile().Config.NeedsRenewal);
-                                bPanel.CloseMe(this.GetCurrentProfile());
+                                bPanel.SetSettings(this.GetCurrentProfile());
 
 
                                 bPanel.ShowDialog(GetCurrentProfile());
@@ -78,7 +78,7 @@ public sealed partial class CleanerPanel : UserControl
                                 Setup.Reviver.OpenReviverUrl(default(Setup.ReviverType), this.GetCurrentProfile().Config.Buylink, false, false);
 
                                 bPanel = new RenewalDialog(GetCurrentProfile().Config.NeedsRenewal);
-                                bPanel.CloseMe(this.GetCurrentProfile());
+                                bPanel.SetSettings(this.GetCurrentProfile());
 
 
                                 bPanel.ShowDialog(GetCurrentProfile());
@@ -207,7 +207,7 @@ public sealed partial class CleanerPanel : UserControl
 
         // Every position and size below is multiplied by these two factors; for example, a factor
         // of 1.5 moves a control at X = 100 to X = 150.
-        var l = new Setup.LabelSetup(this.Size);
+        var l = new Setup.LabelSetup(this.Size, null);
 
         var forX = l.RelativeX;
         var forY = l.RelativeY;

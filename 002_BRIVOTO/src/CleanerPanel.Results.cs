@@ -19,12 +19,12 @@ public sealed partial class CleanerPanel : UserControl
 	{
 		try
 		{
-			Controls[StringTable.Get(-1082044328)].Click += new EventHandler(ButtonHandlers.OnButtonOneClick);
-			Controls[StringTable.Get(-1082044319)].Click += new EventHandler(ButtonHandlers.OnButtonTwoClick);
-			Controls[StringTable.Get(-1082044306)].Click += new EventHandler(ButtonHandlers.OnButtonThreeClick);
-			Controls[StringTable.Get(-1082044297)].Click += new EventHandler(ButtonHandlers.OnButtonFourClick);
-			Controls[StringTable.Get(-1082044292)].Click += new EventHandler(ButtonHandlers.OnButtonFiveClick);
-			Controls[StringTable.Get(-1082044411)].Click += new EventHandler(ButtonHandlers.OnLinkClick);
+			Controls[StringTable.Get(-1082044328)].Click += new EventHandler(GetCurrentProfile().OnHomeClick);
+			Controls[StringTable.Get(-1082044319)].Click += new EventHandler(GetCurrentProfile().OnScanClick);
+			Controls[StringTable.Get(-1082044306)].Click += new EventHandler(GetCurrentProfile().OnDefragClick);
+			Controls[StringTable.Get(-1082044297)].Click += new EventHandler(GetCurrentProfile().OnBackupClick);
+			Controls[StringTable.Get(-1082044292)].Click += new EventHandler(GetCurrentProfile().OnToolsClick);
+			Controls[StringTable.Get(-1082044411)].Click += new EventHandler(GetCurrentProfile().OnRegisterClick);
 			Controls[StringTable.Get(-1082044411)].Cursor = Cursors.Hand;
 		}
 		catch
@@ -40,12 +40,12 @@ public sealed partial class CleanerPanel : UserControl
 	{
 		try
 		{
-			Controls[StringTable.Get(-1082044328)].Click -= new EventHandler(ButtonHandlers.OnButtonOneClick);
-			Controls[StringTable.Get(-1082044319)].Click -= new EventHandler(ButtonHandlers.OnButtonTwoClick);
-			Controls[StringTable.Get(-1082044306)].Click -= new EventHandler(ButtonHandlers.OnButtonThreeClick);
-			Controls[StringTable.Get(-1082044297)].Click -= new EventHandler(ButtonHandlers.OnButtonFourClick);
-			Controls[StringTable.Get(-1082044292)].Click -= new EventHandler(ButtonHandlers.OnButtonFiveClick);
-			Controls[StringTable.Get(-1082044411)].Click -= new EventHandler(ButtonHandlers.OnLinkClick);
+			Controls[StringTable.Get(-1082044328)].Click -= new EventHandler(GetCurrentProfile().OnHomeClick);
+			Controls[StringTable.Get(-1082044319)].Click -= new EventHandler(GetCurrentProfile().OnScanClick);
+			Controls[StringTable.Get(-1082044306)].Click -= new EventHandler(GetCurrentProfile().OnDefragClick);
+			Controls[StringTable.Get(-1082044297)].Click -= new EventHandler(GetCurrentProfile().OnBackupClick);
+			Controls[StringTable.Get(-1082044292)].Click -= new EventHandler(GetCurrentProfile().OnToolsClick);
+			Controls[StringTable.Get(-1082044411)].Click -= new EventHandler(GetCurrentProfile().OnRegisterClick);
 			Controls[StringTable.Get(-1082044411)].Cursor = Cursors.Default;
 		}
 		catch
@@ -55,7 +55,7 @@ public sealed partial class CleanerPanel : UserControl
 
 	private void ForwardMouseDown(object sender, MouseEventArgs e)
 	{
-		GetCurrentProfile().HandleMouseDown(e);
+		GetCurrentProfile().HandleTitleBarPress(e);
 	}
 
 	private void ForwardMouseUp(object sender, MouseEventArgs e)
@@ -67,7 +67,7 @@ public sealed partial class CleanerPanel : UserControl
 		{
 			return;
 		}
-		GetCurrentProfile().HandleMouseUp(e);
+		GetCurrentProfile().HandleWindowButtons(e);
 	}
 
 	/// <summary>
@@ -111,7 +111,7 @@ public sealed partial class CleanerPanel : UserControl
 			else
 			{
 				RegistryErrorCount = 0;
-				detailLabel.Text = (GetCurrentProfile().IsRegistryEnabled() ? FormatItemCount(RegistryErrorCount) : StringTable.Get(-1082048259));
+				detailLabel.Text = (GetCurrentProfile().HasPrimaryLicenseFlag() ? FormatItemCount(RegistryErrorCount) : StringTable.Get(-1082048259));
 			}
 		}
 		bool errorFilesExist = File.Exists(Setup.Mutual.XmlFileErrorsPath) && File.Exists(Setup.Mutual.XmlFileErrorsDataPath);
@@ -186,17 +186,17 @@ public sealed partial class CleanerPanel : UserControl
 			bool showCookiesOnly = !LicenseState.IsLicensed();
 			if (showCookiesOnly)
 			{
-				cookieCountLabel.Text = (GetCurrentProfile().IsCookiesEnabled() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
+				cookieCountLabel.Text = (GetCurrentProfile().HasRenewalFlag() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
 			}
 			else
 			{
-				recycleBinCountLabel.Text = (GetCurrentProfile().IsRecycleBinEnabled() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
-				groupLabel.Text = (GetCurrentProfile().IsTemporaryEnabled() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
-				footerLabel.Text = (GetCurrentProfile().IsCachesEnabled() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
-				cookieCountLabel.Text = (GetCurrentProfile().IsCookiesEnabled() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
-				recycleBinSizeLabel.Text = (GetCurrentProfile().IsRecycleBinEnabled() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
-				hintLabel.Text = (GetCurrentProfile().IsTemporaryEnabled() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
-				subHintLabel.Text = (GetCurrentProfile().IsCachesEnabled() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
+				recycleBinCountLabel.Text = (GetCurrentProfile().HasExpiredFlag() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
+				groupLabel.Text = (GetCurrentProfile().HasTrialFlag() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
+				footerLabel.Text = (GetCurrentProfile().HasPremiumFlag() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
+				cookieCountLabel.Text = (GetCurrentProfile().HasRenewalFlag() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
+				recycleBinSizeLabel.Text = (GetCurrentProfile().HasExpiredFlag() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
+				hintLabel.Text = (GetCurrentProfile().HasTrialFlag() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
+				subHintLabel.Text = (GetCurrentProfile().HasPremiumFlag() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
 			}
 		}
 		bool nothingLoaded = !registryLoaded && !filesLoaded;
@@ -206,7 +206,7 @@ public sealed partial class CleanerPanel : UserControl
 			if (cookiesOnly)
 			{
 				browserItemCount = 0;
-				cookieCountLabel.Text = (GetCurrentProfile().IsCookiesEnabled() ? FormatItemCount(browserItemCount) : StringTable.Get(-1082048259));
+				cookieCountLabel.Text = (GetCurrentProfile().HasRenewalFlag() ? FormatItemCount(browserItemCount) : StringTable.Get(-1082048259));
 			}
 			else
 			{
@@ -215,14 +215,14 @@ public sealed partial class CleanerPanel : UserControl
 				fileCountA = 0;
 				fileCountB = 0;
 				browserItemCount = 0;
-				detailLabel.Text = (GetCurrentProfile().IsRegistryEnabled() ? FormatItemCount(RegistryErrorCount) : StringTable.Get(-1082048259));
-				recycleBinCountLabel.Text = (GetCurrentProfile().IsRecycleBinEnabled() ? FormatItemCount(itemsTotal) : StringTable.Get(-1082048259));
-				groupLabel.Text = (GetCurrentProfile().IsTemporaryEnabled() ? FormatItemCount(fileCountA) : StringTable.Get(-1082048259));
-				footerLabel.Text = (GetCurrentProfile().IsCachesEnabled() ? FormatItemCount(fileCountB) : StringTable.Get(-1082048259));
-				cookieCountLabel.Text = (GetCurrentProfile().IsCookiesEnabled() ? FormatItemCount(browserItemCount) : StringTable.Get(-1082048259));
-				recycleBinSizeLabel.Text = (GetCurrentProfile().IsRecycleBinEnabled() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
-				hintLabel.Text = (GetCurrentProfile().IsTemporaryEnabled() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
-				subHintLabel.Text = (GetCurrentProfile().IsCachesEnabled() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
+				detailLabel.Text = (GetCurrentProfile().HasPrimaryLicenseFlag() ? FormatItemCount(RegistryErrorCount) : StringTable.Get(-1082048259));
+				recycleBinCountLabel.Text = (GetCurrentProfile().HasExpiredFlag() ? FormatItemCount(itemsTotal) : StringTable.Get(-1082048259));
+				groupLabel.Text = (GetCurrentProfile().HasTrialFlag() ? FormatItemCount(fileCountA) : StringTable.Get(-1082048259));
+				footerLabel.Text = (GetCurrentProfile().HasPremiumFlag() ? FormatItemCount(fileCountB) : StringTable.Get(-1082048259));
+				cookieCountLabel.Text = (GetCurrentProfile().HasRenewalFlag() ? FormatItemCount(browserItemCount) : StringTable.Get(-1082048259));
+				recycleBinSizeLabel.Text = (GetCurrentProfile().HasExpiredFlag() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
+				hintLabel.Text = (GetCurrentProfile().HasTrialFlag() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
+				subHintLabel.Text = (GetCurrentProfile().HasPremiumFlag() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
 			}
 		}
 		// Sum of all five categories, for example 12 registry + 3 recycle + 40 temp + 5 cache + 8
@@ -393,7 +393,7 @@ public sealed partial class CleanerPanel : UserControl
 				bool hasHandle = IsHandleCreated;
 				if (hasHandle)
 				{
-					BeginInvoke(new SystemCountCallback(UpdateSystemCount));
+					BeginInvoke(new SystemCountCallback(ResetLicenseRow));
 				}
 				break;
 			}
@@ -403,17 +403,17 @@ public sealed partial class CleanerPanel : UserControl
 				bool hasHandle = IsHandleCreated;
 				if (hasHandle)
 				{
-					BeginInvoke(new TemporaryCountCallback(UpdateTemporaryCount));
+					BeginInvoke(new TemporaryCountCallback(ResetTrialRow));
 				}
 				break;
 			}
 			case BrowserKind.Caches:
 			{
-				fileCountB = cacheScanner.Count + memoryDumpScanner.Count + thumbCacheScanner.Count + searchIndexScanner.Count;
+				fileCountB = sysLogScanner.Count + memoryDumpScanner.Count + thumbCacheScanner.Count + searchIndexScanner.Count;
 				bool hasHandle = IsHandleCreated;
 				if (hasHandle)
 				{
-					BeginInvoke(new CachesCountCallback(UpdateCachesCount));
+					BeginInvoke(new CachesCountCallback(ResetExpiredRow));
 				}
 				break;
 			}
@@ -429,7 +429,7 @@ public sealed partial class CleanerPanel : UserControl
 				bool hasHandle = IsHandleCreated;
 				if (hasHandle)
 				{
-					BeginInvoke(new BlueCountCallback(UpdateBlueCount));
+					BeginInvoke(new BlueCountCallback(ResetActivatedRow));
 				}
 				break;
 			}
@@ -439,7 +439,7 @@ public sealed partial class CleanerPanel : UserControl
 				bool hasHandle = IsHandleCreated;
 				if (hasHandle)
 				{
-					BeginInvoke(new CookiesCountCallback(UpdateCookiesCount));
+					BeginInvoke(new CookiesCountCallback(ResetPendingRow));
 				}
 				break;
 			}
@@ -627,10 +627,10 @@ public sealed partial class CleanerPanel : UserControl
 				{
 					GetCurrentProfile().TopMost = false;
 				}
-				bool showBuyPage = !LicenseState.IsLicensed() && !string.IsNullOrEmpty(GetCurrentProfile().LicenseInfo.Buylink);
+				bool showBuyPage = !LicenseState.IsLicensed() && !string.IsNullOrEmpty(GetCurrentProfile().Config.Buylink);
 				if (showBuyPage)
 				{
-					Setup.Reviver.OpenReviverUrl(Setup.ReviverType.Free, GetCurrentProfile().LicenseInfo.Buylink, false, false);
+					Setup.Reviver.OpenReviverUrl(Setup.ReviverType.Free, GetCurrentProfile().Config.Buylink, false, false);
 				}
 				RunStartupCheck();
 			}
@@ -656,7 +656,7 @@ public sealed partial class CleanerPanel : UserControl
 					{
 						errorCount = ReadFourthFileErrorCount();
 					}
-					GetCurrentProfile().BeginDialog();
+					GetCurrentProfile().ShowOverlay();
 					bool noErrors = errorCount <= 0;
 					// The zero and nonzero cases show the same dialog; errorCount is passed
 					// through so the dialog can tell them apart.
@@ -668,21 +668,21 @@ public sealed partial class CleanerPanel : UserControl
 						{
 							GetCurrentProfile().TopMost = false;
 						}
-						bool showBuyPage = !LicenseState.IsLicensed() && !string.IsNullOrEmpty(GetCurrentProfile().LicenseInfo.Buylink);
+						bool showBuyPage = !LicenseState.IsLicensed() && !string.IsNullOrEmpty(GetCurrentProfile().Config.Buylink);
 						if (showBuyPage)
 						{
-							Setup.Reviver.OpenReviverUrl(Setup.ReviverType.Free, GetCurrentProfile().LicenseInfo.Buylink, false, false);
+							Setup.Reviver.OpenReviverUrl(Setup.ReviverType.Free, GetCurrentProfile().Config.Buylink, false, false);
 						}
 						dialog.ShowDialog(GetCurrentProfile());
 						CleanupDialog.CleanupResult result = dialog.GetResult();
 						if (result == CleanupDialog.CleanupResult.Update)
 						{
-							RenewalDialog renewal = new RenewalDialog(GetCurrentProfile().LicenseInfo.NeedsRenewal);
-							renewal.SetOwnerForm(GetCurrentProfile());
+							RenewalDialog renewal = new RenewalDialog(GetCurrentProfile().Config.NeedsRenewal);
+							renewal.SetSettings(GetCurrentProfile());
 							renewal.ShowDialog(this);
-							// EndDialog can run twice on the Update path, once here and again
+							// HideOverlay can run twice on the Update path, once here and again
 							// after the branch, so it must tolerate repeated calls.
-							GetCurrentProfile().EndDialog();
+							GetCurrentProfile().HideOverlay();
 						}
 					}
 					bool hasErrors = errorCount > 0;
@@ -694,26 +694,26 @@ public sealed partial class CleanerPanel : UserControl
 						{
 							GetCurrentProfile().TopMost = false;
 						}
-						bool showBuyPage = !LicenseState.IsLicensed() && !string.IsNullOrEmpty(GetCurrentProfile().LicenseInfo.Buylink);
+						bool showBuyPage = !LicenseState.IsLicensed() && !string.IsNullOrEmpty(GetCurrentProfile().Config.Buylink);
 						if (showBuyPage)
 						{
-							Setup.Reviver.OpenReviverUrl(Setup.ReviverType.Free, GetCurrentProfile().LicenseInfo.Buylink, false, false);
+							Setup.Reviver.OpenReviverUrl(Setup.ReviverType.Free, GetCurrentProfile().Config.Buylink, false, false);
 						}
 						dialog.ShowDialog(GetCurrentProfile());
 						CleanupDialog.CleanupResult result = dialog.GetResult();
 						if (result == CleanupDialog.CleanupResult.Update)
 						{
-							RenewalDialog renewal = new RenewalDialog(GetCurrentProfile().LicenseInfo.NeedsRenewal);
-							renewal.SetOwnerForm(GetCurrentProfile());
+							RenewalDialog renewal = new RenewalDialog(GetCurrentProfile().Config.NeedsRenewal);
+							renewal.SetSettings(GetCurrentProfile());
 							renewal.ShowDialog(this);
-							GetCurrentProfile().EndDialog();
+							GetCurrentProfile().HideOverlay();
 						}
 					}
-					GetCurrentProfile().EndDialog();
+					GetCurrentProfile().HideOverlay();
 				}
 				catch (Exception ex)
 				{
-					GetCurrentProfile().EndDialog();
+					GetCurrentProfile().HideOverlay();
 					GetCurrentProfile().SetBusyState(false);
 					Setup.Logger.WriteErrorLog(ex.StackTrace);
 				}
@@ -740,7 +740,7 @@ public sealed partial class CleanerPanel : UserControl
 			{
 				errorCount = ReadFourthFileErrorCount();
 			}
-			GetCurrentProfile().BeginDialog();
+			GetCurrentProfile().ShowOverlay();
 			bool noErrors = errorCount <= 0;
 			if (noErrors)
 			{
@@ -754,10 +754,10 @@ public sealed partial class CleanerPanel : UserControl
 				CleanupDialog.CleanupResult result = dialog.GetResult();
 				if (result == CleanupDialog.CleanupResult.Update)
 				{
-					RenewalDialog renewal = new RenewalDialog(GetCurrentProfile().LicenseInfo.NeedsRenewal);
-					renewal.SetOwnerForm(GetCurrentProfile());
+					RenewalDialog renewal = new RenewalDialog(GetCurrentProfile().Config.NeedsRenewal);
+					renewal.SetSettings(GetCurrentProfile());
 					renewal.ShowDialog(this);
-					GetCurrentProfile().EndDialog();
+					GetCurrentProfile().HideOverlay();
 				}
 			}
 			if (errorCount > 0)
@@ -772,17 +772,17 @@ public sealed partial class CleanerPanel : UserControl
 				CleanupDialog.CleanupResult result = dialog.GetResult();
 				if (result == CleanupDialog.CleanupResult.Update)
 				{
-					RenewalDialog renewal = new RenewalDialog(GetCurrentProfile().LicenseInfo.NeedsRenewal);
-					renewal.SetOwnerForm(GetCurrentProfile());
+					RenewalDialog renewal = new RenewalDialog(GetCurrentProfile().Config.NeedsRenewal);
+					renewal.SetSettings(GetCurrentProfile());
 					renewal.ShowDialog(this);
-					GetCurrentProfile().EndDialog();
+					GetCurrentProfile().HideOverlay();
 				}
 			}
-			GetCurrentProfile().EndDialog();
+			GetCurrentProfile().HideOverlay();
 		}
 		catch (Exception ex)
 		{
-			GetCurrentProfile().EndDialog();
+			GetCurrentProfile().HideOverlay();
 			GetCurrentProfile().SetBusyState(false);
 			Setup.Logger.WriteErrorLog(ex.StackTrace);
 		}

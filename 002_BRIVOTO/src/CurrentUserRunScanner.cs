@@ -7,78 +7,10 @@ using System.Threading;
 
 /// <summary>
 /// Walks a current-user branch recursively, checking the default value of subkeys with two specific
-/// names against the file system.
+/// names against the file system. Its listeners are those of AppState.
 /// </summary>
 public sealed class CurrentUserRunScanner : AppState
 {
-    public delegate void KeyFoundHandler(string Value);
-
-    public delegate bool InvalidKeyHandler(string Name, string KeyName, string Path, BrowserKind FixStatus);
-
-    [field: DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private KeyFoundHandler keyFound;
-
-    [field: DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private InvalidKeyHandler invalidKey;
-
-    public CurrentUserRunScanner()
-    {
-    }
-
-    public void AddKeyFoundListener(KeyFoundHandler handler)
-    {
-        // Compare-and-swap loop keeps concurrent subscriptions from overwriting each other.
-        KeyFoundHandler current = this.keyFound;
-        KeyFoundHandler previous;
-        do
-        {
-            previous = current;
-            KeyFoundHandler combined = (KeyFoundHandler)Delegate.Combine(previous, handler);
-            current = Interlocked.CompareExchange(ref this.keyFound, combined, previous);
-        }
-        while ((object)current != previous);
-    }
-
-    public void RemoveKeyFoundListener(KeyFoundHandler handler)
-    {
-        // Removal uses the same retry loop; an unknown handler leaves the list as it was.
-        KeyFoundHandler current = this.keyFound;
-        KeyFoundHandler previous;
-        do
-        {
-            previous = current;
-            KeyFoundHandler remaining = (KeyFoundHandler)Delegate.Remove(previous, handler);
-            current = Interlocked.CompareExchange(ref this.keyFound, remaining, previous);
-        }
-        while ((object)current != previous);
-    }
-
-    public void AddInvalidKeyListener(InvalidKeyHandler handler)
-    {
-        InvalidKeyHandler current = this.invalidKey;
-        InvalidKeyHandler previous;
-        do
-        {
-            previous = current;
-            InvalidKeyHandler combined = (InvalidKeyHandler)Delegate.Combine(previous, handler);
-            current = Interlocked.CompareExchange(ref this.invalidKey, combined, previous);
-        }
-        while ((object)current != previous);
-    }
-
-    public void RemoveInvalidKeyListener(InvalidKeyHandler handler)
-    {
-        InvalidKeyHandler current = this.invalidKey;
-        InvalidKeyHandler previous;
-        do
-        {
-            previous = current;
-            InvalidKeyHandler remaining = (InvalidKeyHandler)Delegate.Remove(previous, handler);
-            current = Interlocked.CompareExchange(ref this.invalidKey, remaining, previous);
-        }
-        while ((object)current != previous);
-    }
-
     [SpecialName]
     public override string __ncfe78112be5f261aa0438716()
     {
@@ -104,7 +36,7 @@ public sealed class CurrentUserRunScanner : AppState
                 if (registryKey != null)
                 {
                     // The progress message is shown only when the root key exists.
-                    jh().czd(StringTable.cha(-1082044212));
+                    jh().LogLine(StringTable.cha(-1082044212));
                     ScanSubKeys(registryKey);
                 }
             }

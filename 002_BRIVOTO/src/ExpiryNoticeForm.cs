@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 using Setup;
-using RALNEZO;
 
 public sealed class ExpiryNoticeForm : Form
 {

@@ -125,7 +125,7 @@ public sealed class LocalMachineRunScanner : AppState
         {
             return;
         }
-        jh().czd(StringTable.cha(-1082044048) + key.Name);
+        jh().LogLine(StringTable.cha(-1082044048) + key.Name);
         string[] valueNames = key.GetValueNames();
         foreach (string text in valueNames)
         {

@@ -15,6 +15,7 @@ using RALNEZO;
 using Microsoft.Win32;
 using Papirkurv;
 using Setup;
+using Size = System.Drawing.Size;
 
 public sealed class MainForm : Form
 {
@@ -289,7 +290,7 @@ public sealed class MainForm : Form
         ApplyVersionLabels();
         ApplyHelpLinkColors();
         ApplyPhoneLabels();
-        homePanel.SetHost(this);
+        homePanel.SetMainWindow(this);
         cleanerPanel.BindProfile(this);
         startupPanel.SetHost(this);
         backupPanel.SetHost(this);
@@ -980,7 +981,6 @@ public sealed class MainForm : Form
                 TextColor = label.StateCommon.TextColor
             },
             TextAlign = ContentAlignment.MiddleLeft,
-            Text = label.Text,
             Padding = label.Padding,
             Cursor = Cursors.Hand,
             Anchor = label.Anchor
@@ -1003,7 +1003,6 @@ public sealed class MainForm : Form
                 TextColor = label.StateCommon.TextColor
             },
             TextAlign = ContentAlignment.MiddleLeft,
-            Text = label.Text,
             Visible = true,
             Anchor = (AnchorStyles.Top | AnchorStyles.Left),
             Cursor = Cursors.Default
@@ -1026,7 +1025,6 @@ public sealed class MainForm : Form
                 TextColor = label.StateCommon.TextColor
             },
             TextAlign = ContentAlignment.MiddleCenter,
-            Text = label.Text,
             Visible = true,
             Anchor = (AnchorStyles.Top | AnchorStyles.Left),
             Cursor = Cursors.Hand
@@ -1038,7 +1036,7 @@ public sealed class MainForm : Form
     {
         ShowOverlay();
         RenewalDialog renewalDialog = new RenewalDialog(Config.NeedsRenewal);
-        renewalDialog.SetHost(this);
+        renewalDialog.SetSettings(this);
         renewalDialog.ShowDialog(this);
         HideOverlay();
     }
@@ -1050,11 +1048,11 @@ public sealed class MainForm : Form
         if (image != null)
         {
             Config.HomeImage = image;
-            homePanel.BannerBox.Image = image;
+            homePanel.bannerPicture.Image = image;
         }
         else
         {
-            homePanel.BannerBox.Visible = false;
+            homePanel.bannerPicture.Visible = false;
         }
         // A missing fix banner leaves the after panel's image as it was.
         image = LoadRemoteImage(Config.Bannerfix);
@@ -1306,7 +1304,7 @@ public sealed class MainForm : Form
     {
         KryptonLinkLabel[] links = new KryptonLinkLabel[]
         {
-            homePanel.HelpLink,
+            homePanel.buyLinkLabel,
             cleanerPanel.ActionLink,
             restorePanel.helpLinkLabel,
             backupPanel.HelpLink,
@@ -1351,7 +1349,7 @@ public sealed class MainForm : Form
         }
         Label[] phoneLabels = new Label[]
         {
-            homePanel.PhoneLabel,
+            homePanel.headerLabel,
             cleanerPanel.NoteLabel,
             restorePanel.titleLabel,
             backupPanel.PhoneLabel,
@@ -1366,7 +1364,7 @@ public sealed class MainForm : Form
         };
         Label[] noteLabels = new Label[]
         {
-            homePanel.PhoneNoteLabel,
+            homePanel.subtitleLabel,
             cleanerPanel.VersionLabel,
             restorePanel.captionLabel,
             backupPanel.PhoneNoteLabel,
@@ -1415,29 +1413,29 @@ public sealed class MainForm : Form
 
     private void ApplyBackgrounds()
     {
-        homePanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.HomePremium : bannerImages.HomeTrial);
+        homePanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon01 : bannerImages.SecondaryIcon01);
         homePanel.BackgroundImageLayout = ImageLayout.Stretch;
-        cleanerPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.CleanerPremium : bannerImages.CleanerTrial);
+        cleanerPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon02 : bannerImages.SecondaryIcon02);
         cleanerPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        restorePanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RestorePremium : bannerImages.RestoreTrial);
+        restorePanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon07 : bannerImages.SecondaryIcon07);
         restorePanel.BackgroundImageLayout = ImageLayout.Stretch;
-        startupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.StartupPremium : bannerImages.StartupTrial);
+        startupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon06 : bannerImages.SecondaryIcon06);
         startupPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        backupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.BackupPremium : bannerImages.BackupTrial);
+        backupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon09 : bannerImages.SecondaryIcon09);
         backupPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        defragPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.DefragPremium : bannerImages.DefragTrial);
+        defragPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon10 : bannerImages.SecondaryIcon10);
         defragPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        cleanupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.CleanupPremium : bannerImages.CleanupTrial);
+        cleanupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon11 : bannerImages.SecondaryIcon11);
         cleanupPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        utilityPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.UtilityPremium : bannerImages.UtilityTrial);
+        utilityPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon12 : bannerImages.SecondaryIcon12);
         utilityPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        duplicatesPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.DuplicatesPremium : bannerImages.DuplicatesTrial);
+        duplicatesPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon08 : bannerImages.SecondaryIcon08);
         duplicatesPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        deepCleanerPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.DeepCleanerPremium : bannerImages.DeepCleanerTrial);
+        deepCleanerPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon05 : bannerImages.SecondaryIcon05);
         deepCleanerPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        scanPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.ScanPremium : bannerImages.ScanTrial);
+        scanPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon03 : bannerImages.SecondaryIcon03);
         scanPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        afterPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.AfterPremium : bannerImages.AfterTrial);
+        afterPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon04 : bannerImages.SecondaryIcon04);
         afterPanel.BackgroundImageLayout = ImageLayout.Stretch;
     }
 
@@ -1470,7 +1468,7 @@ public sealed class MainForm : Form
     {
         KryptonLabel[] versionLabels = new KryptonLabel[]
         {
-            homePanel.VersionLabel,
+            homePanel.editionLabel,
             cleanerPanel.SizeLabel,
             restorePanel.footerLabel,
             deepCleanerPanel.VersionLabel,
@@ -1490,10 +1488,10 @@ public sealed class MainForm : Form
         }
         // One measurement, from the home label, positions all labels, so they must share its font
         // and text.
-        Size size = TextRenderer.MeasureText(homePanel.VersionLabel.Text, homePanel.VersionLabel.Font);
+        Size size = TextRenderer.MeasureText(homePanel.editionLabel.Text, homePanel.editionLabel.Font);
         // The label is centred horizontally in the client area. With a width of 900 and text 200
         // pixels wide, x = 450 - 100 = 350.
-        Point location = new Point(base.ClientSize.Width / 2 - size.Width / 2, homePanel.VersionLabel.Location.Y);
+        Point location = new Point(base.ClientSize.Width / 2 - size.Width / 2, homePanel.editionLabel.Location.Y);
         foreach (KryptonLabel label in versionLabels)
         {
             label.Location = location;
@@ -1510,11 +1508,24 @@ public sealed class MainForm : Form
         HideRenewLabels();
         if (homePanel != null)
         {
-            homePanel.RefreshView();
+            homePanel.RefreshStatus();
         }
         // Result panels are hidden after the refresh, so stale results are not shown under the new
         // licence state.
         cleanerPanel.HideResultPanels();
+    }
+
+    public void SetBusyState(bool busy)
+    {
+        UseWaitCursor = busy;
+    }
+
+    /// <summary>
+    /// A new scan starts without the progress overlay of an earlier dialog.
+    /// </summary>
+    public void ResetProgress()
+    {
+        HideOverlay();
     }
 
     public void LogMessage(string message)
@@ -1644,7 +1655,7 @@ public sealed class MainForm : Form
                 // The buy page opens before the renewal dialog, so the user can enter a key once
                 // purchase finishes.
                 Reviver.OpenReviverUrl(ReviverType.Web, Config.Buylink, false, false);
-                renewalDialog2.SetHost(this);
+                renewalDialog2.SetSettings(this);
                 renewalDialog2.ShowDialog(this);
                 HideOverlay();
                 break;
@@ -1652,7 +1663,7 @@ public sealed class MainForm : Form
             case StartupChoiceDialog.StartupChoice.Register:
             {
                 RenewalDialog renewalDialog = new RenewalDialog(Config.NeedsRenewal);
-                renewalDialog.SetHost(this);
+                renewalDialog.SetSettings(this);
                 renewalDialog.ShowDialog(this);
                 HideOverlay();
                 break;
@@ -1670,7 +1681,7 @@ public sealed class MainForm : Form
         switch (state)
         {
             case ActionKind.Home:
-                homePanel.RefreshView();
+                homePanel.RefreshStatus();
                 homePanel.BringToFront();
                 // Only an explicit true shows the choice dialog. Null and false skip it.
                 if (cleanVersionCheck == true)
@@ -1678,6 +1689,8 @@ public sealed class MainForm : Form
                     ShowStartupChoice();
                 }
                 break;
+            // A registered user's first-time page, with no saved results, is the cleaner page.
+            case ActionKind.actionFirsttime:
             case ActionKind.Stiranje:
                 // Navigation to the cleaner is refused while any of these background workers is
                 // running. Because the method returns here, highlighting stays unchanged.
@@ -1691,6 +1704,8 @@ public sealed class MainForm : Form
                 startScan = false;
                 cleanerPanel.BringToFront();
                 break;
+            // Restore points are created on the restore points page.
+            case ActionKind.CreateRestorePoint:
             case ActionKind.BuyKey:
             {
                 if (!LicenseState.IsRegistered())
@@ -1704,7 +1719,7 @@ public sealed class MainForm : Form
                         case CreatePointDialog.CreatePointChoice.Activate:
                         {
                             RenewalDialog renewalDialog = new RenewalDialog(Config.NeedsRenewal);
-                            renewalDialog.SetHost(this);
+                            renewalDialog.SetSettings(this);
                             renewalDialog.ShowDialog(this);
                             HideOverlay();
                             break;
@@ -1713,7 +1728,7 @@ public sealed class MainForm : Form
                         {
                             Reviver.OpenReviverUrl(ReviverType.Web, Config.Buylink, false, false);
                             RenewalDialog renewalDialog2 = new RenewalDialog(Config.NeedsRenewal);
-                            renewalDialog2.SetHost(this);
+                            renewalDialog2.SetSettings(this);
                             renewalDialog2.ShowDialog(this);
                             HideOverlay();
                             break;
@@ -1779,11 +1794,13 @@ public sealed class MainForm : Form
             case ActionKind.Home:
                 SetNavColors(homePanel, color);
                 break;
+            case ActionKind.actionFirsttime:
             case ActionKind.Stiranje:
             case ActionKind.Cleaner:
                 SetNavColors(cleanerPanel, color);
                 SetNavColors(scanPanel, color);
                 break;
+            case ActionKind.CreateRestorePoint:
             case ActionKind.BuyKey:
                 SetNavColors(restorePanel, color);
                 break;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 /// <summary>
 ///     Класс диалогового окна ошибки и подтверждения
 /// </summary>
-public sealed class MessageDialog : Form
+public class MessageDialog : Form
 {
     private readonly IContainer _components2 = null;
     private Label _errorMessage;
@@ -188,7 +188,7 @@ public sealed class MessageDialog : Form
         _queryMessage.Text = ST.QUERY_MESSAGE;
         _queryMessage.TextAlign = ContentAlignment.MiddleCenter;
         _queryMessage.MouseMove += OnMouseClickErrorMessage;
-        _cancelButton.DialogResult = DialogResult.Cancel;
+        _cancelButton.DialogResult = DialogResult.No;
         _cancelButton.Location = new Point(195, 115);
         _cancelButton.Name = DN.BUTTON_MESSAGE_CANCEL;
         _cancelButton.Size = new Size(90, 25);

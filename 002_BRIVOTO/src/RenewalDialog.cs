@@ -12,7 +12,7 @@ public sealed partial class RenewalDialog : Form
     private bool keyAccepted;
     private MainForm settings;
     private string clipboardText = null;
-    private ActivationForm activationForm = null;
+    private ActivationDialog activationForm = null;
 
     public delegate void StatusChangedHandler(bool accepted);
 
@@ -234,7 +234,7 @@ public sealed partial class RenewalDialog : Form
 
         // The timer must start before ShowDialog, which blocks. Its tick closes the activation
         // form after 5000 ms, and only then does the code below run.
-        activationForm = new ActivationForm();
+        activationForm = new ActivationDialog(null);
         activationCloseTimer.Enabled = true;
         activationCloseTimer.Start();
         activationForm.ShowDialog();

@@ -166,7 +166,8 @@ public sealed class ResultsView : UserControl
         {
             DataSet statusResultKoji = Mutual.DecryptFile(Mutual.XmlRegistryErrorsPath);
             var dtReg = statusResultKoji.Tables[0];
-            var column = dtReg.Rows[0]["BackUpCount"]; // get the value of the 'BackUpCount' column in the first row of the specified table
+            // The registry count column, which CleanerPanel.ExportRegistryErrors writes to the first row.
+            var column = dtReg.Rows[0][StringTable.cha(-1082053125)];
             // Also stores the value in compNum2; the caller assigns the same value again.
             return compNum2 = Convert.ToInt32(column);
         }
@@ -331,7 +332,7 @@ public sealed class ResultsView : UserControl
                     index++;
                     // index counts every tree row across all groups and index3 counts the same
                     // rows, so both stop the fill at whichever comes first: 500 rows or the saved
-                    // BackUpCount in compNum2. With compNum2 = 0 no tree row is added.
+                    // registry count in compNum2. With compNum2 = 0 no tree row is added.
                     if (index > 500 || index3 > compNum2)
                         break;
                     var dataRow = dataTableRut.NewRow();
@@ -698,27 +699,27 @@ public sealed class ResultsView : UserControl
         // 
         closeButton.BackColor = Color.Transparent;
         closeButton.Font = new Font(StringTable.cha(-1082033967), 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
-        closeButton.up(false);
+        closeButton.BoldText = false;
         closeButton.Location = new Point(480, 392);
         closeButton.Name = StringTable.cha(-1082000556);
-        closeButton.uq(false);
+        closeButton.RoundedFont = false;
         closeButton.Size = new Size(136, 31);
         closeButton.TabIndex = 52;
-        closeButton.up(Color.White);
-        closeButton.up(new EventHandler(OnCloseClick));
+        closeButton.TextColor = Color.White;
+        closeButton.Click += new EventHandler(OnCloseClick);
         // 
         // exportButton
         // 
         exportButton.BackColor = Color.Transparent;
         exportButton.Font = new Font(StringTable.cha(-1082033967), 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
-        exportButton.up(false);
+        exportButton.BoldText = false;
         exportButton.Location = new Point(337, 392);
         exportButton.Name = StringTable.cha(-1082000538);
-        exportButton.uq(false);
+        exportButton.RoundedFont = false;
         exportButton.Size = new Size(136, 31);
         exportButton.TabIndex = 51;
-        exportButton.up(Color.White);
-        exportButton.up(new EventHandler(OnExportClick));
+        exportButton.TextColor = Color.White;
+        exportButton.Click += new EventHandler(OnExportClick);
         // 
         // ResultsView
         // 

@@ -9,11 +9,11 @@ using System.Windows.Forms;
 using BrightIdeasSoftware;
 using ComponentFactory.Krypton.Toolkit;
 using RALNEZO;
-using FastPCCleaner.Resources;
 using Microsoft.Win32;
 using Setup;
 using Reviver = Setup.Reviver;
-using RestorePoint = DC.SystemRestore.RestorePoint;
+using RestorePoint = RALNEZO.SystemRestore.RestorePoint;
+using Size = System.Drawing.Size;
 
 public sealed class SystemRestoreControl : UserControl
 {
@@ -155,19 +155,19 @@ public sealed class SystemRestoreControl : UserControl
         deleteForm.ShowDialog(FormRef);
         RenewalDialog novForm;
         CreatePointDialog.CreatePointChoice fRes;
-        switch (fRes = deleteForm.GetUserChoice())
+        switch (fRes = deleteForm.GetChoice())
         {
             case CreatePointDialog.CreatePointChoice.Ok:
             case CreatePointDialog.CreatePointChoice.YesCpp:
                 novForm = new RenewalDialog(FormRef.Config.NeedsRenewal);
-                novForm.BringToContForm(FormRef);
+                novForm.SetSettings(FormRef);
                 novForm.ShowDialog(FormRef);
                 FormRef.HideOverlay();
                 break;
             case CreatePointDialog.CreatePointChoice.YesBuy:
                 Reviver.OpenReviverUrl(default(ReviverType), FormRef.Config.Buylink, false, false);
                 novForm = new RenewalDialog(FormRef.Config.NeedsRenewal);
-                novForm.BringToContForm(FormRef);
+                novForm.SetSettings(FormRef);
                 novForm.ShowDialog(FormRef);
                 FormRef.HideOverlay();
                 break;
@@ -941,6 +941,7 @@ public sealed class SystemRestoreControl : UserControl
         deleteSelectedButton.Name = "deleteSelectedButton";
         deleteSelectedButton.Size = new Size(152, 27);
         deleteSelectedButton.TabIndex = 159;
+        deleteSelectedButton.Click += RemoveSelectedButton_Click;
         // 
         // fixSelectedMButton
         // 

@@ -127,7 +127,7 @@ public sealed class UninstallEntryScanner : AppState
         {
             return;
         }
-        jh().czd(StringTable.cha(-1082033567) + key.Name + StringTable.cha(-1082034509));
+        jh().LogLine(StringTable.cha(-1082033567) + key.Name + StringTable.cha(-1082034509));
         string[] subKeyNames = key.GetSubKeyNames();
         foreach (string text in subKeyNames)
         {

@@ -68,15 +68,22 @@ public static class LicenseState
 
     public static void atp(bool value) { SetFlag("Splash", value); }
     public static bool SplashEnabled() { return Flag("Splash"); }
-    public static void ava(bool value) { SetFlag("Offers", value); }
+    public static void ava(bool value) { SetFlag("ExitOnClose", value); }
     public static bool RunAtStartup() { return Flag("RunAtStartup"); }
+    public static void RunAtStartup(bool value) { SetFlag("RunAtStartup", value); }
     public static bool ExitOnClose() { return Flag("ExitOnClose", false); }
     public static bool aux() { return Flag("Sound"); }
+    public static void aux(bool value) { SetFlag("Sound", value); }
     public static bool auw() { return Flag("SkipRemovable"); }
 
     public static List<string> dbu()
     {
         return new List<string>((string[])Registry.GetValue(KeyName, "IgnoreList", null) ?? new string[0]);
+    }
+
+    public static void dbu(List<string> value)
+    {
+        Write("IgnoreList", value.ToArray(), RegistryValueKind.MultiString);
     }
 
     public static void atp(string value)
@@ -91,25 +98,45 @@ public static class LicenseState
     #region Scan categories (all on by default)
 
     public static bool att() { return Flag("Registry1"); }
+    public static void att(bool value) { SetFlag("Registry1", value); }
     public static bool atv() { return Flag("Registry2"); }
+    public static void atv(bool value) { SetFlag("Registry2", value); }
     public static bool atw() { return Flag("Registry3"); }
+    public static void atw(bool value) { SetFlag("Registry3", value); }
     public static bool atx() { return Flag("Registry4"); }
+    public static void atx(bool value) { SetFlag("Registry4", value); }
     public static bool atz() { return Flag("Registry5"); }
+    public static void atz(bool value) { SetFlag("Registry5", value); }
     public static bool aty() { return Flag("Registry6"); }
+    public static void aty(bool value) { SetFlag("Registry6", value); }
     public static bool aua() { return Flag("Registry7"); }
+    public static void aua(bool value) { SetFlag("Registry7", value); }
     public static bool aub() { return Flag("Registry8"); }
+    public static void aub(bool value) { SetFlag("Registry8", value); }
     public static bool auc() { return Flag("Registry9"); }
+    public static void auc(bool value) { SetFlag("Registry9", value); }
     public static bool aud() { return Flag("Registry10"); }
+    public static void aud(bool value) { SetFlag("Registry10", value); }
     public static bool atq() { return Flag("RecycleBin"); }
+    public static void atq(bool value) { SetFlag("RecycleBin", value); }
     public static bool aue() { return Flag("Temp1"); }
+    public static void aue(bool value) { SetFlag("Temp1", value); }
     public static bool auf() { return Flag("Temp2"); }
+    public static void auf(bool value) { SetFlag("Temp2", value); }
     public static bool aug() { return Flag("Cache1"); }
+    public static void aug(bool value) { SetFlag("Cache1", value); }
     public static bool auh() { return Flag("Cache2"); }
+    public static void auh(bool value) { SetFlag("Cache2", value); }
     public static bool aui() { return Flag("Cache3"); }
+    public static void aui(bool value) { SetFlag("Cache3", value); }
     public static bool auj() { return Flag("Cache4"); }
+    public static void auj(bool value) { SetFlag("Cache4", value); }
     public static bool auk() { return Flag("Cookies1"); }
+    public static void auk(bool value) { SetFlag("Cookies1", value); }
     public static bool aul() { return Flag("Cookies2"); }
+    public static void aul(bool value) { SetFlag("Cookies2", value); }
     public static bool aum() { return Flag("Cookies3"); }
+    public static void aum(bool value) { SetFlag("Cookies3", value); }
 
     public static bool IsPrimaryFlag1() { return att(); }
     public static bool IsPrimaryFlag2() { return atv(); }

@@ -10,10 +10,7 @@ namespace Setup
 {
     public static partial class Mutual
     {
-        // The registration is kept under the label's own registry key.
-        internal static string RegistrationKeyPath => $@"HKEY_CURRENT_USER\SOFTWARE\{LabelSetup.CompanyName}\{LabelSetup.LabelName}";
-
-        public static string RegisteredKey => Registry.GetValue(RegistrationKeyPath, "Key", null) as string;
+        public static string RegisteredKey => Registry.GetValue(LicenseState.KeyName, "Key", null) as string;
 
         // Only the backoffice can tell whether the saved key is still valid.
         public static bool KeyValid(bool a, bool b, out string emailInfo)
@@ -43,7 +40,21 @@ namespace Setup
 
         public static RegistrationStatus SaveRegistrationLocalAndRemote(string key)
         {
-            return null;
+            var status = new RegistrationStatus { Status = RegStatusEnum.Error };
+            try
+            {
+                status = Backoffice.Post<RegistrationStatus>("register", key);
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteErrorLog(ex.Message);
+            }
+            // The key is kept only once the backoffice has taken the registration.
+            if (status.Status == RegStatusEnum.Ok)
+            {
+                LicenseState.Write("Key", key, RegistryValueKind.String);
+            }
+            return status;
         }
 
         // Records this machine's network address, which the activation window shows with the key.
@@ -52,7 +63,7 @@ namespace Setup
             var nic = NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault(n => n.NetworkInterfaceType != NetworkInterfaceType.Loopback);
             if (nic != null)
             {
-                Registry.SetValue(RegistrationKeyPath, "Mac", nic.GetPhysicalAddress().ToString());
+                LicenseState.Write("Mac", nic.GetPhysicalAddress().ToString(), RegistryValueKind.String);
             }
         }
 

@@ -21,7 +21,7 @@ namespace Setup
     {
         public static string GetKeyFromRegister => Mutual.RegisteredKey;
 
-        public static string GetMacFromRegistry => Registry.GetValue(Mutual.RegistrationKeyPath, "Mac", null) as string;
+        public static string GetMacFromRegistry => Registry.GetValue(LicenseState.KeyName, "Mac", null) as string;
 
         // Opens the page in the default browser; where none can be started the page stays closed.
         public static void OpenReviverUrl(ReviverType type, string url, bool a = false, bool b = false)

@@ -1,0 +1,26 @@
+using Setup;
+
+namespace Papirkurv
+{
+    /// <summary>
+    /// Registry section B of the cleaner page. Nothing in the repository says which registry area
+    /// it covers, so its Scan finds nothing; it keeps the section contract that CleanerPanel.RunScan
+    /// and MainForm.BuildBadRegKeyTree use.
+    /// </summary>
+    public sealed class BadRegKeyGroupB : AppState
+    {
+        public override string __ncfe78112be5f261aa0438716()
+        {
+            return GetDescription();
+        }
+
+        public override string GetDescription()
+        {
+            return "BadRegKeyGroupB";
+        }
+
+        public override void Scan()
+        {
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using Setup;
+using Xunit;
+
+// The client against the backoffice stand-in (stubs/Backoffice), started in-process on a free port.
+[Collection("Serial")]
+public class BackofficeTests : IDisposable {
+    private readonly int port = FreePort();
+    private readonly BackofficeServer server;
+
+    public BackofficeTests() {
+        server = new BackofficeServer(port);
+        server.Start();
+        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, "http://127.0.0.1:" + port + "/");
+    }
+
+    public void Dispose() {
+        server.Stop();
+        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, null);
+    }
+
+    private static int FreePort() {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    [Fact]
+    public void KeyCheckIsRefused() {
+        var result = new Backoffice().CheckKey("ABCDE-12345-FGHIJ-67890");
+
+        Assert.Equal(KeyStatusEnum.Error, result.Item1);
+    }
+
+    [Fact]
+    public void RefusedRegistrationIsNotSaved() {
+        var status = Mutual.SaveRegistrationLocalAndRemote("ABCDE-12345-FGHIJ-67890");
+
+        Assert.Equal(RegStatusEnum.Error, status.Status);
+        Assert.Null(Mutual.RegisteredKey);
+    }
+
+    [Fact]
+    public void RemoteConfigCarriesTheServedFields() {
+        var config = new Backoffice(Mutual.RegisteredKey).RemoteConfig();
+
+        Assert.Equal("1-800-555-0199", config.PhoneNum);
+        Assert.Equal("http://127.0.0.1:" + port + "/bannerhometrial.png", config.Bannerhometrial);
+        Assert.False(config.NeedsRenewal);
+    }
+
+    [Fact]
+    public void UnreachableServerGivesTheFallbackConfig() {
+        server.Stop();
+
+        var config = new Backoffice(Mutual.RegisteredKey).RemoteConfig();
+
+        Assert.Null(config.PhoneNum);
+        Assert.Null(config.Bannerhometrial);
+        Assert.False(config.NeedsRenewal);
+    }
+}

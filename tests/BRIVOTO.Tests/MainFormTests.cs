@@ -1,0 +1,82 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Setup;
+using Xunit;
+
+// The main window against the backoffice stand-in; needs a display (xvfb-run).
+[Collection("Serial")]
+public class MainFormTests : IDisposable {
+    private readonly BackofficeServer server;
+
+    public MainFormTests() {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        server = new BackofficeServer(port);
+        server.Start();
+        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, "http://127.0.0.1:" + port + "/");
+    }
+
+    public void Dispose() {
+        server.Stop();
+        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, null);
+    }
+
+    [Fact]
+    public void ProgramStartShowsMainFormOnHome() {
+        Type frontPage = null;
+        Exception error = null;
+        EventHandler onIdle = (s, e) => {
+            MainForm form = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
+            if (frontPage != null || form == null || !form.Visible) {
+                return;
+            }
+            frontPage = form.Controls[0].GetType();
+            form.CloseApplication();
+        };
+        var ui = new Thread(() => {
+            Application.Idle += onIdle;
+            try {
+                typeof(MainForm).Assembly.GetType("Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] });
+            } catch (Exception ex) {
+                error = ex;
+            }
+            Application.Idle -= onIdle;
+        });
+        ui.SetApartmentState(ApartmentState.STA);
+        ui.Start();
+
+        Assert.True(ui.Join(TimeSpan.FromMinutes(2)));
+        Assert.Null(error);
+        Assert.Equal(typeof(HomePanel), frontPage);
+    }
+
+    [Fact]
+    public void SideNavigationLabelsSwitchPages() {
+        var form = new MainForm(new string[0]);
+        form.Show();
+        try {
+            Assert.IsType<HomePanel>(form.Controls[0]);
+            Assert.IsType<CleanerPanel>(ClickNav(form, -1082044319));
+            Assert.IsType<BRIVOTO.Startup>(ClickNav(form, -1082044297));
+            Assert.IsType<UtilityPanel>(ClickNav(form, -1082044292));
+            Assert.IsType<BRIVOTO.DeepCleaner>(ClickNav(form, -1082044306));
+            Assert.IsType<HomePanel>(ClickNav(form, -1082044328));
+        } finally {
+            form.CloseApplication();
+        }
+    }
+
+    // Clicks the named side label on the page in front and returns the page in front afterwards.
+    private static Control ClickNav(MainForm form, int labelId) {
+        Control label = form.Controls[0].Controls[StringTable.Get(labelId)];
+        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { EventArgs.Empty });
+        return form.Controls[0];
+    }
+}
