@@ -34,9 +34,9 @@ namespace Setup
             }
             catch (Exception ex)
             {
-                // Without the server the program starts on the config's own defaults.
+                // Without the server the program starts on the config's own defaults, with no phone number.
                 Logger.WriteErrorLog(ex.Message);
-                config = new LabelConfig();
+                config = new LabelConfig { PhoneNum = string.Empty };
             }
             // No expiry from the server means nothing to renew.
             config.ParseExpireDays(config.WillExpireInDaysRemote);
