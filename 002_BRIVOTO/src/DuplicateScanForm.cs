@@ -277,14 +277,14 @@ public sealed class DuplicateScanForm : Form
         //
         btnCancel.BackColor = Color.Transparent;
         btnCancel.Font = new Font(StringTable.cha(-1082034130), 9F, FontStyle.Bold);
-        btnCancel.vt(false);
+        btnCancel.BoldText = false;
         btnCancel.Location = new Point(278, 110);
         btnCancel.Name = StringTable.cha(-1082053767);
-        btnCancel.vu(false);
+        btnCancel.RoundedFont = false;
         btnCancel.Size = new Size(90, 25);
         btnCancel.TabIndex = 7;
-        btnCancel.vt(Color.White);
-        btnCancel.vt(new EventHandler(btnCancel_Click));
+        btnCancel.TextColor = Color.White;
+        btnCancel.Click += new EventHandler(btnCancel_Click);
         //
         // lblTitle
         //

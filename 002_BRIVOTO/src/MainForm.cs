@@ -297,7 +297,7 @@ public sealed class MainForm : Form
         defragPanel.SetHost(this);
         cleanupPanel.SetHost(this);
         utilityPanel.SetHost(this);
-        duplicatesPanel.BaseFrm = this;
+        duplicatesPanel.SetHost(this);
         deepCleanerPanel.SetHost(this);
         scanPanel.SetHost(this);
         afterPanel.SetHost(this);
@@ -1312,7 +1312,7 @@ public sealed class MainForm : Form
             cleanupPanel.HelpLink,
             utilityPanel.HelpLink,
             deepCleanerPanel.HelpLink,
-            duplicatesPanel.lnHelp,
+            duplicatesPanel.HelpLink,
             scanPanel.HelpLink,
             startupPanel.HelpLink,
             afterPanel.HelpLink
@@ -1357,7 +1357,7 @@ public sealed class MainForm : Form
             cleanupPanel.PhoneLabel,
             utilityPanel.PhoneLabel,
             deepCleanerPanel.PhoneLabel,
-            duplicatesPanel.lbPhone,
+            duplicatesPanel.PhoneLabel,
             scanPanel.PhoneLabel,
             startupPanel.PhoneLabel,
             afterPanel.PhoneLabel
@@ -1372,7 +1372,7 @@ public sealed class MainForm : Form
             cleanupPanel.PhoneNoteLabel,
             utilityPanel.PhoneNoteLabel,
             deepCleanerPanel.PhoneNoteLabel,
-            duplicatesPanel.lbToolkitText,
+            duplicatesPanel.PhoneNoteLabel,
             scanPanel.PhoneNoteLabel,
             startupPanel.PhoneNoteLabel,
             afterPanel.PhoneNoteLabel
@@ -1472,7 +1472,7 @@ public sealed class MainForm : Form
             cleanerPanel.SizeLabel,
             restorePanel.footerLabel,
             deepCleanerPanel.VersionLabel,
-            duplicatesPanel.lbVer,
+            duplicatesPanel.VersionLabel,
             backupPanel.VersionLabel,
             defragPanel.VersionLabel,
             cleanupPanel.VersionLabel,

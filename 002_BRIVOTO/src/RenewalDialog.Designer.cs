@@ -203,27 +203,27 @@ partial class RenewalDialog
         // 
         btn_Buy.BackColor = System.Drawing.Color.Transparent;
         btn_Buy.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 13F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-        btn_Buy.vt(false);
+        btn_Buy.BoldText = false;
         btn_Buy.Location = new System.Drawing.Point(258, 249);
         btn_Buy.Name = StringTable.cha(-1082001150);
-        btn_Buy.vu(false);
+        btn_Buy.RoundedFont = false;
         btn_Buy.Size = new System.Drawing.Size(191, 40);
         btn_Buy.TabIndex = 16;
-        btn_Buy.vt(System.Drawing.Color.White);
-        btn_Buy.vt(new System.EventHandler(OnBuyClick));
+        btn_Buy.TextColor = System.Drawing.Color.White;
+        btn_Buy.Click += new System.EventHandler(OnBuyClick);
         // 
         // btn_Activate
         // 
         btn_Activate.BackColor = System.Drawing.Color.Transparent;
         btn_Activate.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 13F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-        btn_Activate.tl(false);
+        btn_Activate.BoldText = false;
         btn_Activate.Location = new System.Drawing.Point(21, 249);
         btn_Activate.Name = StringTable.cha(-1082001134);
-        btn_Activate.tm(false);
+        btn_Activate.RoundedFont = false;
         btn_Activate.Size = new System.Drawing.Size(191, 40);
         btn_Activate.TabIndex = 15;
-        btn_Activate.tl(System.Drawing.Color.White);
-        btn_Activate.tl(new System.EventHandler(OnActivateClick));
+        btn_Activate.TextColor = System.Drawing.Color.White;
+        btn_Activate.Click += new System.EventHandler(OnActivateClick);
         // 
         // RenewalDialog
         // 

@@ -46,7 +46,7 @@ public sealed partial class RenewalDialog : Form
 
         lbl_LeftTitle.StateCommon.TextColor = Color.FromArgb(86, 176, 226);
         lbl_RightTitle.StateCommon.TextColor = ThemeData.ThemeColors.bkk;
-        btn_Activate.tl(Color.White);
+        btn_Activate.TextColor = Color.White;
         clipboardTimer.Start();
     }
 

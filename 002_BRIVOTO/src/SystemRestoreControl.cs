@@ -517,7 +517,7 @@ public sealed class SystemRestoreControl : UserControl
             restorePoints = new List<RestorePoint>(SystemRestore.Enumerate());
 
             // This runs on the worker thread yet sets a property on a UI control.
-            doMButton.IsBig = true;
+            doMButton.BoldText = true;
 
             long sequenceNumber;
             RestoreService.BeginRestorePoint(
@@ -920,10 +920,10 @@ public sealed class SystemRestoreControl : UserControl
         // 
         doMButton.BackColor = Color.Transparent;
         doMButton.Font = new Font("Verdana", 10F, FontStyle.Bold, GraphicsUnit.Point, 204);
-        doMButton.IsBig = false;
+        doMButton.BoldText = false;
         doMButton.Location = new Point(252, 480);
         doMButton.Name = "doMButton";
-        doMButton.NoImageFromUpDown = false;
+        doMButton.RoundedFont = false;
         doMButton.Size = new Size(124, 30);
         doMButton.TabIndex = 312;
         doMButton.TextColor = Color.White;
@@ -975,10 +975,10 @@ public sealed class SystemRestoreControl : UserControl
         // 
         removeSelectedButton.BackColor = Color.Transparent;
         removeSelectedButton.Font = new Font("Verdana", 10F, FontStyle.Bold, GraphicsUnit.Point, 204);
-        removeSelectedButton.IsBig = false;
+        removeSelectedButton.BoldText = false;
         removeSelectedButton.Location = new Point(751, 480);
         removeSelectedButton.Name = "removeSelectedButton";
-        removeSelectedButton.NoImageFromUpDown = false;
+        removeSelectedButton.RoundedFont = false;
         removeSelectedButton.Size = new Size(124, 30);
         removeSelectedButton.TabIndex = 129;
         removeSelectedButton.TextColor = Color.White;

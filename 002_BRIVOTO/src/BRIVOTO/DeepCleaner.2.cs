@@ -436,6 +436,83 @@ namespace BRIVOTO {
             }
             return _text;
         }
+        /// <summary>
+        /// Analyses the ticked categories on analysisWorker. Categories whose field has no scanner
+        /// are left out of the run list. A second call while the worker runs does nothing.
+        /// </summary>
+        public void StartAnalysis()
+        {
+            if (analysisWorker.IsBusy) return;
+            btn_CleanRegister.Visible = !LicenseState.aun();
+            SelectScanners(ParseOptions(null));
+            _ScanList.RemoveAll(_src => _src == null);
+            ResetScanners();
+            firstListView.Items.Clear();
+            secondListView.Items.Clear();
+            DisableOptions();
+            analysisWorker.RunWorkerAsync();
+        }
+        /// <summary>
+        /// A scanner that fails is logged and skipped, so the others still run.
+        /// </summary>
+        private void OnAnalysisDoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            DateTime _started = DateTime.Now;
+            foreach (RALNEZO.Scanner _src in _ScanList)
+            {
+                try
+                {
+                    _src.Analyse(analysisWorker, e);
+                }
+                catch (Exception ex)
+                {
+                    Logger.WriteErrorLog(ex.StackTrace);
+                }
+            }
+            _Elapsed = DateTime.Now - _started;
+        }
+        /// <summary>
+        /// Lists what was found, shows its count, size and time, and records count and size for the
+        /// registration offer of ShowCleanDialog.
+        /// </summary>
+        private void OnAnalysisCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            int _count = 0;
+            RALNEZO.Size _size = new RALNEZO.Size(0L);
+            foreach (RALNEZO.Scanner _src in _ScanList)
+            {
+                firstListView.AddObjects(_src.Items);
+                _count += _src.Count;
+                _size += _src.Size;
+            }
+            countLabel.Text = _count.ToString();
+            infoLabel.Text = _size.Dynamic(1) + " " + FormatElapsed();
+            WriteErrorsFile(_count, _size);
+            EnableOptions();
+        }
+        /// <summary>
+        /// Registered, deletes everything the last analysis found and lists what was removed.
+        /// Unregistered, shows the registration offer instead.
+        /// </summary>
+        private void CleanFoundItems(object sender, EventArgs e)
+        {
+            if (analysisWorker.IsBusy) return;
+            if (!LicenseState.aun())
+            {
+                ShowCleanDialog();
+                return;
+            }
+            // DeleteTargets raises Delete without a null check; without a handler no item is recorded.
+            RALNEZO.Scanner.DeleteEventHandler _onDelete = (s, p) => { };
+            firstListView.Items.Clear();
+            foreach (RALNEZO.Scanner _src in _ScanList)
+            {
+                _src.Delete += _onDelete;
+                _src.DeleteTargets(false, analysisWorker, null, true);
+                _src.Delete -= _onDelete;
+                secondListView.AddObjects(_src.Items.FindAll(_item => _item.IsDeleted));
+            }
+        }
         #endregion
 
         #region // Eventi
@@ -445,6 +522,13 @@ namespace BRIVOTO {
         private void ResetScanners()
         {
             foreach (RALNEZO.Scanner _src in _ScanList) _src.Reset();
+        }
+        /// <summary>
+        /// Brings the select-all box in line with the options after a group was changed at once.
+        /// </summary>
+        private void RefreshSelection()
+        {
+            UpdateSelectAllState();
         }
         #endregion
 

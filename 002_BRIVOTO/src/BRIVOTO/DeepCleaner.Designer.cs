@@ -30,7 +30,7 @@ namespace BRIVOTO
         private bool AnyPanelOptionChecked(KryptonWrapLabel e)
         {
             GetPanelForLabel(e);
-            foreach (Control control in currentPanel.Controls
+            foreach (Control control in selectedPanel.Controls
                 .Cast<Control>()
                 .Where(c => c is KryptonCheckBox)
                 .Where(c => ((KryptonCheckBox) c).Checked))
@@ -72,7 +72,7 @@ namespace BRIVOTO
             {
                 foreach (Control control in ((Control) optionsPanel).Controls
                     .Cast<Control>()
-                    .Where(c => c is KryptonCheckBox)
+                    .Where(c => c is KryptonPanel)
                     .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
                     .Where(@t => @t.c is KryptonCheckBox)
                     .Where(@t => @t.c is KryptonCheckBox)
@@ -112,7 +112,7 @@ namespace BRIVOTO
             {
                 foreach (Control control in ((Control) optionsPanel).Controls
                     .Cast<Control>()
-                    .Where(c => c is KryptonCheckBox)
+                    .Where(c => c is KryptonPanel)
                     .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
                     .Where(@t => @t.c is KryptonCheckBox)
                     .Where(@t => @t.c is KryptonCheckBox)
@@ -154,7 +154,7 @@ namespace BRIVOTO
 
         private void UpdateSelectAllState()
         {
-            foreach (Control check in ((Control) optionsPanel).Controls.Cast<Control>().Where(c => c is KryptonCheckBox)
+            foreach (Control check in ((Control) optionsPanel).Controls.Cast<Control>().Where(c => c is KryptonPanel)
                 .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
                 .Where(@t => @t.c is KryptonCheckBox).Select(@t => (KryptonCheckBox) @t.c))
             {
@@ -174,7 +174,7 @@ namespace BRIVOTO
 
         private void DisableOptions()
         {
-            foreach (Control control in ((Control) optionsPanel).Controls.Cast<Control>().Where(c => c is KryptonCheckBox)
+            foreach (Control control in ((Control) optionsPanel).Controls.Cast<Control>().Where(c => c is KryptonPanel)
                 .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
                 .Where(@t => @t.c is KryptonCheckBox).Select(@t => @t.c))
             {
@@ -184,7 +184,7 @@ namespace BRIVOTO
 
         private void EnableOptions()
         {
-            foreach (Control control in ((Control) optionsPanel).Controls.Cast<Control>().Where(c => c is KryptonCheckBox)
+            foreach (Control control in ((Control) optionsPanel).Controls.Cast<Control>().Where(c => c is KryptonPanel)
                 .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
                 .Where(@t => @t.c is KryptonCheckBox).Select(@t => @t.c))
             {
@@ -288,7 +288,7 @@ namespace BRIVOTO
         private void ShowToolTipIfTruncated(object e, EventArgs s)
         {
             var label = e as KryptonCheckBox;
-            var labelsetup = new Setup.LabelSetup(Size);
+            var labelsetup = new Setup.LabelSetup(Size, null);
             var size = TextRenderer.MeasureText(label.Text, label.StateCommon.ShortText.Font);
             var maxchecklabelwidth = (int) (labelsetup.RelativeX * label.Width);
             var actualchecklabelwidth = (int) (labelsetup.RelativeX * size.Width);
@@ -305,7 +305,7 @@ namespace BRIVOTO
 
         private void ScaleLayout(object s, EventArgs e)
         {
-            var csetup = new Setup.LabelSetup(Size);
+            var csetup = new Setup.LabelSetup(Size, null);
             var rx = csetup.RelativeX;
             var ry = csetup.RelativeY;
             optionsPanel.MaximumSize = new Size((int) (rx * 240), (int) (ry * 1940));
@@ -328,7 +328,7 @@ namespace BRIVOTO
                 control.Size = new Size((int)(rx * control.Size.Width), (int)(ry * control.Size.Height));
             }
 
-            GetHost().GetScaleFactor();
+            GetHost().GetDpiScaleX();
             foreach (Control control in ((Control) optionsPanel).Controls)
             {
                 control.Location = new Point((int) (rx * control.Location.X), (int) (ry * control.Location.Y));

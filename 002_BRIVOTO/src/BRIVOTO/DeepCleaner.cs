@@ -8,7 +8,7 @@ using BrightIdeasSoftware;
 using Microsoft.Win32.TaskScheduler;
 using Papirkurv;
 using Setup;
-using DC = ES.DC;
+using DC = RALNEZO;
 
 namespace BRIVOTO
 {
@@ -246,7 +246,7 @@ namespace BRIVOTO
                 case CreatePointDialog.CreatePointChoice.cUpdateSize:
                 case CreatePointDialog.CreatePointChoice.cClose:
                     var renewalDialog = new RenewalDialog(GetHost().Config.NeedsRenewal);
-                    renewalDialog.SetMainForm(GetHost());
+                    renewalDialog.SetSettings(GetHost());
                     renewalDialog.ShowDialog(GetHost());
                     GetHost().HideOverlay();
                     break;
@@ -256,7 +256,7 @@ namespace BRIVOTO
                     Reviver.OpenReviverUrl(ReviverType.DeepCleaner, GetHost().Config.Buylink);
 
                     renewalDialog = new RenewalDialog(GetHost().Config.NeedsRenewal);
-                    renewalDialog.SetMainForm(GetHost());
+                    renewalDialog.SetSettings(GetHost());
                     renewalDialog.ShowDialog(GetHost());
                     GetHost().HideOverlay();
                     break;
@@ -857,6 +857,56 @@ namespace BRIVOTO
             groupFiveOption9.Images.UncheckedNormal = Resources2.ResourceBitmap89();
             groupFiveOption9.Images.UncheckedTracking = Resources2.ResourceBitmap89();
             groupFiveOption9.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+        }
+
+        /// <summary>
+        /// Default: options one to six are on and seven to nine are off. The off options get the
+        /// grey unchecked styling.
+        /// </summary>
+        private void ResetGroupSixDefaults()
+        {
+            groupSixOption1.Checked = true;
+            groupSixOption2.Checked = true;
+            groupSixOption3.Checked = true;
+            groupSixOption4.Checked = true;
+            groupSixOption5.Checked = true;
+            groupSixOption6.Checked = true;
+            groupSixOption7.Checked = false;
+            groupSixOption8.Checked = false;
+            groupSixOption9.Checked = false;
+            groupSixOption7.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupSixOption7.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupSixOption7.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupSixOption7.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupSixOption8.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupSixOption8.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupSixOption8.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupSixOption8.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupSixOption9.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+            groupSixOption9.Images.UncheckedNormal = Resources2.ResourceBitmap89();
+            groupSixOption9.Images.UncheckedTracking = Resources2.ResourceBitmap89();
+            groupSixOption9.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+        }
+
+        /// <summary>
+        /// Every option in this group defaults to on.
+        /// </summary>
+        private void ResetGroupSevenDefaults()
+        {
+            groupSevenOption1.Checked = true;
+            groupSevenOption2.Checked = true;
+            groupSevenOption3.Checked = true;
+            groupSevenOption4.Checked = true;
+        }
+
+        /// <summary>
+        /// Every option in this group defaults to on.
+        /// </summary>
+        private void ResetGroupEightDefaults()
+        {
+            groupEightOption1.Checked = true;
+            groupEightOption2.Checked = true;
+            groupEightOption3.Checked = true;
         }
     }
 }

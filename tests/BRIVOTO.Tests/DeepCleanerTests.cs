@@ -1,0 +1,72 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BRIVOTO;
+using BrightIdeasSoftware;
+using ComponentFactory.Krypton.Toolkit;
+using RALNEZO;
+using Xunit;
+
+// The deep cleaner page analyses the ticked categories on folders the test makes and, registered
+// by the test's own call, cleans what it found.
+[Collection("Serial")]
+public class DeepCleanerTests : IDisposable
+{
+    private readonly string dir = Path.Combine(Path.GetTempPath(), "DeepCleanerTests_" + Guid.NewGuid().ToString("N"));
+
+    public void Dispose()
+    {
+        LicenseState.aun(false);
+        Directory.Delete(dir, true);
+    }
+
+    private static object Field(object owner, string name)
+    {
+        return typeof(DeepCleaner).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+    }
+
+    // Points a file scanner of the page at one folder of the test.
+    private string Aim(DeepCleaner page, string scanner, string folder)
+    {
+        var fileScanner = (FileScanner)Field(page, scanner);
+        fileScanner.ScanPaths.Clear();
+        fileScanner.ScanPaths.Add(new ScanPath(Directory.CreateDirectory(Path.Combine(dir, folder)).FullName, true));
+        return fileScanner.ScanPaths[0].Path;
+    }
+
+    [Fact]
+    public void AnalysisRunsOnlyTheTickedCategoriesAndCleaningDeletesWhatItFound()
+    {
+        var page = new DeepCleaner(Enumerable.Range(0, 11).Select(i => new KryptonWrapLabel()).ToArray());
+        string temp = Aim(page, "WinTempScanner", "temp");
+        string logs = Aim(page, "WinLogsScanner", "logs");
+        string file = Path.Combine(temp, "a.tmp");
+        File.WriteAllText(file, "12345");
+        string emptyFolder = Directory.CreateDirectory(Path.Combine(logs, "empty")).FullName;
+        foreach (KryptonCheckBox box in ((Control)Field(page, "kpl_Main")).Controls.Cast<Control>().SelectMany(group => group.Controls.OfType<KryptonCheckBox>()))
+        {
+            box.Checked = false;
+        }
+        ((KryptonCheckBox)Field(page, "chk_Windows")).Checked = true;
+        var worker = page.analysisWorker;
+        bool done = false;
+        worker.RunWorkerCompleted += (sender, e) => done = true;
+
+        page.StartAnalysis();
+        for (DateTime limit = DateTime.Now.AddMinutes(1); !done && DateTime.Now < limit; Thread.Sleep(20))
+        {
+            Application.DoEvents();
+        }
+
+        var found = ((ObjectListView)Field(page, "firstListView")).Items.Cast<OLVListItem>().Select(row => ((IItem)row.RowObject).FullName);
+        Assert.Equal(new[] { file }, found);
+        LicenseState.aun(true);
+        typeof(DeepCleaner).GetMethod("CleanFoundItems", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
+        Assert.False(File.Exists(file));
+        Assert.True(Directory.Exists(emptyFolder));
+    }
+}

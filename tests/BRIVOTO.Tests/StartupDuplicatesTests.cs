@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BrightIdeasSoftware;
+using BRIVOTO;
+using ComponentFactory.Krypton.Toolkit;
+using Microsoft.Win32;
+using Xunit;
+
+// The startup entries page (StartupTools) and the duplicate file finder (DuplicateScanForm).
+[Collection("Serial")]
+public class StartupDuplicatesTests
+{
+    private static KryptonWrapLabel[] SideLabels()
+    {
+        return Enumerable.Range(0, 11).Select(i => new KryptonWrapLabel()).ToArray();
+    }
+
+    [Fact]
+    public void StartupPageListsARunEntryAndDisablingMovesItToTheStore()
+    {
+        const string name = "BRIVOTO.Tests.Startup";
+        const string command = @"C:\Tests\startup.exe";
+        string run = StringTable.Get(-963471054);
+        string stored = StringTable.Get(-963470727) + "\\" + name;
+        // WindowsStartup reads the machine's Run keys before the user's; Windows always has them.
+        Registry.LocalMachine.CreateSubKey(StringTable.Get(-963470606)).Close();
+        Registry.LocalMachine.CreateSubKey(run).Close();
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(run))
+        {
+            key.SetValue(name, command);
+        }
+        var page = new BRIVOTO.Startup(SideLabels());
+        try
+        {
+            page.ReloadEntries();
+            ListViewItem item = page.entryList.Items.Cast<ListViewItem>().Single(entry => entry.Text == name);
+            Assert.Equal(command, item.SubItems[1].Text);
+            Assert.Equal("Yes", item.SubItems[3].Text);
+
+            // A list keeps its selection only once it has a window, as on screen.
+            page.CreateControl();
+            item.Selected = true;
+            Button disable = page.Controls.OfType<AccentButton>().Single(button => button.Text == "Disable");
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(disable, new object[] { EventArgs.Empty });
+
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(run))
+            {
+                Assert.Null(key.GetValue(name));
+            }
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(stored))
+            {
+                Assert.Equal(command, key.GetValue(StringTable.Get(-963471002)));
+                Assert.Equal(run, key.GetValue(StringTable.Get(-963470977)));
+            }
+        }
+        finally
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(run))
+            {
+                key.DeleteValue(name, false);
+            }
+            Registry.LocalMachine.DeleteSubKeyTree(stored, false);
+        }
+    }
+
+    [Fact]
+    public void DuplicateSearchGroupsOnlyTheFilesWithTheSameContent()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+        Directory.CreateDirectory(folder);
+        string first = Path.Combine(folder, "a.txt");
+        string copy = Path.Combine(folder, "b.txt");
+        File.WriteAllText(first, "same");
+        File.WriteAllText(copy, "same");
+        // Same length, other content.
+        File.WriteAllText(Path.Combine(folder, "c.txt"), "diff");
+        var page = new Duplicates(SideLabels());
+        try
+        {
+            page.FindDuplicates(Directory.GetFiles(folder).Select(path => new FileEntry(path)).ToList());
+
+            var group = (ParentFileItem)page.listMaster.Items.Cast<OLVListItem>().Single().RowObject;
+            Assert.Equal(new[] { first, copy }, group.Files.Select(file => file.Path).OrderBy(path => path));
+        }
+        finally
+        {
+            Directory.Delete(folder, true);
+        }
+    }
+}
