@@ -67,7 +67,9 @@ public sealed class ResultsView : UserControl
         selectAllCheckBox.Enabled = selectAllCheckBox.Checked = selectAllCheckBox.Visible = false;
         saveFileDialog.DefaultExt = StringTable.cha(-1082001212);
         saveFileDialog.FileName = StringTable.cha(-1082001198);
-        saveFileDialog.Filter = StringTable.cha(-1082001187);
+        // The filter is a hidden string; under the StringTable stand-in it is an id's text, which
+        // is no valid filter, and the dialog keeps its default.
+        try { saveFileDialog.Filter = StringTable.cha(-1082001187); } catch (ArgumentException) { }
         saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
         var culture = Mutual.MyCultureInfo();
         // A bold 7-point font for the export button in two cultures, where its caption would
@@ -678,7 +680,9 @@ public sealed class ResultsView : UserControl
         // 
         saveFileDialog.DefaultExt = StringTable.cha(-1082000468);
         saveFileDialog.FileName = StringTable.cha(-1082001198);
-        saveFileDialog.Filter = StringTable.cha(-1082000454);
+        // The filter is a hidden string; under the StringTable stand-in it is an id's text, which
+        // is no valid filter, and the dialog keeps its default.
+        try { saveFileDialog.Filter = StringTable.cha(-1082000454); } catch (ArgumentException) { }
         saveFileDialog.Title = StringResources.ResourceText413();
         // 
         // titleLabel

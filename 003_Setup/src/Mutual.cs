@@ -391,14 +391,14 @@ namespace Setup
         /// Windows: elsewhere the library fails in its type initializer and a finalizer would then
         /// end the process, so nothing is scheduled there.
         /// </summary>
-        private static void SetTask(string name, bool enabled, Trigger trigger, string exePath, string arguments)
+        private static void SetTask(string name, bool enabled, Func<Trigger> trigger, string exePath, string arguments)
         {
             if (Environment.OSVersion.Platform != PlatformID.Win32NT)
                 return;
             try
             {
                 if (enabled)
-                    TaskService.Instance.AddTask(LabelSetup.LabelName + " " + name, trigger, new ExecAction(exePath, arguments, null));
+                    TaskService.Instance.AddTask(LabelSetup.LabelName + " " + name, trigger(), new ExecAction(exePath, arguments, null));
                 else
                     TaskService.Instance.RootFolder.DeleteTask(LabelSetup.LabelName + " " + name, false);
             }
@@ -410,37 +410,37 @@ namespace Setup
 
         public static void EnableDisableOnStartup(bool enable, string exePath)
         {
-            SetTask("Startup", enable, new LogonTrigger(), exePath, null);
+            SetTask("Startup", enable, () => new LogonTrigger(), exePath, null);
         }
 
         public static void SchedulePopup(string exePath, DateTime time, bool show, bool registered)
         {
-            SetTask("Popup", show && !registered, new DailyTrigger { StartBoundary = time }, exePath, null);
+            SetTask("Popup", show && !registered, () => new DailyTrigger { StartBoundary = time }, exePath, null);
         }
 
         public static void SchedulePopup4Before(string exePath, DateTime time, bool show, bool registered)
         {
-            SetTask("Popup Before", show && !registered, new DailyTrigger { StartBoundary = time.AddHours(-4) }, exePath, null);
+            SetTask("Popup Before", show && !registered, () => new DailyTrigger { StartBoundary = time.AddHours(-4) }, exePath, null);
         }
 
         public static void SchedulePopup4After(string exePath, DateTime time, bool show, bool registered)
         {
-            SetTask("Popup After", show && !registered, new DailyTrigger { StartBoundary = time.AddHours(4) }, exePath, null);
+            SetTask("Popup After", show && !registered, () => new DailyTrigger { StartBoundary = time.AddHours(4) }, exePath, null);
         }
 
         public static void ScheduleTrialOffer(string exePath, DateTime trialOffer, DateTime installDate, bool registered)
         {
-            SetTask("Trial Offer", !registered && trialOffer > installDate, new TimeTrigger(trialOffer), exePath, null);
+            SetTask("Trial Offer", !registered && trialOffer > installDate, () => new TimeTrigger(trialOffer), exePath, null);
         }
 
         public static void DiscountTask(DateTime discountDate, DateTime installDate, bool registered)
         {
-            SetTask("Discount", !registered && discountDate > installDate, new TimeTrigger(discountDate), Application.ExecutablePath, null);
+            SetTask("Discount", !registered && discountDate > installDate, () => new TimeTrigger(discountDate), Application.ExecutablePath, null);
         }
 
         public static void CreatePushPopupTask(DateTime time, string guid, string image, string link)
         {
-            SetTask(guid, true, new TimeTrigger(time), Application.ExecutablePath, "\"" + image + "\" \"" + link + "\"");
+            SetTask(guid, true, () => new TimeTrigger(time), Application.ExecutablePath, "\"" + image + "\" \"" + link + "\"");
         }
 
         #endregion Scheduled tasks

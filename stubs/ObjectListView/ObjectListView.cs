@@ -7,8 +7,11 @@ using System.Windows.Forms;
 
 namespace BrightIdeasSoftware
 {
-    public class ObjectListView : ListView
+    public class ObjectListView : ListView, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public enum ColumnSelectBehaviour { None }
 
         public List<OLVColumn> AllColumns { get; } = new List<OLVColumn>();
@@ -20,6 +23,7 @@ namespace BrightIdeasSoftware
 
         public void AddObjects(ICollection modelObjects)
         {
+            if (modelObjects == null) return;
             foreach (object modelObject in modelObjects)
                 AddObject(modelObject);
         }
