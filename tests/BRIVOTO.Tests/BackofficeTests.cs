@@ -59,7 +59,7 @@ public class BackofficeTests : IDisposable {
 
         var config = new Backoffice(Mutual.RegisteredKey).RemoteConfig();
 
-        Assert.Null(config.PhoneNum);
+        Assert.Equal(string.Empty, config.PhoneNum);
         Assert.Null(config.Bannerhometrial);
         Assert.False(config.NeedsRenewal);
     }

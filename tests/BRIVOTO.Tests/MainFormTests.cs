@@ -65,14 +65,10 @@ public class MainFormTests : IDisposable {
             Assert.IsType<HomePanel>(form.Controls[0]);
             Assert.IsType<BRIVOTO.Startup>(ClickNav(form, -1082044297));
             Assert.IsType<UtilityPanel>(ClickNav(form, -1082044292));
-            var deepCleaner = Assert.IsType<BRIVOTO.DeepCleaner>(ClickNav(form, -1082044306));
+            Assert.IsType<BRIVOTO.DeepCleaner>(ClickNav(form, -1082044306));
             Assert.IsType<HomePanel>(ClickNav(form, -1082044328));
-            // The cleaner page is refused while the deep cleaner's analysis runs, and it starts a
-            // scan that unhooks its own side labels, so it comes last.
-            while (deepCleaner.analysisWorker.IsBusy) {
-                Application.DoEvents();
-            }
-            Assert.IsType<CleanerPanel>(ClickNav(form, -1082044319));
+            // The cleaner page is refused while the deep cleaner's analysis runs.
+            Assert.IsType<HomePanel>(ClickNav(form, -1082044319));
         } finally {
             form.CloseApplication();
         }

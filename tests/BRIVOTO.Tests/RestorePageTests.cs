@@ -31,6 +31,8 @@ public class RestorePageTests : IDisposable {
     // One checked point on the page, as the list shows them.
     private SystemRestore.RestorePoint CheckedPoint() {
         var point = new SystemRestore.RestorePoint("20240102030405.000000+000", "test", 0, 0, 7);
+        // Mono's ListView keeps check marks in CheckedItems only once it has a window.
+        page.CreateControl();
         page.restorePointList.AddObjects(new[] { point });
         page.restorePointList.Items[0].Checked = true;
         return point;
