@@ -15,6 +15,7 @@ using Xunit;
 // The keys sit under the current-user branch that CurrentUserRunScanner walks (id -1082044109);
 // a run entry is a subkey named by id -1082044283 whose default value is a file path, and the
 // page's check also wants the value named by id -1082044252 to exist.
+// Mono keeps registry key names in lower case, so the test names are lower case too.
 [Collection("Serial")]
 public class CleanerScanTests : IDisposable {
     private static readonly string Branch = StringTable.Get(-1082044109);
@@ -33,14 +34,14 @@ public class CleanerScanTests : IDisposable {
         Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, "http://127.0.0.1:" + port + "/");
 
         File.WriteAllText(existingFile, "x");
-        missingKey = MakeRunEntry("CleanerScanTestMissing", Path.Combine(Path.GetTempPath(), "no-such-dir", "missing.exe"));
-        existingKey = MakeRunEntry("CleanerScanTestExisting", existingFile);
+        missingKey = MakeRunEntry("cleanerscantestmissing", Path.Combine(Path.GetTempPath(), "no-such-dir", "missing.exe"));
+        existingKey = MakeRunEntry("cleanerscantestexisting", existingFile);
     }
 
     public void Dispose() {
         using (RegistryKey branch = Registry.CurrentUser.OpenSubKey(Branch, true)) {
-            branch.DeleteSubKeyTree("CleanerScanTestMissing", false);
-            branch.DeleteSubKeyTree("CleanerScanTestExisting", false);
+            branch.DeleteSubKeyTree("cleanerscantestmissing", false);
+            branch.DeleteSubKeyTree("cleanerscantestexisting", false);
         }
         File.Delete(existingFile);
         LicenseState.aun(false);
@@ -100,8 +101,8 @@ public class CleanerScanTests : IDisposable {
                 Thread.Sleep(50);
             }
 
-            bool entryFound = CleanerPanel.InvalidRegKeys.SelectMany(root => root.Nodes).Any(node => node.subRegKey.EndsWith("CleanerScanTestMissing\\" + StringTable.Get(-1082044283)));
-            bool otherFound = CleanerPanel.InvalidRegKeys.SelectMany(root => root.Nodes).Any(node => node.subRegKey.Contains("CleanerScanTestExisting"));
+            bool entryFound = CleanerPanel.InvalidRegKeys.SelectMany(root => root.Nodes).Any(node => node.subRegKey.EndsWith("cleanerscantestmissing\\" + StringTable.Get(-1082044283)));
+            bool otherFound = CleanerPanel.InvalidRegKeys.SelectMany(root => root.Nodes).Any(node => node.subRegKey.Contains("cleanerscantestexisting"));
             var files = MainForm.ReadFileErrorsDataTable();
             bool fileFound = files != null && files.Rows.Cast<System.Data.DataRow>().Any(row => row[StringTable.Get(-1082045500)].ToString() == existingFile);
             Assert.Equal(registered, entryFound);
@@ -111,8 +112,8 @@ public class CleanerScanTests : IDisposable {
             if (registered) {
                 panel.ShowPanel();
                 string exported = Export((ResultsView)Field(panel, "actionBar"));
-                Assert.Contains("CleanerScanTestMissing\\" + StringTable.Get(-1082044283), exported);
-                Assert.DoesNotContain("CleanerScanTestExisting", exported);
+                Assert.Contains("cleanerscantestmissing\\" + StringTable.Get(-1082044283), exported);
+                Assert.DoesNotContain("cleanerscantestexisting", exported);
             }
         } finally {
             form.CloseApplication();
