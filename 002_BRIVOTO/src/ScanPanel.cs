@@ -159,6 +159,8 @@ public sealed class ScanPanel : PagePanel
             FixedCount += scanner.DeleteTargets(scanner.Count, false, worker, null, false);
             scanner.Delete -= onDelete;
             FreedSize += scanner.SizeFreed;
+            // Emptied with the saved results below, so a later results page or clean does not take them again.
+            scanner.Reset();
         }
         if (registryTree != null)
         {
