@@ -4,69 +4,51 @@ using System.ComponentModel;
 namespace RALNEZO
 {
     /// <summary>
-    /// Chrome cookies: every Cookies database under the Chrome user data folder, one item per row.
+    /// A browser's cookies: every cookie database of the given name under its folder, one item per row.
     /// </summary>
-    public class KolaciciCh : FileScanner
+    public abstract class KolaciciScanner : FileScanner
+    {
+        protected KolaciciScanner(string folder, string database)
+            : base(folder, database, true)
+        {
+        }
+
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        {
+            OnScanStarted(this);
+            base.Analyse(worker, ea);
+        }
+
+        protected override void AddFile(string fileName, bool isFolder)
+        {
+            CookieItem.Find(this, fileName);
+        }
+    }
+
+    /// <summary>Chrome cookies, under the Chrome user data folder.</summary>
+    public class KolaciciCh : KolaciciScanner
     {
         public KolaciciCh()
-            : base(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Google\\Chrome\\User Data", "Cookies", true)
+            : base(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Google\\Chrome\\User Data", "Cookies")
         {
-        }
-
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
-        {
-            OnScanStarted(this);
-            base.Analyse(worker, ea);
-        }
-
-        protected override void AddFile(string fileName, bool isFolder)
-        {
-            CookieItem.Find(this, fileName);
         }
     }
 
-    /// <summary>
-    /// Firefox cookies: every cookies.sqlite under the Firefox profiles folder, one item per row.
-    /// </summary>
-    public class KolaciciFf : FileScanner
+    /// <summary>Firefox cookies, under the Firefox profiles folder.</summary>
+    public class KolaciciFf : KolaciciScanner
     {
         public KolaciciFf()
-            : base(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Mozilla\\Firefox\\Profiles", "cookies.sqlite", true)
+            : base(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Mozilla\\Firefox\\Profiles", "cookies.sqlite")
         {
-        }
-
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
-        {
-            OnScanStarted(this);
-            base.Analyse(worker, ea);
-        }
-
-        protected override void AddFile(string fileName, bool isFolder)
-        {
-            CookieItem.Find(this, fileName);
         }
     }
 
-    /// <summary>
-    /// Edge (Chromium) cookies: every Cookies database under the Edge user data folder, one item
-    /// per row.
-    /// </summary>
-    public class KolaciciEdgium : FileScanner
+    /// <summary>Edge (Chromium) cookies, under the Edge user data folder.</summary>
+    public class KolaciciEdgium : KolaciciScanner
     {
         public KolaciciEdgium()
-            : base(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Edge\\User Data", "Cookies", true)
+            : base(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\Microsoft\\Edge\\User Data", "Cookies")
         {
-        }
-
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
-        {
-            OnScanStarted(this);
-            base.Analyse(worker, ea);
-        }
-
-        protected override void AddFile(string fileName, bool isFolder)
-        {
-            CookieItem.Find(this, fileName);
         }
     }
 }

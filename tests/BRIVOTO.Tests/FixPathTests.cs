@@ -19,6 +19,9 @@ public class FixPathTests : IDisposable {
         server = new BackofficeServer(port);
         server.Start();
         Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, "http://127.0.0.1:" + port + "/");
+        // No saved results: the window's scanners then hold only the test's file, so the fix deletes nothing else.
+        Mutual.ClearAndSaveAsNoRegistryErrors();
+        Mutual.ClearAndSaveAsNoFileErrors();
         form = new MainForm(new string[0]);
         form.Show();
         form.InternetCacheScanner.AddItem(new FileItem(file));
