@@ -7,27 +7,16 @@ using Xunit;
 // The client against the backoffice stand-in (stubs/Backoffice), started in-process on a free port.
 [Collection("Serial")]
 public class BackofficeTests : IDisposable {
-    private readonly int port = FreePort();
     private readonly BackofficeServer server;
 
     public BackofficeTests() {
-        server = new BackofficeServer(port);
-        server.Start();
-        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, "http://127.0.0.1:" + port + "/");
+        server = StandIn.Start();
     }
 
     public void Dispose() {
-        server.Stop();
-        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, null);
+        StandIn.Stop(server);
     }
 
-    private static int FreePort() {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
-    }
 
     [Fact]
     public void KeyCheckIsRefused() {
@@ -49,7 +38,7 @@ public class BackofficeTests : IDisposable {
         var config = new Backoffice(Mutual.RegisteredKey).RemoteConfig();
 
         Assert.Equal("1-800-555-0199", config.PhoneNum);
-        Assert.Equal("http://127.0.0.1:" + port + "/bannerhometrial.png", config.Bannerhometrial);
+        Assert.Equal(Environment.GetEnvironmentVariable(Backoffice.BaseAddressVariable) + "bannerhometrial.png", config.Bannerhometrial);
         Assert.False(config.NeedsRenewal);
     }
 

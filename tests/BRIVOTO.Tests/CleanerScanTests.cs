@@ -25,13 +25,7 @@ public class CleanerScanTests : IDisposable {
     private readonly string existingKey;
 
     public CleanerScanTests() {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        server = new BackofficeServer(port);
-        server.Start();
-        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, "http://127.0.0.1:" + port + "/");
+        server = StandIn.Start();
 
         File.WriteAllText(existingFile, "x");
         missingKey = MakeRunEntry("cleanerscantestmissing", Path.Combine(Path.GetTempPath(), "no-such-dir", "missing.exe"));
@@ -45,8 +39,7 @@ public class CleanerScanTests : IDisposable {
         }
         File.Delete(existingFile);
         LicenseState.aun(false);
-        server.Stop();
-        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, null);
+        StandIn.Stop(server);
     }
 
     private static string MakeRunEntry(string name, string target) {

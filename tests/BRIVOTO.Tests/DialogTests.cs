@@ -20,26 +20,15 @@ public class DialogTests : IDisposable {
     private readonly BackofficeServer server;
 
     public DialogTests() {
-        int port = FreePort();
-        server = new BackofficeServer(port);
-        server.Start();
-        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, "http://127.0.0.1:" + port + "/");
+        server = StandIn.Start();
         LicenseState.aun(false);
     }
 
     public void Dispose() {
-        server.Stop();
-        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, null);
+        StandIn.Stop(server);
         LicenseState.aun(false);
     }
 
-    internal static int FreePort() {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
-    }
 
     internal static object Field(object target, string name) {
         for (var type = target.GetType(); ; type = type.BaseType) {
@@ -109,7 +98,7 @@ public class DialogTests : IDisposable {
         Fill(dialog);
         dialog.Show();
         // The test's own listener accepts the registration.
-        int port = FreePort();
+        int port = StandIn.FreePort();
         var listener = new HttpListener();
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         listener.Start();

@@ -15,10 +15,7 @@ public class FixPathTests : IDisposable {
     private readonly MainForm form;
 
     public FixPathTests() {
-        int port = DialogTests.FreePort();
-        server = new BackofficeServer(port);
-        server.Start();
-        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, "http://127.0.0.1:" + port + "/");
+        server = StandIn.Start();
         // No saved results: the window's scanners then hold only the test's file, so the fix deletes nothing else.
         Mutual.ClearAndSaveAsNoRegistryErrors();
         Mutual.ClearAndSaveAsNoFileErrors();
@@ -31,8 +28,7 @@ public class FixPathTests : IDisposable {
         form.CloseApplication();
         File.Delete(file);
         LicenseState.aun(false);
-        server.Stop();
-        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, null);
+        StandIn.Stop(server);
     }
 
     private void PressCleanerAction() {

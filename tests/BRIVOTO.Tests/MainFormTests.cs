@@ -14,18 +14,11 @@ public class MainFormTests : IDisposable {
     private readonly BackofficeServer server;
 
     public MainFormTests() {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        server = new BackofficeServer(port);
-        server.Start();
-        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, "http://127.0.0.1:" + port + "/");
+        server = StandIn.Start();
     }
 
     public void Dispose() {
-        server.Stop();
-        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, null);
+        StandIn.Stop(server);
     }
 
     [Fact]

@@ -15,15 +15,11 @@ public class MainWindowJobsTests : IDisposable {
     private readonly BackofficeServer server;
 
     public MainWindowJobsTests() {
-        int port = DialogTests.FreePort();
-        server = new BackofficeServer(port);
-        server.Start();
-        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, "http://127.0.0.1:" + port + "/");
+        server = StandIn.Start();
     }
 
     public void Dispose() {
-        server.Stop();
-        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, null);
+        StandIn.Stop(server);
     }
 
     [Fact]

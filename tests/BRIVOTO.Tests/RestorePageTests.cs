@@ -13,17 +13,13 @@ public class RestorePageTests : IDisposable {
     private readonly SystemRestoreControl page = new SystemRestoreControl();
 
     public RestorePageTests() {
-        int port = DialogTests.FreePort();
-        server = new BackofficeServer(port);
-        server.Start();
-        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, "http://127.0.0.1:" + port + "/");
+        server = StandIn.Start();
         host = new MainForm(new string[0]);
         page.SetHost(host);
     }
 
     public void Dispose() {
-        server.Stop();
-        Environment.SetEnvironmentVariable(Backoffice.BaseAddressVariable, null);
+        StandIn.Stop(server);
         LicenseState.aun(false);
         Registry.LocalMachine.DeleteSubKeyTree(RegKeyC.SysRestorePath, false);
     }
