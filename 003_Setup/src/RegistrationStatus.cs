@@ -9,6 +9,7 @@ namespace Setup
 
     public class RegistrationStatus
     {
-        public RegStatusEnum Status { get; set; }
+        // Error until the answer carries a status, so an answer without one registers nothing.
+        public RegStatusEnum Status { get; set; } = RegStatusEnum.Error;
     }
 }

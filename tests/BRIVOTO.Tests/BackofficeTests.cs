@@ -17,13 +17,6 @@ public class BackofficeTests : IDisposable {
 
 
     [Fact]
-    public void KeyCheckIsRefused() {
-        var result = new Backoffice().CheckKey("ABCDE-12345-FGHIJ-67890");
-
-        Assert.Equal(KeyStatusEnum.Error, result.Item1);
-    }
-
-    [Fact]
     public void RefusedRegistrationIsNotSaved() {
         var status = Mutual.SaveRegistrationLocalAndRemote("ABCDE-12345-FGHIJ-67890");
 

@@ -105,7 +105,7 @@ public class DialogTests : IDisposable {
             try {
                 while (true) {
                     var context = listener.GetContext();
-                    byte[] body = Encoding.UTF8.GetBytes("{\"allowed\":true}");
+                    byte[] body = Encoding.UTF8.GetBytes("{\"status\":\"Ok\"}");
                     context.Response.OutputStream.Write(body, 0, body.Length);
                     context.Response.Close();
                 }

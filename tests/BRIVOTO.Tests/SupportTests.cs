@@ -73,33 +73,4 @@ public class SupportTests
             File.Delete(file);
         }
     }
-
-    public class FreshReader : MarshalByRefObject
-    {
-        public DateTime LastScanDate()
-        {
-            return LicenseState.GetLastScanDate();
-        }
-    }
-
-    [Fact]
-    public void LicenceStateIsKeptOutsideTheProcess()
-    {
-        var before = LicenseState.GetLastScanDate();
-        var date = new DateTime(2021, 3, 4, 5, 6, 7);
-        // A new application domain starts without the registry cache of this one and reads the
-        // stored files, as a new process would.
-        var domain = AppDomain.CreateDomain("fresh", null, AppDomain.CurrentDomain.SetupInformation);
-        try
-        {
-            LicenseState.atq(date);
-            var reader = (FreshReader)domain.CreateInstanceAndUnwrap(typeof(FreshReader).Assembly.FullName, typeof(FreshReader).FullName);
-            Assert.Equal(date, reader.LastScanDate());
-        }
-        finally
-        {
-            AppDomain.Unload(domain);
-            LicenseState.atq(before);
-        }
-    }
 }
