@@ -1910,9 +1910,11 @@ public sealed class MainForm : Form
                 {
                     ShowRenewalDialog();
                 }
-                // Unregistered closes return here, so the tray icon is not disposed on this path
-                // even when the close proceeds.
-                return;
+                // A cancelled close keeps the tray icon; one that goes ahead disposes it below.
+                if (e.Cancel)
+                {
+                    return;
+                }
             }
         }
         if (trayIcon != null)

@@ -88,10 +88,15 @@ public class MainWindowJobsTests : IDisposable {
         try {
             LicenseState.aun(false);
             LicenseState.ava(true);
+            // The closing handler itself must let the tray icon go; the form's own disposal comes later.
+            bool iconDisposed = false, iconDisposedOnClose = false;
+            ((NotifyIcon)DialogTests.Field(form, "trayIcon")).Disposed += (s, e) => iconDisposed = true;
+            form.FormClosed += (s, e) => iconDisposedOnClose = iconDisposed;
             var prompt = DialogTests.Answer<PurchaseDialog>(form.Close, d => d.Controls.OfType<Button>().First(b => b.Text == "Exit").PerformClick());
 
             Assert.NotNull(prompt);
             Assert.True(form.IsDisposed);
+            Assert.True(iconDisposedOnClose);
         } finally {
             LicenseState.ava(false);
             if (!form.IsDisposed) {
