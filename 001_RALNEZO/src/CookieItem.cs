@@ -81,21 +81,27 @@ namespace RALNEZO
             var table = Table(databasePath);
             var tempFilename = Path.GetTempPath().GetTempFileName(MethodBase.GetCurrentMethod());
             File.Copy(databasePath, tempFilename, true);
-            using (var con = new SQLiteConnection("Data Source=" + tempFilename))
-            using (var command = new SQLiteCommand("SELECT rowid, " + (table == "cookies" ? "host_key" : "host") + ", name FROM " + table, con))
+            try
             {
-                con.Open();
-                using (var reader = command.ExecuteReader())
+                using (var con = new SQLiteConnection("Data Source=" + tempFilename))
+                using (var command = new SQLiteCommand("SELECT rowid, " + (table == "cookies" ? "host_key" : "host") + ", name FROM " + table, con))
                 {
-                    while (reader.Read())
+                    con.Open();
+                    using (var reader = command.ExecuteReader())
                     {
-                        var item = new CookieItem(reader[0].ToString(), reader[1].ToString(), reader[2].ToString(), databasePath);
-                        scanner.AddItem(item);
-                        scanner.OnFound(scanner, new FoundEventArgs(item));
+                        while (reader.Read())
+                        {
+                            var item = new CookieItem(reader[0].ToString(), reader[1].ToString(), reader[2].ToString(), databasePath);
+                            scanner.AddItem(item);
+                            scanner.OnFound(scanner, new FoundEventArgs(item));
+                        }
                     }
                 }
             }
-            File.Delete(tempFilename);
+            finally
+            {
+                File.Delete(tempFilename);
+            }
         }
     }
 }

@@ -387,7 +387,16 @@ public sealed partial class CleanerPanel : UserControl
                     this.scanWorker = new BackgroundWorker();
                     fileScanner.Found += new Scanner.FoundEventHandler(this.OnScannerFound);
                     fileScanner.ScanStarted += new Scanner.ScanStartedEventHandler(this.OnScannerStarted);
-                    fileScanner.Analyse(this.scanWorker, null);
+                    // As in the deep cleaner, a failing scanner (the recycle bin without the shell) is
+                    // logged and the scan goes on.
+                    try
+                    {
+                        fileScanner.Analyse(this.scanWorker, null);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.WriteErrorLog(ex.StackTrace);
+                    }
                 }
             }
         }

@@ -389,7 +389,7 @@ public sealed partial class CleanerPanel : UserControl
 		{
 			case BrowserKind.System:
 			{
-				RegistryErrorCount = InvalidRegKeys.Count;
+				RegistryErrorCount = InvalidRegKeys.Problems;
 				bool hasHandle = IsHandleCreated;
 				if (hasHandle)
 				{

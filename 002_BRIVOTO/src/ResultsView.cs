@@ -373,9 +373,9 @@ public sealed class ResultsView : UserControl
                 var dataRow = dataTableRut.NewRow();
                 dataRow["RowIndex"] = index;
                 dataRow["compIssueType"] = Resources2.ResourceBitmap20();
-                key = rdti["BadRegItemType"];
+                key = rdti[StringTable.Get(-1082045481)];
                 dataRow["compIssueInfo"] = GetIssueDescription(key);
-                dataRow["compFixLnk"] = rdti["BadRegItemName"]; 
+                dataRow["compFixLnk"] = rdti[StringTable.Get(-1082045500)];
                 // Each issue group is capped by its saved count: the counter grows while it is
                 // still at or below the cap, and the row is skipped once the counter passes it.
                 // With file = 2, the first three MissingSharedDLLs rows are kept and later ones
@@ -411,9 +411,9 @@ public sealed class ResultsView : UserControl
                 var dataRow = dataTableRut.NewRow();
                 dataRow["RowIndex"] = index;
                 dataRow["compIssueType"] = Resources2.ResourceBitmap20();
-                key = rds["BadRegItemType"];
+                key = rds[StringTable.Get(-1082045481)];
                 dataRow["compIssueInfo"] = GetIssueDescription(key);
-                dataRow["compFixLnk"] = rds["BadRegItemName"];
+                dataRow["compFixLnk"] = rds[StringTable.Get(-1082045682)];
                 // Same per-group capping as for dt2A, using reg3, reg4 and reg5 from
                 // CountFileErrorTotals; when those read as 0, one row of each group still gets
                 // through.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -14,28 +15,41 @@ using Xunit;
 // a run entry is a subkey named by id -1082044283 whose default value is a file path, and the
 // page's check also wants the value named by id -1082044252 to exist.
 // Mono keeps registry key names in lower case, so the test names are lower case too.
+// A Chrome cookie database is planted where KolaciciCh looks; its scanner runs after the recycle bin's.
 [Collection("Serial")]
 public class CleanerScanTests : IDisposable {
     private static readonly string Branch = StringTable.Get(-1082044109);
     private readonly BackofficeServer server;
     private readonly string existingFile = Path.Combine(Path.GetTempPath(), "cleaner-scan-test-" + Guid.NewGuid().ToString("N") + ".tmp");
+    private readonly string missingTarget = Path.Combine(Path.GetTempPath(), "no-such-dir", "missing.exe");
     private readonly string missingKey;
+    private readonly string secondMissingKey;
     private readonly string existingKey;
+    private readonly string cookieFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Google", "Chrome", "User Data", "cleanerscantest");
 
     public CleanerScanTests() {
         server = StandIn.Start();
 
         File.WriteAllText(existingFile, "x");
-        missingKey = MakeRunEntry("cleanerscantestmissing", Path.Combine(Path.GetTempPath(), "no-such-dir", "missing.exe"));
+        missingKey = MakeRunEntry("cleanerscantestmissing", missingTarget);
+        secondMissingKey = MakeRunEntry("cleanerscantestsecond", missingTarget);
         existingKey = MakeRunEntry("cleanerscantestexisting", existingFile);
+        Directory.CreateDirectory(cookieFolder);
+        using (var con = new SQLiteConnection("Data Source=" + Path.Combine(cookieFolder, "Cookies")))
+        using (var command = new SQLiteCommand("CREATE TABLE cookies (host_key TEXT, name TEXT); INSERT INTO cookies VALUES ('.example.org', 'cleanerscantestcookie')", con)) {
+            con.Open();
+            command.ExecuteNonQuery();
+        }
     }
 
     public void Dispose() {
         using (RegistryKey branch = Registry.CurrentUser.OpenSubKey(Branch, true)) {
             branch.DeleteSubKeyTree("cleanerscantestmissing", false);
+            branch.DeleteSubKeyTree("cleanerscantestsecond", false);
             branch.DeleteSubKeyTree("cleanerscantestexisting", false);
         }
         File.Delete(existingFile);
+        Directory.Delete(cookieFolder, true);
         LicenseState.aun(false);
         StandIn.Stop(server);
     }
@@ -48,19 +62,24 @@ public class CleanerScanTests : IDisposable {
         }
     }
 
+    // The registry section as the scan runs it, with the ignore list as it is now.
+    private static List<string> Flagged(MainForm form) {
+        var flagged = new List<string>();
+        var section = new CurrentUserRunScanner();
+        section.jh(form);
+        section.jh(LicenseState.dbu());
+        section.jh(LicenseState.auw());
+        section.AddKeyFoundListener(new CurrentUserRunScanner.KeyFoundHandler(value => { }));
+        section.AddInvalidKeyListener(new CurrentUserRunScanner.InvalidKeyHandler((name, keyName, path, kind) => { flagged.Add(keyName); return true; }));
+        section.Scan();
+        return flagged;
+    }
+
     [Fact]
     public void CurrentUserRunScannerFlagsOnlyAnEntryWhoseFileIsMissing() {
         var form = new MainForm(new string[0]);
         try {
-            var flagged = new List<string>();
-            var section = new CurrentUserRunScanner();
-            section.jh(form);
-            section.jh(LicenseState.dbu());
-            section.jh(LicenseState.auw());
-            section.AddKeyFoundListener(new CurrentUserRunScanner.KeyFoundHandler(value => { }));
-            section.AddInvalidKeyListener(new CurrentUserRunScanner.InvalidKeyHandler((name, keyName, path, kind) => { flagged.Add(keyName); return true; }));
-
-            section.Scan();
+            var flagged = Flagged(form);
 
             Assert.Contains(missingKey, flagged);
             Assert.DoesNotContain(existingKey, flagged);
@@ -69,11 +88,36 @@ public class CleanerScanTests : IDisposable {
         }
     }
 
+    [Fact]
+    public void TwoIgnoreEntriesAddedThroughTheDialogAreKeptAndTheNextScanSkipsTheIgnoredFile() {
+        var form = new MainForm(new string[0]);
+        List<string> before = LicenseState.dbu();
+        try {
+            var settings = new CleanupPanel(Enumerable.Range(0, 11).Select(i => new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel()).ToArray());
+            settings.ReloadView();
+            Assert.Equal(DialogResult.OK, PagesTests.Enter(settings, missingTarget));
+            settings.ReloadView();
+            // A refused duplicate would show a warning, which Answer closes.
+            var second = DialogResult.None;
+            DialogTests.Answer<Form>(() => second = PagesTests.Enter(settings, existingFile));
+            Assert.Equal(DialogResult.OK, second);
+
+            Assert.Equal(before.Count + 2, LicenseState.dbu().Count);
+            Assert.DoesNotContain(missingKey, Flagged(form));
+        } finally {
+            LicenseState.dbu(before);
+            form.CloseApplication();
+        }
+    }
+
+    // With the Recycle Bin option on, which under Mono reads no bin, the registered scan still runs
+    // on to the cookie scanners.
     [Theory]
     [InlineData(false)]
     [InlineData(true)]
     public void ScanFindsRegistryEntriesAndFilesOnlyWhenRegisteredAndTheDetailsExportThem(bool registered) {
         LicenseState.aun(registered);
+        LicenseState.atq(true);
         var form = new MainForm(new string[0]);
         form.Show();
         try {
@@ -104,7 +148,10 @@ public class CleanerScanTests : IDisposable {
                 panel.ShowPanel();
                 string exported = Export((ResultsView)Field(panel, "actionBar"));
                 Assert.Contains("cleanerscantestmissing\\" + StringTable.Get(-1082044283), exported);
+                Assert.Contains("cleanerscantestsecond\\" + StringTable.Get(-1082044283), exported);
                 Assert.DoesNotContain("cleanerscantestexisting", exported);
+                Assert.Contains(existingFile, exported);
+                Assert.Contains("cleanerscantestcookie", exported);
             }
         } finally {
             form.CloseApplication();

@@ -101,7 +101,7 @@ public class PagesTests
     }
 
     // Fills the dialog's name and presses OK, as the page's add button leads to.
-    private static DialogResult Enter(CleanupPanel page, string name)
+    internal static DialogResult Enter(CleanupPanel page, string name)
     {
         var dialog = new NameEntryDialog(page.ignoreListBox);
         const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
