@@ -311,17 +311,17 @@ namespace BRIVOTO
             optionsPanel.MaximumSize = new Size((int) (rx * 240), (int) (ry * 1940));
             foreach (Control control in Controls)
             {
-                var b = control.Name == ""
-                        || control.Name == ""
-                        || control.Name == ""
-                        || control.Name == ""
-                        || control.Name == ""
-                        || control.Name == ""
-                        || control.Name == ""
-                        || control.Name == ""
-                        || control.Name == ""
-                        || control.Name == ""
-                        || control.Name == "";
+                var b = control.Name == StringTable.Get(-1082044328)
+                        || control.Name == StringTable.Get(-1082044319)
+                        || control.Name == StringTable.Get(-1082044306)
+                        || control.Name == StringTable.Get(-1082044297)
+                        || control.Name == StringTable.Get(-1082044292)
+                        || control.Name == StringTable.Get(-1082044411)
+                        || control.Name == StringTable.Get(-1082044389)
+                        || control.Name == StringTable.Get(-1082044370)
+                        || control.Name == StringTable.Get(-1082044355)
+                        || control.Name == StringTable.Get(-1082043443)
+                        || control.Name == StringTable.Get(-1082043418);
                 if (b)
                     continue;
                 control.Location = new Point((int)(rx * control.Location.X), (int)(ry * control.Location.Y));
