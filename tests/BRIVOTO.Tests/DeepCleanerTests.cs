@@ -65,8 +65,15 @@ public class DeepCleanerTests : IDisposable
         var found = ((ObjectListView)Field(page, "firstListView")).Items.Cast<OLVListItem>().Select(row => ((IItem)row.RowObject).FullName);
         Assert.Equal(new[] { file }, found);
         LicenseState.aun(true);
-        typeof(DeepCleaner).GetMethod("CleanFoundItems", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
+        var clean = typeof(DeepCleaner).GetMethod("CleanFoundItems", BindingFlags.NonPublic | BindingFlags.Instance);
+        clean.Invoke(page, new object[] { null, EventArgs.Empty });
         Assert.False(File.Exists(file));
         Assert.True(Directory.Exists(emptyFolder));
+
+        // A second clean without a new analysis neither deletes the file again nor lists it twice.
+        File.WriteAllText(file, "12345");
+        clean.Invoke(page, new object[] { null, EventArgs.Empty });
+        Assert.True(File.Exists(file));
+        Assert.Equal(new[] { file }, ((ObjectListView)Field(page, "secondListView")).Items.Cast<OLVListItem>().Select(row => ((IItem)row.RowObject).FullName));
     }
 }

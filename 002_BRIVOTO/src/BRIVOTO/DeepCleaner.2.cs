@@ -511,6 +511,8 @@ namespace BRIVOTO {
                 _src.DeleteTargets(false, analysisWorker, null, true);
                 _src.Delete -= _onDelete;
                 secondListView.AddObjects(_src.Items.FindAll(_item => _item.IsDeleted));
+                // Removed items leave the scanner, so a later clean neither deletes nor lists them again.
+                _src.Items.RemoveAll(_item => _item.IsDeleted);
             }
         }
         #endregion
