@@ -13,6 +13,8 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public KryptonLabel()
         {
+            // Krypton's labels size themselves to their text, as the wrap label below does.
+            AutoSize = true;
             BackColor = Color.Transparent;
             Values = new LabelValues(this);
         }
@@ -60,6 +62,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public KryptonWrapLabel()
         {
+            AutoSize = true;
             BackColor = Color.Transparent;
         }
 
