@@ -111,6 +111,7 @@ namespace BRIVOTO
                     var file = (DsDuplicates.ParentFilesRow)item.Tag;
                     File.Delete(file.Path);
                     SelectedGroup().Files.Remove(file);
+                    listMaster.SelectedItems[0].SubItems[1].Text = SelectedGroup().Files.Count.ToString();
                     listDetail.Items.Remove(item);
                 }
             }
