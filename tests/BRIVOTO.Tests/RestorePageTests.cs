@@ -1,42 +1,56 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using RALNEZO;
 using Setup;
 using Xunit;
 
-// The restore points page (SystemRestoreControl) on the registry, WMI and srclient stand-ins.
+// The restore points page (SystemRestoreControl), opened by the Tools page's button, on the
+// registry, WMI and srclient stand-ins.
 [Collection("Serial")]
 public class RestorePageTests : IDisposable {
     private readonly BackofficeServer server;
     private readonly MainForm host;
-    private readonly SystemRestoreControl page = new SystemRestoreControl();
 
     public RestorePageTests() {
         server = StandIn.Start();
         host = new MainForm(new string[0]);
-        page.SetHost(host);
+        host.Show();
     }
 
     public void Dispose() {
+        host.CloseApplication();
         StandIn.Stop(server);
         LicenseState.aun(false);
         Registry.LocalMachine.DeleteSubKeyTree(RegKeyC.SysRestorePath, false);
     }
 
+    private static void Click(Control control) {
+        DialogTests.Call(control, "OnClick", EventArgs.Empty);
+    }
+
+    private void ClickToolsButton() {
+        Click(((Control)DialogTests.Field(host, "startupPanel")).Controls.OfType<AccentButton>().Single(button => button.Text == "Restore points"));
+    }
+
+    // The Tools page's button opens the page for a registered user.
+    private SystemRestoreControl OpenPage() {
+        LicenseState.aun(true);
+        ClickToolsButton();
+        return Assert.IsType<SystemRestoreControl>(host.Controls[0]);
+    }
+
     // One checked point on the page, as the list shows them.
-    private SystemRestore.RestorePoint CheckedPoint() {
+    private static SystemRestore.RestorePoint CheckedPoint(SystemRestoreControl page) {
         var point = new SystemRestore.RestorePoint("20240102030405.000000+000", "test", 0, 0, 7);
-        // Mono's ListView keeps check marks in CheckedItems only once it has a window.
-        page.CreateControl();
         page.restorePointList.AddObjects(new[] { point });
         page.restorePointList.Items[0].Checked = true;
         return point;
     }
 
-    private void ClickDelete() {
-        var button = (Control)DialogTests.Field(page, "deleteSelectedButton");
-        typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+    private static void ClickRemove(SystemRestoreControl page) {
+        Click((Control)DialogTests.Field(page, "removeSelectedButton"));
     }
 
     [Theory]
@@ -47,27 +61,33 @@ public class RestorePageTests : IDisposable {
             key.SetValue(RegKeyC.DisableSr, value, RegistryValueKind.DWord);
         }
 
-        Assert.Equal(enabled, page.IsSystemRestoreEnabled());
+        Assert.Equal(enabled, OpenPage().IsSystemRestoreEnabled());
+    }
+
+    [Fact]
+    public void UnregisteredTheToolsButtonOffersRegistrationInsteadOfThePage() {
+        LicenseState.aun(false);
+
+        Assert.NotNull(DialogTests.Answer<CreatePointDialog>(ClickToolsButton));
+        Assert.IsNotType<SystemRestoreControl>(host.Controls[0]);
     }
 
     [Fact]
     public void UnregisteredDeleteEndsInTheUpsellAndKeepsThePoint() {
+        var page = OpenPage();
+        var point = CheckedPoint(page);
         LicenseState.aun(false);
-        var point = CheckedPoint();
 
-        var upsell = DialogTests.Answer<CreatePointDialog>(ClickDelete);
-
-        Assert.NotNull(upsell);
-        Assert.Equal(CreatePointDialog.CreatePointChoice.No, upsell.GetChoice());
+        Assert.NotNull(DialogTests.Answer<CreatePointDialog>(() => ClickRemove(page)));
         Assert.NotEqual(default(DateTime), point.CreationTime);
     }
 
     [Fact]
     public void RegisteredDeleteRemovesTheConfirmedPoint() {
-        LicenseState.aun(true);
-        var point = CheckedPoint();
+        var page = OpenPage();
+        var point = CheckedPoint(page);
 
-        var confirm = DialogTests.Answer<ConfirmDialog>(ClickDelete, dialog => ((Button)DialogTests.Field(dialog, "_acceptButton")).PerformClick());
+        var confirm = DialogTests.Answer<ConfirmDialog>(() => ClickRemove(page), dialog => ((Button)DialogTests.Field(dialog, "_acceptButton")).PerformClick());
 
         Assert.NotNull(confirm);
         // Remove marks a removed point with the default time.

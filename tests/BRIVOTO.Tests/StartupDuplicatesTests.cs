@@ -77,16 +77,30 @@ public class StartupDuplicatesTests
         File.WriteAllText(copy, "same");
         // Same length, other content.
         File.WriteAllText(Path.Combine(folder, "c.txt"), "diff");
-        var page = new Duplicates(SideLabels());
+        BackofficeServer server = StandIn.Start();
+        var host = new MainForm(new string[0]);
+        host.Show();
         try
         {
+            // The Tools page's button opens the duplicate finder.
+            Control tools = (Control)DialogTests.Field(host, "startupPanel");
+            DialogTests.Call(tools.Controls.OfType<AccentButton>().Single(button => button.Text == "Duplicates"), "OnClick", EventArgs.Empty);
+            var page = Assert.IsType<Duplicates>(host.Controls[0]);
             page.FindDuplicates(Directory.GetFiles(folder).Select(path => new FileEntry(path)).ToList());
 
-            var group = (ParentFileItem)page.listMaster.Items.Cast<OLVListItem>().Single().RowObject;
+            OLVListItem row = page.listMaster.Items.Cast<OLVListItem>().Single();
+            var group = (ParentFileItem)row.RowObject;
             Assert.Equal(new[] { first, copy }, group.Files.Select(file => file.Path).OrderBy(path => path));
+
+            // Removing the checked copy leaves the group's row with one copy.
+            row.Selected = true;
+            DialogTests.Answer<ConfirmDialog>(() => DialogTests.Call(page, "OnRemoveClick", null, EventArgs.Empty), dialog => ((Button)DialogTests.Field(dialog, "_acceptButton")).PerformClick());
+            Assert.Equal("1", row.SubItems[1].Text);
         }
         finally
         {
+            host.CloseApplication();
+            StandIn.Stop(server);
             Directory.Delete(folder, true);
         }
     }

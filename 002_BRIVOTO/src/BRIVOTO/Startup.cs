@@ -9,7 +9,8 @@ namespace BRIVOTO
 {
     /// <summary>
     /// The Tools page: the programs that Windows starts at logon, as StartupTools lists them, and
-    /// its enable, disable and delete actions on the selected entries.
+    /// its enable, disable and delete actions on the selected entries; two more buttons open the
+    /// duplicate finder and the restore points page.
     /// </summary>
     public sealed class Startup : PagePanel
     {
@@ -24,15 +25,17 @@ namespace BRIVOTO
             entryList.Columns.Add("Publisher", 130);
             entryList.Columns.Add("Enabled", 65);
             Controls.Add(entryList);
-            AddButton("Enable", 487, entry => entry.Enabled = true);
-            AddButton("Disable", 619, entry => entry.Enabled = false);
-            AddButton("Delete", 751, entry => entry.Delete());
+            AddButton("Duplicates", 239, (sender, e) => FormRef.NavigateToPage(ActionKind.Duplikati, null, null));
+            AddButton("Restore points", 367, (sender, e) => FormRef.NavigateToPage(ActionKind.CreateRestorePoint, null, null));
+            AddButton("Enable", 495, (sender, e) => Apply(entry => entry.Enabled = true));
+            AddButton("Disable", 623, (sender, e) => Apply(entry => entry.Enabled = false));
+            AddButton("Delete", 751, (sender, e) => Apply(entry => entry.Delete()));
         }
 
-        private void AddButton(string text, int x, Action<StartupTools.IStartupItem> action)
+        private void AddButton(string text, int x, EventHandler onClick)
         {
             var button = new AccentButton { Font = new Font("Verdana", 10F, FontStyle.Bold), Location = new Point(x, 480), Size = new Size(124, 30), Text = text, TextColor = Color.White };
-            button.Click += (sender, e) => Apply(action);
+            button.Click += onClick;
             Controls.Add(button);
         }
 
