@@ -941,7 +941,6 @@ public sealed class SystemRestoreControl : UserControl
         deleteSelectedButton.Name = "deleteSelectedButton";
         deleteSelectedButton.Size = new Size(152, 27);
         deleteSelectedButton.TabIndex = 159;
-        deleteSelectedButton.Click += RemoveSelectedButton_Click;
         // 
         // fixSelectedMButton
         // 
