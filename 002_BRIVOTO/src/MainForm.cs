@@ -1858,8 +1858,8 @@ public sealed class MainForm : Form
     private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
     {
         // A close that is not forced and not a Windows shutdown either hides to the tray or shows
-        // the purchase prompt. Only forced, shutdown or registered exits reach the tray icon
-        // disposal below.
+        // the purchase prompt. Forced, shutdown and registered exits, and unregistered ones that go
+        // ahead, reach the tray icon disposal below.
         if (!forceClose && e.CloseReason != CloseReason.WindowsShutDown)
         {
             // Unless exit-on-close is set or Exit was chosen from the tray menu, closing only
