@@ -13,7 +13,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public KryptonLabel()
         {
-            // Krypton's labels size themselves to their text, as the wrap label below does.
+            // Krypton's labels size themselves to their text.
             AutoSize = true;
             BackColor = Color.Transparent;
             Values = new LabelValues(this);
@@ -62,7 +62,6 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public KryptonWrapLabel()
         {
-            AutoSize = true;
             BackColor = Color.Transparent;
         }
 
