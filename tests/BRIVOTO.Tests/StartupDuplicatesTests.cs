@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using BRIVOTO;
@@ -86,7 +87,17 @@ public class StartupDuplicatesTests
             Control tools = (Control)DialogTests.Field(host, "startupPanel");
             DialogTests.Call(tools.Controls.OfType<AccentButton>().Single(button => button.Text == "Duplicates"), "OnClick", EventArgs.Empty);
             var page = Assert.IsType<Duplicates>(host.Controls[0]);
-            page.FindDuplicates(Directory.GetFiles(folder).Select(path => new FileEntry(path)).ToList());
+            // The folder listed twice, as two Add folder clicks leave it, then Search.
+            var folders = (ListBox)DialogTests.Field(page, "folderList");
+            folders.Items.Add(folder);
+            folders.Items.Add(folder);
+            bool done = false;
+            page.slimBg.RunWorkerCompleted += (sender, e) => done = true;
+            page.Controls.OfType<AccentButton>().Single(button => button.Text == "Search").PerformClick();
+            for (DateTime limit = DateTime.Now.AddMinutes(1); !done && DateTime.Now < limit; Thread.Sleep(20))
+            {
+                Application.DoEvents();
+            }
 
             OLVListItem row = page.listMaster.Items.Cast<OLVListItem>().Single();
             var group = (ParentFileItem)row.RowObject;

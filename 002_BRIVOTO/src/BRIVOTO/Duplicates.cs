@@ -36,9 +36,9 @@ namespace BRIVOTO
             AddButton("Add folder", new Point(765, 100), OnAddFolderClick);
             AddButton("Search", new Point(765, 145), (sender, e) => { if (!slimBg.IsBusy) slimBg.RunWorkerAsync(folderList.Items.Cast<string>().ToList()); });
             AddButton("Remove", new Point(751, 480), OnRemoveClick);
-            // Gathers the folders' files, subfolders included, off the UI thread.
+            // Gathers the folders' files, subfolders included, off the UI thread; a path found through two listed folders is handed on once.
             slimBg = new BackgroundWorker();
-            slimBg.DoWork += (sender, e) => e.Result = ((List<string>)e.Argument).SelectMany(folder => Directory.GetFiles(folder, "*", SearchOption.AllDirectories)).Select(path => new FileEntry(path)).ToList();
+            slimBg.DoWork += (sender, e) => e.Result = ((List<string>)e.Argument).SelectMany(folder => Directory.GetFiles(folder, "*", SearchOption.AllDirectories)).Distinct().Select(path => new FileEntry(path)).ToList();
             slimBg.RunWorkerCompleted += OnFilesGathered;
         }
 
