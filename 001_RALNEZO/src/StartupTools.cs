@@ -36,8 +36,7 @@ namespace RALNEZO
 
             /// <summary>
             /// Disabled entries are read as subkeys of one store and enabled entries as values
-            /// under Run keys in both hives. A missing Run key throws, the rest is skipped and only
-            /// the entries gathered so far are kept.
+            /// under Run keys in both hives. A missing Run key is skipped and the others are still read.
             /// </summary>
             public WindowsStartup()
             {
@@ -57,23 +56,32 @@ namespace RALNEZO
                     }
 
                     key = Registry.LocalMachine.OpenSubKey(StringTable.Get(-963470606));
-                    foreach (string value in key.GetValueNames())
+                    if (key != null)
                     {
-                        Items.Add(new WindowsStartupItem(RegistryHive.LocalMachine, StringTable.Get(-963470606), value, true));
+                        foreach (string value in key.GetValueNames())
+                        {
+                            Items.Add(new WindowsStartupItem(RegistryHive.LocalMachine, StringTable.Get(-963470606), value, true));
+                        }
+                        key.Close();
                     }
-                    key.Close();
 
                     key = Registry.LocalMachine.OpenSubKey(StringTable.Get(-963471054));
-                    foreach (string value in key.GetValueNames())
+                    if (key != null)
                     {
-                        Items.Add(new WindowsStartupItem(RegistryHive.LocalMachine, StringTable.Get(-963471054), value, true));
+                        foreach (string value in key.GetValueNames())
+                        {
+                            Items.Add(new WindowsStartupItem(RegistryHive.LocalMachine, StringTable.Get(-963471054), value, true));
+                        }
+                        key.Close();
                     }
-                    key.Close();
 
                     key = Registry.CurrentUser.OpenSubKey(StringTable.Get(-963471054));
-                    foreach (string value in key.GetValueNames())
+                    if (key != null)
                     {
-                        Items.Add(new WindowsStartupItem(RegistryHive.CurrentUser, StringTable.Get(-963471054), value, true));
+                        foreach (string value in key.GetValueNames())
+                        {
+                            Items.Add(new WindowsStartupItem(RegistryHive.CurrentUser, StringTable.Get(-963471054), value, true));
+                        }
                     }
                 }
                 catch (Exception ex)

@@ -67,6 +67,43 @@ public class StartupDuplicatesTests
         }
     }
 
+    private const string Name = "BRIVOTO.Tests.Startup";
+
+    // Sets the user's Run value, lists the page and returns it.
+    private static BRIVOTO.Startup ListWithUserEntry(string command)
+    {
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(StringTable.Get(-963471054)))
+        {
+            key.SetValue(Name, command);
+        }
+        var page = new BRIVOTO.Startup(SideLabels());
+        page.ReloadEntries();
+        return page;
+    }
+
+    private static void RemoveUserEntry()
+    {
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(StringTable.Get(-963471054)))
+        {
+            key.DeleteValue(Name, false);
+        }
+    }
+
+    [Fact]
+    public void UserEntriesAreListedWhenAMachineRunKeyIsAbsent()
+    {
+        // The alternate-architecture Run key is absent, as on a 32-bit Windows.
+        Registry.LocalMachine.DeleteSubKeyTree(StringTable.Get(-963470606), false);
+        try
+        {
+            Assert.Contains(Name, ListWithUserEntry(@"C:\Tests\startup.exe").entryList.Items.Cast<ListViewItem>().Select(entry => entry.Text));
+        }
+        finally
+        {
+            RemoveUserEntry();
+        }
+    }
+
     [Fact]
     public void DuplicateSearchGroupsOnlyTheFilesWithTheSameContent()
     {
