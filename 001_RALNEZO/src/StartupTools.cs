@@ -237,7 +237,7 @@ namespace RALNEZO
             /// <summary>
             /// Takes the executable from the command: the text inside the first pair of quotes,
             /// otherwise everything up to a marker plus four characters. If the marker is missing,
-            /// IndexOf returns -1 and the result is the first three characters.
+            /// the whole command is taken.
             /// </summary>
             private string GetCommandCommand()
             {
@@ -257,7 +257,8 @@ namespace RALNEZO
                     }
                     return cmd.ToString();
                 }
-                return _file.Substring(0, _file.IndexOf(StringTable.Get(-963471263)) + 4);
+                int end = _file.IndexOf(StringTable.Get(-963471263));
+                return end < 0 ? _file : _file.Substring(0, end + 4);
             }
 
             /// <summary>

@@ -105,6 +105,20 @@ public class StartupDuplicatesTests
     }
 
     [Fact]
+    public void AnEntryWithAnEmptyCommandIsListedWithNoPublisher()
+    {
+        try
+        {
+            ListViewItem item = ListWithUserEntry("").entryList.Items.Cast<ListViewItem>().Single(entry => entry.Text == Name);
+            Assert.Equal("", item.SubItems[2].Text);
+        }
+        finally
+        {
+            RemoveUserEntry();
+        }
+    }
+
+    [Fact]
     public void DuplicateSearchGroupsOnlyTheFilesWithTheSameContent()
     {
         string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
