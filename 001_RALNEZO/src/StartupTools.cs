@@ -298,22 +298,22 @@ namespace RALNEZO
 
             /// <summary>
             /// Deleting also depends on _enabled: enabled entries lose their Run value, disabled
-            /// ones their store subkey. Errors are only logged.
+            /// ones their store subkey. Errors are rethrown after logging.
             /// </summary>
             public void Delete()
             {
+                RegistryKey key = null;
                 try
                 {
-                    RegistryKey key = null;
                     if (_enabled)
                     {
-                        key = Win32.CreateRegKey(_hive, StringTable.Get(-963471054));
+                        key = Win32.CreateRegKey(_hive, _key);
                         if (key != null)
                             key.DeleteValue(_program);
                     }
                     else
                     {
-                        key = Win32.CreateRegKey(_hive, StringTable.Get(-963470727));
+                        key = Registry.LocalMachine.CreateSubKey(StringTable.Get(-963470727));
                         if (key != null)
                             key.DeleteSubKey(_program);
                     }
@@ -321,6 +321,11 @@ namespace RALNEZO
                 catch (Exception ex)
                 {
                     Logger.WriteErrorLog(ex.StackTrace);
+                    throw;
+                }
+                finally
+                {
+                    if (key != null) key.Close();
                 }
             }
 

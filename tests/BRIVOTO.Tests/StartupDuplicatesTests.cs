@@ -90,6 +90,36 @@ public class StartupDuplicatesTests
     }
 
     [Fact]
+    public void DeleteRemovesAnEntryOfTheOtherMachineRunKey()
+    {
+        string other = StringTable.Get(-963470606);
+        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(other))
+        {
+            key.SetValue(Name, @"C:\Tests\startup.exe");
+        }
+        try
+        {
+            var page = new BRIVOTO.Startup(SideLabels());
+            page.ReloadEntries();
+            // A list keeps its selection only once it has a window, as on screen.
+            page.CreateControl();
+            page.entryList.Items.Cast<ListViewItem>().Single(entry => entry.Text == Name).Selected = true;
+            DialogTests.Call(page.Controls.OfType<AccentButton>().Single(button => button.Text == "Delete"), "OnClick", EventArgs.Empty);
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(other))
+            {
+                Assert.Null(key.GetValue(Name));
+            }
+        }
+        finally
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(other))
+            {
+                key.DeleteValue(Name, false);
+            }
+        }
+    }
+
+    [Fact]
     public void UserEntriesAreListedWhenAMachineRunKeyIsAbsent()
     {
         // The alternate-architecture Run key is absent, as on a 32-bit Windows.
