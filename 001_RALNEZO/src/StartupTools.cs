@@ -190,6 +190,7 @@ namespace RALNEZO
                             if (key.GetValue(_program) != null)
                                 throw new Exception(string.Format(StringTable.Get(-963470945), _program, key));
                             _key = StringTable.Get(-963470727);
+                            key.Close();
                             key = Registry.LocalMachine.CreateSubKey(_key);
                             var moveToKey = key.CreateSubKey(_program);
                             _key = _key + StringTable.Get(-963463677) + _program;
