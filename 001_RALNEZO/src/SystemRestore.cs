@@ -62,7 +62,10 @@ namespace RALNEZO
                 if (rps.Count > 0)
                     last = rps[rps.Count - 1];
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Setup.Logger.WriteErrorLog(ex.StackTrace);
+            }
             return rps.ToArray();
         }
 
