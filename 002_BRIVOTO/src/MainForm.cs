@@ -1345,7 +1345,7 @@ public sealed class MainForm : Form
         }
         else
         {
-            text = phoneNum;
+            text = phoneNum ?? string.Empty;
         }
         Label[] phoneLabels = new Label[]
         {

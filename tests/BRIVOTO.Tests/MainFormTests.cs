@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -62,6 +63,21 @@ public class MainFormTests : IDisposable {
             Assert.IsType<HomePanel>(ClickNav(form, -1082044319));
         } finally {
             form.CloseApplication();
+        }
+    }
+
+    [Fact]
+    public void MainFormOpensWhenTheConfigHasNoPhoneNumber() {
+        string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "config.json");
+        string served = File.ReadAllText(config);
+        File.WriteAllText(config, served.Replace("\"1-800-555-0199\"", "null"));
+        try {
+            var form = new MainForm(new string[0]);
+            form.Show();
+            Assert.IsType<HomePanel>(form.Controls[0]);
+            form.CloseApplication();
+        } finally {
+            File.WriteAllText(config, served);
         }
     }
 
