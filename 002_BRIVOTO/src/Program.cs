@@ -75,9 +75,10 @@ internal static class Program {
                     IsBackground = true};
         t.Start();
         string exePath = global::System.IO.Path.Combine(Setup.Mutual.LocalAppDataFolder, StringTable.cha(-1082045107));
-        // The loop does not end until the file is gone, so startup blocks for as long as the
-        // delete keeps failing.
-        while (global::System.IO.File.Exists(exePath)) {
+        // The loop waits until the file is gone, for at most 100 tries (about 10 seconds), so a
+        // file whose delete keeps failing does not block startup.
+        int tries = 0;
+        while ((global::System.IO.File.Exists(exePath) && (tries++ < 100))) {
             Setup.Mutual.DeleteFile(exePath);
             global::System.Threading.Thread.Sleep(100);
         }
