@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 public static partial class NativeRegistry
 {
     [DllImport("advapi32.dll", EntryPoint = "RegOpenKeyEx", CharSet = CharSet.Auto)]
-    public static extern int RegOpenKeyEx(nint KeyHandle, string SubKeyName, int Options, int RegistryRights, out int SubKeyHandle);
+    public static extern int RegOpenKeyEx(nint KeyHandle, string SubKeyName, int Options, int RegistryRights, out nint SubKeyHandle);
 
     /// <summary>
     /// Opens a subkey with extra open options by calling the Win32 API on the parent's raw handle,
@@ -16,7 +16,7 @@ public static partial class NativeRegistry
     {
         int rights;
         int status;
-        int subKeyHandle;
+        nint subKeyHandle;
         Microsoft.Win32.RegistryKey result;
         if (parentKey == null || IntPtr.Zero.Equals(GetKeyHandle(parentKey)))
         {
@@ -24,12 +24,12 @@ public static partial class NativeRegistry
         }
         else
         {
-            // Read and write access masks are separate constants; the options are ORed into the
-            // rights argument.
+            // A writable open adds the write access mask to the read one; the options are ORed
+            // into the rights argument.
             rights = 131097;
             if (writable)
             {
-                rights = 131078;
+                rights |= 131078;
             }
             status = RegOpenKeyEx(GetKeyHandle(parentKey), subKeyName, 0, rights | (int)options, out subKeyHandle);
             // Any nonzero status throws, with the Win32 error kept as the inner exception.
@@ -38,7 +38,7 @@ public static partial class NativeRegistry
                 throw new Exception(StringTable.cha(-1082037320), new Win32Exception(status));
             }
             // ownsHandle is true, so disposing the returned key closes the native handle.
-            Microsoft.Win32.RegistryKey registryKey = WrapKeyHandle((nint)subKeyHandle, writable, true);
+            Microsoft.Win32.RegistryKey registryKey = WrapKeyHandle(subKeyHandle, writable, true);
             result = registryKey;
         }
         return result;
