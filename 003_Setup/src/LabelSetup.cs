@@ -38,8 +38,8 @@ namespace Setup
 
         private static readonly string CentralServerUrlSfxMal = string.Format("{{0}}{0}.labelportal.example", LowercaseLabelName);
 
-        private static float _originalWidth = 900.0F;
-        private static float _originalHeight = 567.0F;
+        private float _originalWidth = 900.0F;
+        private float _originalHeight = 567.0F;
 
         public static string LabelNameNoSpace => RemoveAllWhiteSpace(LabelName);
         public static string CompanyNameNoSpace => RemoveAllWhiteSpace(CompanyName);
