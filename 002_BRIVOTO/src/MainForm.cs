@@ -2399,6 +2399,7 @@ public sealed class MainForm : Form
         Graphics graphics = CreateGraphics();
         float dpiX = graphics.DpiX;
         float dpiY = graphics.DpiY;
+        graphics.Dispose();
         float num = 0f;
         float num2 = 0f;
         // Relative to the 96-DPI baseline: 120 DPI gives 1.25.
@@ -2411,6 +2412,7 @@ public sealed class MainForm : Form
     {
         Graphics graphics = CreateGraphics();
         float dpiX = graphics.DpiX;
+        graphics.Dispose();
         float num = 0f;
         num = dpiX / 96f;
         return num;
