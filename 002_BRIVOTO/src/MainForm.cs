@@ -1096,8 +1096,8 @@ public sealed class MainForm : Form
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             // A 301 or 302 status counts as success as well as 200, and the body is saved only
             // when the content type starts with the expected prefix. When the check fails, the
-            // empty temp file's path is still returned, Image.FromFile throws on it, and
-            // LoadImageFile turns that into null.
+            // empty temp file is deleted but its path is still returned, Image.FromFile throws on
+            // it, and LoadImageFile turns that into null.
             if ((response.StatusCode == HttpStatusCode.OK || response.StatusCode == HttpStatusCode.MovedPermanently || response.StatusCode == HttpStatusCode.Found) && response.ContentType.StartsWith(StringTable.Get(-1082044959), StringComparison.OrdinalIgnoreCase))
             {
                 using (Stream input = response.GetResponseStream())
@@ -1118,6 +1118,11 @@ public sealed class MainForm : Form
                     }
                 }
             }
+            else
+            {
+                File.Delete(tempFileName);
+            }
+            response.Close();
             return tempFileName;
         }
         catch (Exception ex)
