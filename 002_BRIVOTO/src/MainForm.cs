@@ -1096,8 +1096,8 @@ public sealed class MainForm : Form
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             // A 301 or 302 status counts as success as well as 200, and the body is saved only
             // when the content type starts with the expected prefix. When the check fails, the
-            // empty temp file's path is still returned, Image.FromFile throws on it, and
-            // LoadImageFile turns that into null.
+            // empty temp file is deleted but its path is still returned, Image.FromFile throws on
+            // it, and LoadImageFile turns that into null.
             if ((response.StatusCode == HttpStatusCode.OK || response.StatusCode == HttpStatusCode.MovedPermanently || response.StatusCode == HttpStatusCode.Found) && response.ContentType.StartsWith(StringTable.Get(-1082044959), StringComparison.OrdinalIgnoreCase))
             {
                 using (Stream input = response.GetResponseStream())
@@ -1118,6 +1118,11 @@ public sealed class MainForm : Form
                     }
                 }
             }
+            else
+            {
+                File.Delete(tempFileName);
+            }
+            response.Close();
             return tempFileName;
         }
         catch (Exception ex)
@@ -1345,7 +1350,7 @@ public sealed class MainForm : Form
         }
         else
         {
-            text = phoneNum;
+            text = phoneNum ?? string.Empty;
         }
         Label[] phoneLabels = new Label[]
         {
@@ -2399,6 +2404,7 @@ public sealed class MainForm : Form
         Graphics graphics = CreateGraphics();
         float dpiX = graphics.DpiX;
         float dpiY = graphics.DpiY;
+        graphics.Dispose();
         float num = 0f;
         float num2 = 0f;
         // Relative to the 96-DPI baseline: 120 DPI gives 1.25.
@@ -2411,6 +2417,7 @@ public sealed class MainForm : Form
     {
         Graphics graphics = CreateGraphics();
         float dpiX = graphics.DpiX;
+        graphics.Dispose();
         float num = 0f;
         num = dpiX / 96f;
         return num;
