@@ -211,12 +211,13 @@ namespace RALNEZO
                         var objValue = key.GetValue(valueName);
                         var stringValue = objValue is string ? objValue.ToString() : "[nullValue]";
                         stringValue = ProcessStringValue(stringValue);
-                        // The item's key is just the subkey name, so RegItem.DeleteTarget opens it
-                        // relative to the hive root.
-                        var item = new RegItem(Hive, subKey, valueName, stringValue);
+                        // The item's key is the subkey's path from the hive root, where
+                        // RegItem.DeleteTarget opens it.
+                        var item = new RegItem(Hive, KeyName + "\\" + subKey, valueName, stringValue);
                         AddItem(item);
                         OnFound(this, new FoundEventArgs(item));
                     }
+                    key.Close();
                 }
             }
             catch (Exception e)
@@ -384,6 +385,7 @@ namespace RALNEZO
                     Logger.WriteErrorLog(e.StackTrace);
                     IsDeleted = false;
                 }
+                key.Close();
             }
                 
             return IsDeleted;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using Microsoft.Win32;
 using RALNEZO;
 using Setup;
 using Xunit;
@@ -98,6 +99,22 @@ public class ScannerTests : IDisposable
             con.Open();
             Assert.Equal(0L, Convert.ToInt64(command.ExecuteScalar()));
         }
+    }
+
+    [Fact]
+    public void AdobeRegistryScannerDeletesTheValueItFoundInASubkey()
+    {
+        var top = "ScannerTests_" + Guid.NewGuid().ToString("N");
+        using (var key = Registry.CurrentUser.CreateSubKey(top + "\\sub"))
+            key.SetValue("HelpMenuStrings", "x");
+        var scanner = new RegistryScannerAdobeDC(RegistryHive.CurrentUser, top);
+
+        scanner.Analyse(worker, null);
+
+        Assert.True(scanner.Items.Single().DeleteTarget(false));
+        using (var key = Registry.CurrentUser.OpenSubKey(top + "\\sub"))
+            Assert.Empty(key.GetValueNames());
+        Registry.CurrentUser.DeleteSubKeyTree(top);
     }
 
     private static FileScanner Marked(int count)
