@@ -50,7 +50,7 @@ namespace RALNEZO
 
         public virtual int DeleteTargets(bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
         {
-            return DeleteTargets(0, whipeFreeSpace, worker, ea, fromDeepClean);
+            return DeleteTargets(-1, whipeFreeSpace, worker, ea, fromDeepClean);
         }
 
         /// <summary>
@@ -83,11 +83,9 @@ namespace RALNEZO
                     if (item.DeleteTarget(whipeFreeSpace))
                     {
                         DeletedCount++;
-                        // Delete is raised directly, not through OnDelete, so it throws when
-                        // nobody is subscribed; the catch below then logs it and the item is not
-                        // recorded. Progress is a percent of all items, excluded ones included,
-                        // e.g. 3 deleted of 12 gives 25.
-                        Delete(this, DeletedCount * 100.0f / Items.Count);
+                        // Progress is a percent of all items, excluded ones included, e.g. 3
+                        // deleted of 12 gives 25.
+                        OnDelete(this, DeletedCount * 100.0f / Items.Count);
                         // Ovdje posle brisanja se upisuje iznwd foreach-a.
                         if (!string.IsNullOrEmpty(item.FullName) && _sveOcisceneStavke.All(s => s.Punjenje != item.FullName))
                             Mutual.OnoStoJePocisceno(Mutual.TipOcisceneStavke.OcisceneStavke, item.FullName, null, null);

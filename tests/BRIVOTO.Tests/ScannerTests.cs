@@ -59,6 +59,19 @@ public class ScannerTests : IDisposable
     }
 
     [Fact]
+    public void DeletedFilesAreRecordedWhenNoDeleteHandlerIsAttached()
+    {
+        var file = Path.Combine(dir, "c.tmp");
+        File.WriteAllText(file, "1");
+        var scanner = At(new SysTempScanner(), dir, true);
+
+        scanner.Analyse(worker, null);
+
+        Assert.Equal(1, scanner.DeleteTargets(-1, false, worker, null, false));
+        Assert.Contains(Mutual.UbaciZapisOciscenihStavaka(Mutual.TipOcisceneStavke.OcisceneStavke), r => r.Punjenje == file);
+    }
+
+    [Fact]
     public void LogScannerFindsAndDeletesOnlyEmptyFolders()
     {
         var empty = Directory.CreateDirectory(Path.Combine(dir, "empty")).FullName;
@@ -137,6 +150,12 @@ public class ScannerTests : IDisposable
 
         Assert.Equal(deleted, scanner.DeleteTargets(howMany, false, worker, null, fromDeepClean));
         Assert.Equal(deleted, scanner.Items.Count(i => i.IsDeleted));
+    }
+
+    [Fact]
+    public void DeleteTargetsWithoutACountDeletesEveryItem()
+    {
+        Assert.Equal(4, Marked(4).DeleteTargets(false, worker, null, false));
     }
 
     [Fact]
