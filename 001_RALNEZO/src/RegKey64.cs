@@ -43,7 +43,7 @@ namespace RALNEZO
         private static extern int RegQueryValueEx(UIntPtr hKey, string lpValueName, int lpReserved, ref RegistryValueKind lpType, IntPtr lpData, ref uint lpcbData);
 
         [DllImport("advapi32.dll", EntryPoint = "RegSetValueEx", CharSet = CharSet.Unicode, SetLastError = true)]
-        private static extern int RegSetValueEx(UIntPtr hKey, string lpValueName, uint reserved, RegistryValueKind dwType, IntPtr lpData, ref uint cbData);
+        private static extern int RegSetValueEx(UIntPtr hKey, string lpValueName, uint reserved, RegistryValueKind dwType, IntPtr lpData, uint cbData);
 
         [DllImport("advapi32.dll", EntryPoint = "RegQueryInfoKey", CharSet = CharSet.Unicode, SetLastError = true)]
         private static extern int RegQueryInfoKey(UIntPtr hKey, [Out] StringBuilder lpClass, ref uint lpcbClass, IntPtr lpReserved,
@@ -105,8 +105,9 @@ namespace RALNEZO
                     switch (bufferType)
                     {
                         case RegistryValueKind.String:
-                            // Reads up to the terminating null stored with the value.
-                            return System.Runtime.InteropServices.Marshal.PtrToStringUni(lpData);
+                            // Reads no further than the size the query returned, up to the
+                            // terminating null if one is stored with the value.
+                            return System.Runtime.InteropServices.Marshal.PtrToStringUni(lpData, (int)cbBuffer / 2).Split('\0')[0];
                         case RegistryValueKind.DWord:
                             return Marshal.ReadInt32(lpData);
                         case RegistryValueKind.QWord:
@@ -173,8 +174,9 @@ namespace RALNEZO
                         return;
                 }
                 uint len = (uint)dataLength;
-                if (RegSetValueEx(hKey, valueName, 0, valueKind, dataPtr, ref len) != 0)
-                    throw new System.ComponentModel.Win32Exception(Marshal.GetLastWin32Error());
+                int ret = RegSetValueEx(hKey, valueName, 0, valueKind, dataPtr, len);
+                if (ret != 0)
+                    throw new System.ComponentModel.Win32Exception(ret);
             }
             finally
             {
@@ -190,9 +192,9 @@ namespace RALNEZO
         internal static void SetValue(UIntPtr hiveKey, string keyName, RegSAM access, string valueName, RegistryValueKind valueKind, object value)
         {
             UIntPtr hSubKey = UIntPtr.Zero;
-            if (
-                RegOpenKeyEx(hiveKey, keyName, 0, KEY_WRITE | (int)access, out hSubKey) != 0)
-                throw new System.ComponentModel.Win32Exception(Marshal.GetLastWin32Error());
+            int ret = RegOpenKeyEx(hiveKey, keyName, 0, KEY_WRITE | (int)access, out hSubKey);
+            if (ret != 0)
+                throw new System.ComponentModel.Win32Exception(ret);
             
             try
             {
@@ -219,9 +221,8 @@ namespace RALNEZO
         /// </summary>
         public RegKey64 OpenSubKey(string keyName, bool writable = false)
         {
-            // Read access includes the 64-bit view flag. KEY_ALL_ACCESS for writable opens does
-            // not contain that flag.
-            int samDesired = writable ? KEY_ALL_ACCESS : KEY_READ | KEY_ENUMERATE_SUB_KEYS | KEY_QUERY_VALUE | KEY_NOTIFY | KEY_WOW64_64KEY;
+            // Both read and writable access include the 64-bit view flag.
+            int samDesired = writable ? KEY_ALL_ACCESS | KEY_WOW64_64KEY : KEY_READ | KEY_ENUMERATE_SUB_KEYS | KEY_QUERY_VALUE | KEY_NOTIFY | KEY_WOW64_64KEY;
             //openning a subkey
             if (!String.IsNullOrEmpty(GetKeyName()))
                 return Create(_hiveKey).OpenSubKey(GetKeyName() + "\\" + keyName, writable);
@@ -242,7 +243,7 @@ namespace RALNEZO
             if (ret != 0)
             {
                 SetKeyName(null);
-                throw new System.ComponentModel.Win32Exception(Marshal.GetLastWin32Error(), "Could not open key");
+                throw new System.ComponentModel.Win32Exception(ret, "Could not open key");
             }
             return this;
         }
@@ -284,7 +285,7 @@ namespace RALNEZO
                 // If keys are added or removed after the counts were cached, enumeration can fail
                 // here and throw.
                 if (ret != 0)
-                    throw new System.ComponentModel.Win32Exception(Marshal.GetLastWin32Error());
+                    throw new System.ComponentModel.Win32Exception(ret);
                 names[i] = keyName.ToString();
                 cbName = (uint)keyName.Capacity;
             }
