@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using Microsoft.Win32;
 using RALNEZO;
 using Setup;
 using Xunit;
@@ -58,6 +59,19 @@ public class ScannerTests : IDisposable
     }
 
     [Fact]
+    public void DeletedFilesAreRecordedWhenNoDeleteHandlerIsAttached()
+    {
+        var file = Path.Combine(dir, "c.tmp");
+        File.WriteAllText(file, "1");
+        var scanner = At(new SysTempScanner(), dir, true);
+
+        scanner.Analyse(worker, null);
+
+        Assert.Equal(1, scanner.DeleteTargets(-1, false, worker, null, false));
+        Assert.Contains(Mutual.UbaciZapisOciscenihStavaka(Mutual.TipOcisceneStavke.OcisceneStavke), r => r.Punjenje == file);
+    }
+
+    [Fact]
     public void LogScannerFindsAndDeletesOnlyEmptyFolders()
     {
         var empty = Directory.CreateDirectory(Path.Combine(dir, "empty")).FullName;
@@ -100,6 +114,22 @@ public class ScannerTests : IDisposable
         }
     }
 
+    [Fact]
+    public void AdobeRegistryScannerDeletesTheValueItFoundInASubkey()
+    {
+        var top = "ScannerTests_" + Guid.NewGuid().ToString("N");
+        using (var key = Registry.CurrentUser.CreateSubKey(top + "\\sub"))
+            key.SetValue("HelpMenuStrings", "x");
+        var scanner = new RegistryScannerAdobeDC(RegistryHive.CurrentUser, top);
+
+        scanner.Analyse(worker, null);
+
+        Assert.True(scanner.Items.Single().DeleteTarget(false));
+        using (var key = Registry.CurrentUser.OpenSubKey(top + "\\sub"))
+            Assert.Empty(key.GetValueNames());
+        Registry.CurrentUser.DeleteSubKeyTree(top);
+    }
+
     private static FileScanner Marked(int count)
     {
         var scanner = new FileScanner();
@@ -120,6 +150,12 @@ public class ScannerTests : IDisposable
 
         Assert.Equal(deleted, scanner.DeleteTargets(howMany, false, worker, null, fromDeepClean));
         Assert.Equal(deleted, scanner.Items.Count(i => i.IsDeleted));
+    }
+
+    [Fact]
+    public void DeleteTargetsWithoutACountDeletesEveryItem()
+    {
+        Assert.Equal(4, Marked(4).DeleteTargets(false, worker, null, false));
     }
 
     [Fact]
