@@ -137,9 +137,8 @@ public sealed class UninstallEntryScanner : AppState
             {
                 continue;
             }
-            // Opened writable, so on a key without write access this throws and the exception
-            // aborts the whole scan, not just this entry.
-            if (IsEmptyKey(key.OpenSubKey(text, true)))
+            // Opened read-only; counting its values and subkeys needs no write access.
+            if (IsEmptyKey(key.OpenSubKey(text)))
             {
                 // Path is passed empty; the full key name joins the parent name and subkey with a
                 // separator from the string table.
