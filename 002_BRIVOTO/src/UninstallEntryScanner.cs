@@ -138,15 +138,18 @@ public sealed class UninstallEntryScanner : AppState
                 continue;
             }
             // Opened read-only; counting its values and subkeys needs no write access.
-            if (IsEmptyKey(key.OpenSubKey(text)))
+            using (RegistryKey subKey = key.OpenSubKey(text))
             {
-                // Path is passed empty; the full key name joins the parent name and subkey with a
-                // separator from the string table.
-                invalidUninstall(StringResources.ResourceText042(), key.Name + StringTable.cha(-1082037819) + text, string.Empty, BrowserKind.System);
+                if (IsEmptyKey(subKey))
+                {
+                    // Path is passed empty; the full key name joins the parent name and subkey with a
+                    // separator from the string table.
+                    invalidUninstall(StringResources.ResourceText042(), key.Name + StringTable.cha(-1082037819) + text, string.Empty, BrowserKind.System);
+                }
             }
         }
-        // Closes the parent passed in, so callers must not reuse it; the opened subkeys are not
-        // closed here.
+        // Closes the parent passed in, so callers must not reuse it; each opened subkey is closed
+        // after its check.
         key.Close();
     }
 
