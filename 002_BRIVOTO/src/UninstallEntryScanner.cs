@@ -128,29 +128,35 @@ public sealed class UninstallEntryScanner : AppState
             return;
         }
         jh().LogLine(StringTable.cha(-1082033567) + key.Name + StringTable.cha(-1082034509));
-        string[] subKeyNames = key.GetSubKeyNames();
-        foreach (string text in subKeyNames)
+        try
         {
-            // Listed names, including one built from the setup label, are skipped and never
-            // reported.
-            if (text == StringTable.cha(-1082034606) || text == StringTable.cha(-1082034590) || text == StringTable.cha(-1082034579) || text == StringTable.cha(-1082034561) || text == StringTable.cha(-1082033349) || text == StringTable.cha(-1082034674) || text == StringTable.cha(-1082034653) || text == string.Format(StringTable.cha(-1082034633), Setup.LabelSetup.LabelNameNoSpace))
+            string[] subKeyNames = key.GetSubKeyNames();
+            foreach (string text in subKeyNames)
             {
-                continue;
-            }
-            // Opened read-only; counting its values and subkeys needs no write access.
-            using (RegistryKey subKey = key.OpenSubKey(text))
-            {
-                if (IsEmptyKey(subKey))
+                // Listed names, including one built from the setup label, are skipped and never
+                // reported.
+                if (text == StringTable.cha(-1082034606) || text == StringTable.cha(-1082034590) || text == StringTable.cha(-1082034579) || text == StringTable.cha(-1082034561) || text == StringTable.cha(-1082033349) || text == StringTable.cha(-1082034674) || text == StringTable.cha(-1082034653) || text == string.Format(StringTable.cha(-1082034633), Setup.LabelSetup.LabelNameNoSpace))
                 {
-                    // Path is passed empty; the full key name joins the parent name and subkey with a
-                    // separator from the string table.
-                    invalidUninstall(StringResources.ResourceText042(), key.Name + StringTable.cha(-1082037819) + text, string.Empty, BrowserKind.System);
+                    continue;
+                }
+                // Opened read-only; counting its values and subkeys needs no write access.
+                using (RegistryKey subKey = key.OpenSubKey(text))
+                {
+                    if (IsEmptyKey(subKey))
+                    {
+                        // Path is passed empty; the full key name joins the parent name and subkey
+                        // with a separator from the string table.
+                        invalidUninstall(StringResources.ResourceText042(), key.Name + StringTable.cha(-1082037819) + text, string.Empty, BrowserKind.System);
+                    }
                 }
             }
         }
-        // Closes the parent passed in, so callers must not reuse it; each opened subkey is closed
-        // after its check.
-        key.Close();
+        finally
+        {
+            // Closes the parent passed in, even when a subkey fails, so callers must not reuse it;
+            // each opened subkey is closed after its check.
+            key.Close();
+        }
     }
 
     /// <summary>
