@@ -29,8 +29,8 @@ public sealed class CurrentUserRunScanner : AppState
     {
         try
         {
-            // The root key is disposed by the using block, but subkeys opened during recursion are
-            // not closed here.
+            // The root key is disposed by the using block; subkeys opened during recursion are
+            // closed once checked.
             using (RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StringTable.cha(-1082044109)))
             {
                 if (registryKey != null)
@@ -92,6 +92,7 @@ public sealed class CurrentUserRunScanner : AppState
                                 // string table, not from the value read.
                                 invalidKey(StringResources.ResourceText036(), registryKey.Name, StringTable.cha(-1082044252), BrowserKind.System);
                             }
+                            registryKey.Close();
                         }
                     }
                     else if (!string.IsNullOrEmpty(text))
@@ -103,6 +104,7 @@ public sealed class CurrentUserRunScanner : AppState
                             // Matching keys are not descended into; only non-matching keys
                             // recurse.
                             ScanSubKeys(registryKey2);
+                            registryKey2.Close();
                         }
                     }
                 }
