@@ -103,8 +103,14 @@ public sealed class LocalMachineRunScanner : AppState
     {
         try
         {
-            ScanRunKey(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.cha(-1082044018)));
-            ScanRunKey(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.cha(-1082043979)));
+            using (RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.cha(-1082044018)))
+            {
+                ScanRunKey(registryKey);
+            }
+            using (RegistryKey registryKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.cha(-1082043979)))
+            {
+                ScanRunKey(registryKey2);
+            }
         }
         catch (System.Security.SecurityException ex)
         {
