@@ -391,7 +391,7 @@ public sealed class SystemRestoreControl : UserControl
                                 $"Unable to locate requested key {RegKeyC.SysRestorePath}");
 
                         // On XP the RpSessionInterval value is read, and 0 is taken to mean
-                        // enabled; other systems read DisableSr, where 1 is taken to mean enabled.
+                        // enabled; other systems read DisableSr, where 0 means enabled and 1 disabled.
                         curValue = (int)remoteHklm.GetValue(RegKeyC.RpSessionInterval, null);
                     }
                     returnData = curValue == 0;
@@ -419,7 +419,7 @@ public sealed class SystemRestoreControl : UserControl
 
                         curValue = (int)remoteHklm.GetValue(RegKeyC.DisableSr, null);
                     }
-                    returnData = curValue == 1;
+                    returnData = curValue == 0;
                 }
                 else
                 {
@@ -430,7 +430,7 @@ public sealed class SystemRestoreControl : UserControl
 
                         curValue = (int)hklm.GetValue(RegKeyC.DisableSr);
                     }
-                    returnData = curValue == 1;
+                    returnData = curValue == 0;
                 }
             }
         }

@@ -54,8 +54,8 @@ public class RestorePageTests : IDisposable {
     }
 
     [Theory]
-    [InlineData(1, true)]
-    [InlineData(0, false)]
+    [InlineData(0, true)]
+    [InlineData(1, false)]
     public void ProtectionStateIsReadFromTheRegistryValue(int value, bool enabled) {
         using (var key = Registry.LocalMachine.CreateSubKey(RegKeyC.SysRestorePath)) {
             key.SetValue(RegKeyC.DisableSr, value, RegistryValueKind.DWord);
