@@ -630,7 +630,7 @@ public sealed class SystemRestoreControl : UserControl
                 ManagementClass process = new ManagementClass(scope, path2, options);
                 ManagementBaseObject methodParameters = process.GetMethodParameters("Enable");
 
-                methodParameters["UseSystemDrive"] = true;
+                methodParameters["WaitTillEnabled"] = true;
                 methodParameters["Drive"] = path;
 
                 ManagementBaseObject outParameters = process.InvokeMethod("Enable", methodParameters, null);
