@@ -526,22 +526,23 @@ public sealed class SystemRestoreControl : UserControl
             RestoreService.EndRestorePoint(sequenceNumber);
 
             var temporaryPoints = new List<RestorePoint>(SystemRestore.Enumerate());
-            // Polls until the enumeration grows past the count taken before creation; if the new
-            // point never appears in the list, this loop never ends and the worker never
-            // completes.
-            while (temporaryPoints.Count == restorePoints.Count)
+            // Polls until the enumeration grows past the count taken before creation, for at most
+            // 30 seconds, so a point that the system declines to create, or a count kept level by a
+            // point removed meanwhile, does not keep the worker from completing.
+            var deadline = DateTime.Now.AddSeconds(30);
+            while (temporaryPoints.Count == restorePoints.Count && DateTime.Now < deadline)
             {
                 Thread.Sleep(200);
                 temporaryPoints.Clear();
                 temporaryPoints.AddRange(SystemRestore.Enumerate());
             }
-            // e.Result stays null when an exception is caught above, and the completion handler
-            // then adds a null array to the list.
             e.Result = temporaryPoints.ToArray();
         }
         catch (Exception ez0)
         {
             Logger.WriteErrorLog(ez0.StackTrace);
+            // Passed on to M0CompReview as e.Error, which reports it.
+            throw;
         }
     }
     private void M0CompReview(object sender, RunWorkerCompletedEventArgs e)
@@ -557,9 +558,14 @@ public sealed class SystemRestoreControl : UserControl
         textBox.Text = String.Empty;
         restorePointList.BeginUpdate();
         restorePointList.Items.Clear();
-        restorePointList.AddObjects(((RestorePoint[])e.Result));
+        restorePointList.AddObjects(e.Error == null ? (RestorePoint[])e.Result : SystemRestore.Enumerate());
         restorePointList.EndUpdate();
         restorePointList.Refresh();
+        if (e.Error != null)
+        {
+            msgBox0 = new InfoDialog(@"An error occurred while creating the restore point: " + e.Error.Message, FormRef, false);
+            msgBox0.ShowDialog();
+        }
     }
     private void Panel2Button_CheckedChanged(object sender, EventArgs eventArgs)
     {

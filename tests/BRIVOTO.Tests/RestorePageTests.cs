@@ -65,6 +65,24 @@ public class RestorePageTests : IDisposable {
     }
 
     [Fact]
+    public void RefusedCreationIsReported() {
+        using (var key = Registry.LocalMachine.CreateSubKey(RegKeyC.SysRestorePath)) {
+            key.SetValue(RegKeyC.DisableSr, 0, RegistryValueKind.DWord);
+        }
+        var page = OpenPage();
+
+        // The srclient stand-in refuses to create a point.
+        var report = DialogTests.Answer<InfoDialog>(() => {
+            Click((Control)DialogTests.Field(page, "doMButton"));
+            while (page.restoreWorker.IsBusy) {
+                Application.DoEvents();
+            }
+        });
+
+        Assert.NotNull(report);
+    }
+
+    [Fact]
     public void UnregisteredTheToolsButtonOffersRegistrationInsteadOfThePage() {
         LicenseState.aun(false);
 
