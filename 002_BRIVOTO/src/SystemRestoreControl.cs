@@ -283,14 +283,14 @@ public sealed class SystemRestoreControl : UserControl
             else
             {
                 Cursor = Cursors.WaitCursor;
-                // Points are removed in the order they are checked; on the first failure, or a row
-                // that is not a RestorePoint, the method returns without refreshing the list or
-                // restoring the cursor.
+                // Points are removed in the order they are checked; the first failure, or a row
+                // that is not a RestorePoint, ends the loop, and the list is refreshed and the
+                // cursor restored below.
                 for (int i = 0; i < restorePointList.CheckedItems.Count; i++)
                 {
                     var item = (OLVListItem)restorePointList.CheckedItems[i];
                     var rPoint = item.RowObject as RestorePoint;
-                    if (rPoint == null) return;
+                    if (rPoint == null) break;
                     try
                     {
                         rPoint.Remove();
@@ -301,7 +301,7 @@ public sealed class SystemRestoreControl : UserControl
                         var bad = StringResources.ResourceText056();
                         msgBox0 = new InfoDialog(bad, FormRef, false);
                         msgBox0.ShowDialog();
-                        return;
+                        break;
                     }
                 }
             }
