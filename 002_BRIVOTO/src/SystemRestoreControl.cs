@@ -332,9 +332,9 @@ public sealed class SystemRestoreControl : UserControl
         {
             // Controls are matched by their Name property, not by field name; several fields carry
             // a different Name (footerLabel is "olightLabelX1", helpLinkLabel is "revLinkLabel",
-            // captionLabel is "pomocnaLabela"), so renaming a field does not change this list, but
-            // changing a Name does.
-            if (control.Name == "olightLabelX1" || control.Name == "lightLabel3" || control.Name == "info" || control.Name == "restorePointsListControl" || control.Name == "createPointButton" || control.Name == "deleteSelectedButton" || control.Name == "fixSelectedMButton" || control.Name == "doMButton" || control.Name == "textBox" || control.Name == "pomocnaLabela" || control.Name == "revLinkLabel") continue;
+            // captionLabel is "pomocnaLabela", restorePointList is "objLV"), so renaming a field
+            // does not change this list, but changing a Name does.
+            if (control.Name == "olightLabelX1" || control.Name == "lightLabel3" || control.Name == "info" || control.Name == "objLV" || control.Name == "createPointButton" || control.Name == "deleteSelectedButton" || control.Name == "fixSelectedMButton" || control.Name == "doMButton" || control.Name == "textBox" || control.Name == "pomocnaLabela" || control.Name == "revLinkLabel") continue;
 
             // Every other control is scaled in place by the ratios from LabelSetup; with a ratio
             // of 1.5 a control at (200, 100) moves to (300, 150), and truncation to int can lose a
