@@ -283,14 +283,14 @@ public sealed class SystemRestoreControl : UserControl
             else
             {
                 Cursor = Cursors.WaitCursor;
-                // Points are removed in the order they are checked; on the first failure, or a row
-                // that is not a RestorePoint, the method returns without refreshing the list or
-                // restoring the cursor.
+                // Points are removed in the order they are checked; the first failure, or a row
+                // that is not a RestorePoint, ends the loop, and the list is refreshed and the
+                // cursor restored below.
                 for (int i = 0; i < restorePointList.CheckedItems.Count; i++)
                 {
                     var item = (OLVListItem)restorePointList.CheckedItems[i];
                     var rPoint = item.RowObject as RestorePoint;
-                    if (rPoint == null) return;
+                    if (rPoint == null) break;
                     try
                     {
                         rPoint.Remove();
@@ -301,7 +301,7 @@ public sealed class SystemRestoreControl : UserControl
                         var bad = StringResources.ResourceText056();
                         msgBox0 = new InfoDialog(bad, FormRef, false);
                         msgBox0.ShowDialog();
-                        return;
+                        break;
                     }
                 }
             }
@@ -332,9 +332,9 @@ public sealed class SystemRestoreControl : UserControl
         {
             // Controls are matched by their Name property, not by field name; several fields carry
             // a different Name (footerLabel is "olightLabelX1", helpLinkLabel is "revLinkLabel",
-            // captionLabel is "pomocnaLabela"), so renaming a field does not change this list, but
-            // changing a Name does.
-            if (control.Name == "olightLabelX1" || control.Name == "lightLabel3" || control.Name == "info" || control.Name == "restorePointsListControl" || control.Name == "createPointButton" || control.Name == "deleteSelectedButton" || control.Name == "fixSelectedMButton" || control.Name == "doMButton" || control.Name == "textBox" || control.Name == "pomocnaLabela" || control.Name == "revLinkLabel") continue;
+            // captionLabel is "pomocnaLabela", restorePointList is "objLV"), so renaming a field
+            // does not change this list, but changing a Name does.
+            if (control.Name == "olightLabelX1" || control.Name == "lightLabel3" || control.Name == "info" || control.Name == "objLV" || control.Name == "createPointButton" || control.Name == "deleteSelectedButton" || control.Name == "fixSelectedMButton" || control.Name == "doMButton" || control.Name == "textBox" || control.Name == "pomocnaLabela" || control.Name == "revLinkLabel") continue;
 
             // Every other control is scaled in place by the ratios from LabelSetup; with a ratio
             // of 1.5 a control at (200, 100) moves to (300, 150), and truncation to int can lose a
@@ -391,7 +391,7 @@ public sealed class SystemRestoreControl : UserControl
                                 $"Unable to locate requested key {RegKeyC.SysRestorePath}");
 
                         // On XP the RpSessionInterval value is read, and 0 is taken to mean
-                        // enabled; other systems read DisableSr, where 1 is taken to mean enabled.
+                        // enabled; other systems read DisableSr, where 0 means enabled and 1 disabled.
                         curValue = (int)remoteHklm.GetValue(RegKeyC.RpSessionInterval, null);
                     }
                     returnData = curValue == 0;
@@ -419,7 +419,7 @@ public sealed class SystemRestoreControl : UserControl
 
                         curValue = (int)remoteHklm.GetValue(RegKeyC.DisableSr, null);
                     }
-                    returnData = curValue == 1;
+                    returnData = curValue == 0;
                 }
                 else
                 {
@@ -430,7 +430,7 @@ public sealed class SystemRestoreControl : UserControl
 
                         curValue = (int)hklm.GetValue(RegKeyC.DisableSr);
                     }
-                    returnData = curValue == 1;
+                    returnData = curValue == 0;
                 }
             }
         }
@@ -526,22 +526,23 @@ public sealed class SystemRestoreControl : UserControl
             RestoreService.EndRestorePoint(sequenceNumber);
 
             var temporaryPoints = new List<RestorePoint>(SystemRestore.Enumerate());
-            // Polls until the enumeration grows past the count taken before creation; if the new
-            // point never appears in the list, this loop never ends and the worker never
-            // completes.
-            while (temporaryPoints.Count == restorePoints.Count)
+            // Polls until the enumeration grows past the count taken before creation, for at most
+            // 30 seconds, so a point that the system declines to create, or a count kept level by a
+            // point removed meanwhile, does not keep the worker from completing.
+            var deadline = DateTime.Now.AddSeconds(30);
+            while (temporaryPoints.Count == restorePoints.Count && DateTime.Now < deadline)
             {
                 Thread.Sleep(200);
                 temporaryPoints.Clear();
                 temporaryPoints.AddRange(SystemRestore.Enumerate());
             }
-            // e.Result stays null when an exception is caught above, and the completion handler
-            // then adds a null array to the list.
             e.Result = temporaryPoints.ToArray();
         }
         catch (Exception ez0)
         {
             Logger.WriteErrorLog(ez0.StackTrace);
+            // Passed on to M0CompReview as e.Error, which reports it.
+            throw;
         }
     }
     private void M0CompReview(object sender, RunWorkerCompletedEventArgs e)
@@ -557,9 +558,14 @@ public sealed class SystemRestoreControl : UserControl
         textBox.Text = String.Empty;
         restorePointList.BeginUpdate();
         restorePointList.Items.Clear();
-        restorePointList.AddObjects(((RestorePoint[])e.Result));
+        restorePointList.AddObjects(e.Error == null ? (RestorePoint[])e.Result : SystemRestore.Enumerate());
         restorePointList.EndUpdate();
         restorePointList.Refresh();
+        if (e.Error != null)
+        {
+            msgBox0 = new InfoDialog(@"An error occurred while creating the restore point: " + e.Error.Message, FormRef, false);
+            msgBox0.ShowDialog();
+        }
     }
     private void Panel2Button_CheckedChanged(object sender, EventArgs eventArgs)
     {
@@ -630,7 +636,7 @@ public sealed class SystemRestoreControl : UserControl
                 ManagementClass process = new ManagementClass(scope, path2, options);
                 ManagementBaseObject methodParameters = process.GetMethodParameters("Enable");
 
-                methodParameters["UseSystemDrive"] = true;
+                methodParameters["WaitTillEnabled"] = true;
                 methodParameters["Drive"] = path;
 
                 ManagementBaseObject outParameters = process.InvokeMethod("Enable", methodParameters, null);

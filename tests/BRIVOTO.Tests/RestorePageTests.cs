@@ -54,14 +54,32 @@ public class RestorePageTests : IDisposable {
     }
 
     [Theory]
-    [InlineData(1, true)]
-    [InlineData(0, false)]
+    [InlineData(0, true)]
+    [InlineData(1, false)]
     public void ProtectionStateIsReadFromTheRegistryValue(int value, bool enabled) {
         using (var key = Registry.LocalMachine.CreateSubKey(RegKeyC.SysRestorePath)) {
             key.SetValue(RegKeyC.DisableSr, value, RegistryValueKind.DWord);
         }
 
         Assert.Equal(enabled, OpenPage().IsSystemRestoreEnabled());
+    }
+
+    [Fact]
+    public void RefusedCreationIsReported() {
+        using (var key = Registry.LocalMachine.CreateSubKey(RegKeyC.SysRestorePath)) {
+            key.SetValue(RegKeyC.DisableSr, 0, RegistryValueKind.DWord);
+        }
+        var page = OpenPage();
+
+        // The srclient stand-in refuses to create a point.
+        var report = DialogTests.Answer<InfoDialog>(() => {
+            Click((Control)DialogTests.Field(page, "doMButton"));
+            while (page.restoreWorker.IsBusy) {
+                Application.DoEvents();
+            }
+        });
+
+        Assert.NotNull(report);
     }
 
     [Fact]
@@ -92,5 +110,17 @@ public class RestorePageTests : IDisposable {
         Assert.NotNull(confirm);
         // Remove marks a removed point with the default time.
         Assert.Equal(default(DateTime), point.CreationTime);
+    }
+
+    [Fact]
+    public void FailedDeleteIsReportedAndThePageRecovers() {
+        var page = OpenPage();
+        CheckedPoint(page).SequenceNumber = -1;
+
+        var report = DialogTests.Answer<InfoDialog>(() => DialogTests.Answer<ConfirmDialog>(() => ClickRemove(page), dialog => ((Button)DialogTests.Field(dialog, "_acceptButton")).PerformClick()));
+
+        Assert.NotNull(report);
+        Assert.Equal(Cursors.Default, page.Cursor);
+        Assert.Empty(page.restorePointList.Items);
     }
 }
