@@ -46,7 +46,7 @@ namespace RALNEZO
 
         private void RunCmdExe(string filename, string arguments)
         {
-            var proc = new System.Diagnostics.Process();
+            using var proc = new System.Diagnostics.Process();
             proc.StartInfo.FileName = filename;
             if (!string.IsNullOrEmpty(arguments))
                 proc.StartInfo.Arguments = arguments;
@@ -62,7 +62,7 @@ namespace RALNEZO
 
         public StringCollection RunCmdExeAnalyse(string filename, string arguments=null)
         {
-            var proc = new System.Diagnostics.Process();
+            using var proc = new System.Diagnostics.Process();
             proc.StartInfo.FileName = filename;
             if (!string.IsNullOrEmpty(arguments))
                 proc.StartInfo.Arguments = arguments;
@@ -85,15 +85,18 @@ namespace RALNEZO
                 // Standard error is drained so a full error pipe cannot stall the process while
                 // stdout is read asynchronously.
                 proc.StandardError.ReadToEnd();
-                proc.WaitForExit(10000);
+                // A process still running after ten seconds has no exit code. Once the timed wait
+                // has seen the exit, the untimed one returns only after the last output event.
+                if (!proc.WaitForExit(10000))
+                    return null;
+                proc.WaitForExit();
             }
             catch (Exception ex)
             {
                 Setup.Logger.WriteErrorLog(StringTable.Get(-963471141) + GetCommand(filename, arguments) + StringTable.Get(-963471109) + ex.Message);
+                return null;
             }
 
-            // ExitCode throws if the process did not start or has not exited within the ten-second
-            // wait.
             if (proc.ExitCode == 0)
                 return info;
             else

@@ -135,4 +135,21 @@ public class ScannerTests : IDisposable
         worker.CancelAsync();
         Assert.Equal(0, scanner.DeleteTargets(-1, false, worker, null, false));
     }
+
+    [Fact]
+    public void DnsScannerFindsNothingWhenItsCommandFailsToStart()
+    {
+        var scanner = new SysDNSScanner();
+
+        scanner.Analyse(worker, null);
+
+        Assert.Empty(scanner.Items);
+    }
+
+    [Fact]
+    public void DnsCommandOutputIsCollectedWhole()
+    {
+        for (var run = 0; run < 3; run++)
+            Assert.Equal(100000, new SysDNSScanner().RunCmdExeAnalyse("sh", "-c 'echo h -963471578: host; seq 100000 | sed s/^/-963471564:/'").Count);
+    }
 }
