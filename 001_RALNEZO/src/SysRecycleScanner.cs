@@ -27,10 +27,9 @@ namespace RALNEZO
 
             foreach (Shell32.FolderItem2 item in recycleBin.Items())
             {
-                // Returning here skips the release below, leaving the COM folder object to the
-                // finalizer.
+                // Leaving the loop still runs the release below.
                 if (worker.CancellationPending)
-                    return;
+                    break;
 
                 BinItem binItem = new BinItem(item);
 
@@ -44,9 +43,10 @@ namespace RALNEZO
         }
 
         /// <summary>
-        /// Empties every drive's recycle bin silently; a null root path covers all drives.
+        /// Empties every drive's recycle bin silently; a null root path covers all drives. Returns
+        /// false when emptying failed.
         /// </summary>
-        internal void EmptyRecycleBinWrapper()
+        internal bool EmptyRecycleBinWrapper()
         {
             try
             {
@@ -76,8 +76,10 @@ namespace RALNEZO
                     catch (Exception e)
                     {
                         Setup.Logger.WriteErrorLog(e.ToString());
+                        return false;
                     }
                 }
+                return true;
             }
             catch (AccessViolationException e)
             {
@@ -88,14 +90,13 @@ namespace RALNEZO
             {
                 Setup.Logger.WriteErrorLog(e.ToString());
             }
-
+            return false;
         }
 
         public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
         {
-            EmptyRecycleBinWrapper();
-            // Reports every listed item as deleted regardless of whether emptying succeeded.
-            this.DeletedCount = this.Count;
+            // Reports every listed item as deleted once emptying succeeded, and none when it failed.
+            this.DeletedCount = EmptyRecycleBinWrapper() ? this.Count : 0;
             return this.DeletedCount;
         }
     }
