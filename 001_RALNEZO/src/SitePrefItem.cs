@@ -59,6 +59,7 @@ namespace RALNEZO
                         con.Close();
                 }
             }
+            File.Delete(tempFilename);
         }
 
         /// <summary>
