@@ -204,8 +204,8 @@ namespace RALNEZO
         }
 
         /// <summary>
-        /// Empties the whole bin whatever howMany is, and always returns howMany as the deleted
-        /// count.
+        /// Empties the whole bin whatever howMany is, and returns howMany as the deleted count, or 0
+        /// when the shell call and the fallback both failed.
         /// </summary>
         public int DeleteFiles(BackgroundWorker worker, int howMany)
         {
@@ -240,6 +240,7 @@ namespace RALNEZO
                     catch (Exception e)
                     {
                         Logger.WriteErrorLog(e.ToString());
+                        return 0;
                     }
 
                     return howMany;
