@@ -122,19 +122,7 @@ public class CleanerScanTests : IDisposable {
         form.Show();
         try {
             var panel = (CleanerPanel)Field(form, "cleanerPanel");
-            panel.BeginScan();
-            var scan = (Thread)Field(panel, "scanThread");
-            DateTime limit = DateTime.Now.AddMinutes(3);
-            while (scan.IsAlive && DateTime.Now < limit) {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.False(scan.IsAlive);
-            // Lets the queued RefreshState run, which writes the saved result files.
-            for (int i = 0; i < 20; i++) {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
+            Scan(panel);
 
             bool entryFound = CleanerPanel.InvalidRegKeys.SelectMany(root => root.Nodes).Any(node => node.subRegKey.EndsWith("cleanerscantestmissing\\" + StringTable.Get(-1082044283)));
             bool otherFound = CleanerPanel.InvalidRegKeys.SelectMany(root => root.Nodes).Any(node => node.subRegKey.Contains("cleanerscantestexisting"));
@@ -155,6 +143,23 @@ public class CleanerScanTests : IDisposable {
             }
         } finally {
             form.CloseApplication();
+        }
+    }
+
+    // Starts a scan on the page and waits for it, then lets the queued RefreshState run, which
+    // writes the saved result files.
+    private static void Scan(CleanerPanel panel) {
+        panel.BeginScan();
+        var scan = (Thread)Field(panel, "scanThread");
+        DateTime limit = DateTime.Now.AddMinutes(3);
+        while (scan.IsAlive && DateTime.Now < limit) {
+            Application.DoEvents();
+            Thread.Sleep(50);
+        }
+        Assert.False(scan.IsAlive);
+        for (int i = 0; i < 20; i++) {
+            Application.DoEvents();
+            Thread.Sleep(50);
         }
     }
 
