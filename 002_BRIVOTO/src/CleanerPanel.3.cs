@@ -103,7 +103,7 @@ public sealed partial class CleanerPanel : UserControl
             }
             else
             {
-                if (LicenseState.att() || LicenseState.atv() || LicenseState.atw() || LicenseState.atx() || LicenseState.atz() || LicenseState.aty() || LicenseState.aua() || LicenseState.aub())
+                if (LicenseState.att() || LicenseState.atv() || LicenseState.atw() || LicenseState.atx() || LicenseState.atz() || LicenseState.aty() || LicenseState.aua() || LicenseState.aub() || LicenseState.auc() || LicenseState.aud())
                 {
                     if (LicenseState.att() || LicenseState.atv() || LicenseState.atw())
                     {
@@ -202,7 +202,7 @@ public sealed partial class CleanerPanel : UserControl
                         }
                     }
 
-                    if (LicenseState.atz() || LicenseState.aty() || LicenseState.aua() || LicenseState.aub())
+                    if (LicenseState.atz() || LicenseState.aty() || LicenseState.aua() || LicenseState.aub() || LicenseState.auc() || LicenseState.aud())
                     {
                         DateTime sectionStart = DateTime.Now;
                         List<string> messages = new List<string>();
@@ -273,9 +273,6 @@ public sealed partial class CleanerPanel : UserControl
 
                         this.EndStep(BrowserKind.System);
 
-                        // These two sections sit inside the check at line 184, which does not test
-                        // auc or aud. If none of atz, aty, aua or aub is set, they are skipped
-                        // even when their own flag is set.
                         if (LicenseState.auc())
                         {
                             InvalidRegKeys.SectionCount++;

@@ -146,6 +146,23 @@ public class CleanerScanTests : IDisposable {
         }
     }
 
+    // With only the auc registry option on, the registered scan still runs that section.
+    [Fact]
+    public void ARegisteredScanWithOnlyTheAucRegistryOptionOnRunsThatSection() {
+        LicenseState.aun(true);
+        var others = new Action<bool>[] { LicenseState.att, LicenseState.atv, LicenseState.atw, LicenseState.atx, LicenseState.atz, LicenseState.aty, LicenseState.aua, LicenseState.aub, LicenseState.aud };
+        foreach (var set in others) set(false);
+        var form = new MainForm(new string[0]);
+        form.Show();
+        try {
+            Scan((CleanerPanel)Field(form, "cleanerPanel"));
+            Assert.Equal(1, CleanerPanel.InvalidRegKeys.SectionCount);
+        } finally {
+            foreach (var set in others) set(true);
+            form.CloseApplication();
+        }
+    }
+
     // Starts a scan on the page and waits for it, then lets the queued RefreshState run, which
     // writes the saved result files.
     private static void Scan(CleanerPanel panel) {
