@@ -91,9 +91,9 @@ public sealed partial class CleanerPanel : UserControl
 			bool registryFilesExist = File.Exists(Setup.Mutual.XmlRegistryErrorsDataPath) && File.Exists(Setup.Mutual.XmlRegistryErrorsPath);
 			if (registryFilesExist)
 			{
-				DataSet dataSet = Setup.Mutual.DecryptFile(Setup.Mutual.XmlRegistryErrorsPath);
 				try
 				{
+					DataSet dataSet = Setup.Mutual.DecryptFile(Setup.Mutual.XmlRegistryErrorsPath);
 					scanTable = dataSet.Tables[0];
 					// The error count is taken from the first row of the first table. An empty or
 					// malformed table throws here and falls into the catch, which zeroes the

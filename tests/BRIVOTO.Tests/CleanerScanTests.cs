@@ -163,6 +163,25 @@ public class CleanerScanTests : IDisposable {
         }
     }
 
+    // A corrupt saved registry result zeroes the registry count instead of stopping the page.
+    [Fact]
+    public void OpeningTheCleanerPageWithACorruptRegistryResultShowsNoRegistryErrors() {
+        LicenseState.aun(true);
+        var form = new MainForm(new string[0]);
+        try {
+            File.WriteAllText(Setup.Mutual.XmlRegistryErrorsPath, "x");
+            File.WriteAllText(Setup.Mutual.XmlRegistryErrorsDataPath, "x");
+            Setup.Mutual.EncryptFile(new System.Data.DataTable("t"), Setup.Mutual.XmlFileErrorsPath);
+            Setup.Mutual.EncryptFile(new System.Data.DataTable("t"), Setup.Mutual.XmlFileErrorsDataPath);
+            form.NavigateToPage(ActionKind.Stiranje, null, false);
+            Assert.Equal(StringTable.Get(-1082037328), ((Control)Field(Field(form, "cleanerPanel"), "detailLabel")).Text);
+        } finally {
+            Setup.Mutual.ClearAndSaveAsNoRegistryErrors();
+            Setup.Mutual.ClearAndSaveAsNoFileErrors();
+            form.CloseApplication();
+        }
+    }
+
     // Starts a scan on the page and waits for it, then lets the queued RefreshState run, which
     // writes the saved result files.
     private static void Scan(CleanerPanel panel) {
