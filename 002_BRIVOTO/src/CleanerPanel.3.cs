@@ -932,7 +932,11 @@ public sealed partial class CleanerPanel : UserControl
     private void OnItemFound(string text)
     {
         instanceCount++;
-        this.statusLabel.Text = text;
+        // Posted to the UI thread, which owns the label, without waiting.
+        if (this.IsHandleCreated)
+        {
+            this.statusLabel.BeginInvoke(new Action<string>(value => this.statusLabel.Text = value), text);
+        }
     }
 
     /// <summary>

@@ -182,6 +182,30 @@ public class CleanerScanTests : IDisposable {
         }
     }
 
+    // A registry section reports each scanned key from its own thread; with cross-thread checks on,
+    // as under a debugger, the run still flags the entry.
+    [Fact]
+    public void ASectionRunWithCrossThreadChecksOnStillFlagsTheEntry() {
+        LicenseState.aun(true);
+        var form = new MainForm(new string[0]);
+        form.Show();
+        Control.CheckForIllegalCrossThreadCalls = true;
+        try {
+            var panel = (CleanerPanel)Field(form, "cleanerPanel");
+            var section = new CurrentUserRunScanner();
+            section.jh(form);
+            section.jh(LicenseState.dbu());
+            section.jh(LicenseState.auw());
+            section.AddKeyFoundListener((CurrentUserRunScanner.KeyFoundHandler)Delegate.CreateDelegate(typeof(CurrentUserRunScanner.KeyFoundHandler), panel, "OnItemFound"));
+            section.AddInvalidKeyListener((CurrentUserRunScanner.InvalidKeyHandler)Delegate.CreateDelegate(typeof(CurrentUserRunScanner.InvalidKeyHandler), panel, "TryAddRegistryItem"));
+            panel.RunSection(section);
+            Assert.Contains(section.RootNode.Nodes, node => node.subRegKey.Contains("cleanerscantestmissing"));
+        } finally {
+            Control.CheckForIllegalCrossThreadCalls = false;
+            form.CloseApplication();
+        }
+    }
+
     // Starts a scan on the page and waits for it, then lets the queued RefreshState run, which
     // writes the saved result files.
     private static void Scan(CleanerPanel panel) {
