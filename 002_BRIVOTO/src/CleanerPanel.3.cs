@@ -94,8 +94,10 @@ public sealed partial class CleanerPanel : UserControl
                 {
                     // Each scanner gets its own worker. The field keeps only the last one created.
                     this.scanWorker = new BackgroundWorker();
-                    // The handlers are attached again on every run, so a scanner kept across runs
-                    // gets one more subscription each time.
+                    // The handlers of an earlier run are removed before they are attached again, so
+                    // a scanner kept across runs keeps one subscription.
+                    fileScanner.Found -= new Scanner.FoundEventHandler(this.OnScannerFound);
+                    fileScanner.ScanStarted -= new Scanner.ScanStartedEventHandler(this.OnScannerStarted);
                     fileScanner.Found += new Scanner.FoundEventHandler(this.OnScannerFound);
                     fileScanner.ScanStarted += new Scanner.ScanStartedEventHandler(this.OnScannerStarted);
                     fileScanner.Analyse(this.scanWorker, null);
@@ -382,6 +384,8 @@ public sealed partial class CleanerPanel : UserControl
                 foreach (FileScanner fileScanner in this.pendingScanners)
                 {
                     this.scanWorker = new BackgroundWorker();
+                    fileScanner.Found -= new Scanner.FoundEventHandler(this.OnScannerFound);
+                    fileScanner.ScanStarted -= new Scanner.ScanStartedEventHandler(this.OnScannerStarted);
                     fileScanner.Found += new Scanner.FoundEventHandler(this.OnScannerFound);
                     fileScanner.ScanStarted += new Scanner.ScanStartedEventHandler(this.OnScannerStarted);
                     // As in the deep cleaner, a failing scanner (the recycle bin without the shell) is

@@ -206,6 +206,22 @@ public class CleanerScanTests : IDisposable {
         }
     }
 
+    // A second scan leaves the page subscribed once to each scanner, so each item is reported once.
+    [Fact]
+    public void ASecondScanLeavesThePageSubscribedOnceToAScanner() {
+        var form = new MainForm(new string[0]);
+        form.Show();
+        try {
+            var panel = (CleanerPanel)Field(form, "cleanerPanel");
+            Scan(panel);
+            Scan(panel);
+            var found = (Delegate)typeof(RALNEZO.Scanner).GetField("Found", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form.ChromeCookieScanner);
+            Assert.Single(found.GetInvocationList(), handler => handler.Target == panel);
+        } finally {
+            form.CloseApplication();
+        }
+    }
+
     // Starts a scan on the page and waits for it, then lets the queued RefreshState run, which
     // writes the saved result files.
     private static void Scan(CleanerPanel panel) {
