@@ -33,6 +33,7 @@ public sealed partial class CleanerPanel : UserControl
             // Swallows Enter so that pressing it on the panel does not produce a key press.
             e.SuppressKeyPress = true;
         }
+        base.OnKeyDown(e);
     }
 
     /// <summary>

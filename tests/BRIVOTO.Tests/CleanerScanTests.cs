@@ -222,6 +222,20 @@ public class CleanerScanTests : IDisposable {
         }
     }
 
+    [Fact]
+    public void AKeyPressedOnTheCleanerPageReachesItsKeyDownSubscribers() {
+        var form = new MainForm(new string[0]);
+        try {
+            var panel = (CleanerPanel)Field(form, "cleanerPanel");
+            Keys seen = Keys.None;
+            panel.KeyDown += (s, e) => seen = e.KeyCode;
+            typeof(CleanerPanel).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { new KeyEventArgs(Keys.A) });
+            Assert.Equal(Keys.A, seen);
+        } finally {
+            form.CloseApplication();
+        }
+    }
+
     // Starts a scan on the page and waits for it, then lets the queued RefreshState run, which
     // writes the saved result files.
     private static void Scan(CleanerPanel panel) {
