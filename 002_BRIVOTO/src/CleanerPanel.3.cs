@@ -163,10 +163,10 @@ public sealed partial class CleanerPanel : UserControl
                             messages.AddRange(c.jf);
                         }
 
-                        // Seconds is the seconds component of the TimeSpan, not the total. A group
-                        // that took 1 min 5 s reads as 5 and is padded by a further 10 s.
+                        // TotalSeconds counts the whole time, so a group that took 1 min 5 s is not
+                        // padded.
                         TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
-                        int seconds = elapsed.Seconds;
+                        int seconds = (int) elapsed.TotalSeconds;
 
                         // Pads the group up to i seconds. For example, a group that took 4 s is
                         // followed by an 11 s countdown.
@@ -197,7 +197,7 @@ public sealed partial class CleanerPanel : UserControl
                         }
 
                         TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
-                        int seconds = elapsed.Seconds;
+                        int seconds = (int) elapsed.TotalSeconds;
 
                         if (seconds < i)
                         {
@@ -306,7 +306,7 @@ public sealed partial class CleanerPanel : UserControl
                         }
 
                         TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
-                        int seconds = elapsed.Seconds;
+                        int seconds = (int) elapsed.TotalSeconds;
 
                         if (seconds < i)
                         {
