@@ -747,9 +747,8 @@ public sealed partial class CleanerPanel : UserControl
 
     private RALNEZO.Size ApplyTenPercent(RALNEZO.Size size)
     {
-        // Math.Round rounds halves to even, so 12345 becomes 1234. The cast to int overflows
-        // without an error for results above int.MaxValue.
-        size = new RALNEZO.Size((long) (int) Math.Round(((long) size)*0.1));
+        // Math.Round rounds halves to even, so 12345 becomes 1234.
+        size = new RALNEZO.Size((long) Math.Round(((long) size)*0.1));
         return size;
     }
 
