@@ -791,17 +791,17 @@ public sealed partial class CleanerPanel : UserControl
 	/// <summary>
 	/// Order matters: buttons and link are unhooked before the saved results are cleared and
 	/// counters reset, so a click during the reset cannot read half-cleared state. Any previous
-	/// scan thread is stopped before the field is replaced, so only one scan thread is tracked at a
-	/// time.
+	/// scan thread is stopped before that reset and before the field is replaced, so it cannot
+	/// write into the fresh state and only one scan thread is tracked at a time.
 	/// </summary>
 	public void BeginScan()
 	{
 		cleanedItems = Setup.Mutual.UbaciZapisOciscenihStavaka(Setup.Mutual.TipOcisceneStavke.Testiranje);
 		UnhookActionButtons();
 		UnsubscribeLinkClick();
+		StopRegistryWorker();
 		ClearErrorRecords();
 		ResetState();
-		StopRegistryWorker();
 		RefreshChildControls();
 		// Background thread, so a scan still running does not keep the process alive after the UI
 		// closes.
