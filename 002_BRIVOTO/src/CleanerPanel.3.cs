@@ -33,6 +33,7 @@ public sealed partial class CleanerPanel : UserControl
             // Swallows Enter so that pressing it on the panel does not produce a key press.
             e.SuppressKeyPress = true;
         }
+        base.OnKeyDown(e);
     }
 
     /// <summary>
@@ -94,8 +95,10 @@ public sealed partial class CleanerPanel : UserControl
                 {
                     // Each scanner gets its own worker. The field keeps only the last one created.
                     this.scanWorker = new BackgroundWorker();
-                    // The handlers are attached again on every run, so a scanner kept across runs
-                    // gets one more subscription each time.
+                    // The handlers of an earlier run are removed before they are attached again, so
+                    // a scanner kept across runs keeps one subscription.
+                    fileScanner.Found -= new Scanner.FoundEventHandler(this.OnScannerFound);
+                    fileScanner.ScanStarted -= new Scanner.ScanStartedEventHandler(this.OnScannerStarted);
                     fileScanner.Found += new Scanner.FoundEventHandler(this.OnScannerFound);
                     fileScanner.ScanStarted += new Scanner.ScanStartedEventHandler(this.OnScannerStarted);
                     fileScanner.Analyse(this.scanWorker, null);
@@ -103,7 +106,7 @@ public sealed partial class CleanerPanel : UserControl
             }
             else
             {
-                if (LicenseState.att() || LicenseState.atv() || LicenseState.atw() || LicenseState.atx() || LicenseState.atz() || LicenseState.aty() || LicenseState.aua() || LicenseState.aub())
+                if (LicenseState.att() || LicenseState.atv() || LicenseState.atw() || LicenseState.atx() || LicenseState.atz() || LicenseState.aty() || LicenseState.aua() || LicenseState.aub() || LicenseState.auc() || LicenseState.aud())
                 {
                     if (LicenseState.att() || LicenseState.atv() || LicenseState.atw())
                     {
@@ -160,10 +163,10 @@ public sealed partial class CleanerPanel : UserControl
                             messages.AddRange(c.jf);
                         }
 
-                        // Seconds is the seconds component of the TimeSpan, not the total. A group
-                        // that took 1 min 5 s reads as 5 and is padded by a further 10 s.
+                        // TotalSeconds counts the whole time, so a group that took 1 min 5 s is not
+                        // padded.
                         TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
-                        int seconds = elapsed.Seconds;
+                        int seconds = (int) elapsed.TotalSeconds;
 
                         // Pads the group up to i seconds. For example, a group that took 4 s is
                         // followed by an 11 s countdown.
@@ -194,7 +197,7 @@ public sealed partial class CleanerPanel : UserControl
                         }
 
                         TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
-                        int seconds = elapsed.Seconds;
+                        int seconds = (int) elapsed.TotalSeconds;
 
                         if (seconds < i)
                         {
@@ -202,7 +205,7 @@ public sealed partial class CleanerPanel : UserControl
                         }
                     }
 
-                    if (LicenseState.atz() || LicenseState.aty() || LicenseState.aua() || LicenseState.aub())
+                    if (LicenseState.atz() || LicenseState.aty() || LicenseState.aua() || LicenseState.aub() || LicenseState.auc() || LicenseState.aud())
                     {
                         DateTime sectionStart = DateTime.Now;
                         List<string> messages = new List<string>();
@@ -273,9 +276,6 @@ public sealed partial class CleanerPanel : UserControl
 
                         this.EndStep(BrowserKind.System);
 
-                        // These two sections sit inside the check at line 184, which does not test
-                        // auc or aud. If none of atz, aty, aua or aub is set, they are skipped
-                        // even when their own flag is set.
                         if (LicenseState.auc())
                         {
                             InvalidRegKeys.SectionCount++;
@@ -306,7 +306,7 @@ public sealed partial class CleanerPanel : UserControl
                         }
 
                         TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
-                        int seconds = elapsed.Seconds;
+                        int seconds = (int) elapsed.TotalSeconds;
 
                         if (seconds < i)
                         {
@@ -385,6 +385,8 @@ public sealed partial class CleanerPanel : UserControl
                 foreach (FileScanner fileScanner in this.pendingScanners)
                 {
                     this.scanWorker = new BackgroundWorker();
+                    fileScanner.Found -= new Scanner.FoundEventHandler(this.OnScannerFound);
+                    fileScanner.ScanStarted -= new Scanner.ScanStartedEventHandler(this.OnScannerStarted);
                     fileScanner.Found += new Scanner.FoundEventHandler(this.OnScannerFound);
                     fileScanner.ScanStarted += new Scanner.ScanStartedEventHandler(this.OnScannerStarted);
                     // As in the deep cleaner, a failing scanner (the recycle bin without the shell) is
@@ -745,9 +747,8 @@ public sealed partial class CleanerPanel : UserControl
 
     private RALNEZO.Size ApplyTenPercent(RALNEZO.Size size)
     {
-        // Math.Round rounds halves to even, so 12345 becomes 1234. The cast to int overflows
-        // without an error for results above int.MaxValue.
-        size = new RALNEZO.Size((long) (int) Math.Round(((long) size)*0.1));
+        // Math.Round rounds halves to even, so 12345 becomes 1234.
+        size = new RALNEZO.Size((long) Math.Round(((long) size)*0.1));
         return size;
     }
 
@@ -935,7 +936,11 @@ public sealed partial class CleanerPanel : UserControl
     private void OnItemFound(string text)
     {
         instanceCount++;
-        this.statusLabel.Text = text;
+        // Posted to the UI thread, which owns the label, without waiting.
+        if (this.IsHandleCreated)
+        {
+            this.statusLabel.BeginInvoke(new Action<string>(value => this.statusLabel.Text = value), text);
+        }
     }
 
     /// <summary>

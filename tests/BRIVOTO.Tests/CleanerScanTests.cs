@@ -122,19 +122,7 @@ public class CleanerScanTests : IDisposable {
         form.Show();
         try {
             var panel = (CleanerPanel)Field(form, "cleanerPanel");
-            panel.BeginScan();
-            var scan = (Thread)Field(panel, "scanThread");
-            DateTime limit = DateTime.Now.AddMinutes(3);
-            while (scan.IsAlive && DateTime.Now < limit) {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.False(scan.IsAlive);
-            // Lets the queued RefreshState run, which writes the saved result files.
-            for (int i = 0; i < 20; i++) {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
+            Scan(panel);
 
             bool entryFound = CleanerPanel.InvalidRegKeys.SelectMany(root => root.Nodes).Any(node => node.subRegKey.EndsWith("cleanerscantestmissing\\" + StringTable.Get(-1082044283)));
             bool otherFound = CleanerPanel.InvalidRegKeys.SelectMany(root => root.Nodes).Any(node => node.subRegKey.Contains("cleanerscantestexisting"));
@@ -155,6 +143,113 @@ public class CleanerScanTests : IDisposable {
             }
         } finally {
             form.CloseApplication();
+        }
+    }
+
+    // With only the auc registry option on, the registered scan still runs that section.
+    [Fact]
+    public void ARegisteredScanWithOnlyTheAucRegistryOptionOnRunsThatSection() {
+        LicenseState.aun(true);
+        var others = new Action<bool>[] { LicenseState.att, LicenseState.atv, LicenseState.atw, LicenseState.atx, LicenseState.atz, LicenseState.aty, LicenseState.aua, LicenseState.aub, LicenseState.aud };
+        foreach (var set in others) set(false);
+        var form = new MainForm(new string[0]);
+        form.Show();
+        try {
+            Scan((CleanerPanel)Field(form, "cleanerPanel"));
+            Assert.Equal(1, CleanerPanel.InvalidRegKeys.SectionCount);
+        } finally {
+            foreach (var set in others) set(true);
+            form.CloseApplication();
+        }
+    }
+
+    // A corrupt saved registry result zeroes the registry count instead of stopping the page.
+    [Fact]
+    public void OpeningTheCleanerPageWithACorruptRegistryResultShowsNoRegistryErrors() {
+        LicenseState.aun(true);
+        var form = new MainForm(new string[0]);
+        try {
+            File.WriteAllText(Setup.Mutual.XmlRegistryErrorsPath, "x");
+            File.WriteAllText(Setup.Mutual.XmlRegistryErrorsDataPath, "x");
+            Setup.Mutual.EncryptFile(new System.Data.DataTable("t"), Setup.Mutual.XmlFileErrorsPath);
+            Setup.Mutual.EncryptFile(new System.Data.DataTable("t"), Setup.Mutual.XmlFileErrorsDataPath);
+            form.NavigateToPage(ActionKind.Stiranje, null, false);
+            Assert.Equal(StringTable.Get(-1082037328), ((Control)Field(Field(form, "cleanerPanel"), "detailLabel")).Text);
+        } finally {
+            Setup.Mutual.ClearAndSaveAsNoRegistryErrors();
+            Setup.Mutual.ClearAndSaveAsNoFileErrors();
+            form.CloseApplication();
+        }
+    }
+
+    // A registry section reports each scanned key from its own thread; with cross-thread checks on,
+    // as under a debugger, the run still flags the entry.
+    [Fact]
+    public void ASectionRunWithCrossThreadChecksOnStillFlagsTheEntry() {
+        LicenseState.aun(true);
+        var form = new MainForm(new string[0]);
+        form.Show();
+        Control.CheckForIllegalCrossThreadCalls = true;
+        try {
+            var panel = (CleanerPanel)Field(form, "cleanerPanel");
+            var section = new CurrentUserRunScanner();
+            section.jh(form);
+            section.jh(LicenseState.dbu());
+            section.jh(LicenseState.auw());
+            section.AddKeyFoundListener((CurrentUserRunScanner.KeyFoundHandler)Delegate.CreateDelegate(typeof(CurrentUserRunScanner.KeyFoundHandler), panel, "OnItemFound"));
+            section.AddInvalidKeyListener((CurrentUserRunScanner.InvalidKeyHandler)Delegate.CreateDelegate(typeof(CurrentUserRunScanner.InvalidKeyHandler), panel, "TryAddRegistryItem"));
+            panel.RunSection(section);
+            Assert.Contains(section.RootNode.Nodes, node => node.subRegKey.Contains("cleanerscantestmissing"));
+        } finally {
+            Control.CheckForIllegalCrossThreadCalls = false;
+            form.CloseApplication();
+        }
+    }
+
+    // A second scan leaves the page subscribed once to each scanner, so each item is reported once.
+    [Fact]
+    public void ASecondScanLeavesThePageSubscribedOnceToAScanner() {
+        var form = new MainForm(new string[0]);
+        form.Show();
+        try {
+            var panel = (CleanerPanel)Field(form, "cleanerPanel");
+            Scan(panel);
+            Scan(panel);
+            var found = (Delegate)typeof(RALNEZO.Scanner).GetField("Found", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form.ChromeCookieScanner);
+            Assert.Single(found.GetInvocationList(), handler => handler.Target == panel);
+        } finally {
+            form.CloseApplication();
+        }
+    }
+
+    [Fact]
+    public void AKeyPressedOnTheCleanerPageReachesItsKeyDownSubscribers() {
+        var form = new MainForm(new string[0]);
+        try {
+            var panel = (CleanerPanel)Field(form, "cleanerPanel");
+            Keys seen = Keys.None;
+            panel.KeyDown += (s, e) => seen = e.KeyCode;
+            typeof(CleanerPanel).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { new KeyEventArgs(Keys.A) });
+            Assert.Equal(Keys.A, seen);
+        } finally {
+            form.CloseApplication();
+        }
+    }
+
+    // Starts a scan on the page and waits for it, then lets the queued RefreshState run, which
+    // writes the saved result files.
+    private static void Scan(CleanerPanel panel) {
+        panel.BeginScan();
+        var scan = (Thread)Field(panel, "scanThread");
+        DateTime limit = DateTime.Now.AddMinutes(3);
+        while (scan.IsAlive && DateTime.Now < limit) {
+            Application.DoEvents();
+            Thread.Sleep(50);
+        }
+        Assert.False(scan.IsAlive);
+        for (int i = 0; i < 20; i++) {
+            Application.DoEvents();
+            Thread.Sleep(50);
         }
     }
 
