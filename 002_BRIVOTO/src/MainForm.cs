@@ -895,11 +895,12 @@ public sealed class MainForm : Form
 
     protected override void OnKeyDown(KeyEventArgs e)
     {
-        // Enter is also suppressed here. Without a base call, no KeyDown handlers run.
+        // Enter is also suppressed here; the base call lets KeyDown handlers run.
         if (e.KeyCode == Keys.Return)
         {
             e.SuppressKeyPress = true;
         }
+        base.OnKeyDown(e);
     }
 
     /// <summary>
