@@ -175,8 +175,8 @@ public sealed class DuplicateScanForm : Form
                         // Child
                         string childPath = files[j].ur;
                         long childLength = files[j].us;
-                        string childDTime = files[j].uu.CreationTime.ToShortDateString();
-                        string childMTime = files[j].dab().ToShortDateString();
+                        DateTime childDTime = files[j].uu.CreationTime;
+                        DateTime childMTime = files[j].dab();
 
                         rw = results.dee()[StringTable.cha(-1082051449)].Rows.Add(iD,
                                                                         iDParent,

@@ -115,4 +115,54 @@ public class StartupDuplicatesTests
             Directory.Delete(folder, true);
         }
     }
+
+    [Fact]
+    public void DuplicateSearchKeepsTheTimeOfEachOfThreeCopies()
+    {
+        string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+        var time = new DateTime(2020, 1, 2, 3, 4, 5);
+        foreach (string name in new[] { "a.txt", "b.txt", "c.txt" })
+        {
+            File.WriteAllText(Path.Combine(folder, name), "same");
+            File.SetLastWriteTime(Path.Combine(folder, name), time);
+        }
+        BackofficeServer server = StandIn.Start();
+        var host = new MainForm(new string[0]);
+        host.Show();
+        try
+        {
+            var page = OpenDuplicates(host);
+            Search(page, folder);
+
+            var group = (ParentFileItem)page.listMaster.Items.Cast<OLVListItem>().Single().RowObject;
+            Assert.Equal(new[] { time, time, time }, group.Files.Select(file => file.Modified));
+        }
+        finally
+        {
+            host.CloseApplication();
+            StandIn.Stop(server);
+            Directory.Delete(folder, true);
+        }
+    }
+
+    // The Tools page's button opens the duplicate finder.
+    private static Duplicates OpenDuplicates(MainForm host)
+    {
+        Control tools = (Control)DialogTests.Field(host, "startupPanel");
+        DialogTests.Call(tools.Controls.OfType<AccentButton>().Single(button => button.Text == "Duplicates"), "OnClick", EventArgs.Empty);
+        return Assert.IsType<Duplicates>(host.Controls[0]);
+    }
+
+    // Lists the folders as Add folder clicks do, clicks Search and waits until the scan is over.
+    private static void Search(Duplicates page, params string[] folders)
+    {
+        ((ListBox)DialogTests.Field(page, "folderList")).Items.AddRange(folders);
+        bool done = false;
+        page.slimBg.RunWorkerCompleted += (sender, e) => done = true;
+        page.Controls.OfType<AccentButton>().Single(button => button.Text == "Search").PerformClick();
+        for (DateTime limit = DateTime.Now.AddMinutes(1); !done && DateTime.Now < limit; Thread.Sleep(20))
+        {
+            Application.DoEvents();
+        }
+    }
 }
