@@ -212,10 +212,16 @@ public sealed class DuplicateScanForm : Form
     }
 
     /// <summary>
-    /// Runs on the UI thread after DoWork returns, including after a cancel.
+    /// Runs on the UI thread after DoWork returns, including after a cancel. A scan that failed
+    /// says so before the groups found so far are handed back.
     /// </summary>
     void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
+        if(e.Error != null)
+        {
+            using(InfoDialog dialog = new InfoDialog(e.Error.Message, (MainForm)Owner, false))
+                dialog.ShowDialog();
+        }
         SetResultData(results);
         Close();
     }

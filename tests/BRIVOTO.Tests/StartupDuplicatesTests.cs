@@ -145,6 +145,31 @@ public class StartupDuplicatesTests
         }
     }
 
+    [Fact]
+    public void DuplicateScanShowsTheErrorOfAFileRemovedBeforeItWasCompared()
+    {
+        string first = Path.GetTempFileName();
+        string removed = Path.GetTempFileName();
+        File.WriteAllText(first, "same");
+        File.WriteAllText(removed, "same");
+        var files = new[] { first, removed }.Select(path => new FileEntry(path)).ToList();
+        File.Delete(removed);
+        BackofficeServer server = StandIn.Start();
+        var host = new MainForm(new string[0]);
+        host.Show();
+        try
+        {
+            var page = OpenDuplicates(host);
+            Assert.NotNull(DialogTests.Answer<InfoDialog>(() => page.FindDuplicates(files)));
+        }
+        finally
+        {
+            host.CloseApplication();
+            StandIn.Stop(server);
+            File.Delete(first);
+        }
+    }
+
     // The Tools page's button opens the duplicate finder.
     private static Duplicates OpenDuplicates(MainForm host)
     {
