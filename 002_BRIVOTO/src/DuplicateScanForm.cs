@@ -207,7 +207,7 @@ public sealed class DuplicateScanForm : Form
             ParentFileItem duel = new ParentFileItem(row);
             progressBar.Invoke((MethodInvoker)(() => this.ReportProgress(i, total_rows, duel)));
 
-            lblTitle.Text = StringResources.ResourceText390();
+            lblTitle.Invoke((MethodInvoker)(() => lblTitle.Text = StringResources.ResourceText390()));
         }
     }
 
