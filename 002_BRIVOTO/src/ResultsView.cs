@@ -499,7 +499,7 @@ public sealed class ResultsView : UserControl
                 {
                     // Cells 4, 5 and 6 are issue info, fix link and fix string, by their order in
                     // the column range. A null cell value throws, and the catch below ends the
-                    // export with a partly written file.
+                    // export with a partly written file and shows the error.
                     string ern = resultsGrid.Rows[index].Cells[4].Value.ToString();
                     string erd = resultsGrid.Rows[index].Cells[5].Value.ToString();
                     string erv = resultsGrid.Rows[index].Cells[6].Value.ToString();
@@ -520,6 +520,8 @@ public sealed class ResultsView : UserControl
         catch (Exception ex)
         {
             Logger.WriteErrorLog(ex.StackTrace);
+            using (var dialog = new InfoDialog(ex.Message, GetCurrentNode(), false))
+                dialog.ShowDialog();
         }
     }
     #endregion

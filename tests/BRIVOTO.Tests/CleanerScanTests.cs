@@ -158,9 +158,29 @@ public class CleanerScanTests : IDisposable {
         }
     }
 
+    // An export to a folder that takes no new files, as /proc takes none even from root, says so.
+    [Fact]
+    public void ExportThatCannotWriteItsFileShowsTheError() {
+        var form = new MainForm(new string[0]);
+        try {
+            var view = (ResultsView)Field(Field(form, "cleanerPanel"), "actionBar");
+            Assert.NotNull(DialogTests.Answer<InfoDialog>(() => Save(view, "/proc/cleaner-export.txt")));
+        } finally {
+            form.CloseApplication();
+        }
+    }
+
     // Clicks Export and answers Mono's save dialog with a new file; returns what was written.
     private static string Export(ResultsView view) {
         string target = Path.Combine(Path.GetTempPath(), "cleaner-export-" + Guid.NewGuid().ToString("N") + ".txt");
+        Save(view, target);
+        string text = File.ReadAllText(target);
+        File.Delete(target);
+        return text;
+    }
+
+    // Clicks Export and answers Mono's save dialog with the target.
+    private static void Save(ResultsView view, string target) {
         var dialog = (SaveFileDialog)Field(view, "saveFileDialog");
         var answer = new System.Windows.Forms.Timer { Interval = 200 };
         answer.Tick += (s, e) => {
@@ -175,9 +195,6 @@ public class CleanerScanTests : IDisposable {
         answer.Start();
         typeof(ResultsView).GetMethod("OnExportClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
         answer.Dispose();
-        string text = File.ReadAllText(target);
-        File.Delete(target);
-        return text;
     }
 
     private static object Field(object owner, string name) {
