@@ -433,6 +433,16 @@ public sealed class ResultsView : UserControl
             }
         }
     }
+
+    /// <summary>
+    /// A fill that failed part way keeps the rows it added; its error is shown before they are.
+    /// </summary>
+    private void OnLoadWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+    {
+        if (e.Error != null)
+            using (var dialog = new InfoDialog(e.Error.Message, GetCurrentNode(), false))
+                dialog.ShowDialog();
+    }
     #endregion
 
     /// <summary>
@@ -700,6 +710,7 @@ public sealed class ResultsView : UserControl
         // loadWorker
         // 
         loadWorker.DoWork += new DoWorkEventHandler(OnLoadWorkerDoWork);
+        loadWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnLoadWorkerCompleted);
         // 
         // closeButton
         // 
