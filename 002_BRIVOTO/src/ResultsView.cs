@@ -482,8 +482,9 @@ public sealed class ResultsView : UserControl
     {
         resultsGrid.EndEdit();
 
-        // Nothing loaded yet means nothing to release, and the panel is left visible.
-        if (dataTableRut == null) return;
+        // Nothing loaded yet means nothing to release, and the panel is left visible; so does a
+        // table that the load worker is still filling.
+        if (dataTableRut == null || loadWorker.IsBusy) return;
         Visible = false;
         dataTableRut.Clear(); // only rows in the result DT are erased, not columns, that's why results duplication could happen
         dataTableRut.Dispose();
