@@ -21,7 +21,10 @@ public class DeepCleanerTests : IDisposable
     public void Dispose()
     {
         LicenseState.aun(false);
-        Directory.Delete(dir, true);
+        if (Directory.Exists(dir))
+        {
+            Directory.Delete(dir, true);
+        }
     }
 
     private static object Field(object owner, string name)
@@ -57,11 +60,13 @@ public class DeepCleanerTests : IDisposable
         worker.RunWorkerCompleted += (sender, e) => done = true;
 
         page.StartAnalysis();
+        Assert.False(((KryptonCheckBox)Field(page, "chk_Windows")).Enabled);
         for (DateTime limit = DateTime.Now.AddMinutes(1); !done && DateTime.Now < limit; Thread.Sleep(20))
         {
             Application.DoEvents();
         }
 
+        Assert.True(((KryptonCheckBox)Field(page, "chk_Windows")).Enabled);
         var found = ((ObjectListView)Field(page, "firstListView")).Items.Cast<OLVListItem>().Select(row => ((IItem)row.RowObject).FullName);
         Assert.Equal(new[] { file }, found);
         LicenseState.aun(true);
@@ -75,5 +80,35 @@ public class DeepCleanerTests : IDisposable
         clean.Invoke(page, new object[] { null, EventArgs.Empty });
         Assert.True(File.Exists(file));
         Assert.Equal(new[] { file }, ((ObjectListView)Field(page, "secondListView")).Items.Cast<OLVListItem>().Select(row => ((IItem)row.RowObject).FullName));
+    }
+
+    // Select all ticks every option, each confirmation that a risky one asks being closed; select
+    // all then follows the options.
+    [Fact]
+    public void SelectAllTicksEveryOptionAndUnticksWhenAnOptionIs()
+    {
+        BackofficeServer server = StandIn.Start();
+        var host = new MainForm(new string[0]);
+        var page = (DeepCleaner)DialogTests.Field(host, "deepCleanerPanel");
+        var options = ((Control)Field(page, "kpl_Main")).Controls.Cast<Control>().SelectMany(group => group.Controls.OfType<KryptonCheckBox>()).ToList();
+        var selectAll = (KryptonCheckBox)Field(page, "selectAllCheckBox");
+        var answer = new System.Windows.Forms.Timer { Interval = 50 };
+        answer.Tick += (sender, e) => Application.OpenForms.OfType<ConfirmDialog>().Where(dialog => dialog.Visible).ToList().ForEach(dialog => dialog.Close());
+        try
+        {
+            answer.Start();
+            selectAll.Checked = true;
+            answer.Stop();
+            Assert.All(options, box => Assert.True(box.Checked));
+
+            options[0].Checked = false;
+            Assert.False(selectAll.Checked);
+        }
+        finally
+        {
+            answer.Dispose();
+            host.CloseApplication();
+            StandIn.Stop(server);
+        }
     }
 }
