@@ -297,9 +297,11 @@ namespace BRIVOTO
                 message = string.Format(StringTable.Get(-1082044947), StringResources.ResourceText094(), Environment.NewLine, StringResources.ResourceText218());
             }
 
-            // The dialog is kept in a field, so it replaces any earlier reference each time.
+            // The dialog is kept in a field, so it replaces any earlier reference each time; it is
+            // disposed once closed.
             infoDialog = new InfoDialog(message, GetHost(), true);
             infoDialog.ShowDialog();
+            infoDialog.Dispose();
         }
 
         /// <summary>
