@@ -8,6 +8,8 @@ namespace BRIVOTO
 
     public sealed partial class DeepCleaner : UserControl
     {
+        private ToolTip toolTip;
+
         private bool AnyOptionChecked()
         {
             foreach (Control panel in optionsPanel.Controls
@@ -294,7 +296,7 @@ namespace BRIVOTO
             var actualchecklabelwidth = (int) (labelsetup.RelativeX * size.Width);
             if (actualchecklabelwidth >= maxchecklabelwidth)
             {
-                var toolTip = new ToolTip();
+                toolTip = toolTip ?? new ToolTip();
                 toolTip.AutoPopDelay = 5000;
                 toolTip.InitialDelay = 650;
                 toolTip.ReshowDelay = 500;
@@ -348,6 +350,8 @@ namespace BRIVOTO
         {
             if (disposing && (components != null))
                 components.Dispose();
+            if (disposing && (toolTip != null))
+                toolTip.Dispose();
             base.Dispose(disposing);
         }
     }
