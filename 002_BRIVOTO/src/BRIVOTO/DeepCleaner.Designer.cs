@@ -256,6 +256,8 @@ namespace BRIVOTO
                     e.Images.CheckedPressed = Resources2.ResourceBitmap89();
                     e.CheckedChanged += OnOptionCheckedChanged;
                 }
+
+                confirmDialog.Dispose();
             }
             else
             {
