@@ -175,8 +175,8 @@ public sealed class DuplicateScanForm : Form
                         // Child
                         string childPath = files[j].ur;
                         long childLength = files[j].us;
-                        string childDTime = files[j].uu.CreationTime.ToShortDateString();
-                        string childMTime = files[j].dab().ToShortDateString();
+                        DateTime childDTime = files[j].uu.CreationTime;
+                        DateTime childMTime = files[j].dab();
 
                         rw = results.dee()[StringTable.cha(-1082051449)].Rows.Add(iD,
                                                                         iDParent,
@@ -207,15 +207,21 @@ public sealed class DuplicateScanForm : Form
             ParentFileItem duel = new ParentFileItem(row);
             progressBar.Invoke((MethodInvoker)(() => this.ReportProgress(i, total_rows, duel)));
 
-            lblTitle.Text = StringResources.ResourceText390();
+            lblTitle.Invoke((MethodInvoker)(() => lblTitle.Text = StringResources.ResourceText390()));
         }
     }
 
     /// <summary>
-    /// Runs on the UI thread after DoWork returns, including after a cancel.
+    /// Runs on the UI thread after DoWork returns, including after a cancel. A scan that failed
+    /// says so before the groups found so far are handed back.
     /// </summary>
     void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
+        if(e.Error != null)
+        {
+            using(InfoDialog dialog = new InfoDialog(e.Error.Message, (MainForm)Owner, false))
+                dialog.ShowDialog();
+        }
         SetResultData(results);
         Close();
     }

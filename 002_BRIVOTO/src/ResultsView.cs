@@ -433,6 +433,16 @@ public sealed class ResultsView : UserControl
             }
         }
     }
+
+    /// <summary>
+    /// A fill that failed part way keeps the rows it added; its error is shown before they are.
+    /// </summary>
+    private void OnLoadWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+    {
+        if (e.Error != null)
+            using (var dialog = new InfoDialog(e.Error.Message, GetCurrentNode(), false))
+                dialog.ShowDialog();
+    }
     #endregion
 
     /// <summary>
@@ -472,8 +482,9 @@ public sealed class ResultsView : UserControl
     {
         resultsGrid.EndEdit();
 
-        // Nothing loaded yet means nothing to release, and the panel is left visible.
-        if (dataTableRut == null) return;
+        // Nothing loaded yet means nothing to release, and the panel is left visible; so does a
+        // table that the load worker is still filling.
+        if (dataTableRut == null || loadWorker.IsBusy) return;
         Visible = false;
         dataTableRut.Clear(); // only rows in the result DT are erased, not columns, that's why results duplication could happen
         dataTableRut.Dispose();
@@ -499,7 +510,7 @@ public sealed class ResultsView : UserControl
                 {
                     // Cells 4, 5 and 6 are issue info, fix link and fix string, by their order in
                     // the column range. A null cell value throws, and the catch below ends the
-                    // export with a partly written file.
+                    // export with a partly written file and shows the error.
                     string ern = resultsGrid.Rows[index].Cells[4].Value.ToString();
                     string erd = resultsGrid.Rows[index].Cells[5].Value.ToString();
                     string erv = resultsGrid.Rows[index].Cells[6].Value.ToString();
@@ -520,6 +531,8 @@ public sealed class ResultsView : UserControl
         catch (Exception ex)
         {
             Logger.WriteErrorLog(ex.StackTrace);
+            using (var dialog = new InfoDialog(ex.Message, GetCurrentNode(), false))
+                dialog.ShowDialog();
         }
     }
     #endregion
@@ -698,6 +711,7 @@ public sealed class ResultsView : UserControl
         // loadWorker
         // 
         loadWorker.DoWork += new DoWorkEventHandler(OnLoadWorkerDoWork);
+        loadWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnLoadWorkerCompleted);
         // 
         // closeButton
         // 

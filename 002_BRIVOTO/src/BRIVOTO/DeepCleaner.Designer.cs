@@ -8,6 +8,8 @@ namespace BRIVOTO
 
     public sealed partial class DeepCleaner : UserControl
     {
+        private ToolTip toolTip;
+
         private bool AnyOptionChecked()
         {
             foreach (Control panel in optionsPanel.Controls
@@ -254,6 +256,8 @@ namespace BRIVOTO
                     e.Images.CheckedPressed = Resources2.ResourceBitmap89();
                     e.CheckedChanged += OnOptionCheckedChanged;
                 }
+
+                confirmDialog.Dispose();
             }
             else
             {
@@ -294,7 +298,7 @@ namespace BRIVOTO
             var actualchecklabelwidth = (int) (labelsetup.RelativeX * size.Width);
             if (actualchecklabelwidth >= maxchecklabelwidth)
             {
-                var toolTip = new ToolTip();
+                toolTip = toolTip ?? new ToolTip();
                 toolTip.AutoPopDelay = 5000;
                 toolTip.InitialDelay = 650;
                 toolTip.ReshowDelay = 500;
@@ -348,6 +352,8 @@ namespace BRIVOTO
         {
             if (disposing && (components != null))
                 components.Dispose();
+            if (disposing && (toolTip != null))
+                toolTip.Dispose();
             base.Dispose(disposing);
         }
     }
