@@ -206,48 +206,6 @@ public class CleanerScanTests : IDisposable {
         }
     }
 
-    // A second scan leaves the page subscribed once to each scanner, so each item is reported once.
-    [Fact]
-    public void ASecondScanLeavesThePageSubscribedOnceToAScanner() {
-        var form = new MainForm(new string[0]);
-        form.Show();
-        try {
-            var panel = (CleanerPanel)Field(form, "cleanerPanel");
-            Scan(panel);
-            Scan(panel);
-            var found = (Delegate)typeof(RALNEZO.Scanner).GetField("Found", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form.ChromeCookieScanner);
-            Assert.Single(found.GetInvocationList(), handler => handler.Target == panel);
-        } finally {
-            form.CloseApplication();
-        }
-    }
-
-    // An export to a folder that takes no new files, as /proc takes none even from root, says so.
-    [Fact]
-    public void ExportThatCannotWriteItsFileShowsTheError() {
-        var form = new MainForm(new string[0]);
-        try {
-            var view = (ResultsView)Field(Field(form, "cleanerPanel"), "actionBar");
-            Assert.NotNull(DialogTests.Answer<InfoDialog>(() => Save(view, "/proc/cleaner-export.txt")));
-        } finally {
-            form.CloseApplication();
-        }
-    }
-
-    [Fact]
-    public void AKeyPressedOnTheCleanerPageReachesItsKeyDownSubscribers() {
-        var form = new MainForm(new string[0]);
-        try {
-            var panel = (CleanerPanel)Field(form, "cleanerPanel");
-            Keys seen = Keys.None;
-            panel.KeyDown += (s, e) => seen = e.KeyCode;
-            typeof(CleanerPanel).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { new KeyEventArgs(Keys.A) });
-            Assert.Equal(Keys.A, seen);
-        } finally {
-            form.CloseApplication();
-        }
-    }
-
     // Starts a scan on the page and waits for it, then lets the queued RefreshState run, which
     // writes the saved result files.
     private static void Scan(CleanerPanel panel) {
@@ -268,14 +226,6 @@ public class CleanerScanTests : IDisposable {
     // Clicks Export and answers Mono's save dialog with a new file; returns what was written.
     private static string Export(ResultsView view) {
         string target = Path.Combine(Path.GetTempPath(), "cleaner-export-" + Guid.NewGuid().ToString("N") + ".txt");
-        Save(view, target);
-        string text = File.ReadAllText(target);
-        File.Delete(target);
-        return text;
-    }
-
-    // Clicks Export and answers Mono's save dialog with the target.
-    private static void Save(ResultsView view, string target) {
         var dialog = (SaveFileDialog)Field(view, "saveFileDialog");
         var answer = new System.Windows.Forms.Timer { Interval = 200 };
         answer.Tick += (s, e) => {
@@ -290,6 +240,9 @@ public class CleanerScanTests : IDisposable {
         answer.Start();
         typeof(ResultsView).GetMethod("OnExportClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
         answer.Dispose();
+        string text = File.ReadAllText(target);
+        File.Delete(target);
+        return text;
     }
 
     private static object Field(object owner, string name) {

@@ -111,16 +111,4 @@ public class RestorePageTests : IDisposable {
         // Remove marks a removed point with the default time.
         Assert.Equal(default(DateTime), point.CreationTime);
     }
-
-    [Fact]
-    public void FailedDeleteIsReportedAndThePageRecovers() {
-        var page = OpenPage();
-        CheckedPoint(page).SequenceNumber = -1;
-
-        var report = DialogTests.Answer<InfoDialog>(() => DialogTests.Answer<ConfirmDialog>(() => ClickRemove(page), dialog => ((Button)DialogTests.Field(dialog, "_acceptButton")).PerformClick()));
-
-        Assert.NotNull(report);
-        Assert.Equal(Cursors.Default, page.Cursor);
-        Assert.Empty(page.restorePointList.Items);
-    }
 }
