@@ -31,6 +31,7 @@ namespace RALNEZO
         public SitePrefItem(string dbPath, string commandText, string deleteCommandText)
         {
             DatabasePath = dbPath;
+            FullName = dbPath;
             DeleteCommand = deleteCommandText;
 
             // Reading a copy leaves the original file untouched and works while another process
