@@ -21,8 +21,4 @@ internal static class StringTable {
         }
         return text;
     }
-
-    public static string cha(int id) {
-        return Get(id);
-    }
 }

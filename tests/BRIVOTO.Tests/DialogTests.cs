@@ -117,7 +117,7 @@ public class DialogTests : IDisposable {
             var accepted = new RunWorkerCompletedEventArgs(Tuple.Create(default(KeyStatusEnum), 0L), null, false);
             Answer<ActivationDialog>(() => Call(dialog, "OnKeyCheckCompleted", null, accepted));
             Assert.True(LicenseState.IsRegistered());
-            Assert.Equal(string.Format(StringTable.cha(-1082063037), Parts), Mutual.RegisteredKey);
+            Assert.Equal(string.Format(StringTable.Get(-1082063037), Parts), Mutual.RegisteredKey);
             Assert.True(dialog.IsDisposed);
         } finally {
             listener.Close();

@@ -27,7 +27,7 @@ public class MainWindowJobsTests : IDisposable {
         var form = new MainForm(new string[0]);
         form.Show();
         // What the switch sets in the target copy: the event named after the target's process id.
-        var signal = new EventWaitHandle(false, EventResetMode.ManualReset, StringTable.cha(-1082044630) + Process.GetCurrentProcess().Id);
+        var signal = new EventWaitHandle(false, EventResetMode.ManualReset, StringTable.Get(-1082044630) + Process.GetCurrentProcess().Id);
         try {
             signal.Set();
             for (var until = DateTime.Now.AddSeconds(30); !form.IsDisposed && DateTime.Now < until; Thread.Sleep(20)) {
@@ -62,7 +62,7 @@ public class MainWindowJobsTests : IDisposable {
         var ui = new Thread(() => {
             Application.Idle += onIdle;
             try {
-                typeof(MainForm).Assembly.GetType("Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { StringTable.cha(-1082062181) + "+0", StringTable.cha(-1082062181) + "+1+1", StringTable.cha(-1082062181) + "+1" } });
+                typeof(MainForm).Assembly.GetType("Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { StringTable.Get(-1082062181) + "+0", StringTable.Get(-1082062181) + "+1+1", StringTable.Get(-1082062181) + "+1" } });
             } catch (Exception ex) {
                 error = ex;
             }

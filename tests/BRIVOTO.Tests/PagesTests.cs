@@ -78,7 +78,7 @@ public class PagesTests
     public void AnIgnoreEntryAddedThroughTheDialogIsListedHonouredAndNotTakenTwice()
     {
         var page = new CleanupPanel(SideLabels());
-        string entry = string.Format(StringTable.cha(-1082043946), StringTable.cha(-1082036914), TestKey);
+        string entry = string.Format(StringTable.Get(-1082043946), StringTable.Get(-1082036914), TestKey);
         LicenseState.dbu(LicenseState.dbu().Where(item => item != entry).ToList());
         page.ReloadView();
 

@@ -21,7 +21,7 @@ public sealed class CurrentUserRunScanner : AppState
     [SpecialName]
     public override string GetDescription()
     {
-        string text = StringTable.cha(-1082044130);
+        string text = StringTable.Get(-1082044130);
         return text;
     }
 
@@ -31,24 +31,24 @@ public sealed class CurrentUserRunScanner : AppState
         {
             // The root key is disposed by the using block; subkeys opened during recursion are
             // closed once checked.
-            using (RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StringTable.cha(-1082044109)))
+            using (RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StringTable.Get(-1082044109)))
             {
                 if (registryKey != null)
                 {
                     // The progress message is shown only when the root key exists.
-                    jh().LogLine(StringTable.cha(-1082044212));
+                    jh().LogLine(StringTable.Get(-1082044212));
                     ScanSubKeys(registryKey);
                 }
             }
         }
         catch (System.Security.SecurityException ex)
         {
-            Logger.WriteErrorLog(string.Format(StringTable.cha(-1082044172), ex.Message), 0);
+            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082044172), ex.Message), 0);
             Console.WriteLine(ex.Message);
         }
         catch (Exception ex2)
         {
-            Logger.WriteErrorLog(string.Format(StringTable.cha(-1082044172), ex2.Message), 0);
+            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082044172), ex2.Message), 0);
             Console.WriteLine(ex2.Message);
         }
     }
@@ -69,7 +69,7 @@ public sealed class CurrentUserRunScanner : AppState
                 {
                     // CompareTo is culture-sensitive and case-sensitive, so a name differing only
                     // in case falls to the recursive branch.
-                    if (text.CompareTo(StringTable.cha(-1082044283)) == 0 || text.CompareTo(StringTable.cha(-1082044268)) == 0)
+                    if (text.CompareTo(StringTable.Get(-1082044283)) == 0 || text.CompareTo(StringTable.Get(-1082044268)) == 0)
                     {
                         RegistryKey registryKey = key.OpenSubKey(text);
                         if (registryKey != null)
@@ -90,7 +90,7 @@ public sealed class CurrentUserRunScanner : AppState
                             {
                                 // The listener result is ignored; the reported path comes from the
                                 // string table, not from the value read.
-                                invalidKey(StringResources.ResourceText036(), registryKey.Name, StringTable.cha(-1082044252), BrowserKind.System);
+                                invalidKey(StringResources.ResourceText036(), registryKey.Name, StringTable.Get(-1082044252), BrowserKind.System);
                             }
                             registryKey.Close();
                         }
@@ -110,14 +110,14 @@ public sealed class CurrentUserRunScanner : AppState
                 }
                 catch (Exception ex)
                 {
-                    Logger.WriteErrorLog(string.Format(StringTable.cha(-1082044172), ex.Message), 0);
+                    Logger.WriteErrorLog(string.Format(StringTable.Get(-1082044172), ex.Message), 0);
                     Console.WriteLine(ex.Message);
                 }
             }
         }
         catch (Exception ex2)
         {
-            Logger.WriteErrorLog(string.Format(StringTable.cha(-1082044172), ex2.Message), 0);
+            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082044172), ex2.Message), 0);
             Console.WriteLine(ex2.Message);
         }
     }

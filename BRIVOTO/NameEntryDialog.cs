@@ -47,11 +47,11 @@ public sealed class NameEntryDialog : KryptonForm
         okButton.Text = StringResources.ResourceText273();
         Text = StringResources.ResourceText270();
         // The culture string is compared by exact, case-sensitive equality.
-        var isMatchingCulture = Setup.Mutual.MyCultureInfo() == StringTable.cha(-1082058244);
+        var isMatchingCulture = Setup.Mutual.MyCultureInfo() == StringTable.Get(-1082058244);
         if (isMatchingCulture)
         {
             hintLabel.Text = string.Format(Setup.LabelSetup.CompanyNameNoSpace
-                ) + StringTable.cha(-1082058363);
+                ) + StringTable.Get(-1082058363);
         }
         else
         {
@@ -64,7 +64,7 @@ public sealed class NameEntryDialog : KryptonForm
     {
         // Type and name are joined through one format string, so the duplicate check compares the
         // full combined entry.
-        var entryText = string.Format(StringTable.cha(-1082043946), typeComboBox.Text,
+        var entryText = string.Format(StringTable.Get(-1082043946), typeComboBox.Text,
             nameTextBox.Text);
         var exists = ContainsItem(entryText);
         // On a duplicate, DialogResult is left unset, so the dialog stays open for editing.
@@ -122,7 +122,7 @@ public sealed class NameEntryDialog : KryptonForm
         ((ISupportInitialize) (typeComboBox)).BeginInit();
         SuspendLayout();
         typeLabel.Location = new Point(12, 25);
-        typeLabel.Name = StringTable.cha(-1082058328);
+        typeLabel.Name = StringTable.Get(-1082058328);
         typeLabel.Size = new Size(88, 20);
         typeLabel.StateCommon.ShortText.Color1 = Color.Black;
         typeLabel.TabIndex = 0;
@@ -130,56 +130,56 @@ public sealed class NameEntryDialog : KryptonForm
         typeComboBox.DropDownWidth = 340;
         typeComboBox.Items.AddRange(new object[]
         {
-            StringTable.cha(-1082036914),
-            StringTable.cha(-1082036810),
-            StringTable.cha(-1082058308),
-            StringTable.cha(-1082058412)
+            StringTable.Get(-1082036914),
+            StringTable.Get(-1082036810),
+            StringTable.Get(-1082058308),
+            StringTable.Get(-1082058412)
         });
         typeComboBox.Location = new Point(12, 51);
-        typeComboBox.Name = StringTable.cha(-1082058395);
+        typeComboBox.Name = StringTable.Get(-1082058395);
         typeComboBox.PaletteMode = PaletteMode.ProfessionalSystem;
         typeComboBox.Size = new Size(340, 21);
         typeComboBox.StateCommon.Item.Content.ShortText.Color1 = Color.Black;
         typeComboBox.TabIndex = 1;
-        typeComboBox.Text = StringTable.cha(-1082058380);
+        typeComboBox.Text = StringTable.Get(-1082058380);
         nameLabel.Location = new Point(12, 85);
-        nameLabel.Name = StringTable.cha(-1082053787);
+        nameLabel.Name = StringTable.Get(-1082053787);
         nameLabel.Size = new Size(118, 20);
         nameLabel.StateCommon.ShortText.Color1 = Color.Black;
         nameLabel.TabIndex = 2;
         nameLabel.Values.Text = StringResources.ResourceText275();
         nameTextBox.Location = new Point(12, 111);
-        nameTextBox.Name = StringTable.cha(-1082058481);
+        nameTextBox.Name = StringTable.Get(-1082058481);
         nameTextBox.PaletteMode = PaletteMode.ProfessionalSystem;
         nameTextBox.Size = new Size(340, 20);
         nameTextBox.StateCommon.Content.Color1 = Color.Black;
         nameTextBox.TabIndex = 3;
         hintLabel.Location = new Point(12, 137);
-        hintLabel.Name = StringTable.cha(-1082058469);
+        hintLabel.Name = StringTable.Get(-1082058469);
         hintLabel.Size = new Size(133, 20);
         hintLabel.StateCommon.ShortText.Color1 = Color.Black;
         hintLabel.TabIndex = 4;
         hintLabel.Values.Text = StringResources.ResourceText272();
         cancelButton.DialogResult = DialogResult.Cancel;
         cancelButton.Location = new Point(246, 178);
-        cancelButton.Name = StringTable.cha(-1082053767);
+        cancelButton.Name = StringTable.Get(-1082053767);
         cancelButton.PaletteMode = PaletteMode.ProfessionalSystem;
         cancelButton.Size = new Size(106, 35);
         cancelButton.StateCommon.Back.ImageStyle =
             PaletteImageStyle.TileFlipXY;
         cancelButton.StateCommon.Content.ShortText.Color1 = Color.Black;
         cancelButton.TabIndex = 65;
-        cancelButton.Values.Text = StringTable.cha(-1082058453);
+        cancelButton.Values.Text = StringTable.Get(-1082058453);
         cancelButton.Click += OnCancelClick;
         okButton.Location = new Point(134, 178);
-        okButton.Name = StringTable.cha(-1082058444);
+        okButton.Name = StringTable.Get(-1082058444);
         okButton.PaletteMode = PaletteMode.ProfessionalSystem;
         okButton.Size = new Size(106, 35);
         okButton.StateCommon.Back.ImageStyle =
             PaletteImageStyle.TileFlipXY;
         okButton.StateCommon.Content.ShortText.Color1 = Color.Black;
         okButton.TabIndex = 66;
-        okButton.Values.Text = StringTable.cha(-1082058557);
+        okButton.Values.Text = StringTable.Get(-1082058557);
         okButton.Click += OnOkClick;
         AutoScaleDimensions = new SizeF(6F, 13F);
         AutoScaleMode = AutoScaleMode.Font;
@@ -193,14 +193,14 @@ public sealed class NameEntryDialog : KryptonForm
         Controls.Add(typeComboBox);
         Controls.Add(typeLabel);
         FormBorderStyle = FormBorderStyle.FixedToolWindow;
-        Name = StringTable.cha(-1082058552);
+        Name = StringTable.Get(-1082058552);
         PaletteMode = PaletteMode.ProfessionalSystem;
         ShowInTaskbar = false;
         StartPosition = FormStartPosition.CenterParent;
         StateCommon.Border.DrawBorders = PaletteDrawBorders.All;
         StateCommon.Border.Rounding = 0;
         StateCommon.Header.Content.ShortText.Color1 = Color.Black;
-        Text = StringTable.cha(-1082058536);
+        Text = StringTable.Get(-1082058536);
         ((ISupportInitialize) (typeComboBox)).EndInit();
         ResumeLayout(false);
         PerformLayout();

@@ -63,7 +63,7 @@ namespace RALNEZO
             {
                 // Arguments go in the order user name, then site address, and the format slots
                 // must match that order.
-                return string.Format(u.dy(-963472755), this.Identity, this.Url);
+                return string.Format(StringTable.Get(-963472755), this.Identity, this.Url);
             }
         }
 

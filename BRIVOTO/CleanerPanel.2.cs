@@ -21,48 +21,48 @@ public sealed partial class CleanerPanel : UserControl {
         cookieCount = 0;
         // Summary table holding a single row: a timestamp, one count column per category, then one
         // "retained" column and one "limit" column per category.
-        var dataTable4 = new DataTable(StringTable.cha(-1082053931));
-        dataTable4.Columns.Add(StringTable.cha(-1082053910), typeof(DateTime));
-        dataTable4.Columns.Add(StringTable.cha(-1082053898), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082054015), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082053994), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082053974), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082053959), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082054068), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082054051), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082054030), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082054137), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082054119), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046064), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046042), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046022), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046131), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046105), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046087), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046195), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046175), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046151), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046250), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046226), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046212), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046320), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046293), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046275), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046377), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046357), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046337), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046441), typeof(int));
-        dataTable4.Columns.Add(StringTable.cha(-1082046420), typeof(int));
+        var dataTable4 = new DataTable(StringTable.Get(-1082053931));
+        dataTable4.Columns.Add(StringTable.Get(-1082053910), typeof(DateTime));
+        dataTable4.Columns.Add(StringTable.Get(-1082053898), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082054015), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082053994), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082053974), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082053959), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082054068), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082054051), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082054030), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082054137), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082054119), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046064), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046042), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046022), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046131), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046105), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046087), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046195), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046175), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046151), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046250), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046226), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046212), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046320), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046293), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046275), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046377), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046357), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046337), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046441), typeof(int));
+        dataTable4.Columns.Add(StringTable.Get(-1082046420), typeof(int));
         var dataRow = dataTable4.NewRow();
-        dataRow[StringTable.cha(-1082053910)] = DateTime.Now;
+        dataRow[StringTable.Get(-1082053910)] = DateTime.Now;
         var num = 0;
         var num2 = 0;
         // When a scanner is null, its category counts as 0 and the call is skipped. num and num2
         // then stay 0 and are still written and stored.
         recycleCount += recycleBinScanner == null ? 0 : ComputeCleanableCount(recycleBinScanner.Count, out num, out num2, ScanKind.RecycleBin);
-        dataRow[StringTable.cha(-1082053898)] = recycleCount;
-        dataRow[StringTable.cha(-1082046064)] = num;
-        dataRow[StringTable.cha(-1082046226)] = num2;
+        dataRow[StringTable.Get(-1082053898)] = recycleCount;
+        dataRow[StringTable.Get(-1082046064)] = num;
+        dataRow[StringTable.Get(-1082046226)] = num2;
         // Storing retained and limit through MainForm is what lets the next scan's
         // ComputeCleanableCount compare new counts against this scan's baseline. The order
         // matters: compute first, then store.
@@ -72,54 +72,54 @@ public sealed partial class CleanerPanel : UserControl {
         var num4 = 0;
         var num5 = sysTempScanner == null ? 0 : ComputeCleanableCount(sysTempScanner.Count, out num3, out num4, ScanKind.IEWindowsTemp);
         tempCount += num5;
-        dataRow[StringTable.cha(-1082054015)] = num5;
-        dataRow[StringTable.cha(-1082046042)] = num3;
-        dataRow[StringTable.cha(-1082046212)] = num4;
+        dataRow[StringTable.Get(-1082054015)] = num5;
+        dataRow[StringTable.Get(-1082046042)] = num3;
+        dataRow[StringTable.Get(-1082046212)] = num4;
         MainForm.SetItemCount02(num3);
         MainForm.SetItemCount12(num4);
         var num6 = 0;
         var num7 = 0;
         var num8 = ieTempFileScanner == null ? 0 : ComputeCleanableCount(ieTempFileScanner.Count, out num6, out num7, ScanKind.WindowsTemp);
         tempCount += num8;
-        dataRow[StringTable.cha(-1082053994)] = num8;
-        dataRow[StringTable.cha(-1082046022)] = num6;
-        dataRow[StringTable.cha(-1082046320)] = num7;
+        dataRow[StringTable.Get(-1082053994)] = num8;
+        dataRow[StringTable.Get(-1082046022)] = num6;
+        dataRow[StringTable.Get(-1082046320)] = num7;
         MainForm.SetItemCount03(num6);
         MainForm.SetItemCount13(num7);
         var num9 = 0;
         var num10 = 0;
         var num11 = sysLogScanner == null ? 0 : ComputeCleanableCount(sysLogScanner.Count, out num9, out num10, ScanKind.WindowsLogFile);
         systemCount += num11;
-        dataRow[StringTable.cha(-1082053974)] = num11;
-        dataRow[StringTable.cha(-1082046131)] = num9;
-        dataRow[StringTable.cha(-1082046293)] = num10;
+        dataRow[StringTable.Get(-1082053974)] = num11;
+        dataRow[StringTable.Get(-1082046131)] = num9;
+        dataRow[StringTable.Get(-1082046293)] = num10;
         MainForm.SetItemCount04(num9);
         MainForm.SetItemCount14(num10);
         var num12 = 0;
         var num13 = 0;
         var num14 = memoryDumpScanner == null ? 0 : ComputeCleanableCount(memoryDumpScanner.Count, out num12, out num13, ScanKind.MemoryDumpFile);
         systemCount += num14;
-        dataRow[StringTable.cha(-1082053959)] = num14;
-        dataRow[StringTable.cha(-1082046105)] = num12;
-        dataRow[StringTable.cha(-1082046275)] = num13;
+        dataRow[StringTable.Get(-1082053959)] = num14;
+        dataRow[StringTable.Get(-1082046105)] = num12;
+        dataRow[StringTable.Get(-1082046275)] = num13;
         MainForm.SetItemCount05(num12);
         MainForm.SetItemCount15(num13);
         var num15 = 0;
         var num16 = 0;
         var num17 = thumbCacheScanner == null ? 0 : ComputeCleanableCount(thumbCacheScanner.Count, out num15, out num16, ScanKind.ThumbCache);
         systemCount += num17;
-        dataRow[StringTable.cha(-1082054068)] = num17;
-        dataRow[StringTable.cha(-1082046087)] = num15;
-        dataRow[StringTable.cha(-1082046377)] = num16;
+        dataRow[StringTable.Get(-1082054068)] = num17;
+        dataRow[StringTable.Get(-1082046087)] = num15;
+        dataRow[StringTable.Get(-1082046377)] = num16;
         MainForm.SetItemCount06(num15);
         MainForm.SetItemCount16(num16);
         var num18 = 0;
         var num19 = 0;
         var num20 = searchIndexScanner == null ? 0 : ComputeCleanableCount(searchIndexScanner.Count, out num18, out num19, ScanKind.WindowsSearch);
         systemCount += num20;
-        dataRow[StringTable.cha(-1082054051)] = num20;
-        dataRow[StringTable.cha(-1082046195)] = num18;
-        dataRow[StringTable.cha(-1082046357)] = num19;
+        dataRow[StringTable.Get(-1082054051)] = num20;
+        dataRow[StringTable.Get(-1082046195)] = num18;
+        dataRow[StringTable.Get(-1082046357)] = num19;
         MainForm.SetItemCount07(num18);
         MainForm.SetItemCount17(num19);
         var num21 = 0;
@@ -128,48 +128,48 @@ public sealed partial class CleanerPanel : UserControl {
         // in every licence state.
         var num23 = chromeCookieScanner == null ? 0 : chromeCookieScanner.Count;
         cookieCount += num23;
-        dataRow[StringTable.cha(-1082054030)] = num23;
+        dataRow[StringTable.Get(-1082054030)] = num23;
         // Cookie retained and limit are always 0 here, so every export resets their stored
         // thresholds to zero.
-        dataRow[StringTable.cha(-1082046175)] = num21;
-        dataRow[StringTable.cha(-1082046337)] = num22;
+        dataRow[StringTable.Get(-1082046175)] = num21;
+        dataRow[StringTable.Get(-1082046337)] = num22;
         MainForm.SetItemCount08(num21);
         MainForm.SetItemCount20(num22);
         var num24 = 0;
         var num25 = 0;
         var num26 = firefoxCookieScanner == null ? 0 : firefoxCookieScanner.Count;
         cookieCount += num26;
-        dataRow[StringTable.cha(-1082054137)] = num26;
-        dataRow[StringTable.cha(-1082046151)] = num24;
-        dataRow[StringTable.cha(-1082046441)] = num25;
+        dataRow[StringTable.Get(-1082054137)] = num26;
+        dataRow[StringTable.Get(-1082046151)] = num24;
+        dataRow[StringTable.Get(-1082046441)] = num25;
         MainForm.SetItemCount09(num24);
         MainForm.SetItemCount21(num25);
         var num27 = 0;
         var num28 = 0;
         var num29 = edgeCookieScanner == null ? 0 : edgeCookieScanner.Count;
         cookieCount += num29;
-        dataRow[StringTable.cha(-1082054119)] = num29;
-        dataRow[StringTable.cha(-1082046250)] = num27;
-        dataRow[StringTable.cha(-1082046420)] = num28;
+        dataRow[StringTable.Get(-1082054119)] = num29;
+        dataRow[StringTable.Get(-1082046250)] = num27;
+        dataRow[StringTable.Get(-1082046420)] = num28;
         MainForm.SetItemCount10(num27);
         MainForm.SetItemCount22(num28);
         // The row must be added before encryption or the file would hold only the schema.
         dataTable4.Rows.Add(dataRow);
         Mutual.EncryptFile(dataTable4, Mutual.XmlFileErrorsPath);
-        dataTable4 = new DataTable(StringTable.cha(-1082054094));
-        dataTable4.Columns.Add(StringTable.cha(-1082045481));
-        dataTable4.Columns.Add(StringTable.cha(-1082045500));
-        dataTable4.Columns.Add(StringTable.cha(-1082053177), typeof(long));
+        dataTable4 = new DataTable(StringTable.Get(-1082054094));
+        dataTable4.Columns.Add(StringTable.Get(-1082045481));
+        dataTable4.Columns.Add(StringTable.Get(-1082045500));
+        dataTable4.Columns.Add(StringTable.Get(-1082053177), typeof(long));
         // Each item is added on its own inside a try, so one failing item is logged to the console
         // and skipped without stopping the export.
         if (recycleBinScanner != null) {
             foreach (FileItem fileItem in recycleBinScanner.Items) {
                 try {
                     dataRow = dataTable4.NewRow();
-                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045471);
-                    dataRow[StringTable.cha(-1082045500)] = fileItem.Description;
+                    dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045471);
+                    dataRow[StringTable.Get(-1082045500)] = fileItem.Description;
                     // Every row found is written, not the licence-reduced count shown to the user.
-                    dataRow[StringTable.cha(-1082053177)] = Convert.ToInt64((long)fileItem.Size);
+                    dataRow[StringTable.Get(-1082053177)] = Convert.ToInt64((long)fileItem.Size);
                     dataTable4.Rows.Add(dataRow);
                 } catch (Exception ex) {
                     Console.WriteLine(ex.Message);
@@ -180,9 +180,9 @@ public sealed partial class CleanerPanel : UserControl {
             foreach (IItem item in sysTempScanner.Items) {
                 try {
                     dataRow = dataTable4.NewRow();
-                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045453);
-                    dataRow[StringTable.cha(-1082045500)] = item.Description;
-                    dataRow[StringTable.cha(-1082053177)] = item.Size.SizeInBytes;
+                    dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045453);
+                    dataRow[StringTable.Get(-1082045500)] = item.Description;
+                    dataRow[StringTable.Get(-1082053177)] = item.Size.SizeInBytes;
                     dataTable4.Rows.Add(dataRow);
                 } catch (Exception ex2) {
                     Console.WriteLine(ex2.Message);
@@ -193,9 +193,9 @@ public sealed partial class CleanerPanel : UserControl {
             foreach (IItem item2 in ieTempFileScanner.Items) {
                 try {
                     dataRow = dataTable4.NewRow();
-                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045565);
-                    dataRow[StringTable.cha(-1082045500)] = item2.Description;
-                    dataRow[StringTable.cha(-1082053177)] = item2.Size.SizeInBytes;
+                    dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045565);
+                    dataRow[StringTable.Get(-1082045500)] = item2.Description;
+                    dataRow[StringTable.Get(-1082053177)] = item2.Size.SizeInBytes;
                     dataTable4.Rows.Add(dataRow);
                 } catch (Exception ex3) {
                     Console.WriteLine(ex3.Message);
@@ -206,9 +206,9 @@ public sealed partial class CleanerPanel : UserControl {
             foreach (IItem item3 in sysLogScanner.Items) {
                 try {
                     dataRow = dataTable4.NewRow();
-                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045546);
-                    dataRow[StringTable.cha(-1082045500)] = item3.Description;
-                    dataRow[StringTable.cha(-1082053177)] = item3.Size.SizeInBytes;
+                    dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045546);
+                    dataRow[StringTable.Get(-1082045500)] = item3.Description;
+                    dataRow[StringTable.Get(-1082053177)] = item3.Size.SizeInBytes;
                     dataTable4.Rows.Add(dataRow);
                 } catch (Exception ex4) {
                     Console.WriteLine(ex4.Message);
@@ -219,9 +219,9 @@ public sealed partial class CleanerPanel : UserControl {
             foreach (IItem item4 in memoryDumpScanner.Items) {
                 try {
                     dataRow = dataTable4.NewRow();
-                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045532);
-                    dataRow[StringTable.cha(-1082045500)] = item4.Description;
-                    dataRow[StringTable.cha(-1082053177)] = item4.Size.SizeInBytes;
+                    dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045532);
+                    dataRow[StringTable.Get(-1082045500)] = item4.Description;
+                    dataRow[StringTable.Get(-1082053177)] = item4.Size.SizeInBytes;
                     dataTable4.Rows.Add(dataRow);
                 } catch (Exception ex5) {
                     Console.WriteLine(ex5.Message);
@@ -232,9 +232,9 @@ public sealed partial class CleanerPanel : UserControl {
             foreach (IItem item5 in thumbCacheScanner.Items) {
                 try {
                     dataRow = dataTable4.NewRow();
-                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045510);
-                    dataRow[StringTable.cha(-1082045500)] = item5.Description;
-                    dataRow[StringTable.cha(-1082053177)] = item5.Size.SizeInBytes;
+                    dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045510);
+                    dataRow[StringTable.Get(-1082045500)] = item5.Description;
+                    dataRow[StringTable.Get(-1082053177)] = item5.Size.SizeInBytes;
                     dataTable4.Rows.Add(dataRow);
                 } catch (Exception ex6) {
                     Console.WriteLine(ex6.Message);
@@ -245,9 +245,9 @@ public sealed partial class CleanerPanel : UserControl {
             foreach (IItem item6 in searchIndexScanner.Items) {
                 try {
                     dataRow = dataTable4.NewRow();
-                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045622);
-                    dataRow[StringTable.cha(-1082045500)] = item6.Description;
-                    dataRow[StringTable.cha(-1082053177)] = item6.Size.SizeInBytes;
+                    dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045622);
+                    dataRow[StringTable.Get(-1082045500)] = item6.Description;
+                    dataRow[StringTable.Get(-1082053177)] = item6.Size.SizeInBytes;
                     dataTable4.Rows.Add(dataRow);
                 } catch (Exception ex7) {
                     Console.WriteLine(ex7.Message);
@@ -257,22 +257,22 @@ public sealed partial class CleanerPanel : UserControl {
         // Written even when every scanner is null, so the file is replaced by an empty table
         // rather than left from a previous scan.
         Mutual.EncryptFile(dataTable4, Mutual.XmlFileErrorsDataPath);
-        dataTable4 = new DataTable(StringTable.cha(-1082053162));
-        dataTable4.Columns.Add(StringTable.cha(-1082045481));
-        dataTable4.Columns.Add(StringTable.cha(-1082045586));
-        dataTable4.Columns.Add(StringTable.cha(-1082045575));
-        dataTable4.Columns.Add(StringTable.cha(-1082045682));
-        dataTable4.Columns.Add(StringTable.cha(-1082045665));
+        dataTable4 = new DataTable(StringTable.Get(-1082053162));
+        dataTable4.Columns.Add(StringTable.Get(-1082045481));
+        dataTable4.Columns.Add(StringTable.Get(-1082045586));
+        dataTable4.Columns.Add(StringTable.Get(-1082045575));
+        dataTable4.Columns.Add(StringTable.Get(-1082045682));
+        dataTable4.Columns.Add(StringTable.Get(-1082045665));
         // Cookie rows keep the id, host, name and database path of each cookie instead of a size.
         if (chromeCookieScanner != null) {
             foreach (IItem item7 in chromeCookieScanner.Items) {
                 try {
                     dataRow = dataTable4.NewRow();
-                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045606);
-                    dataRow[StringTable.cha(-1082045586)] = item7.CookieId;
-                    dataRow[StringTable.cha(-1082045575)] = item7.CookieHost;
-                    dataRow[StringTable.cha(-1082045682)] = item7.CookieName;
-                    dataRow[StringTable.cha(-1082045665)] = item7.CookieDatabasePath;
+                    dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045606);
+                    dataRow[StringTable.Get(-1082045586)] = item7.CookieId;
+                    dataRow[StringTable.Get(-1082045575)] = item7.CookieHost;
+                    dataRow[StringTable.Get(-1082045682)] = item7.CookieName;
+                    dataRow[StringTable.Get(-1082045665)] = item7.CookieDatabasePath;
                     dataTable4.Rows.Add(dataRow);
                 } catch (Exception ex8) {
                     Console.WriteLine(ex8.Message);
@@ -283,11 +283,11 @@ public sealed partial class CleanerPanel : UserControl {
             foreach (IItem item8 in firefoxCookieScanner.Items) {
                 try {
                     dataRow = dataTable4.NewRow();
-                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045644);
-                    dataRow[StringTable.cha(-1082045586)] = item8.CookieId;
-                    dataRow[StringTable.cha(-1082045575)] = item8.CookieHost;
-                    dataRow[StringTable.cha(-1082045682)] = item8.CookieName;
-                    dataRow[StringTable.cha(-1082045665)] = item8.CookieDatabasePath;
+                    dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045644);
+                    dataRow[StringTable.Get(-1082045586)] = item8.CookieId;
+                    dataRow[StringTable.Get(-1082045575)] = item8.CookieHost;
+                    dataRow[StringTable.Get(-1082045682)] = item8.CookieName;
+                    dataRow[StringTable.Get(-1082045665)] = item8.CookieDatabasePath;
                     dataTable4.Rows.Add(dataRow);
                 } catch (Exception ex9) {
                     Console.WriteLine(ex9.Message);
@@ -299,11 +299,11 @@ public sealed partial class CleanerPanel : UserControl {
             foreach (IItem item9 in edgeCookieScanner.Items) {
                 try {
                     dataRow = dataTable4.NewRow();
-                    dataRow[StringTable.cha(-1082045481)] = StringTable.cha(-1082045751);
-                    dataRow[StringTable.cha(-1082045586)] = item9.CookieId;
-                    dataRow[StringTable.cha(-1082045575)] = item9.CookieHost;
-                    dataRow[StringTable.cha(-1082045682)] = item9.CookieName;
-                    dataRow[StringTable.cha(-1082045665)] = item9.CookieDatabasePath;
+                    dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045751);
+                    dataRow[StringTable.Get(-1082045586)] = item9.CookieId;
+                    dataRow[StringTable.Get(-1082045575)] = item9.CookieHost;
+                    dataRow[StringTable.Get(-1082045682)] = item9.CookieName;
+                    dataRow[StringTable.Get(-1082045665)] = item9.CookieDatabasePath;
                     dataTable4.Rows.Add(dataRow);
                 } catch (Exception ex10) {
                     Console.WriteLine(ex10.Message);
@@ -326,22 +326,22 @@ public sealed partial class CleanerPanel : UserControl {
             return;
         }
 
-        var dataTable = new DataTable(StringTable.cha(-1082053141));
-        dataTable.Columns.Add(StringTable.cha(-1082053910), typeof(DateTime));
-        dataTable.Columns.Add(StringTable.cha(-1082053125), typeof(int));
-        dataTable.Columns.Add(StringTable.cha(-1082045972), typeof(int));
-        dataTable.Columns.Add(StringTable.cha(-1082046078), typeof(int));
+        var dataTable = new DataTable(StringTable.Get(-1082053141));
+        dataTable.Columns.Add(StringTable.Get(-1082053910), typeof(DateTime));
+        dataTable.Columns.Add(StringTable.Get(-1082053125), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082045972), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046078), typeof(int));
 
         var dataRow = dataTable.NewRow();
-        dataRow[StringTable.cha(-1082053910)] = DateTime.Now;
+        dataRow[StringTable.Get(-1082053910)] = DateTime.Now;
 
         int num = 0, num2 = 0;
         // RegistryErrorCount goes through the same licence rule as file categories. Its retained
         // and limit values are stored in counters 18 and 19 for the next scan.
         registryCount = ComputeCleanableCount(RegistryErrorCount, out num, out num2, ScanKind.Registry);
-        dataRow[StringTable.cha(-1082053125)] = registryCount;
-        dataRow[StringTable.cha(-1082045972)] = num;
-        dataRow[StringTable.cha(-1082046078)] = num2;
+        dataRow[StringTable.Get(-1082053125)] = registryCount;
+        dataRow[StringTable.Get(-1082045972)] = num;
+        dataRow[StringTable.Get(-1082046078)] = num2;
 
         MainForm.SetItemCount18(num);
         MainForm.SetItemCount19(num2);
@@ -349,12 +349,12 @@ public sealed partial class CleanerPanel : UserControl {
         dataTable.Rows.Add(dataRow);
         Mutual.EncryptFile(dataTable, Mutual.XmlRegistryErrorsPath);
 
-        dataTable = new DataTable(StringTable.cha(-1082053243));
-        dataTable.Columns.Add(StringTable.cha(-1082045918));
-        dataTable.Columns.Add(StringTable.cha(-1082045908));
-        dataTable.Columns.Add(StringTable.cha(-1082045890));
-        dataTable.Columns.Add(StringTable.cha(-1082044984));
-        dataTable.Columns.Add(StringTable.cha(-1082044971));
+        dataTable = new DataTable(StringTable.Get(-1082053243));
+        dataTable.Columns.Add(StringTable.Get(-1082045918));
+        dataTable.Columns.Add(StringTable.Get(-1082045908));
+        dataTable.Columns.Add(StringTable.Get(-1082045890));
+        dataTable.Columns.Add(StringTable.Get(-1082044984));
+        dataTable.Columns.Add(StringTable.Get(-1082044971));
 
         // Only the first registryCount child nodes are exported, walking sections in tree order.
         // For example, with registryCount 3 and sections holding 2 and 5 entries, both entries of
@@ -373,11 +373,11 @@ public sealed partial class CleanerPanel : UserControl {
                 }
 
                 dataRow = dataTable.NewRow();
-                dataRow[StringTable.cha(-1082045918)] = brka3.SectionName;
-                dataRow[StringTable.cha(-1082045908)] = brka4.Problem;
-                dataRow[StringTable.cha(-1082045890)] = brka4.baseRegKey;
-                dataRow[StringTable.cha(-1082044984)] = brka4.subRegKey;
-                dataRow[StringTable.cha(-1082044971)] = brka4.ValueName;
+                dataRow[StringTable.Get(-1082045918)] = brka3.SectionName;
+                dataRow[StringTable.Get(-1082045908)] = brka4.Problem;
+                dataRow[StringTable.Get(-1082045890)] = brka4.baseRegKey;
+                dataRow[StringTable.Get(-1082044984)] = brka4.subRegKey;
+                dataRow[StringTable.Get(-1082044971)] = brka4.ValueName;
                 dataTable.Rows.Add(dataRow);
             }
             if (done) {
@@ -495,7 +495,7 @@ public sealed partial class CleanerPanel : UserControl {
         var num17 = num + num2;
         if (!LicenseState.aun()) {
             this.noticeLabel.Text = StringResources.ResourceText261();
-            this.normalLabel.Text = string.Format(StringTable.cha(-1082047858), this.FormatItemCount(num17));
+            this.normalLabel.Text = string.Format(StringTable.Get(-1082047858), this.FormatItemCount(num17));
             // The shown count comes from the saved file through ReadFourthFileErrorCount rather
             // than from num17.
             var num18 = this.ReadFourthFileErrorCount();
@@ -503,7 +503,7 @@ public sealed partial class CleanerPanel : UserControl {
             this.actionButton.Enabled = true;
             this.detailsLabel.Visible = true;
         } else {
-            this.noticeLabel.Text = string.Format(StringTable.cha(-1082043264), StringResources.ResourceText251(), string.Format(StringResources.ResourceText259(), this.FormatItemCount(num17)));
+            this.noticeLabel.Text = string.Format(StringTable.Get(-1082043264), StringResources.ResourceText251(), string.Format(StringResources.ResourceText259(), this.FormatItemCount(num17)));
             var num20 = this.ReadFourthFileErrorCount();
             this.cookieCountLabel.Text = this.FormatItemCount(num20);
             normalLabel.Visible = false;
@@ -537,7 +537,7 @@ public sealed partial class CleanerPanel : UserControl {
         }
         // The sound plays only when LicenseState.aux() holds, something was found, no cancel was
         // requested, the culture matches that string, and detailed mode is off.
-        if (LicenseState.aux() && (flag || flag2) && !this.isCancelRequested && Mutual.MyCultureInfo() == StringTable.cha(-1082053940) && !this.isDetailedMode) {
+        if (LicenseState.aux() && (flag || flag2) && !this.isCancelRequested && Mutual.MyCultureInfo() == StringTable.Get(-1082053940) && !this.isDetailedMode) {
             var soundPlayer = new SoundPlayer(Resources2.ResourceStream());
             soundPlayer.Play();
         }
@@ -551,7 +551,7 @@ public sealed partial class CleanerPanel : UserControl {
             // staying active on the "nothing found" text.
             this.clearLink.Click -= this.OnUpgradeClicked;
             this.clearPanel.Visible = true;
-            this.clearLink.Font = new Font(StringTable.cha(-1082034130), 10.25f, FontStyle.Bold);
+            this.clearLink.Font = new Font(StringTable.Get(-1082034130), 10.25f, FontStyle.Bold);
             this.clearLink.Text = StringResources.ResourceText405();
             this.normalLabel.Visible = false;
             return;
@@ -566,7 +566,7 @@ public sealed partial class CleanerPanel : UserControl {
         // so one click calls OnUpgradeClicked once.
         this.clearLink.Click -= this.OnUpgradeClicked;
         this.clearPanel.Visible = false;
-        this.clearLink.Font = new Font(StringTable.cha(-1082034130), 10.25f, FontStyle.Bold | FontStyle.Underline);
+        this.clearLink.Font = new Font(StringTable.Get(-1082034130), 10.25f, FontStyle.Bold | FontStyle.Underline);
         this.clearLink.Text = StringResources.ResourceText080();
         this.clearLink.Click += this.OnUpgradeClicked;
         this.normalLabel.Visible = true;
@@ -594,7 +594,7 @@ public sealed partial class CleanerPanel : UserControl {
     }
 
     private string FormatItemCount(int count) {
-        var text = string.Format(StringTable.cha(-1082053223), count);
+        var text = string.Format(StringTable.Get(-1082053223), count);
         return text;
     }
 

@@ -4,11 +4,11 @@ internal static class Program {
         // When the first argument matches this switch, the process only signals the other running
         // copies and returns without showing any UI.
         if (((args.Length != 0) 
-                    && ((0 == global::System.String.Compare(args[0], StringTable.cha(-1082062023), global::System.StringComparison.OrdinalIgnoreCase))))) {
+                    && ((0 == global::System.String.Compare(args[0], StringTable.Get(-1082062023), global::System.StringComparison.OrdinalIgnoreCase))))) {
             global::System.Diagnostics.Process[] processes = global::System.Diagnostics.Process.GetProcessesByName(global::System.Diagnostics.Process.GetCurrentProcess().ProcessName);
             foreach (global::System.Diagnostics.Process p in processes) {
                 if ((p.Id != global::System.Diagnostics.Process.GetCurrentProcess().Id)) {
-                    string uniqueEventName = (StringTable.cha(-1082044630) + p.Id.ToString());
+                    string uniqueEventName = (StringTable.Get(-1082044630) + p.Id.ToString());
                     // The event name ends in the target's process id, so only the copy that opened
                     // an event under its own id can see this signal.
                     global::System.Threading.EventWaitHandle waitHandle = new global::System.Threading.EventWaitHandle(false, global::System.Threading.EventResetMode.ManualReset, uniqueEventName);
@@ -23,8 +23,8 @@ internal static class Program {
             return;
         }
         Setup.Logger.WriteErrorLog(string.Empty, -1);
-        string strMsg = string.Format(StringTable.cha(-1082062135), Setup.Mutual.Is64BitOS ? global::System.Environment.GetEnvironmentVariable(StringTable.cha(-1082062109)) : global::System.Environment.GetFolderPath(global::System.Environment.SpecialFolder.ProgramFiles), Setup.LabelSetup.LabelName, Setup.LabelSetup.LabelNameNoSpace);
-        Setup.Logger.WriteErrorLog((StringTable.cha(-1082062085) + strMsg));
+        string strMsg = string.Format(StringTable.Get(-1082062135), Setup.Mutual.Is64BitOS ? global::System.Environment.GetEnvironmentVariable(StringTable.Get(-1082062109)) : global::System.Environment.GetFolderPath(global::System.Environment.SpecialFolder.ProgramFiles), Setup.LabelSetup.LabelName, Setup.LabelSetup.LabelNameNoSpace);
+        Setup.Logger.WriteErrorLog((StringTable.Get(-1082062085) + strMsg));
         foreach (string arg in args) {
             Setup.Logger.WriteErrorLog(arg);
         }
@@ -32,7 +32,7 @@ internal static class Program {
         if (((args != null) 
                     && (0 != args.Length))) {
             foreach (string arg in args) {
-                if (arg.Contains(StringTable.cha(-1082062181))) {
+                if (arg.Contains(StringTable.Get(-1082062181))) {
                     string[] parts = arg.Split(new char[] {
                                 '+'});
                     // An argument that does not split into exactly two parts, or whose number
@@ -40,7 +40,7 @@ internal static class Program {
                     if ((parts.Length != 2)) {
                         break;
                     }
-                    string secondsWait = parts[1].Replace(StringTable.cha(-1082042012), string.Empty);
+                    string secondsWait = parts[1].Replace(StringTable.Get(-1082042012), string.Empty);
                     int seconds;
                     if ((int.TryParse(secondsWait, out seconds) == false)) {
                         break;
@@ -56,7 +56,7 @@ internal static class Program {
             }
         }
         if (((0 != args.Length) 
-                    && global::System.Linq.Enumerable.Contains(args, StringTable.cha(-1082044604)))) {
+                    && global::System.Linq.Enumerable.Contains(args, StringTable.Get(-1082044604)))) {
             LicenseState.atu(global::System.DateTime.Now);
             if ((LicenseState.aun() == false)) {
                 LicenseState.atp(true);
@@ -74,7 +74,7 @@ internal static class Program {
         global::System.Threading.Thread t = new global::System.Threading.Thread(BackgroundWorker2.bku) {
                     IsBackground = true};
         t.Start();
-        string exePath = global::System.IO.Path.Combine(Setup.Mutual.LocalAppDataFolder, StringTable.cha(-1082045107));
+        string exePath = global::System.IO.Path.Combine(Setup.Mutual.LocalAppDataFolder, StringTable.Get(-1082045107));
         // The loop waits until the file is gone, for at most 100 tries (about 10 seconds), so a
         // file whose delete keeps failing does not block startup.
         int tries = 0;
@@ -87,7 +87,7 @@ internal static class Program {
         // exits before any handler is attached or any setting is touched.
         global::System.Threading.Mutex mutex = new global::System.Threading.Mutex(true, Setup.LabelSetup.LabelName, out onlyInstance);
         if ((false == onlyInstance)) {
-            Setup.Mutual.WriteLog(StringTable.cha(-1082062175), StringTable.cha(-1082062157));
+            Setup.Mutual.WriteLog(StringTable.Get(-1082062175), StringTable.Get(-1082062157));
             global::System.Windows.Forms.Application.Exit();
             return;
         }

@@ -92,7 +92,7 @@ public sealed class LocalMachineRunScanner : AppState
     [SpecialName]
     public override string GetDescription()
     {
-        string text = StringTable.cha(-1082043919);
+        string text = StringTable.Get(-1082043919);
         return text;
     }
 
@@ -103,22 +103,22 @@ public sealed class LocalMachineRunScanner : AppState
     {
         try
         {
-            using (RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.cha(-1082044018)))
+            using (RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.Get(-1082044018)))
             {
                 ScanRunKey(registryKey);
             }
-            using (RegistryKey registryKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.cha(-1082043979)))
+            using (RegistryKey registryKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.Get(-1082043979)))
             {
                 ScanRunKey(registryKey2);
             }
         }
         catch (System.Security.SecurityException ex)
         {
-            Logger.WriteErrorLog(string.Format(StringTable.cha(-1082044065), ex.Message), 0);
+            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082044065), ex.Message), 0);
         }
         catch (Exception ex2)
         {
-            Logger.WriteErrorLog(string.Format(StringTable.cha(-1082044065), ex2.Message), 0);
+            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082044065), ex2.Message), 0);
         }
     }
 
@@ -131,7 +131,7 @@ public sealed class LocalMachineRunScanner : AppState
         {
             return;
         }
-        jh().LogLine(StringTable.cha(-1082044048) + key.Name);
+        jh().LogLine(StringTable.Get(-1082044048) + key.Name);
         string[] valueNames = key.GetValueNames();
         foreach (string text in valueNames)
         {

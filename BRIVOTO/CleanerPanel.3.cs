@@ -406,7 +406,7 @@ public sealed partial class CleanerPanel : UserControl
         {
             // On abort, the clean thread and the countdown worker are stopped first. Then
             // StartScanning runs before the closing log line.
-            GetCurrentProfile().LogLine(StringTable.cha(-1082053200));
+            GetCurrentProfile().LogLine(StringTable.Get(-1082053200));
 
             if (this.cleanThread != null && this.cleanThread.IsAlive)
             {
@@ -418,7 +418,7 @@ public sealed partial class CleanerPanel : UserControl
             }
             this.StartScanning();
 
-            GetCurrentProfile().LogLine(StringTable.cha(-1082053300));
+            GetCurrentProfile().LogLine(StringTable.Get(-1082053300));
         }
         finally
         {
@@ -427,10 +427,10 @@ public sealed partial class CleanerPanel : UserControl
             InvalidRegKeys.ItemsScanned = instanceCount;
 
             TimeSpan f2 = DateTime.Now.Subtract(started);
-            GetCurrentProfile().LogLine(string.Format(StringTable.cha(-1082053283), f2.TotalSeconds));
-            GetCurrentProfile().LogLine(string.Format(StringTable.cha(-1082053369), InvalidRegKeys.Count));
-            GetCurrentProfile().LogLine(string.Format(StringTable.cha(-1082053337), InvalidRegKeys.ItemsScanned));
-            GetCurrentProfile().LogLine(StringTable.cha(-1082053436) + DateTime.Now.ToString());
+            GetCurrentProfile().LogLine(string.Format(StringTable.Get(-1082053283), f2.TotalSeconds));
+            GetCurrentProfile().LogLine(string.Format(StringTable.Get(-1082053369), InvalidRegKeys.Count));
+            GetCurrentProfile().LogLine(string.Format(StringTable.Get(-1082053337), InvalidRegKeys.ItemsScanned));
+            GetCurrentProfile().LogLine(StringTable.Get(-1082053436) + DateTime.Now.ToString());
 
             // The finally block always moves the UI to its finished state and fills the progress
             // bar, whether the scan completed or was aborted.
@@ -566,26 +566,26 @@ public sealed partial class CleanerPanel : UserControl
 
         if (!LicenseState.aun())
         {
-            if (!this.ignoreWarningShown && (tag == StringTable.cha(-1082045855) || tag == StringTable.cha(-1082045835) || tag == StringTable.cha(-1082045938)))
+            if (!this.ignoreWarningShown && (tag == StringTable.Get(-1082045855) || tag == StringTable.Get(-1082045835) || tag == StringTable.Get(-1082045938)))
             {
                 this.Invoke(new Action(this.ClearRowStatusC));
             }
         }
         else
         {
-            if (!this.isRunning && (tag == StringTable.cha(-1082045821) || tag == StringTable.cha(-1082045713)))
+            if (!this.isRunning && (tag == StringTable.Get(-1082045821) || tag == StringTable.Get(-1082045713)))
             {
                 this.Invoke(new Action(this.ClearRowStatusA));
             }
-            if (!this.browserNotified && (tag == StringTable.cha(-1082045802) || tag == StringTable.cha(-1082045787) || tag == StringTable.cha(-1082045767) || tag == StringTable.cha(-1082045873)))
+            if (!this.browserNotified && (tag == StringTable.Get(-1082045802) || tag == StringTable.Get(-1082045787) || tag == StringTable.Get(-1082045767) || tag == StringTable.Get(-1082045873)))
             {
                 this.Invoke(new Action(this.ClearRowStatusB));
             }
-            if (tag == StringTable.cha(-1082045731))
+            if (tag == StringTable.Get(-1082045731))
             {
                 this.Invoke(new Action(this.ClearSecondaryLabels));
             }
-            if (!this.ignoreWarningShown && (tag == StringTable.cha(-1082045855) || tag == StringTable.cha(-1082045835) || tag == StringTable.cha(-1082045938)))
+            if (!this.ignoreWarningShown && (tag == StringTable.Get(-1082045855) || tag == StringTable.Get(-1082045835) || tag == StringTable.Get(-1082045938)))
             {
                 this.Invoke(new Action(this.ClearRowStatusD));
             }
@@ -609,19 +609,19 @@ public sealed partial class CleanerPanel : UserControl
             tag = scanner.Tag as string;
         }
 
-        if (this.ieTempFileScanner != null && LicenseState.auf() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045821))
+        if (this.ieTempFileScanner != null && LicenseState.auf() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045821))
         {
             this.filesFound = this.ieTempFileScanner.Count;
             this.ieTempSizeLevel = this.ComputeRetainedCount(this.filesFound, CategoryKind.InternetTemp);
         }
-        if (this.sysTempScanner != null && LicenseState.aue() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045713))
+        if (this.sysTempScanner != null && LicenseState.aue() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045713))
         {
             this.filesDeleted = this.sysTempScanner.Count;
             this.registryDeleted = this.ComputeRetainedCount(this.filesDeleted, CategoryKind.SystemTemp);
         }
         // The temp totals are rebuilt whenever either temp scanner reports, from the latest values
         // of both.
-        if (this.ieTempFileScanner != null && LicenseState.auf() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045821) || this.sysTempScanner != null && LicenseState.aue() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045713))
+        if (this.ieTempFileScanner != null && LicenseState.auf() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045821) || this.sysTempScanner != null && LicenseState.aue() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045713))
         {
             this.fileCountA = this.filesDeleted + this.filesFound;
             this.registrySkipped = this.ieTempSizeLevel + this.registryDeleted;
@@ -635,32 +635,32 @@ public sealed partial class CleanerPanel : UserControl
             this.previousTempTotal = this.registrySkipped;
 
             // A zero total shows a fixed placeholder text instead of a count.
-            this.groupLabel.Text = this.registrySkipped > 0 ? this.FormatItemCount(this.registrySkipped) : StringTable.cha(-1082037328);
+            this.groupLabel.Text = this.registrySkipped > 0 ? this.FormatItemCount(this.registrySkipped) : StringTable.Get(-1082037328);
         }
 
-        if (this.sysLogScanner != null && LicenseState.aug() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045802))
+        if (this.sysLogScanner != null && LicenseState.aug() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045802))
         {
             this.filesSkipped = this.sysLogScanner.Count;
             this.cacheCount = this.ComputeRetainedCount(this.filesSkipped, CategoryKind.Logs);
         }
-        if (this.memoryDumpScanner != null && LicenseState.auh() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045787))
+        if (this.memoryDumpScanner != null && LicenseState.auh() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045787))
         {
             this.foldersFound = this.memoryDumpScanner.Count;
             this.logCount = this.ComputeRetainedCount(this.foldersFound, CategoryKind.MemoryDumps);
         }
-        if (this.thumbCacheScanner != null && LicenseState.auj() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045767))
+        if (this.thumbCacheScanner != null && LicenseState.auj() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045767))
         {
             this.foldersDeleted = this.thumbCacheScanner.Count;
             this.cookieCount = this.ComputeRetainedCount(this.foldersDeleted, CategoryKind.ThumbCache);
         }
-        if (this.searchIndexScanner != null && LicenseState.aui() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045873))
+        if (this.searchIndexScanner != null && LicenseState.aui() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045873))
         {
             this.errorCount = this.searchIndexScanner.Count;
             this.dumpCount = this.ComputeRetainedCount(this.errorCount, CategoryKind.Search);
         }
         // Same rule as for temp files: a report from any of the four system scanners rebuilds the
         // combined system total.
-        if (this.sysLogScanner != null && LicenseState.aug() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045802) || this.memoryDumpScanner != null && LicenseState.auh() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045787) || this.thumbCacheScanner != null && LicenseState.auj() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045767) || this.searchIndexScanner != null && LicenseState.aui() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045873))
+        if (this.sysLogScanner != null && LicenseState.aug() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045802) || this.memoryDumpScanner != null && LicenseState.auh() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045787) || this.thumbCacheScanner != null && LicenseState.auj() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045767) || this.searchIndexScanner != null && LicenseState.aui() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045873))
         {
             this.fileCountB = this.filesSkipped + this.foldersFound + this.foldersDeleted + this.errorCount;
             this.searchCount = this.cacheCount + this.logCount + this.cookieCount + this.dumpCount;
@@ -671,16 +671,16 @@ public sealed partial class CleanerPanel : UserControl
             }
             this.previousSystemTotal = this.searchCount;
 
-            this.footerLabel.Text = this.searchCount > 0 ? this.FormatItemCount(this.searchCount) : StringTable.cha(-1082037328);
+            this.footerLabel.Text = this.searchCount > 0 ? this.FormatItemCount(this.searchCount) : StringTable.Get(-1082037328);
         }
 
-        if (this.recycleBinScanner != null && LicenseState.atq() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045731))
+        if (this.recycleBinScanner != null && LicenseState.atq() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045731))
         {
             this.lockedCount = this.recycleBinScanner.Count;
             this.bytesFound = this.recycleBinScanner.SumSize();
             this.recycleBinSizeLevel = this.ComputeRetainedCount(this.lockedCount, CategoryKind.RecycleBin);
 
-            this.recycleBinCountLabel.Text = this.recycleBinSizeLevel > 0 ? this.FormatItemCount(this.recycleBinSizeLevel) : StringTable.cha(-1082037328);
+            this.recycleBinCountLabel.Text = this.recycleBinSizeLevel > 0 ? this.FormatItemCount(this.recycleBinSizeLevel) : StringTable.Get(-1082037328);
 
             if (this.recycleBinSizeLevel > 0)
             {
@@ -692,23 +692,23 @@ public sealed partial class CleanerPanel : UserControl
             }
             else
             {
-                this.recycleBinSizeLabel.Text = StringTable.cha(-1082037328);
+                this.recycleBinSizeLabel.Text = StringTable.Get(-1082037328);
             }
         }
 
-        if (this.chromeCookieScanner != null && LicenseState.auk() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045855))
+        if (this.chromeCookieScanner != null && LicenseState.auk() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045855))
         {
             // Once set, a browser flag stays true, so its last count keeps being added to the
             // cookie total.
             this.chromeSelected = true;
             this.chromeCookieCount = this.chromeCookieScanner.Count;
         }
-        if (this.firefoxCookieScanner != null && LicenseState.aul() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045835))
+        if (this.firefoxCookieScanner != null && LicenseState.aul() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045835))
         {
             this.firefoxSelected = true;
             this.firefoxCookieCount = this.firefoxCookieScanner.Count;
         }
-        if (this.edgeCookieScanner != null && LicenseState.aum() && !string.IsNullOrEmpty(tag) && tag == StringTable.cha(-1082045938))
+        if (this.edgeCookieScanner != null && LicenseState.aum() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045938))
         {
             this.edgeSelected = true;
             this.edgeCookieCount = this.edgeCookieScanner.Count;
@@ -718,12 +718,12 @@ public sealed partial class CleanerPanel : UserControl
         {
             this.browserItemCount = this.chromeCookieCount + this.firefoxCookieCount + this.edgeCookieCount;
 
-            this.cookieCountLabel.Text = this.browserItemCount > 0 ? this.FormatItemCount(this.browserItemCount) : StringTable.cha(-1082037328);
+            this.cookieCountLabel.Text = this.browserItemCount > 0 ? this.FormatItemCount(this.browserItemCount) : StringTable.Get(-1082037328);
         }
 
         // The overall count is the result-label count plus the retained totals from each category.
         int total = this.UpdateResultLabel() + this.registrySkipped + this.searchCount + this.recycleBinSizeLevel + this.browserItemCount;
-        this.countLabel.Text = total > 0 ? this.FormatItemCount(total) : StringTable.cha(-1082037328);
+        this.countLabel.Text = total > 0 ? this.FormatItemCount(total) : StringTable.Get(-1082037328);
     }
 
     private RALNEZO.Size GetTempTotalSize()
@@ -918,11 +918,11 @@ public sealed partial class CleanerPanel : UserControl
 
         if (!string.IsNullOrEmpty(valueName))
         {
-            GetCurrentProfile().LogLine(string.Format(StringTable.cha(-1082053412), name, keyPath, valueName));
+            GetCurrentProfile().LogLine(string.Format(StringTable.Get(-1082053412), name, keyPath, valueName));
         }
         else
         {
-            GetCurrentProfile().LogLine(string.Format(StringTable.cha(-1082053463), name, keyPath));
+            GetCurrentProfile().LogLine(string.Format(StringTable.Get(-1082053463), name, keyPath));
         }
 
         this.UpdateScanCounts(kind);
@@ -950,7 +950,7 @@ public sealed partial class CleanerPanel : UserControl
     public void RunSection(AppState e)
     {
         currentSection = e;
-        GetCurrentProfile().LogLine(StringTable.cha(-1082053530) + e.GetDescription());
+        GetCurrentProfile().LogLine(StringTable.Get(-1082053530) + e.GetDescription());
         e.RootNode.SectionName = e.GetDescription();
         GetCurrentProfile().LogLine(e.GetDescription());
 
@@ -968,7 +968,7 @@ public sealed partial class CleanerPanel : UserControl
             InvalidRegKeys.Add(e.RootNode);
         }
 
-        GetCurrentProfile().LogLine(StringTable.cha(-1082053508) + e.GetDescription());
+        GetCurrentProfile().LogLine(StringTable.Get(-1082053508) + e.GetDescription());
     }
 
     private void SetTitle(bool finished)

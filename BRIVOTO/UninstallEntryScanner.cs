@@ -88,7 +88,7 @@ public sealed class UninstallEntryScanner : AppState
     [SpecialName]
     public override string GetDescription()
     {
-        string text = StringTable.cha(-1082034473);
+        string text = StringTable.Get(-1082034473);
         return text;
     }
 
@@ -99,24 +99,24 @@ public sealed class UninstallEntryScanner : AppState
     {
         try
         {
-            ScanUninstallKey(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.cha(-1082034446)));
+            ScanUninstallKey(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.Get(-1082034446)));
             // The same path string is opened under both hives; an absent key returns null and is
             // skipped.
-            ScanUninstallKey(Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StringTable.cha(-1082034446)));
+            ScanUninstallKey(Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StringTable.Get(-1082034446)));
             if (Mutual.Is64BitOS)
             {
-                ScanUninstallKey(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.cha(-1082034435)));
-                ScanUninstallKey(Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StringTable.cha(-1082034435)));
+                ScanUninstallKey(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.Get(-1082034435)));
+                ScanUninstallKey(Microsoft.Win32.Registry.CurrentUser.OpenSubKey(StringTable.Get(-1082034435)));
             }
         }
         catch (System.Security.SecurityException ex)
         {
-            Logger.WriteErrorLog(string.Format(StringTable.cha(-1082034536), ex.Message), 0);
+            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082034536), ex.Message), 0);
             Console.WriteLine(ex.Message);
         }
         catch (Exception ex2)
         {
-            Logger.WriteErrorLog(string.Format(StringTable.cha(-1082034536), ex2.Message), 0);
+            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082034536), ex2.Message), 0);
             Console.WriteLine(ex2.Message);
         }
     }
@@ -127,7 +127,7 @@ public sealed class UninstallEntryScanner : AppState
         {
             return;
         }
-        jh().LogLine(StringTable.cha(-1082033567) + key.Name + StringTable.cha(-1082034509));
+        jh().LogLine(StringTable.Get(-1082033567) + key.Name + StringTable.Get(-1082034509));
         try
         {
             string[] subKeyNames = key.GetSubKeyNames();
@@ -135,7 +135,7 @@ public sealed class UninstallEntryScanner : AppState
             {
                 // Listed names, including one built from the setup label, are skipped and never
                 // reported.
-                if (text == StringTable.cha(-1082034606) || text == StringTable.cha(-1082034590) || text == StringTable.cha(-1082034579) || text == StringTable.cha(-1082034561) || text == StringTable.cha(-1082033349) || text == StringTable.cha(-1082034674) || text == StringTable.cha(-1082034653) || text == string.Format(StringTable.cha(-1082034633), Setup.LabelSetup.LabelNameNoSpace))
+                if (text == StringTable.Get(-1082034606) || text == StringTable.Get(-1082034590) || text == StringTable.Get(-1082034579) || text == StringTable.Get(-1082034561) || text == StringTable.Get(-1082033349) || text == StringTable.Get(-1082034674) || text == StringTable.Get(-1082034653) || text == string.Format(StringTable.Get(-1082034633), Setup.LabelSetup.LabelNameNoSpace))
                 {
                     continue;
                 }
@@ -146,7 +146,7 @@ public sealed class UninstallEntryScanner : AppState
                     {
                         // Path is passed empty; the full key name joins the parent name and subkey
                         // with a separator from the string table.
-                        invalidUninstall(StringResources.ResourceText042(), key.Name + StringTable.cha(-1082037819) + text, string.Empty, BrowserKind.System);
+                        invalidUninstall(StringResources.ResourceText042(), key.Name + StringTable.Get(-1082037819) + text, string.Empty, BrowserKind.System);
                     }
                 }
             }

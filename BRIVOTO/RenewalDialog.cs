@@ -39,9 +39,9 @@ public sealed partial class RenewalDialog : Form
 
         string culture = Setup.Mutual.MyCultureInfo();
         // Two cultures get smaller fonts.
-        if (culture == StringTable.cha(-1082044342))
-            btn_Activate.Font = new Font(StringTable.cha(-1082033967), 9f);
-        else if (culture == StringTable.cha(-1082044236))
+        if (culture == StringTable.Get(-1082044342))
+            btn_Activate.Font = new Font(StringTable.Get(-1082033967), 9f);
+        else if (culture == StringTable.Get(-1082044236))
             ApplyBuyButtonFont(renewal);
 
         lbl_LeftTitle.StateCommon.TextColor = Color.FromArgb(86, 176, 226);
@@ -79,7 +79,7 @@ public sealed partial class RenewalDialog : Form
     private void ApplyBuyButtonFont(bool renewal)
     {
         if (renewal)
-            btn_Buy.Font = new Font(StringTable.cha(-1082033967), 11f, FontStyle.Bold, GraphicsUnit.Point, 204);
+            btn_Buy.Font = new Font(StringTable.Get(-1082033967), 11f, FontStyle.Bold, GraphicsUnit.Point, 204);
     }
 
     private bool FillKeyFields(string key, bool showError)
@@ -188,7 +188,7 @@ public sealed partial class RenewalDialog : Form
 
     private string GetEnteredKey()
     {
-        return string.Format(StringTable.cha(-1082063037), txt_Key1.Text, txt_Key2.Text, txt_Key3.Text, txt_Key4.Text);
+        return string.Format(StringTable.Get(-1082063037), txt_Key1.Text, txt_Key2.Text, txt_Key3.Text, txt_Key4.Text);
     }
 
     private void OnKeyCheckDoWork(object sender, DoWorkEventArgs e)
@@ -227,7 +227,7 @@ public sealed partial class RenewalDialog : Form
         LicenseState.aun(registered);
         if (!registered)
         {
-            var notice = new ExpiryNoticeForm(false, StringTable.cha(-1082063019), -1L);
+            var notice = new ExpiryNoticeForm(false, StringTable.Get(-1082063019), -1L);
             notice.ShowDialog();
             return;
         }

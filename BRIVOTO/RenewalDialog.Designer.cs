@@ -36,37 +36,37 @@ partial class RenewalDialog
         // lbl_LeftTitle
         // 
         lbl_LeftTitle.AutoSize = false;
-        lbl_LeftTitle.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 10F, System.Drawing.FontStyle.Bold);
+        lbl_LeftTitle.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 10F, System.Drawing.FontStyle.Bold);
         lbl_LeftTitle.ForeColor = System.Drawing.Color.FromArgb(86, 176, 226);
         lbl_LeftTitle.Location = new System.Drawing.Point(0, 58);
-        lbl_LeftTitle.Name = StringTable.cha(-1082062982);
+        lbl_LeftTitle.Name = StringTable.Get(-1082062982);
         lbl_LeftTitle.Size = new System.Drawing.Size(234, 39);
-        lbl_LeftTitle.StateCommon.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 10F, System.Drawing.FontStyle.Bold);
+        lbl_LeftTitle.StateCommon.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 10F, System.Drawing.FontStyle.Bold);
         lbl_LeftTitle.StateCommon.TextColor = System.Drawing.Color.FromArgb(86, 176, 226);
-        lbl_LeftTitle.Text = StringTable.cha(-1082063090);
+        lbl_LeftTitle.Text = StringTable.Get(-1082063090);
         lbl_LeftTitle.TextAlign = System.Drawing.ContentAlignment.TopCenter;
         // 
         // lbl_LeftContent
         // 
         lbl_LeftContent.AutoSize = false;
-        lbl_LeftContent.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+        lbl_LeftContent.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         lbl_LeftContent.ForeColor = System.Drawing.Color.Black;
         lbl_LeftContent.Location = new System.Drawing.Point(8, 100);
-        lbl_LeftContent.Name = StringTable.cha(-1082053787);
+        lbl_LeftContent.Name = StringTable.Get(-1082053787);
         lbl_LeftContent.Size = new System.Drawing.Size(220, 80);
-        lbl_LeftContent.StateCommon.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+        lbl_LeftContent.StateCommon.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         lbl_LeftContent.StateCommon.TextColor = System.Drawing.Color.Black;
-        lbl_LeftContent.Text = StringTable.cha(-1082063060);
+        lbl_LeftContent.Text = StringTable.Get(-1082063060);
         lbl_LeftContent.TextAlign = System.Drawing.ContentAlignment.TopCenter;
         // 
         // lbl_EnterKey
         // 
         lbl_EnterKey.AutoSize = false;
         lbl_EnterKey.Location = new System.Drawing.Point(0, 185);
-        lbl_EnterKey.Name = StringTable.cha(-1082063213);
+        lbl_EnterKey.Name = StringTable.Get(-1082063213);
         lbl_EnterKey.Size = new System.Drawing.Size(235, 22);
         lbl_EnterKey.StateCommon.ShortText.Color1 = System.Drawing.Color.Black;
-        lbl_EnterKey.StateCommon.ShortText.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 10F, System.Drawing.FontStyle.Bold);
+        lbl_EnterKey.StateCommon.ShortText.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 10F, System.Drawing.FontStyle.Bold);
         lbl_EnterKey.StateCommon.ShortText.TextH = ComponentFactory.Krypton.Toolkit.PaletteRelativeAlign.Center;
         lbl_EnterKey.TabIndex = 6;
         lbl_EnterKey.Values.Text = StringResources.ResourceText396();
@@ -74,14 +74,14 @@ partial class RenewalDialog
         // lbl_RightTitle
         // 
         lbl_RightTitle.AutoSize = false;
-        lbl_RightTitle.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 10F, System.Drawing.FontStyle.Bold);
+        lbl_RightTitle.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 10F, System.Drawing.FontStyle.Bold);
         lbl_RightTitle.ForeColor = System.Drawing.Color.FromArgb(251, 173, 43);
         lbl_RightTitle.Location = new System.Drawing.Point(238, 58);
-        lbl_RightTitle.Name = StringTable.cha(-1082063194);
+        lbl_RightTitle.Name = StringTable.Get(-1082063194);
         lbl_RightTitle.Size = new System.Drawing.Size(234, 39);
-        lbl_RightTitle.StateCommon.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 10F, System.Drawing.FontStyle.Bold);
+        lbl_RightTitle.StateCommon.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 10F, System.Drawing.FontStyle.Bold);
         lbl_RightTitle.StateCommon.TextColor = System.Drawing.Color.FromArgb(251, 173, 43);
-        lbl_RightTitle.Text = StringTable.cha(-1082063173);
+        lbl_RightTitle.Text = StringTable.Get(-1082063173);
         lbl_RightTitle.TextAlign = System.Drawing.ContentAlignment.TopCenter;
         // 
         // keyCheckWorker
@@ -92,28 +92,28 @@ partial class RenewalDialog
         // lbl_Header
         // 
         lbl_Header.AutoSize = false;
-        lbl_Header.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 12F, System.Drawing.FontStyle.Bold);
+        lbl_Header.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 12F, System.Drawing.FontStyle.Bold);
         lbl_Header.ForeColor = System.Drawing.Color.Black;
         lbl_Header.Location = new System.Drawing.Point(16, 9);
         lbl_Header.Margin = new System.Windows.Forms.Padding(0);
-        lbl_Header.Name = StringTable.cha(-1082042429);
+        lbl_Header.Name = StringTable.Get(-1082042429);
         lbl_Header.Size = new System.Drawing.Size(433, 46);
-        lbl_Header.StateCommon.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 12F, System.Drawing.FontStyle.Bold);
+        lbl_Header.StateCommon.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 12F, System.Drawing.FontStyle.Bold);
         lbl_Header.StateCommon.TextColor = System.Drawing.Color.Black;
-        lbl_Header.Text = StringTable.cha(-1082063279);
+        lbl_Header.Text = StringTable.Get(-1082063279);
         lbl_Header.TextAlign = System.Drawing.ContentAlignment.TopCenter;
         // 
         // lbl_RightContent
         // 
         lbl_RightContent.AutoSize = false;
-        lbl_RightContent.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+        lbl_RightContent.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         lbl_RightContent.ForeColor = System.Drawing.Color.Black;
         lbl_RightContent.Location = new System.Drawing.Point(244, 100);
-        lbl_RightContent.Name = StringTable.cha(-1082063248);
+        lbl_RightContent.Name = StringTable.Get(-1082063248);
         lbl_RightContent.Size = new System.Drawing.Size(220, 120);
-        lbl_RightContent.StateCommon.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+        lbl_RightContent.StateCommon.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         lbl_RightContent.StateCommon.TextColor = System.Drawing.Color.Black;
-        lbl_RightContent.Text = StringTable.cha(-1082063360);
+        lbl_RightContent.Text = StringTable.Get(-1082063360);
         lbl_RightContent.TextAlign = System.Drawing.ContentAlignment.TopCenter;
         // 
         // activationCloseTimer
@@ -126,13 +126,13 @@ partial class RenewalDialog
         txt_Key4.Location = new System.Drawing.Point(174, 209);
         txt_Key4.MaxLength = 5;
         txt_Key4.Multiline = true;
-        txt_Key4.Name = StringTable.cha(-1082000973);
+        txt_Key4.Name = StringTable.Get(-1082000973);
         txt_Key4.Size = new System.Drawing.Size(50, 22);
         txt_Key4.StateCommon.Border.Color1 = System.Drawing.Color.FromArgb(64, 64, 64);
         txt_Key4.StateCommon.Border.Draw = ComponentFactory.Krypton.Toolkit.InheritBool.True;
         txt_Key4.StateCommon.Border.DrawBorders = ComponentFactory.Krypton.Toolkit.PaletteDrawBorders.All;
         txt_Key4.StateCommon.Content.Color1 = System.Drawing.Color.FromArgb(64, 64, 64);
-        txt_Key4.StateCommon.Content.Font = new System.Drawing.Font(StringTable.cha(-1082034130), 10F);
+        txt_Key4.StateCommon.Content.Font = new System.Drawing.Font(StringTable.Get(-1082034130), 10F);
         txt_Key4.StateCommon.Content.Padding = new System.Windows.Forms.Padding(0);
         txt_Key4.TabIndex = 29;
         txt_Key4.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
@@ -144,13 +144,13 @@ partial class RenewalDialog
         txt_Key3.Location = new System.Drawing.Point(120, 209);
         txt_Key3.MaxLength = 5;
         txt_Key3.Multiline = true;
-        txt_Key3.Name = StringTable.cha(-1082001081);
+        txt_Key3.Name = StringTable.Get(-1082001081);
         txt_Key3.Size = new System.Drawing.Size(50, 22);
         txt_Key3.StateCommon.Border.Color1 = System.Drawing.Color.FromArgb(64, 64, 64);
         txt_Key3.StateCommon.Border.Draw = ComponentFactory.Krypton.Toolkit.InheritBool.True;
         txt_Key3.StateCommon.Border.DrawBorders = ComponentFactory.Krypton.Toolkit.PaletteDrawBorders.All;
         txt_Key3.StateCommon.Content.Color1 = System.Drawing.Color.FromArgb(64, 64, 64);
-        txt_Key3.StateCommon.Content.Font = new System.Drawing.Font(StringTable.cha(-1082034130), 10F);
+        txt_Key3.StateCommon.Content.Font = new System.Drawing.Font(StringTable.Get(-1082034130), 10F);
         txt_Key3.StateCommon.Content.Padding = new System.Windows.Forms.Padding(0);
         txt_Key3.TabIndex = 28;
         txt_Key3.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
@@ -162,13 +162,13 @@ partial class RenewalDialog
         txt_Key2.Location = new System.Drawing.Point(66, 209);
         txt_Key2.MaxLength = 5;
         txt_Key2.Multiline = true;
-        txt_Key2.Name = StringTable.cha(-1082001061);
+        txt_Key2.Name = StringTable.Get(-1082001061);
         txt_Key2.Size = new System.Drawing.Size(50, 22);
         txt_Key2.StateCommon.Border.Color1 = System.Drawing.Color.FromArgb(64, 64, 64);
         txt_Key2.StateCommon.Border.Draw = ComponentFactory.Krypton.Toolkit.InheritBool.True;
         txt_Key2.StateCommon.Border.DrawBorders = ComponentFactory.Krypton.Toolkit.PaletteDrawBorders.All;
         txt_Key2.StateCommon.Content.Color1 = System.Drawing.Color.FromArgb(64, 64, 64);
-        txt_Key2.StateCommon.Content.Font = new System.Drawing.Font(StringTable.cha(-1082034130), 10F);
+        txt_Key2.StateCommon.Content.Font = new System.Drawing.Font(StringTable.Get(-1082034130), 10F);
         txt_Key2.StateCommon.Content.Padding = new System.Windows.Forms.Padding(0);
         txt_Key2.TabIndex = 27;
         txt_Key2.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
@@ -180,13 +180,13 @@ partial class RenewalDialog
         txt_Key1.Location = new System.Drawing.Point(12, 209);
         txt_Key1.MaxLength = 5;
         txt_Key1.Multiline = true;
-        txt_Key1.Name = StringTable.cha(-1082001041);
+        txt_Key1.Name = StringTable.Get(-1082001041);
         txt_Key1.Size = new System.Drawing.Size(50, 22);
         txt_Key1.StateCommon.Border.Color1 = System.Drawing.Color.FromArgb(64, 64, 64);
         txt_Key1.StateCommon.Border.Draw = ComponentFactory.Krypton.Toolkit.InheritBool.True;
         txt_Key1.StateCommon.Border.DrawBorders = ComponentFactory.Krypton.Toolkit.PaletteDrawBorders.All;
         txt_Key1.StateCommon.Content.Color1 = System.Drawing.Color.FromArgb(64, 64, 64);
-        txt_Key1.StateCommon.Content.Font = new System.Drawing.Font(StringTable.cha(-1082034130), 10F);
+        txt_Key1.StateCommon.Content.Font = new System.Drawing.Font(StringTable.Get(-1082034130), 10F);
         txt_Key1.StateCommon.Content.Padding = new System.Windows.Forms.Padding(0);
         txt_Key1.TabIndex = 26;
         txt_Key1.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
@@ -202,10 +202,10 @@ partial class RenewalDialog
         // btn_Buy
         // 
         btn_Buy.BackColor = System.Drawing.Color.Transparent;
-        btn_Buy.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 13F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+        btn_Buy.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 13F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
         btn_Buy.BoldText = false;
         btn_Buy.Location = new System.Drawing.Point(258, 249);
-        btn_Buy.Name = StringTable.cha(-1082001150);
+        btn_Buy.Name = StringTable.Get(-1082001150);
         btn_Buy.RoundedFont = false;
         btn_Buy.Size = new System.Drawing.Size(191, 40);
         btn_Buy.TabIndex = 16;
@@ -215,10 +215,10 @@ partial class RenewalDialog
         // btn_Activate
         // 
         btn_Activate.BackColor = System.Drawing.Color.Transparent;
-        btn_Activate.Font = new System.Drawing.Font(StringTable.cha(-1082033967), 13F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+        btn_Activate.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 13F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
         btn_Activate.BoldText = false;
         btn_Activate.Location = new System.Drawing.Point(21, 249);
-        btn_Activate.Name = StringTable.cha(-1082001134);
+        btn_Activate.Name = StringTable.Get(-1082001134);
         btn_Activate.RoundedFont = false;
         btn_Activate.Size = new System.Drawing.Size(191, 40);
         btn_Activate.TabIndex = 15;
@@ -246,10 +246,10 @@ partial class RenewalDialog
         Controls.Add(lbl_LeftTitle);
         DoubleBuffered = true;
         FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-        Name = StringTable.cha(-1082001117);
+        Name = StringTable.Get(-1082001117);
         ShowInTaskbar = false;
         StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-        Text = StringTable.cha(-1082001097);
+        Text = StringTable.Get(-1082001097);
         MouseClick += OnFormMouseClick;
         ResumeLayout(false);
         PerformLayout();

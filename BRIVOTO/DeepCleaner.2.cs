@@ -117,53 +117,53 @@ namespace BRIVOTO {
                 if ((string)e == "BRIVOTO_DC_WinUsersLogs") _list = new FeatureFlags { FeatureFlag07 = true };
                 if ((string)e == "BRIVOTO_DC_WinInstaller") _list = new FeatureFlags { FeatureFlag08 = true };
 
-                if ((string)e == StringTable.cha(-1082047291)) _list = new FeatureFlags { FeatureFlag09 = true, FeatureFlag10 = true, FeatureFlag11 = true, FeatureFlag12 = true, FeatureFlag13 = true };
-                if ((string)e == StringTable.cha(-1082046535)) _list = new FeatureFlags { FeatureFlag09 = true };
-                if ((string)e == StringTable.cha(-1082046634)) _list = new FeatureFlags { FeatureFlag10 = true };
-                if ((string)e == StringTable.cha(-1082046621)) _list = new FeatureFlags { FeatureFlag11 = true };
-                if ((string)e == StringTable.cha(-1082046603)) _list = new FeatureFlags { FeatureFlag12 = true };
-                if ((string)e == StringTable.cha(-1082046707)) _list = new FeatureFlags { FeatureFlag13 = true };
+                if ((string)e == StringTable.Get(-1082047291)) _list = new FeatureFlags { FeatureFlag09 = true, FeatureFlag10 = true, FeatureFlag11 = true, FeatureFlag12 = true, FeatureFlag13 = true };
+                if ((string)e == StringTable.Get(-1082046535)) _list = new FeatureFlags { FeatureFlag09 = true };
+                if ((string)e == StringTable.Get(-1082046634)) _list = new FeatureFlags { FeatureFlag10 = true };
+                if ((string)e == StringTable.Get(-1082046621)) _list = new FeatureFlags { FeatureFlag11 = true };
+                if ((string)e == StringTable.Get(-1082046603)) _list = new FeatureFlags { FeatureFlag12 = true };
+                if ((string)e == StringTable.Get(-1082046707)) _list = new FeatureFlags { FeatureFlag13 = true };
 
-                if ((string)e == StringTable.cha(-1082047267)) _list = new FeatureFlags { FeatureFlag14 = true, FeatureFlag15 = true, FeatureFlag16 = true, FeatureFlag17 = true, FeatureFlag18 = true, FeatureFlag19 = true, FeatureFlag20 = true, FeatureFlag21 = true, FeatureFlag22 = true, FeatureFlag23 = true, FeatureFlag24 = true };
-                if ((string)e == StringTable.cha(-1082046677)) _list = new FeatureFlags { FeatureFlag14 = true };
-                if ((string)e == StringTable.cha(-1082046784)) _list = new FeatureFlags { FeatureFlag15 = true };
-                if ((string)e == StringTable.cha(-1082046760)) _list = new FeatureFlags { FeatureFlag16 = true };
-                if ((string)e == StringTable.cha(-1082046737)) _list = new FeatureFlags { FeatureFlag17 = true };
-                if ((string)e == StringTable.cha(-1082046848)) _list = new FeatureFlags { FeatureFlag18 = true };
-                if ((string)e == StringTable.cha(-1082046819)) _list = new FeatureFlags { FeatureFlag19 = true };
-                if ((string)e == StringTable.cha(-1082046790)) _list = new FeatureFlags { FeatureFlag20 = true };
-                if ((string)e == StringTable.cha(-1082046891)) _list = new FeatureFlags { FeatureFlag21 = true };
-                if ((string)e == StringTable.cha(-1082046869)) _list = new FeatureFlags { FeatureFlag22 = true };
-                if ((string)e == StringTable.cha(-1082046850)) _list = new FeatureFlags { FeatureFlag23 = true };
-                if ((string)e == StringTable.cha(-1082046950)) _list = new FeatureFlags { FeatureFlag24 = true };
+                if ((string)e == StringTable.Get(-1082047267)) _list = new FeatureFlags { FeatureFlag14 = true, FeatureFlag15 = true, FeatureFlag16 = true, FeatureFlag17 = true, FeatureFlag18 = true, FeatureFlag19 = true, FeatureFlag20 = true, FeatureFlag21 = true, FeatureFlag22 = true, FeatureFlag23 = true, FeatureFlag24 = true };
+                if ((string)e == StringTable.Get(-1082046677)) _list = new FeatureFlags { FeatureFlag14 = true };
+                if ((string)e == StringTable.Get(-1082046784)) _list = new FeatureFlags { FeatureFlag15 = true };
+                if ((string)e == StringTable.Get(-1082046760)) _list = new FeatureFlags { FeatureFlag16 = true };
+                if ((string)e == StringTable.Get(-1082046737)) _list = new FeatureFlags { FeatureFlag17 = true };
+                if ((string)e == StringTable.Get(-1082046848)) _list = new FeatureFlags { FeatureFlag18 = true };
+                if ((string)e == StringTable.Get(-1082046819)) _list = new FeatureFlags { FeatureFlag19 = true };
+                if ((string)e == StringTable.Get(-1082046790)) _list = new FeatureFlags { FeatureFlag20 = true };
+                if ((string)e == StringTable.Get(-1082046891)) _list = new FeatureFlags { FeatureFlag21 = true };
+                if ((string)e == StringTable.Get(-1082046869)) _list = new FeatureFlags { FeatureFlag22 = true };
+                if ((string)e == StringTable.Get(-1082046850)) _list = new FeatureFlags { FeatureFlag23 = true };
+                if ((string)e == StringTable.Get(-1082046950)) _list = new FeatureFlags { FeatureFlag24 = true };
 
-                if ((string)e == StringTable.cha(-1082047252)) _list = new FeatureFlags { FeatureFlag25 = true, FeatureFlag26 = true, FeatureFlag27 = true, FeatureFlag28 = true };
-                if ((string)e == StringTable.cha(-1082046928)) _list = new FeatureFlags { FeatureFlag25 = true };
-                if ((string)e == StringTable.cha(-1082050098)) _list = new FeatureFlags { FeatureFlag26 = true };
-                if ((string)e == StringTable.cha(-1082050073)) _list = new FeatureFlags { FeatureFlag27 = true };
-                if ((string)e == StringTable.cha(-1082050050)) _list = new FeatureFlags { FeatureFlag28 = true };
+                if ((string)e == StringTable.Get(-1082047252)) _list = new FeatureFlags { FeatureFlag25 = true, FeatureFlag26 = true, FeatureFlag27 = true, FeatureFlag28 = true };
+                if ((string)e == StringTable.Get(-1082046928)) _list = new FeatureFlags { FeatureFlag25 = true };
+                if ((string)e == StringTable.Get(-1082050098)) _list = new FeatureFlags { FeatureFlag26 = true };
+                if ((string)e == StringTable.Get(-1082050073)) _list = new FeatureFlags { FeatureFlag27 = true };
+                if ((string)e == StringTable.Get(-1082050050)) _list = new FeatureFlags { FeatureFlag28 = true };
 
-                if ((string)e == StringTable.cha(-1082047235)) _list = new FeatureFlags { FeatureFlag29 = true, FeatureFlag30 = true, FeatureFlag31 = true, FeatureFlag32 = true, FeatureFlag33 = true, FeatureFlag34 = true, FeatureFlag35 = true, FeatureFlag36 = true, FeatureFlag37 = true };
-                if ((string)e == StringTable.cha(-1082050157)) _list = new FeatureFlags { FeatureFlag29 = true };
-                if ((string)e == StringTable.cha(-1082050134)) _list = new FeatureFlags { FeatureFlag30 = true };
-                if ((string)e == StringTable.cha(-1082050237)) _list = new FeatureFlags { FeatureFlag31 = true };
-                if ((string)e == StringTable.cha(-1082050213)) _list = new FeatureFlags { FeatureFlag32 = true };
-                if ((string)e == StringTable.cha(-1082050192)) _list = new FeatureFlags { FeatureFlag33 = true };
-                if ((string)e == StringTable.cha(-1082050303)) _list = new FeatureFlags { FeatureFlag34 = true };
-                if ((string)e == StringTable.cha(-1082050274)) _list = new FeatureFlags { FeatureFlag35 = true };
-                if ((string)e == StringTable.cha(-1082050245)) _list = new FeatureFlags { FeatureFlag36 = true };
-                if ((string)e == StringTable.cha(-1082050350)) _list = new FeatureFlags { FeatureFlag37 = true };
+                if ((string)e == StringTable.Get(-1082047235)) _list = new FeatureFlags { FeatureFlag29 = true, FeatureFlag30 = true, FeatureFlag31 = true, FeatureFlag32 = true, FeatureFlag33 = true, FeatureFlag34 = true, FeatureFlag35 = true, FeatureFlag36 = true, FeatureFlag37 = true };
+                if ((string)e == StringTable.Get(-1082050157)) _list = new FeatureFlags { FeatureFlag29 = true };
+                if ((string)e == StringTable.Get(-1082050134)) _list = new FeatureFlags { FeatureFlag30 = true };
+                if ((string)e == StringTable.Get(-1082050237)) _list = new FeatureFlags { FeatureFlag31 = true };
+                if ((string)e == StringTable.Get(-1082050213)) _list = new FeatureFlags { FeatureFlag32 = true };
+                if ((string)e == StringTable.Get(-1082050192)) _list = new FeatureFlags { FeatureFlag33 = true };
+                if ((string)e == StringTable.Get(-1082050303)) _list = new FeatureFlags { FeatureFlag34 = true };
+                if ((string)e == StringTable.Get(-1082050274)) _list = new FeatureFlags { FeatureFlag35 = true };
+                if ((string)e == StringTable.Get(-1082050245)) _list = new FeatureFlags { FeatureFlag36 = true };
+                if ((string)e == StringTable.Get(-1082050350)) _list = new FeatureFlags { FeatureFlag37 = true };
 
-                if ((string)e == StringTable.cha(-1082047347)) _list = new FeatureFlags { FeatureFlag38 = true, FeatureFlag39 = true, FeatureFlag40 = true, FeatureFlag41 = true, FeatureFlag42 = true, FeatureFlag43 = true, FeatureFlag44 = true, FeatureFlag45 = true, FeatureFlag46 = true };
-                if ((string)e == StringTable.cha(-1082050328)) _list = new FeatureFlags { FeatureFlag38 = true };
-                if ((string)e == StringTable.cha(-1082050432)) _list = new FeatureFlags { FeatureFlag39 = true };
-                if ((string)e == StringTable.cha(-1082050402)) _list = new FeatureFlags { FeatureFlag40 = true };
-                if ((string)e == StringTable.cha(-1082050388)) _list = new FeatureFlags { FeatureFlag41 = true };
-                if ((string)e == StringTable.cha(-1082050486)) _list = new FeatureFlags { FeatureFlag42 = true };
-                if ((string)e == StringTable.cha(-1082050472)) _list = new FeatureFlags { FeatureFlag43 = true };
-                if ((string)e == StringTable.cha(-1082050437)) _list = new FeatureFlags { FeatureFlag44 = true };
-                if ((string)e == StringTable.cha(-1082050539)) _list = new FeatureFlags { FeatureFlag45 = true };
-                if ((string)e == StringTable.cha(-1082050515)) _list = new FeatureFlags { FeatureFlag46 = true };
+                if ((string)e == StringTable.Get(-1082047347)) _list = new FeatureFlags { FeatureFlag38 = true, FeatureFlag39 = true, FeatureFlag40 = true, FeatureFlag41 = true, FeatureFlag42 = true, FeatureFlag43 = true, FeatureFlag44 = true, FeatureFlag45 = true, FeatureFlag46 = true };
+                if ((string)e == StringTable.Get(-1082050328)) _list = new FeatureFlags { FeatureFlag38 = true };
+                if ((string)e == StringTable.Get(-1082050432)) _list = new FeatureFlags { FeatureFlag39 = true };
+                if ((string)e == StringTable.Get(-1082050402)) _list = new FeatureFlags { FeatureFlag40 = true };
+                if ((string)e == StringTable.Get(-1082050388)) _list = new FeatureFlags { FeatureFlag41 = true };
+                if ((string)e == StringTable.Get(-1082050486)) _list = new FeatureFlags { FeatureFlag42 = true };
+                if ((string)e == StringTable.Get(-1082050472)) _list = new FeatureFlags { FeatureFlag43 = true };
+                if ((string)e == StringTable.Get(-1082050437)) _list = new FeatureFlags { FeatureFlag44 = true };
+                if ((string)e == StringTable.Get(-1082050539)) _list = new FeatureFlags { FeatureFlag45 = true };
+                if ((string)e == StringTable.Get(-1082050515)) _list = new FeatureFlags { FeatureFlag46 = true };
 
                 // Sets the same four flags as ticking every box in kpl_Group7. The order of the
                 // initialisers does not matter.
@@ -432,7 +432,7 @@ namespace BRIVOTO {
                 _seconds = Math.Round(_seconds, 2);
                 // The rounded seconds are written between two copies of the same separator string,
                 // with the resource text in between.
-                _text = _text + _seconds.ToString() + StringTable.cha(-1082047399) + StringResources.ResourceText123() + StringTable.cha(-1082047399);
+                _text = _text + _seconds.ToString() + StringTable.Get(-1082047399) + StringResources.ResourceText123() + StringTable.Get(-1082047399);
             }
             return _text;
         }

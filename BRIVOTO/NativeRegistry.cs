@@ -35,7 +35,7 @@ public static partial class NativeRegistry
             // Any nonzero status throws, with the Win32 error kept as the inner exception.
             if (status != 0)
             {
-                throw new Exception(StringTable.cha(-1082037320), new Win32Exception(status));
+                throw new Exception(StringTable.Get(-1082037320), new Win32Exception(status));
             }
             // ownsHandle is true, so disposing the returned key closes the native handle.
             Microsoft.Win32.RegistryKey registryKey = WrapKeyHandle(subKeyHandle, writable, true);
@@ -51,7 +51,7 @@ public static partial class NativeRegistry
     public static nint GetKeyHandle(Microsoft.Win32.RegistryKey key)
     {
         Type typeFromHandle = typeof(Microsoft.Win32.RegistryKey);
-        FieldInfo field = typeFromHandle.GetField(StringTable.cha(-1082037394), BindingFlags.Instance | BindingFlags.NonPublic);
+        FieldInfo field = typeFromHandle.GetField(StringTable.Get(-1082037394), BindingFlags.Instance | BindingFlags.NonPublic);
         SafeHandle safeHandle = (SafeHandle)field.GetValue(key);
         // The raw handle is not reference-counted, so the key must stay alive while it is used.
         nint intPtr = safeHandle.DangerousGetHandle();
@@ -66,7 +66,7 @@ public static partial class NativeRegistry
     public static Microsoft.Win32.RegistryKey WrapKeyHandle(nint handle, bool writable, bool ownsHandle)
     {
         BindingFlags bindingAttr = BindingFlags.Instance | BindingFlags.NonPublic;
-        Type type = typeof(Microsoft.Win32.SafeHandles.SafeHandleZeroOrMinusOneIsInvalid).Assembly.GetType(StringTable.cha(-1082037387));
+        Type type = typeof(Microsoft.Win32.SafeHandles.SafeHandleZeroOrMinusOneIsInvalid).Assembly.GetType(StringTable.Get(-1082037387));
         Type[] types = new Type[]
         {
             typeof(nint),

@@ -16,17 +16,6 @@ namespace RALNEZO
             get { return ResourceManager.GetString("RecycleQuickFixDeleteError"); }
         }
     }
-
-    /// <summary>
-    /// The string store call under its short name.
-    /// </summary>
-    public static class u
-    {
-        public static string dy(int id)
-        {
-            return StringTable.Get(id);
-        }
-    }
 }
 
 namespace Util

@@ -67,25 +67,25 @@ public sealed partial class CleanerPanel : UserControl
     private void ClearRowStatusC()
     {
         ignoreWarningShown = true;
-        cookieCountLabel.Text = StringTable.cha(-1082037328
+        cookieCountLabel.Text = StringTable.Get(-1082037328
             );
     }
 
     private void ClearRowStatusA()
     {
         isRunning = true;
-        groupLabel.Text = StringTable.cha(-1082037328
+        groupLabel.Text = StringTable.Get(-1082037328
             );
-        hintLabel.Text = StringTable.cha(-1082037328
+        hintLabel.Text = StringTable.Get(-1082037328
             );
     }
 
     private void ClearRowStatusB()
     {
         browserNotified = true;
-        footerLabel.Text = StringTable.cha(-1082037328
+        footerLabel.Text = StringTable.Get(-1082037328
             );
-        subHintLabel.Text = StringTable.cha(-1082037328
+        subHintLabel.Text = StringTable.Get(-1082037328
             );
     }
 
@@ -95,16 +95,16 @@ public sealed partial class CleanerPanel : UserControl
     /// </summary>
     private void ClearSecondaryLabels()
     {
-        recycleBinCountLabel.Text = StringTable.cha(-1082037328
+        recycleBinCountLabel.Text = StringTable.Get(-1082037328
             );
-        recycleBinSizeLabel.Text = StringTable.cha(-1082037328
+        recycleBinSizeLabel.Text = StringTable.Get(-1082037328
             );
     }
 
     private void ClearRowStatusD()
     {
         ignoreWarningShown = true;
-        cookieCountLabel.Text = StringTable.cha(-1082037328
+        cookieCountLabel.Text = StringTable.Get(-1082037328
             );
     }
 }

@@ -50,9 +50,9 @@ public sealed class DuplicateScanForm : Form
         progressBar.Maximum = fileCount = exl.Count;
         progressBar.Value = 0;
         progressBar.Step = 1;
-        if(global::Setup.Mutual.MyCultureInfo() == StringTable.cha(-1082044236))
+        if(global::Setup.Mutual.MyCultureInfo() == StringTable.Get(-1082044236))
         {
-            lblTitle.StateCommon.ShortText.Font = new Font(StringTable.cha(-1082033967), 10.0F);
+            lblTitle.StateCommon.ShortText.Font = new Font(StringTable.Get(-1082033967), 10.0F);
         }
         lblProgress.Text = string.Format(StringResources.ResourceText226(), fileCount);
         lblTitle.Text = StringResources.ResourceText390();
@@ -151,18 +151,18 @@ public sealed class DuplicateScanForm : Form
 
                         // The header's id becomes the ParentId of every file row in this group.
                         iDParent = iD;
-                        rw = results.dee()[StringTable.cha(-1082051449)].Rows.Add(iD, 0, Path.GetFileName(parentPath),
+                        rw = results.dee()[StringTable.Get(-1082051449)].Rows.Add(iD, 0, Path.GetFileName(parentPath),
                                                                         parentLength,
                                                                         DateTime.MinValue,
                                                                         DateTime.MinValue, false, false);
-                        rw = results.dee()[StringTable.cha(-1082051449)].Rows.Add(
+                        rw = results.dee()[StringTable.Get(-1082051449)].Rows.Add(
                                                                             iD = iD + 1,
                                                                             iDParent, parentPath,
                                                                             parentLength,
                                                                             parentDTime,
                                                                             parentMTime,
                                                                             false, false);
-                        rw = results.dee()[StringTable.cha(-1082051449)].Rows.Add(
+                        rw = results.dee()[StringTable.Get(-1082051449)].Rows.Add(
                                                                             iD = iD + 1,
                                                                             iDParent, firstChildPath,
                                                                             firstChildLength,
@@ -178,7 +178,7 @@ public sealed class DuplicateScanForm : Form
                         DateTime childDTime = files[j].uu.CreationTime;
                         DateTime childMTime = files[j].dab();
 
-                        rw = results.dee()[StringTable.cha(-1082051449)].Rows.Add(iD,
+                        rw = results.dee()[StringTable.Get(-1082051449)].Rows.Add(iD,
                                                                         iDParent,
                                                                         childPath,
                                                                         childLength,
@@ -265,27 +265,27 @@ public sealed class DuplicateScanForm : Form
         // lblProgress
         //
         lblProgress.Location = new Point(10, 115);
-        lblProgress.Name = StringTable.cha(-1082053797);
+        lblProgress.Name = StringTable.Get(-1082053797);
         lblProgress.Size = new Size(99, 20);
         lblProgress.StateCommon.ShortText.Color1 = Color.Black;
-        lblProgress.StateCommon.ShortText.Font = new Font(StringTable.cha(-1082034130), 10F);
+        lblProgress.StateCommon.ShortText.Font = new Font(StringTable.Get(-1082034130), 10F);
         lblProgress.TabIndex = 9;
-        lblProgress.Values.Text = StringTable.cha(-1082053787);
+        lblProgress.Values.Text = StringTable.Get(-1082053787);
         //
         // progressBar
         //
         progressBar.Location = new Point(10, 61);
-        progressBar.Name = StringTable.cha(-1082053726);
+        progressBar.Name = StringTable.Get(-1082053726);
         progressBar.Size = new Size(360, 16);
         progressBar.TabIndex = 6;
         //
         // btnCancel
         //
         btnCancel.BackColor = Color.Transparent;
-        btnCancel.Font = new Font(StringTable.cha(-1082034130), 9F, FontStyle.Bold);
+        btnCancel.Font = new Font(StringTable.Get(-1082034130), 9F, FontStyle.Bold);
         btnCancel.BoldText = false;
         btnCancel.Location = new Point(278, 110);
-        btnCancel.Name = StringTable.cha(-1082053767);
+        btnCancel.Name = StringTable.Get(-1082053767);
         btnCancel.RoundedFont = false;
         btnCancel.Size = new Size(90, 25);
         btnCancel.TabIndex = 7;
@@ -296,12 +296,12 @@ public sealed class DuplicateScanForm : Form
         //
         lblTitle.AutoSize = false;
         lblTitle.Location = new Point(10, 14);
-        lblTitle.Name = StringTable.cha(-1082053711);
+        lblTitle.Name = StringTable.Get(-1082053711);
         lblTitle.Size = new Size(360, 22);
         lblTitle.StateCommon.ShortText.Color1 = Color.Black;
-        lblTitle.StateCommon.ShortText.Font = new Font(StringTable.cha(-1082034130), 11F, FontStyle.Bold);
+        lblTitle.StateCommon.ShortText.Font = new Font(StringTable.Get(-1082034130), 11F, FontStyle.Bold);
         lblTitle.TabIndex = 10;
-        lblTitle.Values.Text = StringTable.cha(-1082053817);
+        lblTitle.Values.Text = StringTable.Get(-1082053817);
         //
         // DuplicateScanForm
         //
@@ -316,9 +316,9 @@ public sealed class DuplicateScanForm : Form
         Controls.Add(progressBar);
         DoubleBuffered = true;
         FormBorderStyle = FormBorderStyle.None;
-        Name = StringTable.cha(-1082053853);
+        Name = StringTable.Get(-1082053853);
         StartPosition = FormStartPosition.CenterParent;
-        Text = StringTable.cha(-1082053853);
+        Text = StringTable.Get(-1082053853);
         Shown += new EventHandler(DuplicateScanForm_Shown);
         ResumeLayout(false);
         PerformLayout();

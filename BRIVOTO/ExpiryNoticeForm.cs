@@ -106,21 +106,21 @@ public sealed class ExpiryNoticeForm : Form
         SuspendLayout();
         messageLabel.AutoSize = false;
         messageLabel.Font = new Font(
-            StringTable.cha(-1082033967), 12F, FontStyle.Bold, GraphicsUnit.Point
+            StringTable.Get(-1082033967), 12F, FontStyle.Bold, GraphicsUnit.Point
             , ((byte)(238)));
         messageLabel.ForeColor = Color.FromArgb(251, 173, 43);
         messageLabel.Location = new Point(110, 77);
-        messageLabel.Name = StringTable.cha(-1082034025);
+        messageLabel.Name = StringTable.Get(-1082034025);
         messageLabel.Size = new Size(385, 85);
         messageLabel.StateCommon.Font = new Font(
-            StringTable.cha(-1082033967), 12F, FontStyle.Bold,
+            StringTable.Get(-1082033967), 12F, FontStyle.Bold,
             GraphicsUnit.Point, ((byte)(238)));
         messageLabel.StateCommon.TextColor = Color.FromArgb(251, 173, 43);
-        messageLabel.Text = StringTable.cha(-1082058520);
+        messageLabel.Text = StringTable.Get(-1082058520);
         iconPictureBox.BackColor = Color.Transparent;
         iconPictureBox.Image = Resources2.ResourceBitmap36();
         iconPictureBox.Location = new Point(28, 75);
-        iconPictureBox.Name = StringTable.cha(-1082058659);
+        iconPictureBox.Name = StringTable.Get(-1082058659);
         iconPictureBox.Size = new Size(81, 73);
         iconPictureBox.SizeMode = PictureBoxSizeMode.StretchImage;
         iconPictureBox.TabIndex = 60;
@@ -134,11 +134,11 @@ public sealed class ExpiryNoticeForm : Form
         Controls.Add(messageLabel);
         DoubleBuffered = true;
         FormBorderStyle = FormBorderStyle.None;
-        Name = StringTable.cha(-1082058644);
+        Name = StringTable.Get(-1082058644);
         ShowInTaskbar = false;
         StartPosition = FormStartPosition.CenterParent
             ;
-        Text = StringTable.cha(-1082058644);
+        Text = StringTable.Get(-1082058644);
         MouseClick += OnFormMouseClick;
         ((ISupportInitialize) (iconPictureBox)).EndInit();
         ResumeLayout(false);

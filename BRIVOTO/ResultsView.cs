@@ -65,17 +65,17 @@ public sealed class ResultsView : UserControl
         fixStringColumn.HeaderText = StringResources.ResourceText408();
         // The select-all box is hidden and unchecked; the panel offers no per-row selection.
         selectAllCheckBox.Enabled = selectAllCheckBox.Checked = selectAllCheckBox.Visible = false;
-        saveFileDialog.DefaultExt = StringTable.cha(-1082001212);
-        saveFileDialog.FileName = StringTable.cha(-1082001198);
+        saveFileDialog.DefaultExt = StringTable.Get(-1082001212);
+        saveFileDialog.FileName = StringTable.Get(-1082001198);
         // The filter is a hidden string; under the StringTable stand-in it is an id's text, which
         // is no valid filter, and the dialog keeps its default.
-        try { saveFileDialog.Filter = StringTable.cha(-1082001187); } catch (ArgumentException) { }
+        try { saveFileDialog.Filter = StringTable.Get(-1082001187); } catch (ArgumentException) { }
         saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
         var culture = Mutual.MyCultureInfo();
         // A bold 7-point font for the export button in two cultures, where its caption would
         // otherwise not fit.
-        if (culture == StringTable.cha(-1082044342) || culture == StringTable.cha(-1082060505))
-            exportButton.Font = new Font(StringTable.cha(-1082033967), 7f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
+        if (culture == StringTable.Get(-1082044342) || culture == StringTable.Get(-1082060505))
+            exportButton.Font = new Font(StringTable.Get(-1082033967), 7f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
     }
 
     protected override CreateParams CreateParams
@@ -169,7 +169,7 @@ public sealed class ResultsView : UserControl
             DataSet statusResultKoji = Mutual.DecryptFile(Mutual.XmlRegistryErrorsPath);
             var dtReg = statusResultKoji.Tables[0];
             // The registry count column, which CleanerPanel.ExportRegistryErrors writes to the first row.
-            var column = dtReg.Rows[0][StringTable.cha(-1082053125)];
+            var column = dtReg.Rows[0][StringTable.Get(-1082053125)];
             // Also stores the value in compNum2; the caller assigns the same value again.
             return compNum2 = Convert.ToInt32(column);
         }
@@ -458,11 +458,11 @@ public sealed class ResultsView : UserControl
         if (obj.Equals("InvalidSoftwareApplication") || obj.Equals("InvalidWindowsService") || obj.Equals("InvalidStartupProgram") || obj.Equals("InvalidUninstallProgram"))
             return Regex.Replace(StringResources.ResourceText245(), "<.*?>", "");
         if (obj.Equals("InvalidActiveXControl"))
-            return Regex.Replace(string.Format(StringTable.cha(-1082043264), StringResources.ResourceText151(), StringResources.ResourceText142()), "<.*?>", "");
+            return Regex.Replace(string.Format(StringTable.Get(-1082043264), StringResources.ResourceText151(), StringResources.ResourceText142()), "<.*?>", "");
         if (obj.Equals("InvalidDeviceDriver"))
-            return Regex.Replace(string.Format(StringTable.cha(-1082043264), StringResources.ResourceText149(), StringResources.ResourceText142()), "<.*?>", "");
+            return Regex.Replace(string.Format(StringTable.Get(-1082043264), StringResources.ResourceText149(), StringResources.ResourceText142()), "<.*?>", "");
         if (obj.Equals("GenericError"))
-            return Regex.Replace(string.Format(StringTable.cha(-1082043264), string.Format(StringTable.cha(-1082047204), StringResources.ResourceText243(), StringResources.ResourceText157()), StringResources.ResourceText142()), "<.*?>", "");
+            return Regex.Replace(string.Format(StringTable.Get(-1082043264), string.Format(StringTable.Get(-1082047204), StringResources.ResourceText243(), StringResources.ResourceText157()), StringResources.ResourceText142()), "<.*?>", "");
         return string.Empty;
     }
 
@@ -589,7 +589,7 @@ public sealed class ResultsView : UserControl
             fixStringColumn});
         resultsGrid.Location = new Point(0, 47);
         resultsGrid.MultiSelect = false;
-        resultsGrid.Name = StringTable.cha(-1082001295);
+        resultsGrid.Name = StringTable.Get(-1082001295);
         resultsGrid.Palette = palette;
         resultsGrid.PaletteMode = PaletteMode.Custom;
         resultsGrid.RowHeadersVisible = false;
@@ -601,8 +601,8 @@ public sealed class ResultsView : UserControl
         // rowIndexColumn
         // 
         rowIndexColumn.DataPropertyName = "RowIndex";
-        rowIndexColumn.HeaderText = StringTable.cha(-1082001407);
-        rowIndexColumn.Name = StringTable.cha(-1082001393);
+        rowIndexColumn.HeaderText = StringTable.Get(-1082001407);
+        rowIndexColumn.Name = StringTable.Get(-1082001393);
         rowIndexColumn.Visible = false;
         rowIndexColumn.Width = 35;
         // 
@@ -610,7 +610,7 @@ public sealed class ResultsView : UserControl
         // 
         compIndexColumn.DataPropertyName = "compIndex";
         compIndexColumn.HeaderText = StringResources.ResourceText409();
-        compIndexColumn.Name = StringTable.cha(-1082001384);
+        compIndexColumn.Name = StringTable.Get(-1082001384);
         compIndexColumn.Visible = false;
         compIndexColumn.Width = 46;
         // 
@@ -619,7 +619,7 @@ public sealed class ResultsView : UserControl
         issueTypeColumn.DataPropertyName = "compIssueType";
         issueTypeColumn.FillWeight = 50F;
         issueTypeColumn.HeaderText = string.Empty;
-        issueTypeColumn.Name = StringTable.cha(-1082001366);
+        issueTypeColumn.Name = StringTable.Get(-1082001366);
         issueTypeColumn.Width = 7;
         // 
         // issueColumn
@@ -627,16 +627,16 @@ public sealed class ResultsView : UserControl
         issueColumn.DataPropertyName = "compIssue";
         issueColumn.FillWeight = 50F;
         issueColumn.HeaderText = StringResources.ResourceText410();
-        issueColumn.Name = StringTable.cha(-1082001355);
+        issueColumn.Name = StringTable.Get(-1082001355);
         issueColumn.Visible = false;
         issueColumn.Width = 62;
         // 
         // issueInfoColumn
         // 
         issueInfoColumn.DataPropertyName = "compIssueInfo";
-        issueInfoColumn.HeaderText = StringTable.cha(-1082000439);
+        issueInfoColumn.HeaderText = StringTable.Get(-1082000439);
         issueInfoColumn.MinimumWidth = 120;
-        issueInfoColumn.Name = StringTable.cha(-1082000421);
+        issueInfoColumn.Name = StringTable.Get(-1082000421);
         issueInfoColumn.ReadOnly = true;
         issueInfoColumn.Resizable = DataGridViewTriState.True;
         issueInfoColumn.Width = 120;
@@ -644,9 +644,9 @@ public sealed class ResultsView : UserControl
         // fixLinkColumn
         // 
         fixLinkColumn.DataPropertyName = "compFixLnk";
-        fixLinkColumn.HeaderText = StringTable.cha(-1082000402);
+        fixLinkColumn.HeaderText = StringTable.Get(-1082000402);
         fixLinkColumn.MinimumWidth = 500;
-        fixLinkColumn.Name = StringTable.cha(-1082000388);
+        fixLinkColumn.Name = StringTable.Get(-1082000388);
         fixLinkColumn.ReadOnly = true;
         fixLinkColumn.Width = 500;
         // 
@@ -654,7 +654,7 @@ public sealed class ResultsView : UserControl
         // 
         fixStringColumn.DataPropertyName = "compFixStr";
         fixStringColumn.HeaderText = StringResources.ResourceText408();
-        fixStringColumn.Name = StringTable.cha(-1082000499);
+        fixStringColumn.Name = StringTable.Get(-1082000499);
         fixStringColumn.ReadOnly = true;
         fixStringColumn.Width = 60;
         // 
@@ -681,30 +681,30 @@ public sealed class ResultsView : UserControl
         selectAllCheckBox.Images.UncheckedTracking = Resources2.ResourceBitmap87();
         selectAllCheckBox.LabelStyle = LabelStyle.NormalControl;
         selectAllCheckBox.Location = new Point(28, 392);
-        selectAllCheckBox.Name = StringTable.cha(-1082000481);
+        selectAllCheckBox.Name = StringTable.Get(-1082000481);
         selectAllCheckBox.Size = new Size(82, 19);
         selectAllCheckBox.StateCommon.ShortText.Color1 = Color.Black;
-        selectAllCheckBox.StateCommon.ShortText.Font = new Font(StringTable.cha(-1082042934), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
+        selectAllCheckBox.StateCommon.ShortText.Font = new Font(StringTable.Get(-1082042934), 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(238)));
         selectAllCheckBox.TabIndex = 15;
         selectAllCheckBox.Text = StringResources.ResourceText415();
         selectAllCheckBox.Values.Text = StringResources.ResourceText415();
         // 
         // saveFileDialog
         // 
-        saveFileDialog.DefaultExt = StringTable.cha(-1082000468);
-        saveFileDialog.FileName = StringTable.cha(-1082001198);
+        saveFileDialog.DefaultExt = StringTable.Get(-1082000468);
+        saveFileDialog.FileName = StringTable.Get(-1082001198);
         // The filter is a hidden string; under the StringTable stand-in it is an id's text, which
         // is no valid filter, and the dialog keeps its default.
-        try { saveFileDialog.Filter = StringTable.cha(-1082000454); } catch (ArgumentException) { }
+        try { saveFileDialog.Filter = StringTable.Get(-1082000454); } catch (ArgumentException) { }
         saveFileDialog.Title = StringResources.ResourceText413();
         // 
         // titleLabel
         // 
         titleLabel.Location = new Point(-2, 3);
-        titleLabel.Name = StringTable.cha(-1082059623);
+        titleLabel.Name = StringTable.Get(-1082059623);
         titleLabel.Size = new Size(215, 32);
         titleLabel.StateCommon.ShortText.Color1 = Color.Black;
-        titleLabel.StateCommon.ShortText.Font = new Font(StringTable.cha(-1082033967), 15F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
+        titleLabel.StateCommon.ShortText.Font = new Font(StringTable.Get(-1082033967), 15F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
         titleLabel.TabIndex = 50;
         titleLabel.Values.Text = StringResources.ResourceText411();
         // 
@@ -716,10 +716,10 @@ public sealed class ResultsView : UserControl
         // closeButton
         // 
         closeButton.BackColor = Color.Transparent;
-        closeButton.Font = new Font(StringTable.cha(-1082033967), 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
+        closeButton.Font = new Font(StringTable.Get(-1082033967), 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
         closeButton.BoldText = false;
         closeButton.Location = new Point(480, 392);
-        closeButton.Name = StringTable.cha(-1082000556);
+        closeButton.Name = StringTable.Get(-1082000556);
         closeButton.RoundedFont = false;
         closeButton.Size = new Size(136, 31);
         closeButton.TabIndex = 52;
@@ -729,10 +729,10 @@ public sealed class ResultsView : UserControl
         // exportButton
         // 
         exportButton.BackColor = Color.Transparent;
-        exportButton.Font = new Font(StringTable.cha(-1082033967), 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
+        exportButton.Font = new Font(StringTable.Get(-1082033967), 10F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
         exportButton.BoldText = false;
         exportButton.Location = new Point(337, 392);
-        exportButton.Name = StringTable.cha(-1082000538);
+        exportButton.Name = StringTable.Get(-1082000538);
         exportButton.RoundedFont = false;
         exportButton.Size = new Size(136, 31);
         exportButton.TabIndex = 51;
@@ -751,7 +751,7 @@ public sealed class ResultsView : UserControl
         Controls.Add(selectAllCheckBox);
         Controls.Add(resultsGrid);
         DoubleBuffered = true;
-        Name = StringTable.cha(-1082000527);
+        Name = StringTable.Get(-1082000527);
         Size = new Size(630, 440);
         ((ISupportInitialize)(resultsGrid)).EndInit();
         ResumeLayout(false);

@@ -22,13 +22,13 @@ namespace BRIVOTO
 
         public ParentFilesDataTable ctu()
         {
-            return (ParentFilesDataTable)Tables[StringTable.cha(-1082051449)];
+            return (ParentFilesDataTable)Tables[StringTable.Get(-1082051449)];
         }
 
         public class ParentFilesDataTable : DataTable
         {
             public ParentFilesDataTable()
-                : base(StringTable.cha(-1082051449))
+                : base(StringTable.Get(-1082051449))
             {
                 Columns.Add("Id", typeof(uint));
                 Columns.Add("ParentId", typeof(uint));
