@@ -39,13 +39,13 @@ public sealed class ActivationDialog : Form
             // Replaces the white foreground set in InitializeComponent with black values and
             // orange captions.
             SetLabelForeColor();
-            _macCaption.Text = StringResources.ResourceText383() + WS.DOUBLE_DOT;
-            _durationCaption.Text = StringResources.ResourceText381() + WS.DOUBLE_DOT;
-            _activationCaption.Text = StringResources.ResourceText379() + WS.DOUBLE_DOT;
-            _keyCaption.Text = StringResources.ResourceText382() + WS.DOUBLE_DOT;
+            _macCaption.Text = StringResources.ResourceText383() + DialogStrings.DOUBLE_DOT;
+            _durationCaption.Text = StringResources.ResourceText381() + DialogStrings.DOUBLE_DOT;
+            _activationCaption.Text = StringResources.ResourceText379() + DialogStrings.DOUBLE_DOT;
+            _keyCaption.Text = StringResources.ResourceText382() + DialogStrings.DOUBLE_DOT;
             _userMsg.Text = InitLabelUserItem();
             var copyRightText = Setup.LabelSetup.LegalCopyright;
-            _copyrightLabel.Text = string.Format(WS.TWO_STRING_FORMAT, copyRightText, StringResources.ResourceText380());
+            _copyrightLabel.Text = string.Format(DialogStrings.TWO_STRING_FORMAT, copyRightText, StringResources.ResourceText380());
 
             if (!string.IsNullOrEmpty(Setup.Reviver.GetMacFromRegistry))
             {
@@ -95,7 +95,7 @@ public sealed class ActivationDialog : Form
         int monthCount;
         // The undefined marker is matched case-insensitively before parsing, because
         // Convert.ToInt32 would throw FormatException on it.
-        if (string.Equals(durationInMonths, DK.DESC_UNDEFINED_VALUE, StringComparison.InvariantCultureIgnoreCase))
+        if (string.Equals(durationInMonths, ActivationTexts.DESC_UNDEFINED_VALUE, StringComparison.InvariantCultureIgnoreCase))
         {
             result = StringResources.ResourceText378();
         }
@@ -111,12 +111,12 @@ public sealed class ActivationDialog : Form
 
             if (monthCount == 0)
             {
-                resultLicenseDuration = string.Format(WS.TWO_STRING_INT_FORMAT, yearCount, yearValue);
+                resultLicenseDuration = string.Format(DialogStrings.TWO_STRING_INT_FORMAT, yearCount, yearValue);
             }
             else
             {
                 // Otherwise the total month count is shown, not the remainder: 18 gives 18.
-                resultLicenseDuration = string.Format(WS.TWO_STRING_INT_FORMAT, durationDuration, monthValue);
+                resultLicenseDuration = string.Format(DialogStrings.TWO_STRING_INT_FORMAT, durationDuration, monthValue);
             }
 
             result = resultLicenseDuration;
@@ -127,10 +127,10 @@ public sealed class ActivationDialog : Form
 
     private string InitStringTime(DateTime copyrightDate)
     {
-        // The date is formatted with the culture named by CD.INVARIANT_CULTURE rather than the
+        // The date is formatted with the culture named by CultureNames.INVARIANT_CULTURE rather than the
         // thread's current culture.
-        var invar = new CultureInfo(CD.INVARIANT_CULTURE, true);
-        var result = copyrightDate.ToString(DT.DATE_STRING_FORMAT, invar);
+        var invar = new CultureInfo(CultureNames.INVARIANT_CULTURE, true);
+        var result = copyrightDate.ToString(DateFormats.DATE_STRING_FORMAT, invar);
         return result;
     }
 
@@ -139,7 +139,7 @@ public sealed class ActivationDialog : Form
     /// </summary>
     private string InitLabelUserItem()
     {
-        var result = string.Format(WS.VERSION_INFO_FORMAT, Setup.Mutual.VersionString, LicenseState.IsActivated() ? StringResources.ResourceText064() : StringResources.ResourceText065(), Setup.LabelSetup.LabelName);
+        var result = string.Format(DialogStrings.VERSION_INFO_FORMAT, Setup.Mutual.VersionString, LicenseState.IsActivated() ? StringResources.ResourceText064() : StringResources.ResourceText065(), Setup.LabelSetup.LabelName);
 
         return result;
     }
@@ -222,94 +222,94 @@ public sealed class ActivationDialog : Form
         SuspendLayout();
 
         _userMsg.BackColor = Color.Transparent;
-        _userMsg.Font = new Font(WS.ARIAL_FAMILY, 10F);
+        _userMsg.Font = new Font(DialogStrings.ARIAL_FAMILY, 10F);
         _userMsg.ForeColor = Color.White;
         _userMsg.Location = new Point(0, 288);
-        _userMsg.Name = DN.LABEL_CONTACT;
+        _userMsg.Name = ControlNames.LABEL_CONTACT;
         _userMsg.Size = new Size(550, 23);
         _userMsg.TabIndex = 6;
         _userMsg.TextAlign = ContentAlignment.MiddleCenter;
         _userMac.BackColor = Color.Transparent;
-        _userMac.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        _userMac.Font = new Font(DialogStrings.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
         _userMac.ForeColor = Color.White;
         _userMac.Location = new Point(49, 183);
-        _userMac.Name = DN.LABEL_EXPIRATION;
+        _userMac.Name = ControlNames.LABEL_EXPIRATION;
         _userMac.Size = new Size(140, 22);
         _userMac.TabIndex = 7;
         _userMac.TextAlign = ContentAlignment.MiddleCenter;
         _expirationMsg.BackColor = Color.Transparent;
-        _expirationMsg.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        _expirationMsg.Font = new Font(DialogStrings.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
         _expirationMsg.ForeColor = Color.White;
         _expirationMsg.Location = new Point(202, 183);
-        _expirationMsg.Name = DN.LABEL_MAC_ADDRESS;
+        _expirationMsg.Name = ControlNames.LABEL_MAC_ADDRESS;
         _expirationMsg.Size = new Size(140, 22);
         _expirationMsg.TabIndex = 8;
         _expirationMsg.TextAlign = ContentAlignment.MiddleCenter;
         _contactMsg.BackColor = Color.Transparent;
-        _contactMsg.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        _contactMsg.Font = new Font(DialogStrings.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
         _contactMsg.ForeColor = Color.White;
         _contactMsg.Location = new Point(354, 183);
-        _contactMsg.Name = DN.LABEL_USER;
+        _contactMsg.Name = ControlNames.LABEL_USER;
         _contactMsg.Size = new Size(140, 22);
         _contactMsg.TabIndex = 9;
         _contactMsg.TextAlign = ContentAlignment.MiddleCenter;
         _trialVersion.BackColor = Color.Transparent;
-        _trialVersion.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        _trialVersion.Font = new Font(DialogStrings.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
         _trialVersion.ForeColor = Color.White;
         _trialVersion.Location = new Point(125, 249);
-        _trialVersion.Name = DN.LABEL_TRIAL_VERSION;
+        _trialVersion.Name = ControlNames.LABEL_TRIAL_VERSION;
         _trialVersion.Size = new Size(290, 22);
         _trialVersion.TabIndex = 10;
         _trialVersion.TextAlign = ContentAlignment.MiddleCenter;
         _trialVersion.MouseDown += OnLabelTrialVersionMouseDown;
         _copyrightLabel.BackColor = Color.Transparent;
-        _copyrightLabel.Font = new Font(WS.ARIAL_FAMILY, 10f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        _copyrightLabel.Font = new Font(DialogStrings.ARIAL_FAMILY, 10f, FontStyle.Regular, GraphicsUnit.Point, 0);
         _copyrightLabel.ForeColor = Color.White;
         _copyrightLabel.Location = new Point(0, 311);
-        _copyrightLabel.Name = DN.LABEL_SUPPORT_SITE;
+        _copyrightLabel.Name = ControlNames.LABEL_SUPPORT_SITE;
         _copyrightLabel.Size = new Size(550, 22);
         _copyrightLabel.TabIndex = 11;
-        _copyrightLabel.Text = ST.SITE_LINK;
+        _copyrightLabel.Text = ControlTexts.SITE_LINK;
         _copyrightLabel.TextAlign = ContentAlignment.MiddleCenter;
         _macCaption.AutoEllipsis = true;
         _macCaption.BackColor = Color.Transparent;
-        _macCaption.Font = new Font(WS.ARIAL_FAMILY, 10, FontStyle.Bold, GraphicsUnit.Point, 0);
+        _macCaption.Font = new Font(DialogStrings.ARIAL_FAMILY, 10, FontStyle.Bold, GraphicsUnit.Point, 0);
         _macCaption.ForeColor = Color.FromArgb(92, 171, 255);
         _macCaption.Location = new Point(44, 139);
-        _macCaption.Name = DN.LABEL_HISTORY;
+        _macCaption.Name = ControlNames.LABEL_HISTORY;
         _macCaption.Size = new Size(150, 36);
         _macCaption.TabIndex = 12;
-        _macCaption.Text = DK.REVIEWS_COUNT;
+        _macCaption.Text = ActivationTexts.REVIEWS_COUNT;
         _macCaption.TextAlign = ContentAlignment.BottomCenter;
         _durationCaption.AutoEllipsis = true;
         _durationCaption.BackColor = Color.Transparent;
-        _durationCaption.Font = new Font(WS.ARIAL_FAMILY, 10f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        _durationCaption.Font = new Font(DialogStrings.ARIAL_FAMILY, 10f, FontStyle.Bold, GraphicsUnit.Point, 0);
         _durationCaption.ForeColor = Color.FromArgb(92, 171, 255);
         _durationCaption.Location = new Point(197, 139);
-        _durationCaption.Name = DN.LABEL_DURATION_INFO;
+        _durationCaption.Name = ControlNames.LABEL_DURATION_INFO;
         _durationCaption.Size = new Size(150, 36);
         _durationCaption.TabIndex = 13;
-        _durationCaption.Text = DK.SUBSCRIPTION_INFO;
+        _durationCaption.Text = ActivationTexts.SUBSCRIPTION_INFO;
         _durationCaption.TextAlign = ContentAlignment.BottomCenter;
         _activationCaption.AutoEllipsis = true;
         _activationCaption.BackColor = Color.Transparent;
-        _activationCaption.Font = new Font(WS.ARIAL_FAMILY, 10f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        _activationCaption.Font = new Font(DialogStrings.ARIAL_FAMILY, 10f, FontStyle.Bold, GraphicsUnit.Point, 0);
         _activationCaption.ForeColor = Color.FromArgb(92, 171, 255);
         _activationCaption.Location = new Point(354, 139);
-        _activationCaption.Name = DN.LABEL_DURATION;
+        _activationCaption.Name = ControlNames.LABEL_DURATION;
         _activationCaption.Size = new Size(150, 36);
         _activationCaption.TabIndex = 14;
-        _activationCaption.Text = DK.SET_LIFETIME;
+        _activationCaption.Text = ActivationTexts.SET_LIFETIME;
         _activationCaption.TextAlign = ContentAlignment.BottomCenter;
         _keyCaption.AutoEllipsis = true;
         _keyCaption.BackColor = Color.Transparent;
-        _keyCaption.Font = new Font(WS.ARIAL_FAMILY, 10f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        _keyCaption.Font = new Font(DialogStrings.ARIAL_FAMILY, 10f, FontStyle.Bold, GraphicsUnit.Point, 0);
         _keyCaption.ForeColor = Color.FromArgb(92, 171, 255);
         _keyCaption.Location = new Point(125, 224);
-        _keyCaption.Name = DN.LABEL_BUY_UPDATE;
+        _keyCaption.Name = ControlNames.LABEL_BUY_UPDATE;
         _keyCaption.Size = new Size(290, 18);
         _keyCaption.TabIndex = 15;
-        _keyCaption.Text = DK.SELL_URL;
+        _keyCaption.Text = ActivationTexts.SELL_URL;
         _keyCaption.TextAlign = ContentAlignment.MiddleCenter;
         _xButton.AutoSizeMode = AutoSizeMode.GrowAndShrink;
         _xButton.BackColor = Color.Transparent;
@@ -317,24 +317,24 @@ public sealed class ActivationDialog : Form
         _xButton.FlatAppearance.MouseDownBackColor = Color.Transparent;
         _xButton.FlatAppearance.MouseOverBackColor = Color.Transparent;
         _xButton.FlatStyle = FlatStyle.Flat;
-        _xButton.Font = new Font(WS.ARIAL_FAMILY, 16f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        _xButton.Font = new Font(DialogStrings.ARIAL_FAMILY, 16f, FontStyle.Bold, GraphicsUnit.Point, 0);
         _xButton.ForeColor = Color.FromArgb(134, 198, 88);
         _xButton.Location = new Point(520, -2);
-        _xButton.Name = DN.BUTTON_X_BUTTON;
+        _xButton.Name = ControlNames.BUTTON_X_BUTTON;
         _xButton.Size = new Size(30, 30);
         _xButton.TabIndex = 18;
         _xButton.TabStop = false;
-        _xButton.Text = ST.X_BUTTON;
+        _xButton.Text = ControlTexts.X_BUTTON;
         _xButton.TextImageRelation = TextImageRelation.TextBeforeImage;
         _xButton.UseVisualStyleBackColor = false;
         _xButton.Click += OnButtonXButtonClick;
         _key.BackColor = Color.FromArgb(114, 178, 226);
         _key.BorderStyle = BorderStyle.None;
-        _key.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        _key.Font = new Font(DialogStrings.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
         _key.ForeColor = Color.White;
         _key.Location = new Point(168, 249);
         _key.Multiline = true;
-        _key.Name = DN.TEXT_BOX_KEY_TRIAL_VERSION;
+        _key.Name = ControlNames.TEXT_BOX_KEY_TRIAL_VERSION;
         _key.ReadOnly = true;
         _key.Size = new Size(200, 22);
         _key.TabIndex = 19;
@@ -359,10 +359,10 @@ public sealed class ActivationDialog : Form
         Controls.Add(_userMac);
         Controls.Add(_userMsg);
         FormBorderStyle = FormBorderStyle.None;
-        Name = DN.FORM_ABOUT;
+        Name = ControlNames.FORM_ABOUT;
         ShowIcon = false;
         ShowInTaskbar = false;
-        Text = CF.APPLICATION_DESCRIPTION;
+        Text = AppInfo.APPLICATION_DESCRIPTION;
         Click += OnLabelTrialVersionDeactivate;
         ResumeLayout(false);
         PerformLayout();

@@ -19,7 +19,7 @@ public abstract class ChoiceDialog<T> : Form
         SuspendLayout();
         var message = new Label();
         message.BackColor = Color.Transparent;
-        message.Font = new Font(WS.ARIAL_FAMILY, 10F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        message.Font = new Font(DialogStrings.ARIAL_FAMILY, 10F, FontStyle.Regular, GraphicsUnit.Point, 0);
         message.ForeColor = Color.Black;
         message.Location = new Point(20, 20);
         message.Size = new Size(340, 85);

@@ -49,8 +49,8 @@ public sealed class SystemRestoreControl : UserControl
     {
         InitializeComponent();
 
-        imageList.Images.Add(WB.UserAccount, Resources2.ResourceBitmap88());
-        imageList.Images.Add(WB.Computer, Resources2.ResourceBitmap85());
+        imageList.Images.Add(ImageKeys.UserAccount, Resources2.ResourceBitmap88());
+        imageList.Images.Add(ImageKeys.Computer, Resources2.ResourceBitmap85());
         lightLabel3.ForeColor = Color.FromArgb(130, 160, 186);
         lightLabel6.Text = StringResources.ResourceText047();
         createPointButton.Text = StringResources.ResourceText504();

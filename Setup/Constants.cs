@@ -1,6 +1,6 @@
-// Constant holders of the dialogs. DN holds control names, DK/ST designer texts; the placeholder
-// texts that the dialogs replace at run time are empty.
-public static class WS
+// Constant holders of the dialogs. ControlNames holds control names, ActivationTexts and
+// ControlTexts designer texts; the placeholder texts that the dialogs replace at run time are empty.
+public static class DialogStrings
 {
     public const string ARIAL_FAMILY = "Arial";
     public const string DOUBLE_DOT = ":";
@@ -9,7 +9,7 @@ public static class WS
     public const string VERSION_INFO_FORMAT = "{2} {0} {1}";
 }
 
-public static class DN
+public static class ControlNames
 {
     public const string BUTTON_MESSAGE_ACCEPT = nameof(BUTTON_MESSAGE_ACCEPT);
     public const string BUTTON_MESSAGE_CANCEL = nameof(BUTTON_MESSAGE_CANCEL);
@@ -31,7 +31,7 @@ public static class DN
     public const string TEXT_BOX_KEY_TRIAL_VERSION = nameof(TEXT_BOX_KEY_TRIAL_VERSION);
 }
 
-public static class DK
+public static class ActivationTexts
 {
     public const string DESC_UNDEFINED_VALUE = "undefined";
     public const string REVIEWS_COUNT = "";
@@ -40,7 +40,7 @@ public static class DK
     public const string SUBSCRIPTION_INFO = "";
 }
 
-public static class ST
+public static class ControlTexts
 {
     public const string CANCEL = "Cancel";
     public const string ERROR_MESSAGE = "";
@@ -50,22 +50,22 @@ public static class ST
     public const string X_BUTTON = "X";
 }
 
-public static class CD
+public static class CultureNames
 {
     public const string INVARIANT_CULTURE = "";
 }
 
-public static class DT
+public static class DateFormats
 {
     public const string DATE_STRING_FORMAT = "d";
 }
 
-public static class CF
+public static class AppInfo
 {
     public static string APPLICATION_DESCRIPTION => Setup.LabelSetup.LabelName;
 }
 
-public static class WB
+public static class ImageKeys
 {
     public const string UserAccount = nameof(UserAccount);
     public const string Computer = nameof(Computer);

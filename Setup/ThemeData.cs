@@ -7,7 +7,7 @@ public static class ThemeData
 {
     public static class Theme
     {
-        public static Font ListFont { get; } = new Font(WS.ARIAL_FAMILY, 9F);
+        public static Font ListFont { get; } = new Font(DialogStrings.ARIAL_FAMILY, 9F);
         public static Color ListForeColor => Color.Black;
         public static Color HeaderHotBackColor => Color.Gainsboro;
         public static Color HeaderPressedBackColor => Color.Silver;
