@@ -45,7 +45,7 @@ public sealed partial class RenewalDialog : Form
             ApplyBuyButtonFont(renewal);
 
         lbl_LeftTitle.StateCommon.TextColor = Color.FromArgb(86, 176, 226);
-        lbl_RightTitle.StateCommon.TextColor = ThemeData.ThemeColors.bkk;
+        lbl_RightTitle.StateCommon.TextColor = ThemeData.ThemeColors.Accent;
         btn_Activate.TextColor = Color.White;
         clipboardTimer.Start();
     }

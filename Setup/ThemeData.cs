@@ -16,6 +16,5 @@ public static class ThemeData
     public static class ThemeColors
     {
         public static Color Accent => Color.FromArgb(248, 153, 57);
-        public static Color bkk => Accent;
     }
 }
