@@ -157,7 +157,7 @@ public sealed class ActivationDialog : Form
     /// </summary>
     private void OnFormInfoMouseMove(object sender, MouseEventArgs e)
     {
-        NativeWindowing.RefreshFormAction(Handle, e.X, e.Y);
+        NativeWindowing.DragForm(Handle, e.X, e.Y);
     }
 
     /// <summary>

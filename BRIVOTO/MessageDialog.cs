@@ -141,7 +141,7 @@ public class MessageDialog : Form
     /// </summary>
     private void OnMouseClickErrorMessage(object sender, MouseEventArgs e)
     {
-        NativeWindowing.RefreshFormAction(Handle, e.X, e.Y);
+        NativeWindowing.DragForm(Handle, e.X, e.Y);
     }
 
     /// <summary>

@@ -7,7 +7,7 @@ public static class NativeWindowing
     /// Moves a borderless dialog while the left button is held, as MainForm.HandleTitleBarPress does
     /// for the main window.
     /// </summary>
-    public static void RefreshFormAction(IntPtr handle, int x, int y)
+    public static void DragForm(IntPtr handle, int x, int y)
     {
         if (Control.MouseButtons == MouseButtons.Left)
         {
