@@ -233,8 +233,8 @@ public sealed class MainForm : Form
         bool showSplash = Config.ShowSplash && LicenseState.SplashEnabled() && !LicenseState.IsRegistered();
         Mutual.EnableDisableOnStartup(LicenseState.RunAtStartup(), base.GetType().Assembly.Location);
         Mutual.SchedulePopup(base.GetType().Assembly.Location, Config.Splashpopuptime, showSplash, LicenseState.IsRegistered());
-        Mutual.SchedulePopup4Before(base.GetType().Assembly.Location, Config.Splashpopuptime, showSplash, LicenseState.IsRegistered());
-        Mutual.SchedulePopup4After(base.GetType().Assembly.Location, Config.Splashpopuptime, showSplash, LicenseState.IsRegistered());
+        Mutual.SchedulePopupFourHoursBefore(base.GetType().Assembly.Location, Config.Splashpopuptime, showSplash, LicenseState.IsRegistered());
+        Mutual.SchedulePopupFourHoursAfter(base.GetType().Assembly.Location, Config.Splashpopuptime, showSplash, LicenseState.IsRegistered());
         Mutual.ScheduleTrialOffer(base.GetType().Assembly.Location, LicenseState.GetTrialOffer(), LicenseState.GetInstallDate(), LicenseState.IsRegistered());
         Mutual.DiscountTask(LicenseState.GetDiscountDate(), LicenseState.GetInstallDate(), LicenseState.IsRegistered());
         // A push popup is scheduled only when all four remote values are present.

@@ -418,12 +418,12 @@ namespace Setup
             SetTask("Popup", show && !registered, () => new DailyTrigger { StartBoundary = time }, exePath, null);
         }
 
-        public static void SchedulePopup4Before(string exePath, DateTime time, bool show, bool registered)
+        public static void SchedulePopupFourHoursBefore(string exePath, DateTime time, bool show, bool registered)
         {
             SetTask("Popup Before", show && !registered, () => new DailyTrigger { StartBoundary = time.AddHours(-4) }, exePath, null);
         }
 
-        public static void SchedulePopup4After(string exePath, DateTime time, bool show, bool registered)
+        public static void SchedulePopupFourHoursAfter(string exePath, DateTime time, bool show, bool registered)
         {
             SetTask("Popup After", show && !registered, () => new DailyTrigger { StartBoundary = time.AddHours(4) }, exePath, null);
         }
