@@ -19,7 +19,7 @@ namespace Setup
         public static int LabelId => 5034;
 
         public static readonly string LowercaseLabelName = LabelNameNoSpace.ToLower();
-        private static readonly string CentralServerUrlPatternMal = string.Format("{0}.labelportal.example/", LowercaseLabelName);
+        private static readonly string DefaultUpdateServerSuffix = string.Format("{0}.labelportal.example/", LowercaseLabelName);
         public LabelSetup(Size currentSize, Size? originalSize)
         {
             _currentWidth = currentSize.Width;
@@ -36,7 +36,7 @@ namespace Setup
             }
         }
 
-        private static readonly string CentralServerUrlSfxMal = string.Format("{{0}}{0}.labelportal.example", LowercaseLabelName);
+        private static readonly string NumberedUpdateServerSuffixFormat = string.Format("{{0}}{0}.labelportal.example", LowercaseLabelName);
 
         private float _originalWidth = 900.0F;
         private float _originalHeight = 567.0F;
@@ -46,9 +46,9 @@ namespace Setup
 
         public static string UpdateServerSuffix()
         {
-            var u = GetCustom1Key().GetValueOrDefault();
-            if (u == 0 || u == 1) return CentralServerUrlPatternMal;
-            return string.Format(CentralServerUrlSfxMal, (u % 2 == 0 ? u + 1 : u));
+            var serverNumber = GetServerNumber().GetValueOrDefault();
+            if (serverNumber == 0 || serverNumber == 1) return DefaultUpdateServerSuffix;
+            return string.Format(NumberedUpdateServerSuffixFormat, (serverNumber % 2 == 0 ? serverNumber + 1 : serverNumber));
         }
 
         static string RemoveAllWhiteSpace(string s)
@@ -61,7 +61,7 @@ namespace Setup
             return sb.ToString();
         }
 
-        public static int? GetCustom1Key()
+        public static int? GetServerNumber()
         {
             var val = Registry.GetValue($@"HKEY_LOCAL_MACHINE\SOFTWARE\{CompanyName}\{LabelName}", "Custom1Key", null);
             return val != null ? (int?)Convert.ToInt32(val) : null;
