@@ -123,7 +123,7 @@ namespace Setup
                 }
                 catch (Exception)
                 {
-                    return string.Format("Copiright © {0}, {1}", CompanyName, DateTime.Now.Year); ;
+                    return string.Format("Copiright © {0}, {1}", CompanyName, DateTime.Now.Year);
                 }
 
             }
