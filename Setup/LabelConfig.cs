@@ -165,10 +165,10 @@ namespace Setup
         private string GenerateFingerprintLink(string url)
         {
             if (string.IsNullOrEmpty(url)) { return url; }
-            return HijackFingerprintWithShortcutOriginalAndOccasionalTestCK(url);
+            return AppendHardwareParameters(url);
         }
 
-        private string HijackFingerprintWithShortcutOriginalAndOccasionalTestCK(string url)
+        private string AppendHardwareParameters(string url)
         {
             return string.Format("{0}&Model={1}&Memory={2}&Processor={3}&NameOs={4}&BitsCpu={5}&CompName={6}&Manufacturer={7}", url, Model, Memory, Processor, NameOs, BitsCpu,
                 CompName, Manufacturer);
