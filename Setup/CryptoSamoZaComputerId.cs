@@ -20,7 +20,7 @@ namespace Setup
         public CryptoSamoZaComputerId(int key)
         {
             if (key == 0) { _xor = 0; return; }
-            _xor = (byte)0b00100001; //  33
+            _xor = 0b00100001; //  33
             for (; key / 10 != 0; key /= 10)
                 _xor += (byte)(key % 10);
             _xor += (byte)key;
