@@ -137,9 +137,9 @@ namespace Setup
 
         public static string EncryptStringAES_CryptoJS_Formated(string text)
         {
-            string plaintext = "KEY_PLACEHOLDER!";
-            byte[] IV = System.Text.Encoding.UTF8.GetBytes(plaintext);
-            byte[] Key = System.Text.Encoding.UTF8.GetBytes(plaintext);
+            string keyText = "KEY_PLACEHOLDER!";
+            byte[] IV = System.Text.Encoding.UTF8.GetBytes(keyText);
+            byte[] Key = System.Text.Encoding.UTF8.GetBytes(keyText);
             return Convert.ToBase64String(EncryptStringToBytes_Aes(text, Key, IV));
         }
 
