@@ -2199,7 +2199,7 @@ public sealed class MainForm : Form
                 // three fields together.
                 Config.Model = item[StringTable.Get(-1082045167)].ToString();
                 Config.Manufacturer = item[StringTable.Get(-1082044370)].ToString();
-                Config.Memory = Mutual.SizeOfFileStringByLenghtParam(Convert.ToInt64(item[StringTable.Get(-1082045155)]));
+                Config.Memory = Mutual.StrFormatByteSize(Convert.ToInt64(item[StringTable.Get(-1082045155)]));
             }
         }
         catch (Exception)

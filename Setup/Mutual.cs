@@ -367,11 +367,6 @@ namespace Setup
             return string.Format("{0:0.##} {1}", value, units[unit]);
         }
 
-        public static string SizeOfFileStringByLenghtParam(long length)
-        {
-            return StrFormatByteSize(length);
-        }
-
         public static DateTime UnixTimeStampToDateTime(double unixTimeStamp)
         {
             return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(unixTimeStamp).ToLocalTime();
