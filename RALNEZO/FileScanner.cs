@@ -53,7 +53,7 @@ namespace RALNEZO
 
         public string FindWhat { get; set; }
 
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             foreach (var scanPath in ScanPaths)
             {

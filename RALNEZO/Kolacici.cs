@@ -13,10 +13,10 @@ namespace RALNEZO
         {
         }
 
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             OnScanStarted(this);
-            base.Analyse(worker, ea);
+            base.Analyse(worker, e);
         }
 
         protected override void AddFile(string fileName, bool isFolder)

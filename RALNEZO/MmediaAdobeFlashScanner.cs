@@ -23,7 +23,7 @@ namespace RALNEZO
         /// Reports one summary CookieItem per user folder before the base scan runs, so those
         /// entries come before any file items.
         /// </summary>
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             var baseFolder =
                 Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) +
@@ -48,18 +48,18 @@ namespace RALNEZO
                 OnFound(this, new FoundEventArgs(item));
             }
             // Runs after the per-user items are added, so base items follow them in the item list.
-            base.Analyse(worker, ea);
+            base.Analyse(worker, e);
         }
 
         /// <summary>
         /// Deletes the scanned files first, then removes whole user folders. The count returned
         /// covers only what the base class deleted.
         /// </summary>
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
             // This must come before the folder removal below, or the base class would try to
             // delete files that are already gone.
-            DeletedCount = base.DeleteTargets(howMany, whipeFreeSpace, worker, ea, fromDeepClean);
+            DeletedCount = base.DeleteTargets(howMany, whipeFreeSpace, worker, e, fromDeepClean);
             //then remove other files/folders
             if (userFolders != null)
             {
@@ -96,7 +96,7 @@ namespace RALNEZO
         /// Collects items with their real sizes; passing true for fake0 would record every size as
         /// zero.
         /// </summary>
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             OnScanStarted(this);
             StartCollecting(worker, false);
@@ -106,7 +106,7 @@ namespace RALNEZO
         /// Returns 0 without touching the bin when a cancel is pending or howMany is 0. Otherwise
         /// it returns whatever DeleteFiles returns.
         /// </summary>
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
 
             DeletedCount = 0;

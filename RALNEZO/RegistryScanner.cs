@@ -37,7 +37,7 @@ namespace RALNEZO
         /// <summary>
         /// Analysis
         /// </summary>
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             // Opened with the default 32/64-bit view of the process, not through RegKey64.
             RegistryKey key = null;
@@ -76,11 +76,11 @@ namespace RALNEZO
                     OnFound(this, new FoundEventArgs(item));
                 }
             }
-            catch (Exception e)
+            catch (Exception ex)
             {
                 // Any failure stops the scan, and only the stack trace is logged. Items found
                 // before the failure remain.
-                Logger.WriteErrorLog(e.StackTrace);
+                Logger.WriteErrorLog(ex.StackTrace);
             }
             finally
             {
@@ -126,10 +126,10 @@ namespace RALNEZO
         /// Does not call the base OnFound, so the item lands only in the owner and not in this
         /// scanner.
         /// </summary>
-        public override void OnFound(object sender, FoundEventArgs ea)
+        public override void OnFound(object sender, FoundEventArgs e)
         {
-            owner.AddItem(ea.Item);
-            owner.OnFound(sender, ea);
+            owner.AddItem(e.Item);
+            owner.OnFound(sender, e);
         }
 
         #endregion
@@ -168,7 +168,7 @@ namespace RALNEZO
         /// <summary>
         /// Analysis
         /// </summary>
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             RegistryKey key1 = null;
 
@@ -220,9 +220,9 @@ namespace RALNEZO
                     key.Close();
                 }
             }
-            catch (Exception e)
+            catch (Exception ex)
             {
-                Logger.WriteErrorLog(e.StackTrace);
+                Logger.WriteErrorLog(ex.StackTrace);
             }
             finally
             {
@@ -256,10 +256,10 @@ namespace RALNEZO
 
         #region Methods
 
-        public override void OnFound(object sender, FoundEventArgs ea)
+        public override void OnFound(object sender, FoundEventArgs e)
         {
-            owner.AddItem(ea.Item);
-            owner.OnFound(sender, ea);
+            owner.AddItem(e.Item);
+            owner.OnFound(sender, e);
         }
 
         #endregion

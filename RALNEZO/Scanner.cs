@@ -46,18 +46,18 @@ namespace RALNEZO
             get { return null; }
         }
 
-        public abstract void Analyse(BackgroundWorker worker, DoWorkEventArgs ea);
+        public abstract void Analyse(BackgroundWorker worker, DoWorkEventArgs e);
 
-        public virtual int DeleteTargets(bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
+        public virtual int DeleteTargets(bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
-            return DeleteTargets(-1, whipeFreeSpace, worker, ea, fromDeepClean);
+            return DeleteTargets(-1, whipeFreeSpace, worker, e, fromDeepClean);
         }
 
         /// <summary>
         /// howMany caps the loop: -1 means all items, 0 with fromDeepClean false deletes nothing,
         /// and any other value N allows indexes 0 through N, so up to N+1 items are tried.
         /// </summary>
-        public virtual int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
+        public virtual int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
             // Reset first so CountDeleted reports only this run, even when the early return below
             // is taken.
@@ -203,10 +203,10 @@ namespace RALNEZO
             }
         }
 
-        public virtual void OnFound(object sender, FoundEventArgs ea)
+        public virtual void OnFound(object sender, FoundEventArgs e)
         {
             if (Found != null)
-                Found(sender, ea);
+                Found(sender, e);
         }
 
         public virtual void OnDelete(object sender, float percentCompleted)

@@ -14,7 +14,7 @@ namespace RALNEZO
             FindWhat= "CHKDSK*";
         }
 
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             // Cleared each run so paths from an earlier scan are not scanned twice.
             ScanPaths.Clear();
@@ -32,7 +32,7 @@ namespace RALNEZO
             {
                 ScanPaths.Add(new ScanPath(dir, false));
             }
-            base.Analyse(worker, ea);
+            base.Analyse(worker, e);
         }
     }
 }

@@ -10,7 +10,7 @@ namespace RALNEZO
         {
         }
 
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             var item = new ClipItem();
             if (item.Count > 0)

@@ -12,7 +12,7 @@ namespace RALNEZO
             
         }
 
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             var sc = RunCmdExeAnalyse(StringTable.Get(-963465369), StringTable.Get(-963471175));
             if (sc != null)
@@ -36,7 +36,7 @@ namespace RALNEZO
         /// The whole cache is flushed in one command, so howMany and the exclusions are ignored,
         /// and the full item count is reported even if the flush fails.
         /// </summary>
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
             if (Items.Count == 0)
                 return 0;

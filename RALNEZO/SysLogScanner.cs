@@ -36,12 +36,12 @@ namespace RALNEZO
             this.FindWhat = "Empty folder";
         }
 
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             // Raised before the base scan so listeners see the start even if the base analysis
             // finds nothing.
             this.OnScanStarted(this);
-            base.Analyse(worker, ea);
+            base.Analyse(worker, e);
         }
     }
 }

@@ -18,10 +18,10 @@ namespace RALNEZO
 
         }
 
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
             // The base return value is ignored; DeletedCount is read instead.
-            base.DeleteTargets(howMany, whipeFreeSpace, worker, ea, fromDeepClean);
+            base.DeleteTargets(howMany, whipeFreeSpace, worker, e, fromDeepClean);
             // Subfolders are pruned only when at least one file was deleted, so an untouched
             // archive keeps its folder tree.
             if (this.DeletedCount != 0)
@@ -29,10 +29,10 @@ namespace RALNEZO
             return this.DeletedCount;
         }
 
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             this.OnScanStarted(this);
-            base.Analyse(worker, ea);
+            base.Analyse(worker, e);
         }
     }
 }

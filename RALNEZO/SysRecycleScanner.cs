@@ -19,7 +19,7 @@ namespace RALNEZO
         {
         }
 
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             // Recycle-bin contents come from the shell, not from a folder walk, so every entry of
             // every drive is listed.
@@ -93,7 +93,7 @@ namespace RALNEZO
             return false;
         }
 
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
             // Reports every listed item as deleted once emptying succeeded, and none when it failed.
             this.DeletedCount = EmptyRecycleBinWrapper() ? this.Count : 0;

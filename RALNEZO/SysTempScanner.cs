@@ -19,18 +19,18 @@ namespace RALNEZO
             this.FindWhat = "*";
         }
 
-        public override void Analyse(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs ea)
+        public override void Analyse(System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e)
         {
             this.OnScanStarted(this);
-            base.Analyse(worker, ea);
+            base.Analyse(worker, e);
         }
 
         /// <summary>
         /// After deleting files, removes the temp subfolders left holding no files at any depth.
         /// </summary>
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs ea, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool whipeFreeSpace, System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, bool fromDeepClean)
         {
-            base.DeleteTargets(howMany, whipeFreeSpace, worker, ea, fromDeepClean);
+            base.DeleteTargets(howMany, whipeFreeSpace, worker, e, fromDeepClean);
             if (this.DeletedCount != 0)
             {
                 // Only the first scan path, the user temp folder, is pruned; the Windows temp
@@ -49,15 +49,15 @@ namespace RALNEZO
                             {
                                 Directory.Delete(subFolder, true);
                             }
-                            catch (Exception e)
+                            catch (Exception ex)
                             {
-                                Setup.Logger.WriteErrorLog(e.ToString());
+                                Setup.Logger.WriteErrorLog(ex.ToString());
                             }
                         }
                     }
-                    catch (Exception e)
+                    catch (Exception ex)
                     {
-                        Setup.Logger.WriteErrorLog(e.ToString());
+                        Setup.Logger.WriteErrorLog(ex.ToString());
                     }
                 }
             }
