@@ -55,11 +55,11 @@ namespace RALNEZO
         /// Deletes the scanned files first, then removes whole user folders. The count returned
         /// covers only what the base class deleted.
         /// </summary>
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool wipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
             // This must come before the folder removal below, or the base class would try to
             // delete files that are already gone.
-            DeletedCount = base.DeleteTargets(howMany, whipeFreeSpace, worker, e, fromDeepClean);
+            DeletedCount = base.DeleteTargets(howMany, wipeFreeSpace, worker, e, fromDeepClean);
             //then remove other files/folders
             if (userFolders != null)
             {
@@ -106,7 +106,7 @@ namespace RALNEZO
         /// Returns 0 without touching the bin when a cancel is pending or howMany is 0. Otherwise
         /// it returns whatever DeleteFiles returns.
         /// </summary>
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool wipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
 
             DeletedCount = 0;

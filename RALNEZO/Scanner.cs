@@ -48,16 +48,16 @@ namespace RALNEZO
 
         public abstract void Analyse(BackgroundWorker worker, DoWorkEventArgs e);
 
-        public virtual int DeleteTargets(bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
+        public virtual int DeleteTargets(bool wipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
-            return DeleteTargets(-1, whipeFreeSpace, worker, e, fromDeepClean);
+            return DeleteTargets(-1, wipeFreeSpace, worker, e, fromDeepClean);
         }
 
         /// <summary>
         /// howMany caps the loop: -1 means all items, 0 with fromDeepClean false deletes nothing,
         /// and any other value N allows indexes 0 through N, so up to N+1 items are tried.
         /// </summary>
-        public virtual int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
+        public virtual int DeleteTargets(int howMany, bool wipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
             // Reset first so CountDeleted reports only this run, even when the early return below
             // is taken.
@@ -80,7 +80,7 @@ namespace RALNEZO
                     var item = Items[i];
                     if (item.IsExcluded) continue;
 
-                    if (item.DeleteTarget(whipeFreeSpace))
+                    if (item.DeleteTarget(wipeFreeSpace))
                     {
                         DeletedCount++;
                         // Progress is a percent of all items, excluded ones included, e.g. 3

@@ -36,7 +36,7 @@ namespace RALNEZO
         /// The whole cache is flushed in one command, so howMany and the exclusions are ignored,
         /// and the full item count is reported even if the flush fails.
         /// </summary>
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool wipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
             if (Items.Count == 0)
                 return 0;

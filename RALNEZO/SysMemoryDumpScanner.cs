@@ -18,10 +18,10 @@ namespace RALNEZO
 
         }
 
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool wipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
             // The base return value is ignored; DeletedCount is read instead.
-            base.DeleteTargets(howMany, whipeFreeSpace, worker, e, fromDeepClean);
+            base.DeleteTargets(howMany, wipeFreeSpace, worker, e, fromDeepClean);
             // Subfolders are pruned only when at least one file was deleted, so an untouched
             // archive keeps its folder tree.
             if (this.DeletedCount != 0)

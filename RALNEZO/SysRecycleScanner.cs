@@ -93,7 +93,7 @@ namespace RALNEZO
             return false;
         }
 
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool wipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
             // Reports every listed item as deleted once emptying succeeded, and none when it failed.
             this.DeletedCount = EmptyRecycleBinWrapper() ? this.Count : 0;

@@ -28,9 +28,9 @@ namespace RALNEZO
         /// <summary>
         /// After deleting files, removes the temp subfolders left holding no files at any depth.
         /// </summary>
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool wipeFreeSpace, System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, bool fromDeepClean)
         {
-            base.DeleteTargets(howMany, whipeFreeSpace, worker, e, fromDeepClean);
+            base.DeleteTargets(howMany, wipeFreeSpace, worker, e, fromDeepClean);
             if (this.DeletedCount != 0)
             {
                 // Only the first scan path, the user temp folder, is pruned; the Windows temp

@@ -17,9 +17,9 @@ namespace RALNEZO
 
         }
 
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool wipeFreeSpace, System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e, bool fromDeepClean)
         {
-            base.DeleteTargets(howMany, whipeFreeSpace, worker, e, fromDeepClean);
+            base.DeleteTargets(howMany, wipeFreeSpace, worker, e, fromDeepClean);
             // Unlike the memory dump scanner, subfolders are pruned even when no file was deleted.
             this.DeleteSubFolders();
             return this.DeletedCount;
