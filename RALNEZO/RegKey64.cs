@@ -25,13 +25,13 @@ namespace RALNEZO
         private UIntPtr _hiveKey = UIntPtr.Zero;
         private UIntPtr _key;
         private string _keyName;
-        private uint _skCnt;
-        private uint _vCnt;
-        private uint _skSzMax;
-        private uint _vNmSzMax;
-        private uint _vMXszData;
-        private uint _scrtyDcrSz;
-        private IntPtr _lpftLstWrtTm = IntPtr.Zero;
+        private uint _subKeyCount;
+        private uint _valueCount;
+        private uint _maxSubKeyLength;
+        private uint _maxValueNameLength;
+        private uint _maxValueDataLength;
+        private uint _maxClassLength;
+        private IntPtr _lastWriteTime = IntPtr.Zero;
 
         [DllImport("Advapi32.dll", EntryPoint = "RegOpenKeyEx")]
         private static extern int RegOpenKeyEx(UIntPtr hKey, string subKey, uint options, int samDesired, out UIntPtr phkResult);
@@ -57,11 +57,11 @@ namespace RALNEZO
         private static extern int RegEnumValue(UIntPtr hKey, uint index, StringBuilder lpValueName, ref uint lpcchValueName, IntPtr lpReserved, IntPtr lpType, IntPtr lpData, IntPtr lpcbData);
 
         /// <summary>
-        /// Receives the key class name from RegQueryInfoKey. len gives its capacity in characters
-        /// and is updated by that call.
+        /// Receives the key class name from RegQueryInfoKey. _classNameLength gives its capacity in
+        /// characters and is updated by that call.
         /// </summary>
-        private StringBuilder _nameBuff = new StringBuilder(512);
-        private uint len = 512;
+        private StringBuilder _className = new StringBuilder(512);
+        private uint _classNameLength = 512;
 
         private RegKey64(UIntPtr hiveKey)
         {
@@ -147,22 +147,22 @@ namespace RALNEZO
                 {
                     case RegistryValueKind.String:
                         var s = (string)value;
-                        dataPtr = Marshal.StringToHGlobalUni((string)value);
+                        dataPtr = Marshal.StringToHGlobalUni(s);
                         // UTF-16 text plus the terminating null. For example, "abc" is 3 * 2 + 2 =
                         // 8 bytes.
                         dataLength = s.Length * 2 + 2;
                         break;
                     case RegistryValueKind.DWord:
-                        var i = BitConverter.GetBytes((int)value);
-                        dataLength = i.Length;
+                        var dwordBytes = BitConverter.GetBytes((int)value);
+                        dataLength = dwordBytes.Length;
                         dataPtr = Marshal.AllocHGlobal(dataLength);
-                        Marshal.Copy(i, 0, dataPtr, dataLength);
+                        Marshal.Copy(dwordBytes, 0, dataPtr, dataLength);
                         break;
                     case RegistryValueKind.QWord:
-                        var l = BitConverter.GetBytes((long)value);
-                        dataLength = l.Length;
+                        var qwordBytes = BitConverter.GetBytes((long)value);
+                        dataLength = qwordBytes.Length;
                         dataPtr = Marshal.AllocHGlobal(dataLength);
-                        Marshal.Copy(l, 0, dataPtr, dataLength);
+                        Marshal.Copy(qwordBytes, 0, dataPtr, dataLength);
                         break;
                     case RegistryValueKind.Binary:
                         var data = (byte[])value;
@@ -173,8 +173,7 @@ namespace RALNEZO
                     default:
                         return;
                 }
-                uint len = (uint)dataLength;
-                int ret = RegSetValueEx(hKey, valueName, 0, valueKind, dataPtr, len);
+                int ret = RegSetValueEx(hKey, valueName, 0, valueKind, dataPtr, (uint)dataLength);
                 if (ret != 0)
                     throw new System.ComponentModel.Win32Exception(ret);
             }
@@ -238,8 +237,8 @@ namespace RALNEZO
             }
             // Caches the subkey and value counts and the maximum name lengths. GetValueNames and
             // GetSubKeyNames size their results from these cached numbers.
-            ret = RegQueryInfoKey(_key, _nameBuff, ref len, IntPtr.Zero,
-                out _skCnt, out _skSzMax, out _scrtyDcrSz, out _vCnt, out _vNmSzMax, out _vMXszData, IntPtr.Zero, _lpftLstWrtTm);
+            ret = RegQueryInfoKey(_key, _className, ref _classNameLength, IntPtr.Zero,
+                out _subKeyCount, out _maxSubKeyLength, out _maxClassLength, out _valueCount, out _maxValueNameLength, out _maxValueDataLength, IntPtr.Zero, _lastWriteTime);
             if (ret != 0)
             {
                 SetKeyName(null);
@@ -250,22 +249,22 @@ namespace RALNEZO
 
         public int ValueCount
         {
-            get { return (int)_vCnt; }
+            get { return (int)_valueCount; }
         }
 
         public int SubKeyCount
         {
-            get { return (int)_skCnt; }
+            get { return (int)_subKeyCount; }
         }
 
         public string[] GetValueNames()
         {
-            return GetKeyNames(_vCnt, _vNmSzMax, RegEnumValue);
+            return GetKeyNames(_valueCount, _maxValueNameLength, RegEnumValue);
         }
 
         public string[] GetSubKeyNames()
         {
-            return GetKeyNames(_skCnt, _skSzMax, RegEnumKeyEx);
+            return GetKeyNames(_subKeyCount, _maxSubKeyLength, RegEnumKeyEx);
         }
 
         private delegate int RegEnumFunction(UIntPtr hSubKey, uint index, StringBuilder keyName, ref uint keyNameLength, IntPtr reserved, IntPtr lpClassName, IntPtr lpcbClass, IntPtr lpftLastWriteTime);
@@ -296,9 +295,9 @@ namespace RALNEZO
         {
             // The predefined handle values match the RegistryHive enum values, so the cast maps
             // 0x80000002 to LocalMachine.
-            RegistryHive hiveKey = (RegistryHive)_hiveKey.ToUInt64();
+            RegistryHive hive = (RegistryHive)_hiveKey.ToUInt64();
 
-            switch (hiveKey)
+            switch (hive)
             {
                 case RegistryHive.LocalMachine:
                     return "HKEY_LOCAL_MACHINE";
