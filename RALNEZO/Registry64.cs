@@ -43,9 +43,9 @@ namespace RALNEZO
         private static void ParseKeyName(string fullKeyName, out UIntPtr hive, out string key)
         {
             var index = fullKeyName.IndexOf('\\');
-            var hiveS = fullKeyName.Substring(0, index);
+            var hiveName = fullKeyName.Substring(0, index);
             key = fullKeyName.Substring(index + 1);
-            switch (hiveS)
+            switch (hiveName)
             {
                 case "HKLM":
                     hive = RegHive.HKEY_LOCAL_MACHINE;
