@@ -49,8 +49,7 @@ namespace RALNEZO
                     {
                         foreach (var subKey in key.GetSubKeyNames())
                         {
-                            var keyCopy = subKey;
-                            Items.Add(new WindowsStartupItem(RegistryHive.LocalMachine, StringTable.Get(-963470665) + subKey, keyCopy, false));
+                            Items.Add(new WindowsStartupItem(RegistryHive.LocalMachine, StringTable.Get(-963470665) + subKey, subKey, false));
                         }
                         key.Close();
                     }
@@ -108,11 +107,11 @@ namespace RALNEZO
             private RegistryHive _hive;
             private bool _enabled;
 
-            public WindowsStartupItem(RegistryHive hive, string key, string item, bool enabled)
+            public WindowsStartupItem(RegistryHive hive, string key, string program, bool enabled)
             {
                 _key = key;
                 _hive = hive;
-                _program = item;
+                _program = program;
                 _enabled = enabled;
                 using (RegistryKey regkey = Win32.OpenRegKey(hive, _key, false))
                 {
@@ -240,7 +239,7 @@ namespace RALNEZO
             /// otherwise everything up to a marker plus four characters. If the marker is missing,
             /// the whole command is taken.
             /// </summary>
-            private string GetCommandCommand()
+            private string GetCommandFile()
             {
                 if (_file.Contains(StringTable.Get(-963471271)))
                 {
@@ -265,7 +264,7 @@ namespace RALNEZO
             /// <summary>
             /// Returns the file's company name, or an empty string if it cannot be read.
             /// </summary>
-            private string GetCommandCommand(string file)
+            private string GetCompanyName(string file)
             {
                 try
                 {
@@ -282,8 +281,7 @@ namespace RALNEZO
             {
                 get
                 {
-                    string file = GetCommandCommand();
-                    return GetCommandCommand(file);
+                    return GetCompanyName(GetCommandFile());
                 }
             }
 
