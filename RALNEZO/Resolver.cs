@@ -28,8 +28,8 @@ namespace RALNEZO
         private static string GetKnownFolderPath()
         {
             // The FOLDERID_PublicDocuments known-folder id.
-            const string uPublicDocuments = "ED4824AF-DCE4-45A8-81E2-FC7965083634";
-            return SHGetKnownFolderPath(new Guid(uPublicDocuments));
+            const string publicDocumentsId = "ED4824AF-DCE4-45A8-81E2-FC7965083634";
+            return SHGetKnownFolderPath(new Guid(publicDocumentsId));
         }
 
         /// <summary>
@@ -82,31 +82,30 @@ namespace RALNEZO
         /// </summary>
         public static List<string> GetCookiesFolders()
         {
-            var list = new List<string>();
-            var list2 = new List<string> {
+            var sharedObjectsFolders = new List<string>();
+            var cookiesFolders = new List<string> {
                 Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Macromedia\Flash_Player\#SharedObjects",
                 Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Adobe\Flash_Player\#SharedObjects",
                 Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Macromedia\Flash_Player\#SharedObjects",
                 Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Adobe\Flash_Player\#SharedObjects",
             };
-            list.Clear();
+            sharedObjectsFolders.Clear();
             try
             {
                 foreach (var folder in AllUsersFolders)
                 {
                     if (Directory.Exists(folder))
                     {
-                        // Replaced for each folder. Results persist only through list2.
-                        list = GetSubDirs(folder);
-                        if (list != null)
+                        // Replaced for each folder. Results persist only through cookiesFolders.
+                        sharedObjectsFolders = GetSubDirs(folder);
+                        if (sharedObjectsFolders != null)
                         {
-                            foreach (var systemFolder2 in list)
+                            foreach (var sharedObjectsFolder in sharedObjectsFolders)
                             {
                                 try
                                 {
-                                    var systemFolder3 = systemFolder2;
-                                    if (systemFolder3 != null)
-                                        list2.Add(systemFolder3);
+                                    if (sharedObjectsFolder != null)
+                                        cookiesFolders.Add(sharedObjectsFolder);
                                 }
                                 catch (Exception e)
                                 {
@@ -124,7 +123,7 @@ namespace RALNEZO
                 // added before the error are still returned.
                 Logger.WriteErrorLog("GetCookiesFolders outer Try error, systemFolders: " + e.Message);
             }
-            return list2;
+            return cookiesFolders;
         }
 
         private static List<string> GetSubDirs(string dir)
