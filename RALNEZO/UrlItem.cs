@@ -14,7 +14,7 @@ namespace RALNEZO
         /// </summary>
         public long Id; // Used in SQLite databases.
 
-        private bool isExluded, isDeleted;
+        private bool isExcluded, isDeleted;
         private int imageIndex;
 
         private string cookieContent;
@@ -22,7 +22,7 @@ namespace RALNEZO
         private string cookieHost;
         private string cookieName;
         private string cookieDatabasePath;
-        private string cookieFullName;
+        private string fullName;
 
         public UrlItem(long id, string url)
             : this(url)
@@ -51,8 +51,8 @@ namespace RALNEZO
 
         public bool IsExcluded
         {
-            get { return this.isExluded; }
-            set { this.isExluded = value; }
+            get { return this.isExcluded; }
+            set { this.isExcluded = value; }
         }
 
         public bool IsDeleted
@@ -119,8 +119,8 @@ namespace RALNEZO
 
         public string FullName
         {
-            get { return this.cookieFullName; }
-            private set { this.cookieFullName = value; }
+            get { return this.fullName; }
+            private set { this.fullName = value; }
         }
     }
 }
