@@ -14,15 +14,15 @@ namespace RALNEZO
 
         public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
-            var sc = RunCmdExeAnalyse(StringTable.Get(-963465369), StringTable.Get(-963471175));
-            if (sc != null)
-                foreach (var s in sc)
+            var lines = RunCmdExeAnalyse(StringTable.Get(-963465369), StringTable.Get(-963471175));
+            if (lines != null)
+                foreach (var line in lines)
                 {
-                    if ((s != null))
+                    if (line != null)
                     {
                         // Each collected line is split into record type and value; a line without
                         // the separator throws here.
-                        var split = Regex.Split(s, StringTable.Get(-963471153));
+                        var split = Regex.Split(line, StringTable.Get(-963471153));
                         var recordType = split[0].Trim();
                         var recordValue = split[1].Trim();
                         var dnsItem = new DnsItem(recordType, recordValue);
@@ -128,9 +128,7 @@ namespace RALNEZO
                     // Record lines before any host name, or with an empty value, are dropped.
                     if (!string.IsNullOrEmpty(_dnsHostName) && !string.IsNullOrEmpty(recordValue))
                     {
-                        var str = string.Format(StringTable.Get(-963471524), _dnsHostName, recordValue);
-
-                        info.Add(str);
+                        info.Add(string.Format(StringTable.Get(-963471524), _dnsHostName, recordValue));
                         return info;
                     }
                 }
