@@ -45,8 +45,8 @@ namespace RALNEZO
             {
                 ObjectGetOptions objectGetOptions = new ObjectGetOptions();
                 // The SystemRestore class lives in root\default, not root\cimv2.
-                ManagementClass processClass = new ManagementClass("\\\\.\\root\\default", "SystemRestore", objectGetOptions);
-                foreach (ManagementObject o in processClass.GetInstances())
+                ManagementClass systemRestoreClass = new ManagementClass("\\\\.\\root\\default", "SystemRestore", objectGetOptions);
+                foreach (ManagementObject o in systemRestoreClass.GetInstances())
                 {
                     // Missing properties become empty strings, which ParseDate turns into
                     // DateTime.MinValue.
