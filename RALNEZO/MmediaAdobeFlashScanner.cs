@@ -93,7 +93,7 @@ namespace RALNEZO
         }
 
         /// <summary>
-        /// Collects items with their real sizes; passing true for fake0 would record every size as
+        /// Collects items with their real sizes; passing true for zeroSizes would record every size as
         /// zero.
         /// </summary>
         public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
@@ -120,11 +120,11 @@ namespace RALNEZO
         /// Each found item is added to Items and added to totalSize. Because totalSize is
         /// cumulative, Reset must run before a rescan or the sum counts items twice.
         /// </summary>
-        public void StartCollecting(BackgroundWorker worker, bool fake0)
+        public void StartCollecting(BackgroundWorker worker, bool zeroSizes)
         {
-            var rBin = Win32.GetRecycleBin();
+            var recycleBin = Win32.GetRecycleBin();
 
-            foreach (Shell32.FolderItem2 item in rBin.Items())
+            foreach (Shell32.FolderItem2 item in recycleBin.Items())
             {
                 // A null worker means the scan cannot be cancelled and always runs to the end.
                 if (worker != null && worker.CancellationPending)
@@ -134,17 +134,17 @@ namespace RALNEZO
                 //item could also be folder
 
                 var path = item.Path;
-                var tSize = fake0 ? 0 : GetItemSize(item);
-                var rItem = new FileItem(path, tSize, item.IsFolder);
+                var itemSize = zeroSizes ? 0 : GetItemSize(item);
+                var fileItem = new FileItem(path, itemSize, item.IsFolder);
 
-                base.Items.Add(rItem);
+                base.Items.Add(fileItem);
 
-                OnFound(this, new FoundEventArgs(rItem));
-                totalSize += tSize;
+                OnFound(this, new FoundEventArgs(fileItem));
+                totalSize += itemSize;
             }
 
             // Releases the Folder COM object so the shell object is not held until finalization.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(rBin);
+            System.Runtime.InteropServices.Marshal.ReleaseComObject(recycleBin);
         }
 
         /// <summary>
@@ -157,8 +157,7 @@ namespace RALNEZO
             {
                 if (!item.IsFolder || item.Size != 0)
                 {
-                    var fi = new FileInfo(item.Path);
-                    return fi.Length;
+                    return new FileInfo(item.Path).Length;
                 }
             }
             catch (Exception e)
@@ -265,8 +264,8 @@ namespace RALNEZO
         /// </summary>
         public void FixSome(int howMany)
         {
-            var rBin = Win32.GetRecycleBin();
-            var items = rBin.Items();
+            var recycleBin = Win32.GetRecycleBin();
+            var items = recycleBin.Items();
             var count = 0;
 
             foreach (Shell32.FolderItem item in items)
