@@ -170,7 +170,7 @@ namespace RALNEZO
         /// </summary>
         public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
-            RegistryKey key1 = null;
+            RegistryKey parentKey = null;
 
             try
             {
@@ -178,21 +178,21 @@ namespace RALNEZO
                 switch (Hive)
                 {
                     case RegistryHive.CurrentUser:
-                        key1 = Registry.CurrentUser.OpenSubKey(KeyName);
+                        parentKey = Registry.CurrentUser.OpenSubKey(KeyName);
                         break;
                     case RegistryHive.LocalMachine:
-                        key1 = Registry.LocalMachine.OpenSubKey(KeyName);
+                        parentKey = Registry.LocalMachine.OpenSubKey(KeyName);
                         break;
                     default:
                         return;
                 }
-                if (key1 == null) return;
+                if (parentKey == null) return;
 
-                foreach (var subKey in key1.GetSubKeyNames())
+                foreach (var subKey in parentKey.GetSubKeyNames())
                 {
                     if (IsExcluded(subKey)) continue;
 
-                    var key = key1.OpenSubKey(subKey);
+                    var key = parentKey.OpenSubKey(subKey);
                     // A subkey that cannot be opened ends the whole scan, not just that subkey.
                     if (key == null)
                         return;
@@ -226,7 +226,7 @@ namespace RALNEZO
             }
             finally
             {
-                if (key1 != null) key1.Close();
+                if (parentKey != null) parentKey.Close();
             }
         }
 
