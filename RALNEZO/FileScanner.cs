@@ -30,7 +30,7 @@ namespace RALNEZO
     /// </summary>
     public class FileScanner : Scanner
     {
-        private const string EmptyFolder = "Empty folder";
+        protected const string EmptyFolder = "Empty folder";
 
         public FileScanner()
         {

@@ -33,7 +33,7 @@ namespace RALNEZO
             });
             // FileScanner is expected to treat this value as the empty-folder marker instead of a
             // wildcard.
-            this.FindWhat = "Empty folder";
+            this.FindWhat = EmptyFolder;
         }
 
         public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
