@@ -33,15 +33,15 @@ namespace RALNEZO
             });
             // FileScanner is expected to treat this value as the empty-folder marker instead of a
             // wildcard.
-            this.FindWhat = "Empty folder";
+            this.FindWhat = EmptyFolder;
         }
 
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             // Raised before the base scan so listeners see the start even if the base analysis
             // finds nothing.
             this.OnScanStarted(this);
-            base.Analyse(worker, ea);
+            base.Analyse(worker, e);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace RALNEZO
         /// Reports one summary CookieItem per user folder before the base scan runs, so those
         /// entries come before any file items.
         /// </summary>
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             var baseFolder =
                 Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) +
@@ -48,18 +48,18 @@ namespace RALNEZO
                 OnFound(this, new FoundEventArgs(item));
             }
             // Runs after the per-user items are added, so base items follow them in the item list.
-            base.Analyse(worker, ea);
+            base.Analyse(worker, e);
         }
 
         /// <summary>
         /// Deletes the scanned files first, then removes whole user folders. The count returned
         /// covers only what the base class deleted.
         /// </summary>
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool wipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
             // This must come before the folder removal below, or the base class would try to
             // delete files that are already gone.
-            DeletedCount = base.DeleteTargets(howMany, whipeFreeSpace, worker, ea, fromDeepClean);
+            DeletedCount = base.DeleteTargets(howMany, wipeFreeSpace, worker, e, fromDeepClean);
             //then remove other files/folders
             if (userFolders != null)
             {
@@ -93,10 +93,10 @@ namespace RALNEZO
         }
 
         /// <summary>
-        /// Collects items with their real sizes; passing true for fake0 would record every size as
+        /// Collects items with their real sizes; passing true for zeroSizes would record every size as
         /// zero.
         /// </summary>
-        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs ea)
+        public override void Analyse(BackgroundWorker worker, DoWorkEventArgs e)
         {
             OnScanStarted(this);
             StartCollecting(worker, false);
@@ -106,7 +106,7 @@ namespace RALNEZO
         /// Returns 0 without touching the bin when a cancel is pending or howMany is 0. Otherwise
         /// it returns whatever DeleteFiles returns.
         /// </summary>
-        public override int DeleteTargets(int howMany, bool whipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs ea, bool fromDeepClean)
+        public override int DeleteTargets(int howMany, bool wipeFreeSpace, BackgroundWorker worker, DoWorkEventArgs e, bool fromDeepClean)
         {
 
             DeletedCount = 0;
@@ -120,11 +120,11 @@ namespace RALNEZO
         /// Each found item is added to Items and added to totalSize. Because totalSize is
         /// cumulative, Reset must run before a rescan or the sum counts items twice.
         /// </summary>
-        public void StartCollecting(BackgroundWorker worker, bool fake0)
+        public void StartCollecting(BackgroundWorker worker, bool zeroSizes)
         {
-            var rBin = Win32.GetRecycleBin();
+            var recycleBin = Win32.GetRecycleBin();
 
-            foreach (Shell32.FolderItem2 item in rBin.Items())
+            foreach (Shell32.FolderItem2 item in recycleBin.Items())
             {
                 // A null worker means the scan cannot be cancelled and always runs to the end.
                 if (worker != null && worker.CancellationPending)
@@ -134,17 +134,17 @@ namespace RALNEZO
                 //item could also be folder
 
                 var path = item.Path;
-                var tSize = fake0 ? 0 : GetItemSize(item);
-                var rItem = new FileItem(path, tSize, item.IsFolder);
+                var itemSize = zeroSizes ? 0 : GetItemSize(item);
+                var fileItem = new FileItem(path, itemSize, item.IsFolder);
 
-                base.Items.Add(rItem);
+                base.Items.Add(fileItem);
 
-                OnFound(this, new FoundEventArgs(rItem));
-                totalSize += tSize;
+                OnFound(this, new FoundEventArgs(fileItem));
+                totalSize += itemSize;
             }
 
             // Releases the Folder COM object so the shell object is not held until finalization.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(rBin);
+            System.Runtime.InteropServices.Marshal.ReleaseComObject(recycleBin);
         }
 
         /// <summary>
@@ -157,8 +157,7 @@ namespace RALNEZO
             {
                 if (!item.IsFolder || item.Size != 0)
                 {
-                    var fi = new FileInfo(item.Path);
-                    return fi.Length;
+                    return new FileInfo(item.Path).Length;
                 }
             }
             catch (Exception e)
@@ -265,8 +264,8 @@ namespace RALNEZO
         /// </summary>
         public void FixSome(int howMany)
         {
-            var rBin = Win32.GetRecycleBin();
-            var items = rBin.Items();
+            var recycleBin = Win32.GetRecycleBin();
+            var items = recycleBin.Items();
             var count = 0;
 
             foreach (Shell32.FolderItem item in items)
