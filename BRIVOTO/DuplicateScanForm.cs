@@ -130,22 +130,22 @@ public sealed class DuplicateScanForm : Form
                 // and are unique but leave gaps.
                 iD++;
 
-                if(files[i].ux(files[j]) && files[i].uv(files[j]))
+                if(files[i].SameLength(files[j]) && files[i].SameContent(files[j]))
                 {
                     // The first match for file i writes three rows: a group header with ParentId
                     // 0, the parent file, and the first child. Later matches for the same i add
                     // only a child row.
                     if(iMaster != i)
                     {
-                        string parentPath = files[i].ur;
-                        long parentLength = files[i].us;
-                        DateTime parentDTime = files[i].uu.CreationTime;
-                        DateTime parentMTime = files[i].dab();
+                        string parentPath = files[i].FullName;
+                        long parentLength = files[i].Length;
+                        DateTime parentDTime = files[i].Info.CreationTime;
+                        DateTime parentMTime = files[i].LastWriteTime();
 
-                        string firstChildPath = files[j].ur;
-                        long firstChildLength = files[j].us;
-                        DateTime firstChildDTime = files[j].uu.CreationTime;
-                        DateTime firstChildMTime = files[j].dab();
+                        string firstChildPath = files[j].FullName;
+                        long firstChildLength = files[j].Length;
+                        DateTime firstChildDTime = files[j].Info.CreationTime;
+                        DateTime firstChildMTime = files[j].LastWriteTime();
 
                         iMaster = i;
 
@@ -173,10 +173,10 @@ public sealed class DuplicateScanForm : Form
                     else
                     {
                         // Child
-                        string childPath = files[j].ur;
-                        long childLength = files[j].us;
-                        DateTime childDTime = files[j].uu.CreationTime;
-                        DateTime childMTime = files[j].dab();
+                        string childPath = files[j].FullName;
+                        long childLength = files[j].Length;
+                        DateTime childDTime = files[j].Info.CreationTime;
+                        DateTime childMTime = files[j].LastWriteTime();
 
                         rw = results.dee()[StringTable.Get(-1082051449)].Rows.Add(iD,
                                                                         iDParent,

@@ -4,44 +4,44 @@ using System.IO;
 namespace BRIVOTO
 {
     /// <summary>
-    /// One file of the duplicate search: its full path (ur), length (us) and FileInfo (uu).
+    /// One file of the duplicate search: its full path, length and FileInfo.
     /// </summary>
     public class FileEntry
     {
-        public string ur;
-        public long us;
-        public FileInfo uu;
+        public string FullName;
+        public long Length;
+        public FileInfo Info;
 
         public FileEntry(string path)
         {
-            uu = new FileInfo(path);
-            ur = uu.FullName;
-            us = uu.Length;
+            Info = new FileInfo(path);
+            FullName = Info.FullName;
+            Length = Info.Length;
         }
 
         /// <summary>
         /// The last write time.
         /// </summary>
-        public DateTime dab()
+        public DateTime LastWriteTime()
         {
-            return uu.LastWriteTime;
+            return Info.LastWriteTime;
         }
 
         /// <summary>
         /// Same length; DuplicateScanForm asks this first, so only files of equal length are read.
         /// </summary>
-        public bool ux(FileEntry other)
+        public bool SameLength(FileEntry other)
         {
-            return us == other.us;
+            return Length == other.Length;
         }
 
         /// <summary>
         /// Same content, byte for byte.
         /// </summary>
-        public bool uv(FileEntry other)
+        public bool SameContent(FileEntry other)
         {
-            using (FileStream a = uu.OpenRead())
-            using (FileStream b = other.uu.OpenRead())
+            using (FileStream a = Info.OpenRead())
+            using (FileStream b = other.Info.OpenRead())
             {
                 int value;
                 do
