@@ -15,12 +15,12 @@ namespace BRIVOTO
             Tables.Add(new ParentFilesDataTable());
         }
 
-        public DataTableCollection dee()
+        public DataTableCollection GetTables()
         {
             return Tables;
         }
 
-        public ParentFilesDataTable ctu()
+        public ParentFilesDataTable GetParentFiles()
         {
             return (ParentFilesDataTable)Tables[StringTable.Get(-1082051449)];
         }

@@ -151,18 +151,18 @@ public sealed class DuplicateScanForm : Form
 
                         // The header's id becomes the ParentId of every file row in this group.
                         iDParent = iD;
-                        rw = results.dee()[StringTable.Get(-1082051449)].Rows.Add(iD, 0, Path.GetFileName(parentPath),
+                        rw = results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(iD, 0, Path.GetFileName(parentPath),
                                                                         parentLength,
                                                                         DateTime.MinValue,
                                                                         DateTime.MinValue, false, false);
-                        rw = results.dee()[StringTable.Get(-1082051449)].Rows.Add(
+                        rw = results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(
                                                                             iD = iD + 1,
                                                                             iDParent, parentPath,
                                                                             parentLength,
                                                                             parentDTime,
                                                                             parentMTime,
                                                                             false, false);
-                        rw = results.dee()[StringTable.Get(-1082051449)].Rows.Add(
+                        rw = results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(
                                                                             iD = iD + 1,
                                                                             iDParent, firstChildPath,
                                                                             firstChildLength,
@@ -178,7 +178,7 @@ public sealed class DuplicateScanForm : Form
                         DateTime childDTime = files[j].Info.CreationTime;
                         DateTime childMTime = files[j].LastWriteTime();
 
-                        rw = results.dee()[StringTable.Get(-1082051449)].Rows.Add(iD,
+                        rw = results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(iD,
                                                                         iDParent,
                                                                         childPath,
                                                                         childLength,
@@ -191,13 +191,13 @@ public sealed class DuplicateScanForm : Form
             }
         }
 
-        int total_rows = results.ctu().Rows.Count;
+        int total_rows = results.GetParentFiles().Rows.Count;
         // Hides Cancel, because the listing pass below does not check for cancellation.
         progressBar.Invoke((MethodInvoker)(() => this.SetMaximum(total_rows)));
 
         for(int i = 0; i < total_rows; i++)
         {
-            DsDuplicates.ParentFilesRow row = results.ctu().Rows[i] as DsDuplicates.ParentFilesRow;
+            DsDuplicates.ParentFilesRow row = results.GetParentFiles().Rows[i] as DsDuplicates.ParentFilesRow;
             // Only group headers (ParentId 0) become top-level items in the owner's list.
             if(row.ParentId != 0u)
             {
