@@ -33,21 +33,21 @@ public sealed class DuplicateScanForm : Form
     DsDuplicates results = null;
     IContainer components = null;   // Required by designer
 
-    public DuplicateScanForm(List<FileEntry> exl, DsDuplicates res, int x, int y, Size bounds, Object sender)
+    public DuplicateScanForm(List<FileEntry> fileList, DsDuplicates res, int x, int y, Size bounds, Object ownerPage)
     {
         InitializeComponent();
 
         Icon = Resources2.ResourceIcon();
         results = new DsDuplicates();
-        owner = sender as Duplicates;
+        owner = ownerPage as Duplicates;
 
         // Centres the form on the given area, offset by x and y. For example, an 800x600 area and
         // a 380x190 form give (210 + x, 205 + y).
         Location = new Point(bounds.Width / 2 - Width / 2 + x, bounds.Height / 2 - Height / 2 + y);
         btnCancel.Text = StringResources.ResourceText271();
 
-        files = exl;
-        progressBar.Maximum = fileCount = exl.Count;
+        files = fileList;
+        progressBar.Maximum = fileCount = fileList.Count;
         progressBar.Value = 0;
         progressBar.Step = 1;
         if(global::Setup.Mutual.MyCultureInfo() == StringTable.Get(-1082044236))
@@ -65,26 +65,26 @@ public sealed class DuplicateScanForm : Form
     {
         return resultData;
     }
-    void SetResultData(DsDuplicates dd)
+    void SetResultData(DsDuplicates data)
     {
-        resultData = dd;
+        resultData = data;
     }
     // UI elements (forms or controls) cannot be updated from non-UI threads.
     // Thus the need for this method.
-    void ReportProgress(int idx, int exl, object li)
+    void ReportProgress(int index, int total, object item)
     {
-        progressBar.Value = idx;
-        lblProgress.Text = string.Format(StringResources.ResourceText227(), idx, exl);
+        progressBar.Value = index;
+        lblProgress.Text = string.Format(StringResources.ResourceText227(), index, total);
 
-        if(li != null)
+        if(item != null)
         {
-            owner.listMaster.AddObject(li);
+            owner.listMaster.AddObject(item);
         }
     }
 
-    void SetMaximum(int exl)
+    void SetMaximum(int maximum)
     {
-        progressBar.Maximum = exl;
+        progressBar.Maximum = maximum;
         btnCancel.Visible = false;
     }
 
@@ -139,13 +139,13 @@ public sealed class DuplicateScanForm : Form
                     {
                         string parentPath = files[i].FullName;
                         long parentLength = files[i].Length;
-                        DateTime parentDTime = files[i].Info.CreationTime;
-                        DateTime parentMTime = files[i].LastWriteTime();
+                        DateTime parentCreated = files[i].Info.CreationTime;
+                        DateTime parentModified = files[i].LastWriteTime();
 
                         string firstChildPath = files[j].FullName;
                         long firstChildLength = files[j].Length;
-                        DateTime firstChildDTime = files[j].Info.CreationTime;
-                        DateTime firstChildMTime = files[j].LastWriteTime();
+                        DateTime firstChildCreated = files[j].Info.CreationTime;
+                        DateTime firstChildModified = files[j].LastWriteTime();
 
                         iMaster = i;
 
@@ -159,15 +159,15 @@ public sealed class DuplicateScanForm : Form
                                                                             iD = iD + 1,
                                                                             iDParent, parentPath,
                                                                             parentLength,
-                                                                            parentDTime,
-                                                                            parentMTime,
+                                                                            parentCreated,
+                                                                            parentModified,
                                                                             false, false);
                         rw = results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(
                                                                             iD = iD + 1,
                                                                             iDParent, firstChildPath,
                                                                             firstChildLength,
-                                                                            firstChildDTime,
-                                                                            firstChildMTime,
+                                                                            firstChildCreated,
+                                                                            firstChildModified,
                                                                             true, false);
                     }
                     else
@@ -175,15 +175,15 @@ public sealed class DuplicateScanForm : Form
                         // Child
                         string childPath = files[j].FullName;
                         long childLength = files[j].Length;
-                        DateTime childDTime = files[j].Info.CreationTime;
-                        DateTime childMTime = files[j].LastWriteTime();
+                        DateTime childCreated = files[j].Info.CreationTime;
+                        DateTime childModified = files[j].LastWriteTime();
 
                         rw = results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(iD,
                                                                         iDParent,
                                                                         childPath,
                                                                         childLength,
-                                                                        childDTime,
-                                                                        childMTime,
+                                                                        childCreated,
+                                                                        childModified,
                                                                         true, false);
                     }
                     ignore.Add(files[j]);
@@ -191,11 +191,11 @@ public sealed class DuplicateScanForm : Form
             }
         }
 
-        int total_rows = results.GetParentFiles().Rows.Count;
+        int totalRows = results.GetParentFiles().Rows.Count;
         // Hides Cancel, because the listing pass below does not check for cancellation.
-        progressBar.Invoke((MethodInvoker)(() => this.SetMaximum(total_rows)));
+        progressBar.Invoke((MethodInvoker)(() => this.SetMaximum(totalRows)));
 
-        for(int i = 0; i < total_rows; i++)
+        for(int i = 0; i < totalRows; i++)
         {
             DsDuplicates.ParentFilesRow row = results.GetParentFiles().Rows[i] as DsDuplicates.ParentFilesRow;
             // Only group headers (ParentId 0) become top-level items in the owner's list.
@@ -204,8 +204,8 @@ public sealed class DuplicateScanForm : Form
                 continue;
             }
 
-            ParentFileItem duel = new ParentFileItem(row);
-            progressBar.Invoke((MethodInvoker)(() => this.ReportProgress(i, total_rows, duel)));
+            ParentFileItem group = new ParentFileItem(row);
+            progressBar.Invoke((MethodInvoker)(() => this.ReportProgress(i, totalRows, group)));
 
             lblTitle.Invoke((MethodInvoker)(() => lblTitle.Text = StringResources.ResourceText390()));
         }
@@ -240,11 +240,11 @@ public sealed class DuplicateScanForm : Form
         worker.CancelAsync();
     }
 
-    protected override void Dispose(bool e)
+    protected override void Dispose(bool disposing)
     {
-        if(e && components != null)
+        if(disposing && components != null)
             components.Dispose();
-        base.Dispose(e);
+        base.Dispose(disposing);
     }
 
     void InitializeComponent()
