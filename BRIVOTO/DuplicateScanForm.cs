@@ -122,7 +122,6 @@ public sealed class DuplicateScanForm : Form
             }
 
             uint iDParent = 0;
-            DataRow rw = null;
 
             for(int j = i + 1; j < files.Count; j++)
             {
@@ -151,18 +150,18 @@ public sealed class DuplicateScanForm : Form
 
                         // The header's id becomes the ParentId of every file row in this group.
                         iDParent = iD;
-                        rw = results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(iD, 0, Path.GetFileName(parentPath),
+                        results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(iD, 0, Path.GetFileName(parentPath),
                                                                         parentLength,
                                                                         DateTime.MinValue,
                                                                         DateTime.MinValue, false, false);
-                        rw = results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(
+                        results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(
                                                                             iD = iD + 1,
                                                                             iDParent, parentPath,
                                                                             parentLength,
                                                                             parentCreated,
                                                                             parentModified,
                                                                             false, false);
-                        rw = results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(
+                        results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(
                                                                             iD = iD + 1,
                                                                             iDParent, firstChildPath,
                                                                             firstChildLength,
@@ -178,7 +177,7 @@ public sealed class DuplicateScanForm : Form
                         DateTime childCreated = files[j].Info.CreationTime;
                         DateTime childModified = files[j].LastWriteTime();
 
-                        rw = results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(iD,
+                        results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(iD,
                                                                         iDParent,
                                                                         childPath,
                                                                         childLength,
