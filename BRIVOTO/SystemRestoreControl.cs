@@ -241,7 +241,7 @@ public sealed class SystemRestoreControl : UserControl
             if (Mutual.IsXp)
             {
                 text = String.Format(
-                    CyaL.Str_f_p_15,
+                    MessageFormats.Str_f_p_15,
                     StringResources.ResourceText053(),
                     Environment.NewLine,
                     StringResources.ResourceText054());
@@ -250,7 +250,7 @@ public sealed class SystemRestoreControl : UserControl
             else
             {
                 var text2 = String.Format(
-                    CyaL.Str_f_p_15,
+                    MessageFormats.Str_f_p_15,
                     StringResources.ResourceText055(),
                     Environment.NewLine,
                     StringResources.ResourceText054());
@@ -574,7 +574,7 @@ public sealed class SystemRestoreControl : UserControl
         if (!panel2Button.Checked && Mutual.IsXp)
         {
             var m2 = String.Format(
-                CyaL.Str_f_p_15,
+                MessageFormats.Str_f_p_15,
                 StringResources.ResourceText061(),
                 Environment.NewLine,
                 StringResources.ResourceText062());
