@@ -198,15 +198,15 @@ public sealed class SystemRestoreControl : UserControl
     }
     #endregion
     #region Events
-    private void RestorePointsListControl_MouseDown(object sender, MouseEventArgs e)
+    private void SystemRestoreControl_MouseDown(object sender, MouseEventArgs e)
     {
         FormRef.HandleTitleBarPress(e);
     }
-    private void Restore_panel_MouseClick(object sender, MouseEventArgs e)
+    private void SystemRestoreControl_MouseClick(object sender, MouseEventArgs e)
     {
         FormRef.HandleWindowButtons(e);
     }
-    private void RevLinkLabel_LinkClicked(object sender, EventArgs e)
+    private void HelpLinkLabel_LinkClicked(object sender, EventArgs e)
     {
         FormRef.ContextMenu.Show(helpLinkLabel);
     }
@@ -309,16 +309,16 @@ public sealed class SystemRestoreControl : UserControl
             Cursor = Cursors.Default;
         }
     }
-    private void FormMain3_MainThing(object sender, EventArgs e)
+    private void SystemRestoreControl_Load(object sender, EventArgs e)
     {
         RefreshRestorePoints();
         frequencyLabel.Visible = true;
         var isOSProtectionOn = IsSystemRestoreEnabled();
         // The handler is detached while syncing the checkbox to the current setting, so loading
         // the page does not call SwitchOSProtection.
-        panel2Button.CheckedChanged -= Panel2Button_CheckedChanged;
+        panel2Button.CheckedChanged -= ProtectionCheckBox_CheckedChanged;
         panel2Button.Checked = isOSProtectionOn;
-        panel2Button.CheckedChanged += Panel2Button_CheckedChanged;
+        panel2Button.CheckedChanged += ProtectionCheckBox_CheckedChanged;
         SetRestoreStatus(isOSProtectionOn);
         textBox.Text = String.Empty;
         UpdateControlLocations();
@@ -444,7 +444,7 @@ public sealed class SystemRestoreControl : UserControl
     }
     #endregion
     #region BackgroundWorker
-    private void CreatePointButton_Click0(object sender, EventArgs e)
+    private void CreateNowButton_Click(object sender, EventArgs e)
     {
         // A second click while a point is being created acts as a cancel request; the wait loop
         // pumps messages so the worker's completion handler can run on the UI thread before
@@ -504,11 +504,11 @@ public sealed class SystemRestoreControl : UserControl
         Cursor = Cursors.WaitCursor;
         removeSelectedButton.Enabled = false;
         doMButton.Enabled = false;
-        // The controls disabled above are re-enabled only in M0CompReview, which always runs after
-        // the worker ends, even after an exception.
+        // The controls disabled above are re-enabled only in RestoreWorker_RunWorkerCompleted,
+        // which always runs after the worker ends, even after an exception.
         restoreWorker.RunWorkerAsync();
     }
-    private void M0DoWork(object sender, DoWorkEventArgs e)
+    private void RestoreWorker_DoWork(object sender, DoWorkEventArgs e)
     {
         try
         {
@@ -541,11 +541,11 @@ public sealed class SystemRestoreControl : UserControl
         catch (Exception ez0)
         {
             Logger.WriteErrorLog(ez0.StackTrace);
-            // Passed on to M0CompReview as e.Error, which reports it.
+            // Passed on to RestoreWorker_RunWorkerCompleted as e.Error, which reports it.
             throw;
         }
     }
-    private void M0CompReview(object sender, RunWorkerCompletedEventArgs e)
+    private void RestoreWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
         frequencyLabel.Text = StringResources.ResourceText050();
         Cursor = Cursors.Default;
@@ -567,7 +567,7 @@ public sealed class SystemRestoreControl : UserControl
             msgBox0.ShowDialog();
         }
     }
-    private void Panel2Button_CheckedChanged(object sender, EventArgs eventArgs)
+    private void ProtectionCheckBox_CheckedChanged(object sender, EventArgs eventArgs)
     {
         // Only turning protection off on XP asks for confirmation; turning it on, or any change on
         // later systems, goes straight to the switch.
@@ -583,9 +583,9 @@ public sealed class SystemRestoreControl : UserControl
             {
                 // Reverting the checkbox with the handler detached keeps this revert from running
                 // the switch logic again.
-                panel2Button.CheckedChanged -= Panel2Button_CheckedChanged;
+                panel2Button.CheckedChanged -= ProtectionCheckBox_CheckedChanged;
                 panel2Button.Checked = true;
-                panel2Button.CheckedChanged += Panel2Button_CheckedChanged;
+                panel2Button.CheckedChanged += ProtectionCheckBox_CheckedChanged;
                 return;
             }
         }
@@ -748,7 +748,7 @@ public sealed class SystemRestoreControl : UserControl
         helpLinkLabel.StateCommon.ShortText.Color2 = Color.White;
         helpLinkLabel.TabIndex = 121;
         helpLinkLabel.Values.Text = StringResources.ResourceText024();
-        helpLinkLabel.LinkClicked += RevLinkLabel_LinkClicked;
+        helpLinkLabel.LinkClicked += HelpLinkLabel_LinkClicked;
         // 
         // titleLabel
         // 
@@ -817,8 +817,8 @@ public sealed class SystemRestoreControl : UserControl
         // restoreWorker
         // 
         restoreWorker.WorkerSupportsCancellation = true;
-        restoreWorker.DoWork += M0DoWork;
-        restoreWorker.RunWorkerCompleted += M0CompReview;
+        restoreWorker.DoWork += RestoreWorker_DoWork;
+        restoreWorker.RunWorkerCompleted += RestoreWorker_RunWorkerCompleted;
         // 
         // frequencyLabel
         // 
@@ -854,7 +854,7 @@ public sealed class SystemRestoreControl : UserControl
         panel2Button.StateDisabled.ShortText.Color1 = Color.Gray;
         panel2Button.TabIndex = 351;
         panel2Button.Values.Text = String.Empty;
-        panel2Button.CheckedChanged += Panel2Button_CheckedChanged;
+        panel2Button.CheckedChanged += ProtectionCheckBox_CheckedChanged;
         // 
         // repairLabel
         // 
@@ -933,7 +933,7 @@ public sealed class SystemRestoreControl : UserControl
         doMButton.Size = new Size(124, 30);
         doMButton.TabIndex = 312;
         doMButton.TextColor = Color.White;
-        doMButton.Click += CreatePointButton_Click0;
+        doMButton.Click += CreateNowButton_Click;
         // 
         // deleteSelectedButton
         // 
@@ -1014,9 +1014,9 @@ public sealed class SystemRestoreControl : UserControl
         DoubleBuffered = true;
         Name = "UserControl2";
         Size = new Size(900, 567);
-        Load += FormMain3_MainThing;
-        MouseClick += Restore_panel_MouseClick;
-        MouseDown += RestorePointsListControl_MouseDown;
+        Load += SystemRestoreControl_Load;
+        MouseClick += SystemRestoreControl_MouseClick;
+        MouseDown += SystemRestoreControl_MouseDown;
         ((System.ComponentModel.ISupportInitialize)(info)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(restorePointList)).EndInit();
         ResumeLayout(false);
