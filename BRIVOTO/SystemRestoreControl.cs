@@ -17,8 +17,8 @@ using Size = System.Drawing.Size;
 
 public sealed class SystemRestoreControl : UserControl
 {
-    private InfoDialog msgBox0;
-    private ConfirmDialog msgBox;
+    private InfoDialog infoDialog;
+    private ConfirmDialog confirmDialog;
     private List<RestorePoint> restorePoints;
     private string comment;
     public KryptonLabel footerLabel;
@@ -28,18 +28,18 @@ public sealed class SystemRestoreControl : UserControl
     private LinkButton deleteSelectedButton;
     private LinkButton fixSelectedMButton;
     private LinkButton createPointButton;
-    private KryptonLabel lightLabel3;
+    private KryptonLabel headingLabel;
     public ObjectListView restorePointList;
     private OLVColumn restorePointDateColumn;
     private OLVColumn restorePointDescriptionColumn;
     private ImageList imageList;
-    private KryptonWrapLabel lightLabel6;
-    private AccentButton doMButton;
-    private KryptonTextBox textBox;
-    private KryptonWrapLabel lightLabel7;
+    private KryptonWrapLabel introLabel;
+    private AccentButton createNowButton;
+    private KryptonTextBox commentTextBox;
+    private KryptonWrapLabel commentLabel;
     public BackgroundWorker restoreWorker;
     private KryptonWrapLabel frequencyLabel;
-    private KryptonCheckBox panel2Button;
+    private KryptonCheckBox protectionCheckBox;
     private KryptonWrapLabel repairLabel;
     public Label captionLabel;
     public KryptonLinkLabel helpLinkLabel;
@@ -51,18 +51,18 @@ public sealed class SystemRestoreControl : UserControl
 
         imageList.Images.Add(WB.UserAccount, Resources2.ResourceBitmap88());
         imageList.Images.Add(WB.Computer, Resources2.ResourceBitmap85());
-        lightLabel3.ForeColor = Color.FromArgb(130, 160, 186);
-        lightLabel6.Text = StringResources.ResourceText047();
+        headingLabel.ForeColor = Color.FromArgb(130, 160, 186);
+        introLabel.Text = StringResources.ResourceText047();
         createPointButton.Text = StringResources.ResourceText504();
         fixSelectedMButton.Text = StringResources.ResourceText075();
         deleteSelectedButton.Text = StringResources.ResourceText076();
-        doMButton.Text = StringResources.ResourceText043();
+        createNowButton.Text = StringResources.ResourceText043();
         frequencyLabel.Text = StringResources.ResourceText044();
         repairLabel.Text = StringResources.ResourceText048();
-        lightLabel7.Text = StringResources.ResourceText049();
-        textBox.Text = String.Empty;
+        commentLabel.Text = StringResources.ResourceText049();
+        commentTextBox.Text = String.Empty;
         removeSelectedButton.Text = StringResources.ResourceText225();
-        lightLabel3.Text = StringResources.ResourceText521();
+        headingLabel.Text = StringResources.ResourceText521();
         restorePointDateColumn.Text = StringResources.ResourceText045();
         restorePointDescriptionColumn.Text = StringResources.ResourceText046();
         footerLabel.Text = StringResources.ResourceText355();
@@ -142,8 +142,8 @@ public sealed class SystemRestoreControl : UserControl
         if (restorePointList.CheckedItems.Count == 0)
         {
             var text = StringResources.ResourceText063();
-            msgBox0 = new InfoDialog(text, FormRef, false);
-            msgBox0.ShowDialog();
+            infoDialog = new InfoDialog(text, FormRef, false);
+            infoDialog.ShowDialog();
             return;
         }
 
@@ -232,8 +232,8 @@ public sealed class SystemRestoreControl : UserControl
         if (restorePointList.CheckedItems.Count == 0 && !Mutual.IsXp)
         {
             var text = StringResources.ResourceText063();
-            msgBox0 = new InfoDialog(text, FormRef, false);
-            msgBox0.ShowDialog();
+            infoDialog = new InfoDialog(text, FormRef, false);
+            infoDialog.ShowDialog();
         }
         else
         {
@@ -245,7 +245,7 @@ public sealed class SystemRestoreControl : UserControl
                     StringResources.ResourceText053(),
                     Environment.NewLine,
                     StringResources.ResourceText054());
-                msgBox = new ConfirmDialog(text, FormRef, true, false);
+                confirmDialog = new ConfirmDialog(text, FormRef, true, false);
             }
             else
             {
@@ -254,10 +254,10 @@ public sealed class SystemRestoreControl : UserControl
                     StringResources.ResourceText055(),
                     Environment.NewLine,
                     StringResources.ResourceText054());
-                msgBox = new ConfirmDialog(text2, FormRef, true, false);
+                confirmDialog = new ConfirmDialog(text2, FormRef, true, false);
             }
 
-            if (msgBox.ShowDialog() == DialogResult.No) return;
+            if (confirmDialog.ShowDialog() == DialogResult.No) return;
             if (Mutual.IsXp)
             {
                 try
@@ -299,8 +299,8 @@ public sealed class SystemRestoreControl : UserControl
                     {
                         Logger.WriteErrorLog(err.StackTrace);
                         var bad = StringResources.ResourceText056();
-                        msgBox0 = new InfoDialog(bad, FormRef, false);
-                        msgBox0.ShowDialog();
+                        infoDialog = new InfoDialog(bad, FormRef, false);
+                        infoDialog.ShowDialog();
                         break;
                     }
                 }
@@ -316,11 +316,11 @@ public sealed class SystemRestoreControl : UserControl
         var isOSProtectionOn = IsSystemRestoreEnabled();
         // The handler is detached while syncing the checkbox to the current setting, so loading
         // the page does not call SwitchOSProtection.
-        panel2Button.CheckedChanged -= ProtectionCheckBox_CheckedChanged;
-        panel2Button.Checked = isOSProtectionOn;
-        panel2Button.CheckedChanged += ProtectionCheckBox_CheckedChanged;
+        protectionCheckBox.CheckedChanged -= ProtectionCheckBox_CheckedChanged;
+        protectionCheckBox.Checked = isOSProtectionOn;
+        protectionCheckBox.CheckedChanged += ProtectionCheckBox_CheckedChanged;
         SetRestoreStatus(isOSProtectionOn);
-        textBox.Text = String.Empty;
+        commentTextBox.Text = String.Empty;
         UpdateControlLocations();
     }
     private void UpdateControlLocations()
@@ -332,8 +332,9 @@ public sealed class SystemRestoreControl : UserControl
         {
             // Controls are matched by their Name property, not by field name; several fields carry
             // a different Name (footerLabel is "olightLabelX1", helpLinkLabel is "revLinkLabel",
-            // captionLabel is "pomocnaLabela", restorePointList is "objLV"), so renaming a field
-            // does not change this list, but changing a Name does.
+            // captionLabel is "pomocnaLabela", restorePointList is "objLV", headingLabel is
+            // "lightLabel3", createNowButton is "doMButton", commentTextBox is "textBox"), so
+            // renaming a field does not change this list, but changing a Name does.
             if (control.Name == "olightLabelX1" || control.Name == "lightLabel3" || control.Name == "info" || control.Name == "objLV" || control.Name == "createPointButton" || control.Name == "deleteSelectedButton" || control.Name == "fixSelectedMButton" || control.Name == "doMButton" || control.Name == "textBox" || control.Name == "pomocnaLabela" || control.Name == "revLinkLabel") continue;
 
             // Every other control is scaled in place by the ratios from LabelSetup; with a ratio
@@ -357,7 +358,7 @@ public sealed class SystemRestoreControl : UserControl
             repairLabel.Text = StringResources.ResourceText057();
         }
         // Creating a point is only allowed while protection is on.
-        doMButton.Enabled = state;
+        createNowButton.Enabled = state;
     }
     #endregion
     #region Refresh
@@ -482,8 +483,8 @@ public sealed class SystemRestoreControl : UserControl
                 if (httl && tooClose)
                 {
                     var text = StringResources.ResourceText052();
-                    msgBox0 = new InfoDialog(text, FormRef, false);
-                    msgBox0.ShowDialog();
+                    infoDialog = new InfoDialog(text, FormRef, false);
+                    infoDialog.ShowDialog();
                     return;
                 }
             }
@@ -492,18 +493,18 @@ public sealed class SystemRestoreControl : UserControl
         // failed.
         if (!IsSystemRestoreEnabled()) return;
 
-        comment = textBox.Text;
+        comment = commentTextBox.Text;
         // An empty description is replaced by a default resource text before the label name is
         // appended to it.
-        if (textBox.Text == String.Empty) comment = StringResources.ResourceText051();
-        textBox.Enabled = false;
+        if (commentTextBox.Text == String.Empty) comment = StringResources.ResourceText051();
+        commentTextBox.Enabled = false;
         frequencyLabel.Visible = true;
         frequencyLabel.Text = StringResources.ResourceText044();
-        panel2Button.Enabled = false;
+        protectionCheckBox.Enabled = false;
         repairLabel.Enabled = false;
         Cursor = Cursors.WaitCursor;
         removeSelectedButton.Enabled = false;
-        doMButton.Enabled = false;
+        createNowButton.Enabled = false;
         // The controls disabled above are re-enabled only in RestoreWorker_RunWorkerCompleted,
         // which always runs after the worker ends, even after an exception.
         restoreWorker.RunWorkerAsync();
@@ -517,7 +518,7 @@ public sealed class SystemRestoreControl : UserControl
             restorePoints = new List<RestorePoint>(SystemRestore.Enumerate());
 
             // This runs on the worker thread yet sets a property on a UI control.
-            doMButton.BoldText = true;
+            createNowButton.BoldText = true;
 
             long sequenceNumber;
             RestoreService.BeginRestorePoint(
@@ -550,12 +551,12 @@ public sealed class SystemRestoreControl : UserControl
         frequencyLabel.Text = StringResources.ResourceText050();
         Cursor = Cursors.Default;
         removeSelectedButton.Enabled = true;
-        doMButton.Enabled = true;
-        panel2Button.Enabled = true;
+        createNowButton.Enabled = true;
+        protectionCheckBox.Enabled = true;
         repairLabel.Enabled = true;
-        doMButton.Text = StringResources.ResourceText043();
-        textBox.Enabled = true;
-        textBox.Text = String.Empty;
+        createNowButton.Text = StringResources.ResourceText043();
+        commentTextBox.Enabled = true;
+        commentTextBox.Text = String.Empty;
         restorePointList.BeginUpdate();
         restorePointList.Items.Clear();
         restorePointList.AddObjects(e.Error == null ? (RestorePoint[])e.Result : SystemRestore.Enumerate());
@@ -563,29 +564,29 @@ public sealed class SystemRestoreControl : UserControl
         restorePointList.Refresh();
         if (e.Error != null)
         {
-            msgBox0 = new InfoDialog(@"An error occurred while creating the restore point: " + e.Error.Message, FormRef, false);
-            msgBox0.ShowDialog();
+            infoDialog = new InfoDialog(@"An error occurred while creating the restore point: " + e.Error.Message, FormRef, false);
+            infoDialog.ShowDialog();
         }
     }
     private void ProtectionCheckBox_CheckedChanged(object sender, EventArgs eventArgs)
     {
         // Only turning protection off on XP asks for confirmation; turning it on, or any change on
         // later systems, goes straight to the switch.
-        if (!panel2Button.Checked && Mutual.IsXp)
+        if (!protectionCheckBox.Checked && Mutual.IsXp)
         {
             var m2 = String.Format(
                 MessageFormats.Str_f_p_15,
                 StringResources.ResourceText061(),
                 Environment.NewLine,
                 StringResources.ResourceText062());
-            msgBox = new ConfirmDialog(m2, FormRef, true, false);
-            if (msgBox.ShowDialog() != DialogResult.Yes)
+            confirmDialog = new ConfirmDialog(m2, FormRef, true, false);
+            if (confirmDialog.ShowDialog() != DialogResult.Yes)
             {
                 // Reverting the checkbox with the handler detached keeps this revert from running
                 // the switch logic again.
-                panel2Button.CheckedChanged -= ProtectionCheckBox_CheckedChanged;
-                panel2Button.Checked = true;
-                panel2Button.CheckedChanged += ProtectionCheckBox_CheckedChanged;
+                protectionCheckBox.CheckedChanged -= ProtectionCheckBox_CheckedChanged;
+                protectionCheckBox.Checked = true;
+                protectionCheckBox.CheckedChanged += ProtectionCheckBox_CheckedChanged;
                 return;
             }
         }
@@ -593,7 +594,7 @@ public sealed class SystemRestoreControl : UserControl
         {
             Cursor = Cursors.WaitCursor;
             BlockAllButtons(false);
-            SwitchOSProtection(panel2Button.Checked);
+            SwitchOSProtection(protectionCheckBox.Checked);
             RefreshRestorePoints();
         }
         finally
@@ -601,9 +602,9 @@ public sealed class SystemRestoreControl : UserControl
             BlockAllButtons(true);
             Cursor = Cursors.Default;
         }
-        // Called after the finally block, so doMButton ends up enabled only when protection is now
+        // Called after the finally block, so createNowButton ends up enabled only when protection is now
         // on, overriding BlockAllButtons(true).
-        SetRestoreStatus(panel2Button.Checked);
+        SetRestoreStatus(protectionCheckBox.Checked);
     }
     /// <summary>
     /// Passing false disables the controls that start restore operations; passing true enables them
@@ -611,9 +612,9 @@ public sealed class SystemRestoreControl : UserControl
     /// </summary>
     private void BlockAllButtons(bool blkall)
     {
-        panel2Button.Enabled = blkall;
+        protectionCheckBox.Enabled = blkall;
         repairLabel.Enabled = blkall;
-        doMButton.Enabled = blkall;
+        createNowButton.Enabled = blkall;
         removeSelectedButton.Enabled = blkall;
     }
     /// <summary>
@@ -690,20 +691,20 @@ public sealed class SystemRestoreControl : UserControl
         info = new System.Windows.Forms.PictureBox();
         helpLinkLabel = new ComponentFactory.Krypton.Toolkit.KryptonLinkLabel();
         titleLabel = new Label();
-        lightLabel3 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
+        headingLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
         imageList = new ImageList(components);
-        lightLabel6 = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
-        textBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
-        lightLabel7 = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
+        introLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
+        commentTextBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
+        commentLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
         restoreWorker = new System.ComponentModel.BackgroundWorker();
         frequencyLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
-        panel2Button = new ComponentFactory.Krypton.Toolkit.KryptonCheckBox();
+        protectionCheckBox = new ComponentFactory.Krypton.Toolkit.KryptonCheckBox();
         repairLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
         captionLabel = new Label();
         restorePointList = new ObjectListView();
         restorePointDateColumn = new OLVColumn();
         restorePointDescriptionColumn = new OLVColumn();
-        doMButton = new AccentButton();
+        createNowButton = new AccentButton();
         deleteSelectedButton = new LinkButton();
         fixSelectedMButton = new LinkButton();
         createPointButton = new LinkButton();
@@ -762,15 +763,15 @@ public sealed class SystemRestoreControl : UserControl
         titleLabel.TabStop = true;
         titleLabel.TextAlign = ContentAlignment.MiddleCenter;
         // 
-        // lightLabel3
+        // headingLabel
         // 
-        lightLabel3.Location = new Point(244, 87);
-        lightLabel3.Name = "lightLabel3";
-        lightLabel3.Size = new Size(65, 32);
-        lightLabel3.StateCommon.ShortText.Color1 = Color.Black;
-        lightLabel3.StateCommon.ShortText.Font = new Font("Verdana", 15F, FontStyle.Bold, GraphicsUnit.Point, 238);
-        lightLabel3.TabIndex = 307;
-        lightLabel3.Values.Text = "Backup";
+        headingLabel.Location = new Point(244, 87);
+        headingLabel.Name = "lightLabel3";
+        headingLabel.Size = new Size(65, 32);
+        headingLabel.StateCommon.ShortText.Color1 = Color.Black;
+        headingLabel.StateCommon.ShortText.Font = new Font("Verdana", 15F, FontStyle.Bold, GraphicsUnit.Point, 238);
+        headingLabel.TabIndex = 307;
+        headingLabel.Values.Text = "Backup";
         // 
         // imageList
         // 
@@ -778,41 +779,41 @@ public sealed class SystemRestoreControl : UserControl
         imageList.ImageSize = new Size(15, 15);
         imageList.TransparentColor = Color.Transparent;
         // 
-        // lightLabel6
+        // introLabel
         // 
-        lightLabel6.AutoEllipsis = true;
-        lightLabel6.AutoSize = false;
-        lightLabel6.Font = new Font("Verdana", 9F, FontStyle.Bold, GraphicsUnit.Point, 204);
-        lightLabel6.ForeColor = Color.Black;
-        lightLabel6.Location = new Point(238, 123);
-        lightLabel6.Name = "lightLabel6";
-        lightLabel6.Size = new Size(650, 17);
-        lightLabel6.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Bold, GraphicsUnit.Point, 204);
-        lightLabel6.StateCommon.TextColor = Color.Black;
-        lightLabel6.Text = "Fix the operating system by returning it to the selected recovery point.";
-        lightLabel6.TextAlign = ContentAlignment.MiddleLeft;
+        introLabel.AutoEllipsis = true;
+        introLabel.AutoSize = false;
+        introLabel.Font = new Font("Verdana", 9F, FontStyle.Bold, GraphicsUnit.Point, 204);
+        introLabel.ForeColor = Color.Black;
+        introLabel.Location = new Point(238, 123);
+        introLabel.Name = "lightLabel6";
+        introLabel.Size = new Size(650, 17);
+        introLabel.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Bold, GraphicsUnit.Point, 204);
+        introLabel.StateCommon.TextColor = Color.Black;
+        introLabel.Text = "Fix the operating system by returning it to the selected recovery point.";
+        introLabel.TextAlign = ContentAlignment.MiddleLeft;
         // 
-        // textBox
+        // commentTextBox
         // 
-        textBox.Location = new Point(443, 480);
-        textBox.Name = "textBox";
-        textBox.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.ProfessionalSystem;
-        textBox.Size = new Size(239, 23);
-        textBox.TabIndex = 315;
+        commentTextBox.Location = new Point(443, 480);
+        commentTextBox.Name = "textBox";
+        commentTextBox.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.ProfessionalSystem;
+        commentTextBox.Size = new Size(239, 23);
+        commentTextBox.TabIndex = 315;
         // 
-        // lightLabel7
+        // commentLabel
         // 
-        lightLabel7.AutoEllipsis = true;
-        lightLabel7.AutoSize = false;
-        lightLabel7.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
-        lightLabel7.ForeColor = Color.Black;
-        lightLabel7.Location = new Point(444, 442);
-        lightLabel7.Name = "lightLabel7";
-        lightLabel7.Size = new Size(303, 33);
-        lightLabel7.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
-        lightLabel7.StateCommon.TextColor = Color.Black;
-        lightLabel7.Text = "Can specify a new restore point (optional)";
-        lightLabel7.TextAlign = ContentAlignment.BottomLeft;
+        commentLabel.AutoEllipsis = true;
+        commentLabel.AutoSize = false;
+        commentLabel.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+        commentLabel.ForeColor = Color.Black;
+        commentLabel.Location = new Point(444, 442);
+        commentLabel.Name = "lightLabel7";
+        commentLabel.Size = new Size(303, 33);
+        commentLabel.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+        commentLabel.StateCommon.TextColor = Color.Black;
+        commentLabel.Text = "Can specify a new restore point (optional)";
+        commentLabel.TextAlign = ContentAlignment.BottomLeft;
         // 
         // restoreWorker
         // 
@@ -835,26 +836,26 @@ public sealed class SystemRestoreControl : UserControl
         frequencyLabel.TextAlign = ContentAlignment.MiddleCenter;
         frequencyLabel.Visible = false;
         // 
-        // panel2Button
+        // protectionCheckBox
         // 
-        panel2Button.Images.CheckedDisabled = Resources2.ResourceBitmap75();
-        panel2Button.Images.CheckedNormal = Resources2.ResourceBitmap74();
-        panel2Button.Images.CheckedPressed = Resources2.ResourceBitmap74();
-        panel2Button.Images.CheckedTracking = Resources2.ResourceBitmap74();
-        panel2Button.Images.UncheckedDisabled = Resources2.ResourceBitmap77();
-        panel2Button.Images.UncheckedNormal = Resources2.ResourceBitmap76();
-        panel2Button.Images.UncheckedPressed = Resources2.ResourceBitmap76();
-        panel2Button.Images.UncheckedTracking = Resources2.ResourceBitmap76();
-        panel2Button.LabelStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.NormalControl;
-        panel2Button.Location = new Point(240, 451);
-        panel2Button.Name = "panel2Button";
-        panel2Button.Size = new Size(22, 16);
-        panel2Button.StateCommon.ShortText.Color1 = Color.Black;
-        panel2Button.StateCommon.ShortText.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
-        panel2Button.StateDisabled.ShortText.Color1 = Color.Gray;
-        panel2Button.TabIndex = 351;
-        panel2Button.Values.Text = String.Empty;
-        panel2Button.CheckedChanged += ProtectionCheckBox_CheckedChanged;
+        protectionCheckBox.Images.CheckedDisabled = Resources2.ResourceBitmap75();
+        protectionCheckBox.Images.CheckedNormal = Resources2.ResourceBitmap74();
+        protectionCheckBox.Images.CheckedPressed = Resources2.ResourceBitmap74();
+        protectionCheckBox.Images.CheckedTracking = Resources2.ResourceBitmap74();
+        protectionCheckBox.Images.UncheckedDisabled = Resources2.ResourceBitmap77();
+        protectionCheckBox.Images.UncheckedNormal = Resources2.ResourceBitmap76();
+        protectionCheckBox.Images.UncheckedPressed = Resources2.ResourceBitmap76();
+        protectionCheckBox.Images.UncheckedTracking = Resources2.ResourceBitmap76();
+        protectionCheckBox.LabelStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.NormalControl;
+        protectionCheckBox.Location = new Point(240, 451);
+        protectionCheckBox.Name = "panel2Button";
+        protectionCheckBox.Size = new Size(22, 16);
+        protectionCheckBox.StateCommon.ShortText.Color1 = Color.Black;
+        protectionCheckBox.StateCommon.ShortText.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        protectionCheckBox.StateDisabled.ShortText.Color1 = Color.Gray;
+        protectionCheckBox.TabIndex = 351;
+        protectionCheckBox.Values.Text = String.Empty;
+        protectionCheckBox.CheckedChanged += ProtectionCheckBox_CheckedChanged;
         // 
         // repairLabel
         // 
@@ -922,18 +923,18 @@ public sealed class SystemRestoreControl : UserControl
         restorePointDescriptionColumn.Text = "Description";
         restorePointDescriptionColumn.Width = 330;
         // 
-        // doMButton
+        // createNowButton
         // 
-        doMButton.BackColor = Color.Transparent;
-        doMButton.Font = new Font("Verdana", 10F, FontStyle.Bold, GraphicsUnit.Point, 204);
-        doMButton.BoldText = false;
-        doMButton.Location = new Point(252, 480);
-        doMButton.Name = "doMButton";
-        doMButton.RoundedFont = false;
-        doMButton.Size = new Size(124, 30);
-        doMButton.TabIndex = 312;
-        doMButton.TextColor = Color.White;
-        doMButton.Click += CreateNowButton_Click;
+        createNowButton.BackColor = Color.Transparent;
+        createNowButton.Font = new Font("Verdana", 10F, FontStyle.Bold, GraphicsUnit.Point, 204);
+        createNowButton.BoldText = false;
+        createNowButton.Location = new Point(252, 480);
+        createNowButton.Name = "doMButton";
+        createNowButton.RoundedFont = false;
+        createNowButton.Size = new Size(124, 30);
+        createNowButton.TabIndex = 312;
+        createNowButton.TextColor = Color.White;
+        createNowButton.Click += CreateNowButton_Click;
         // 
         // deleteSelectedButton
         // 
@@ -995,14 +996,14 @@ public sealed class SystemRestoreControl : UserControl
         BackgroundImage = Resources2.ResourceBitmap08();
         Controls.Add(captionLabel);
         Controls.Add(repairLabel);
-        Controls.Add(panel2Button);
+        Controls.Add(protectionCheckBox);
         Controls.Add(frequencyLabel);
-        Controls.Add(lightLabel7);
-        Controls.Add(textBox);
-        Controls.Add(doMButton);
-        Controls.Add(lightLabel6);
+        Controls.Add(commentLabel);
+        Controls.Add(commentTextBox);
+        Controls.Add(createNowButton);
+        Controls.Add(introLabel);
         Controls.Add(restorePointList);
-        Controls.Add(lightLabel3);
+        Controls.Add(headingLabel);
         Controls.Add(deleteSelectedButton);
         Controls.Add(fixSelectedMButton);
         Controls.Add(createPointButton);

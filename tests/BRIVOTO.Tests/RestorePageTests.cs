@@ -73,7 +73,7 @@ public class RestorePageTests : IDisposable {
 
         // The srclient stand-in refuses to create a point.
         var report = DialogTests.Answer<InfoDialog>(() => {
-            Click((Control)DialogTests.Field(page, "doMButton"));
+            Click((Control)DialogTests.Field(page, "createNowButton"));
             while (page.restoreWorker.IsBusy) {
                 Application.DoEvents();
             }
