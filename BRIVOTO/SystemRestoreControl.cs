@@ -68,8 +68,7 @@ public sealed class SystemRestoreControl : UserControl
         footerLabel.Text = StringResources.ResourceText355();
         helpLinkLabel.Text = StringResources.ResourceText024();
 
-        var mCulture = Mutual.MyCultureInfo();
-        switch (mCulture)
+        switch (Mutual.MyCultureInfo())
         {
             case "en":
             case "en-AU":
@@ -249,12 +248,12 @@ public sealed class SystemRestoreControl : UserControl
             }
             else
             {
-                var text2 = String.Format(
+                text = String.Format(
                     MessageFormats.Str_f_p_15,
                     StringResources.ResourceText055(),
                     Environment.NewLine,
                     StringResources.ResourceText054());
-                confirmDialog = new ConfirmDialog(text2, FormRef, true, false);
+                confirmDialog = new ConfirmDialog(text, FormRef, true, false);
             }
 
             if (confirmDialog.ShowDialog() == DialogResult.No) return;
@@ -346,8 +345,7 @@ public sealed class SystemRestoreControl : UserControl
     }
     public void SetRestoreStatus(bool state)
     {
-        var state1 = state;
-        if (state1)
+        if (state)
         {
             frequencyLabel.Text = StringResources.ResourceText060();
             repairLabel.Text = StringResources.ResourceText058();
@@ -368,8 +366,7 @@ public sealed class SystemRestoreControl : UserControl
     public void RefreshRestorePoints()
     {
         restorePointList.Items.Clear();
-        var points = SystemRestore.Enumerate();
-        restorePointList.AddObjects(points);
+        restorePointList.AddObjects(SystemRestore.Enumerate());
     }
     /// <summary>
     /// Reads the protection flag from the registry; any failure, including a missing key or value,
@@ -386,14 +383,14 @@ public sealed class SystemRestoreControl : UserControl
                 if (Mutual.Is64BitOS)
                 {
                     // On a 64-bit OS the 64-bit registry view is opened through Registry64.
-                    using (var remoteHklm = Registry64.LocalMachine.OpenSubKey(RegKeyC.SysRestorePath, false))
+                    using (var hklm64 = Registry64.LocalMachine.OpenSubKey(RegKeyC.SysRestorePath, false))
                     {
-                        if (remoteHklm == null) throw new InvalidOperationException(
+                        if (hklm64 == null) throw new InvalidOperationException(
                                 $"Unable to locate requested key {RegKeyC.SysRestorePath}");
 
                         // On XP the RpSessionInterval value is read, and 0 is taken to mean
                         // enabled; other systems read DisableSr, where 0 means enabled and 1 disabled.
-                        curValue = (int)remoteHklm.GetValue(RegKeyC.RpSessionInterval, null);
+                        curValue = (int)hklm64.GetValue(RegKeyC.RpSessionInterval, null);
                     }
                     returnData = curValue == 0;
                 }
@@ -413,12 +410,12 @@ public sealed class SystemRestoreControl : UserControl
             {
                 if (Mutual.Is64BitOS)
                 {
-                    using (var remoteHklm = Registry64.LocalMachine.OpenSubKey(RegKeyC.SysRestorePath, false))
+                    using (var hklm64 = Registry64.LocalMachine.OpenSubKey(RegKeyC.SysRestorePath, false))
                     {
-                        if (remoteHklm == null) throw new InvalidOperationException(
+                        if (hklm64 == null) throw new InvalidOperationException(
                                     $"Unable to locate requested key {RegKeyC.SysRestorePath}");
 
-                        curValue = (int)remoteHklm.GetValue(RegKeyC.DisableSr, null);
+                        curValue = (int)hklm64.GetValue(RegKeyC.DisableSr, null);
                     }
                     returnData = curValue == 0;
                 }
@@ -478,9 +475,9 @@ public sealed class SystemRestoreControl : UserControl
 
                 // Both checks measure the same span in different units, so together they reject
                 // any new point within 24 hours of the last one.
-                var httl = (DateTime.Now - last).TotalDays < 1.0;
+                var withinOneDay = (DateTime.Now - last).TotalDays < 1.0;
                 var tooClose = (DateTime.Now - last).TotalHours < 24.0;
-                if (httl && tooClose)
+                if (withinOneDay && tooClose)
                 {
                     var text = StringResources.ResourceText052();
                     infoDialog = new InfoDialog(text, FormRef, false);
@@ -539,9 +536,9 @@ public sealed class SystemRestoreControl : UserControl
             }
             e.Result = temporaryPoints.ToArray();
         }
-        catch (Exception ez0)
+        catch (Exception ex)
         {
-            Logger.WriteErrorLog(ez0.StackTrace);
+            Logger.WriteErrorLog(ex.StackTrace);
             // Passed on to RestoreWorker_RunWorkerCompleted as e.Error, which reports it.
             throw;
         }
@@ -574,12 +571,12 @@ public sealed class SystemRestoreControl : UserControl
         // later systems, goes straight to the switch.
         if (!protectionCheckBox.Checked && Mutual.IsXp)
         {
-            var m2 = String.Format(
+            var message = String.Format(
                 MessageFormats.Str_f_p_15,
                 StringResources.ResourceText061(),
                 Environment.NewLine,
                 StringResources.ResourceText062());
-            confirmDialog = new ConfirmDialog(m2, FormRef, true, false);
+            confirmDialog = new ConfirmDialog(message, FormRef, true, false);
             if (confirmDialog.ShowDialog() != DialogResult.Yes)
             {
                 // Reverting the checkbox with the handler detached keeps this revert from running
@@ -610,12 +607,12 @@ public sealed class SystemRestoreControl : UserControl
     /// Passing false disables the controls that start restore operations; passing true enables them
     /// again.
     /// </summary>
-    private void BlockAllButtons(bool blkall)
+    private void BlockAllButtons(bool enabled)
     {
-        protectionCheckBox.Enabled = blkall;
-        repairLabel.Enabled = blkall;
-        createNowButton.Enabled = blkall;
-        removeSelectedButton.Enabled = blkall;
+        protectionCheckBox.Enabled = enabled;
+        repairLabel.Enabled = enabled;
+        createNowButton.Enabled = enabled;
+        removeSelectedButton.Enabled = enabled;
     }
     /// <summary>
     /// Enables or disables System Restore through the WMI SystemRestore class on the drive that
@@ -632,19 +629,19 @@ public sealed class SystemRestoreControl : UserControl
             try
             {
                 ManagementScope scope = new ManagementScope(@"\root\default");
-                ManagementPath path2 = new ManagementPath("SystemRestore");
+                ManagementPath classPath = new ManagementPath("SystemRestore");
                 ObjectGetOptions options = new ObjectGetOptions();
-                ManagementClass process = new ManagementClass(scope, path2, options);
-                ManagementBaseObject methodParameters = process.GetMethodParameters("Enable");
+                ManagementClass restoreClass = new ManagementClass(scope, classPath, options);
+                ManagementBaseObject methodParameters = restoreClass.GetMethodParameters("Enable");
 
                 methodParameters["WaitTillEnabled"] = true;
                 methodParameters["Drive"] = path;
 
-                ManagementBaseObject outParameters = process.InvokeMethod("Enable", methodParameters, null);
+                restoreClass.InvokeMethod("Enable", methodParameters, null);
             }
-            catch (ManagementException erMngGlobal)
+            catch (ManagementException ex)
             {
-                MessageBox.Show(@"An error occurred while trying to exacute the WMI method: " + erMngGlobal.Message);
+                MessageBox.Show(@"An error occurred while trying to exacute the WMI method: " + ex.Message);
             }
         }
         else
@@ -652,18 +649,18 @@ public sealed class SystemRestoreControl : UserControl
             try
             {
                 ManagementScope scope = new ManagementScope(@"\root\default");
-                ManagementPath path2 = new ManagementPath("SystemRestore");
+                ManagementPath classPath = new ManagementPath("SystemRestore");
                 ObjectGetOptions options = new ObjectGetOptions();
-                ManagementClass process = new ManagementClass(scope, path2, options);
-                ManagementBaseObject methodParameters = process.GetMethodParameters("Disable");
+                ManagementClass restoreClass = new ManagementClass(scope, classPath, options);
+                ManagementBaseObject methodParameters = restoreClass.GetMethodParameters("Disable");
 
                 methodParameters["Drive"] = path;
 
-                ManagementBaseObject outParameters = process.InvokeMethod("Disable", methodParameters, null);
+                restoreClass.InvokeMethod("Disable", methodParameters, null);
             }
-            catch (ManagementException erMngGlobal)
+            catch (ManagementException ex)
             {
-                MessageBox.Show(@"An error occurred while trying to exacute the WMI method: " + erMngGlobal.Message);
+                MessageBox.Show(@"An error occurred while trying to exacute the WMI method: " + ex.Message);
             }
         }
     }
