@@ -29,9 +29,9 @@ namespace BRIVOTO
             return anyChecked;
         }
 
-        private bool AnyPanelOptionChecked(KryptonWrapLabel e)
+        private bool AnyPanelOptionChecked(KryptonWrapLabel label)
         {
-            GetPanelForLabel(e);
+            GetPanelForLabel(label);
             foreach (Control control in selectedPanel.Controls
                 .Cast<Control>()
                 .Where(c => c is KryptonCheckBox)
@@ -44,9 +44,9 @@ namespace BRIVOTO
             return anyChecked;
         }
 
-        private void UpdateCheckBoxAppearance(object e, EventArgs x)
+        private void UpdateCheckBoxAppearance(object sender, EventArgs e)
         {
-            KryptonCheckBox checkbox = (KryptonCheckBox) e;
+            KryptonCheckBox checkbox = (KryptonCheckBox) sender;
             if (checkbox == null) return;
             if (checkbox.Checked == false)
             {
@@ -68,7 +68,7 @@ namespace BRIVOTO
             UpdateSelectAllState();
         }
 
-        private void OnSelectAllChanged(object e, EventArgs x)
+        private void OnSelectAllChanged(object sender, EventArgs e)
         {
             if (!selectAllCheckBox.Checked)
             {
@@ -106,7 +106,7 @@ namespace BRIVOTO
                         || (KryptonCheckBox) control == riskyOptionCheckBox18
                         || (KryptonCheckBox) control == riskyOptionCheckBox19)
                     {
-                        OnOptionCheckedChanged(control, x);
+                        OnOptionCheckedChanged(control, e);
                     }
                 }
             }
@@ -146,7 +146,7 @@ namespace BRIVOTO
                         || (KryptonCheckBox) control == riskyOptionCheckBox18
                         || (KryptonCheckBox) control == riskyOptionCheckBox19)
                     {
-                        OnOptionCheckedChanged(control, x);
+                        OnOptionCheckedChanged(control, e);
                     }
                 }
             }
@@ -199,9 +199,9 @@ namespace BRIVOTO
             optionsPanel.Focus();
         }
 
-        private void OnOptionCheckedChanged(object e, EventArgs x)
+        private void OnOptionCheckedChanged(object sender, EventArgs e)
         {
-            var checkbox = (KryptonCheckBox) e;
+            var checkbox = (KryptonCheckBox) sender;
             if (checkbox == riskyOptionCheckBox1 || checkbox == riskyOptionCheckBox2 || checkbox == riskyOptionCheckBox3 || checkbox == riskyOptionCheckBox4)
                 warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText216()}";
             if (checkbox == riskyOptionCheckBox5)
@@ -231,50 +231,50 @@ namespace BRIVOTO
             ConfirmOption(checkbox, warningText);
         }
 
-        private void ConfirmOption(KryptonCheckBox e, string text)
+        private void ConfirmOption(KryptonCheckBox checkBox, string text)
         {
-            if (e.Checked)
+            if (checkBox.Checked)
             {
                 confirmDialog = new ConfirmDialog(text, GetHost(), true, true);
                 if (confirmDialog.ShowDialog() != DialogResult.No)
                 {
-                    e.CheckedChanged -= OnOptionCheckedChanged;
-                    e.Checked = true;
-                    e.StateCommon.ShortText.Color1 = Color.Black;
-                    e.Images.CheckedNormal = Resources2.ResourceBitmap84();
-                    e.Images.CheckedTracking = Resources2.ResourceBitmap84();
-                    e.Images.CheckedPressed = Resources2.ResourceBitmap84();
-                    e.CheckedChanged += OnOptionCheckedChanged;
+                    checkBox.CheckedChanged -= OnOptionCheckedChanged;
+                    checkBox.Checked = true;
+                    checkBox.StateCommon.ShortText.Color1 = Color.Black;
+                    checkBox.Images.CheckedNormal = Resources2.ResourceBitmap84();
+                    checkBox.Images.CheckedTracking = Resources2.ResourceBitmap84();
+                    checkBox.Images.CheckedPressed = Resources2.ResourceBitmap84();
+                    checkBox.CheckedChanged += OnOptionCheckedChanged;
                 }
                 else
                 {
-                    e.CheckedChanged -= OnOptionCheckedChanged;
-                    e.Checked = false;
-                    e.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-                    e.Images.CheckedNormal = Resources2.ResourceBitmap89();
-                    e.Images.CheckedTracking = Resources2.ResourceBitmap89();
-                    e.Images.CheckedPressed = Resources2.ResourceBitmap89();
-                    e.CheckedChanged += OnOptionCheckedChanged;
+                    checkBox.CheckedChanged -= OnOptionCheckedChanged;
+                    checkBox.Checked = false;
+                    checkBox.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+                    checkBox.Images.CheckedNormal = Resources2.ResourceBitmap89();
+                    checkBox.Images.CheckedTracking = Resources2.ResourceBitmap89();
+                    checkBox.Images.CheckedPressed = Resources2.ResourceBitmap89();
+                    checkBox.CheckedChanged += OnOptionCheckedChanged;
                 }
 
                 confirmDialog.Dispose();
             }
             else
             {
-                if (e.Checked == false)
+                if (checkBox.Checked == false)
                 {
-                    e.CheckedChanged -= OnOptionCheckedChanged;
-                    e.Checked = false;
-                    e.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-                    e.Images.CheckedNormal = Resources2.ResourceBitmap89();
-                    e.Images.CheckedTracking = Resources2.ResourceBitmap89();
-                    e.Images.CheckedPressed = Resources2.ResourceBitmap89();
-                    e.CheckedChanged += OnOptionCheckedChanged;
+                    checkBox.CheckedChanged -= OnOptionCheckedChanged;
+                    checkBox.Checked = false;
+                    checkBox.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
+                    checkBox.Images.CheckedNormal = Resources2.ResourceBitmap89();
+                    checkBox.Images.CheckedTracking = Resources2.ResourceBitmap89();
+                    checkBox.Images.CheckedPressed = Resources2.ResourceBitmap89();
+                    checkBox.CheckedChanged += OnOptionCheckedChanged;
                 }
             }
         }
 
-        private void ResetAllOnMouseDown(object e, MouseEventArgs i)
+        private void ResetAllOnMouseDown(object sender, MouseEventArgs e)
         {
             ResetGroupOneDefaults();
             ResetGroupTwoDefaults();
@@ -289,14 +289,14 @@ namespace BRIVOTO
             selectAllCheckBox.CheckedChanged += OnSelectAllChanged;
         }
 
-        private void ShowToolTipIfTruncated(object e, EventArgs s)
+        private void ShowToolTipIfTruncated(object sender, EventArgs e)
         {
-            var label = e as KryptonCheckBox;
-            var labelsetup = new Setup.LabelSetup(Size, null);
+            var label = sender as KryptonCheckBox;
+            var labelSetup = new Setup.LabelSetup(Size, null);
             var size = TextRenderer.MeasureText(label.Text, label.StateCommon.ShortText.Font);
-            var maxchecklabelwidth = (int) (labelsetup.RelativeX * label.Width);
-            var actualchecklabelwidth = (int) (labelsetup.RelativeX * size.Width);
-            if (actualchecklabelwidth >= maxchecklabelwidth)
+            var maxLabelWidth = (int) (labelSetup.RelativeX * label.Width);
+            var textWidth = (int) (labelSetup.RelativeX * size.Width);
+            if (textWidth >= maxLabelWidth)
             {
                 toolTip = toolTip ?? new ToolTip();
                 toolTip.AutoPopDelay = 5000;
@@ -307,15 +307,15 @@ namespace BRIVOTO
             }
         }
 
-        private void ScaleLayout(object s, EventArgs e)
+        private void ScaleLayout(object sender, EventArgs e)
         {
-            var csetup = new Setup.LabelSetup(Size, null);
-            var rx = csetup.RelativeX;
-            var ry = csetup.RelativeY;
+            var setup = new Setup.LabelSetup(Size, null);
+            var rx = setup.RelativeX;
+            var ry = setup.RelativeY;
             optionsPanel.MaximumSize = new Size((int) (rx * 240), (int) (ry * 1940));
             foreach (Control control in Controls)
             {
-                var b = control.Name == StringTable.Get(-1082044328)
+                var keepsLayout = control.Name == StringTable.Get(-1082044328)
                         || control.Name == StringTable.Get(-1082044319)
                         || control.Name == StringTable.Get(-1082044306)
                         || control.Name == StringTable.Get(-1082044297)
@@ -326,7 +326,7 @@ namespace BRIVOTO
                         || control.Name == StringTable.Get(-1082044355)
                         || control.Name == StringTable.Get(-1082043443)
                         || control.Name == StringTable.Get(-1082043418);
-                if (b)
+                if (keepsLayout)
                     continue;
                 control.Location = new Point((int)(rx * control.Location.X), (int)(ry * control.Location.Y));
                 control.Size = new Size((int)(rx * control.Size.Width), (int)(ry * control.Size.Height));
