@@ -72,7 +72,7 @@ namespace BRIVOTO
         {
             if (!selectAllCheckBox.Checked)
             {
-                foreach (Control control in ((Control) optionsPanel).Controls
+                foreach (Control control in optionsPanel.Controls
                     .Cast<Control>()
                     .Where(c => c is KryptonPanel)
                     .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
@@ -86,25 +86,25 @@ namespace BRIVOTO
                     ((KryptonCheckBox) control).Images.UncheckedNormal = Resources2.ResourceBitmap89();
                     ((KryptonCheckBox) control).Images.UncheckedTracking = Resources2.ResourceBitmap89();
                     ((KryptonCheckBox) control).Images.UncheckedPressed = Resources2.ResourceBitmap89();
-                    if ((KryptonCheckBox) control == riskyOptionCheckBox1
-                        || (KryptonCheckBox) control == riskyOptionCheckBox2
-                        || (KryptonCheckBox) control == riskyOptionCheckBox3
-                        || (KryptonCheckBox) control == riskyOptionCheckBox4
-                        || (KryptonCheckBox) control == riskyOptionCheckBox5
-                        || (KryptonCheckBox) control == riskyOptionCheckBox6
-                        || (KryptonCheckBox) control == riskyOptionCheckBox7
-                        || (KryptonCheckBox) control == riskyOptionCheckBox8
-                        || (KryptonCheckBox) control == riskyOptionCheckBox9
-                        || (KryptonCheckBox) control == riskyOptionCheckBox10
-                        || (KryptonCheckBox) control == riskyOptionCheckBox11
-                        || (KryptonCheckBox) control == riskyOptionCheckBox12
-                        || (KryptonCheckBox) control == riskyOptionCheckBox13
-                        || (KryptonCheckBox) control == riskyOptionCheckBox14
-                        || (KryptonCheckBox) control == riskyOptionCheckBox15
-                        || (KryptonCheckBox) control == riskyOptionCheckBox16
-                        || (KryptonCheckBox) control == riskyOptionCheckBox17
-                        || (KryptonCheckBox) control == riskyOptionCheckBox18
-                        || (KryptonCheckBox) control == riskyOptionCheckBox19)
+                    if (control == riskyOptionCheckBox1
+                        || control == riskyOptionCheckBox2
+                        || control == riskyOptionCheckBox3
+                        || control == riskyOptionCheckBox4
+                        || control == riskyOptionCheckBox5
+                        || control == riskyOptionCheckBox6
+                        || control == riskyOptionCheckBox7
+                        || control == riskyOptionCheckBox8
+                        || control == riskyOptionCheckBox9
+                        || control == riskyOptionCheckBox10
+                        || control == riskyOptionCheckBox11
+                        || control == riskyOptionCheckBox12
+                        || control == riskyOptionCheckBox13
+                        || control == riskyOptionCheckBox14
+                        || control == riskyOptionCheckBox15
+                        || control == riskyOptionCheckBox16
+                        || control == riskyOptionCheckBox17
+                        || control == riskyOptionCheckBox18
+                        || control == riskyOptionCheckBox19)
                     {
                         OnOptionCheckedChanged(control, e);
                     }
@@ -112,7 +112,7 @@ namespace BRIVOTO
             }
             else
             {
-                foreach (Control control in ((Control) optionsPanel).Controls
+                foreach (Control control in optionsPanel.Controls
                     .Cast<Control>()
                     .Where(c => c is KryptonPanel)
                     .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
@@ -126,25 +126,25 @@ namespace BRIVOTO
                     ((KryptonCheckBox) control).Images.CheckedNormal = Resources2.ResourceBitmap84();
                     ((KryptonCheckBox) control).Images.CheckedTracking = Resources2.ResourceBitmap84();
                     ((KryptonCheckBox) control).Images.CheckedPressed = Resources2.ResourceBitmap84();
-                    if ((KryptonCheckBox) control == riskyOptionCheckBox1
-                        || (KryptonCheckBox) control == riskyOptionCheckBox2
-                        || (KryptonCheckBox) control == riskyOptionCheckBox3
-                        || (KryptonCheckBox) control == riskyOptionCheckBox4
-                        || (KryptonCheckBox) control == riskyOptionCheckBox5
-                        || (KryptonCheckBox) control == riskyOptionCheckBox6
-                        || (KryptonCheckBox) control == riskyOptionCheckBox7
-                        || (KryptonCheckBox) control == riskyOptionCheckBox8
-                        || (KryptonCheckBox) control == riskyOptionCheckBox9
-                        || (KryptonCheckBox) control == riskyOptionCheckBox10
-                        || (KryptonCheckBox) control == riskyOptionCheckBox11
-                        || (KryptonCheckBox) control == riskyOptionCheckBox12
-                        || (KryptonCheckBox) control == riskyOptionCheckBox13
-                        || (KryptonCheckBox) control == riskyOptionCheckBox14
-                        || (KryptonCheckBox) control == riskyOptionCheckBox15
-                        || (KryptonCheckBox) control == riskyOptionCheckBox16
-                        || (KryptonCheckBox) control == riskyOptionCheckBox17
-                        || (KryptonCheckBox) control == riskyOptionCheckBox18
-                        || (KryptonCheckBox) control == riskyOptionCheckBox19)
+                    if (control == riskyOptionCheckBox1
+                        || control == riskyOptionCheckBox2
+                        || control == riskyOptionCheckBox3
+                        || control == riskyOptionCheckBox4
+                        || control == riskyOptionCheckBox5
+                        || control == riskyOptionCheckBox6
+                        || control == riskyOptionCheckBox7
+                        || control == riskyOptionCheckBox8
+                        || control == riskyOptionCheckBox9
+                        || control == riskyOptionCheckBox10
+                        || control == riskyOptionCheckBox11
+                        || control == riskyOptionCheckBox12
+                        || control == riskyOptionCheckBox13
+                        || control == riskyOptionCheckBox14
+                        || control == riskyOptionCheckBox15
+                        || control == riskyOptionCheckBox16
+                        || control == riskyOptionCheckBox17
+                        || control == riskyOptionCheckBox18
+                        || control == riskyOptionCheckBox19)
                     {
                         OnOptionCheckedChanged(control, e);
                     }
@@ -156,11 +156,11 @@ namespace BRIVOTO
 
         private void UpdateSelectAllState()
         {
-            foreach (Control check in ((Control) optionsPanel).Controls.Cast<Control>().Where(c => c is KryptonPanel)
+            foreach (KryptonCheckBox check in optionsPanel.Controls.Cast<Control>().Where(c => c is KryptonPanel)
                 .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
                 .Where(@t => @t.c is KryptonCheckBox).Select(@t => (KryptonCheckBox) @t.c))
             {
-                if (!((KryptonCheckBox) check).Checked)
+                if (!check.Checked)
                 {
                     selectAllCheckBox.CheckedChanged -= OnSelectAllChanged;
                     selectAllCheckBox.Checked = false;
@@ -176,7 +176,7 @@ namespace BRIVOTO
 
         private void DisableOptions()
         {
-            foreach (Control control in ((Control) optionsPanel).Controls.Cast<Control>().Where(c => c is KryptonPanel)
+            foreach (Control control in optionsPanel.Controls.Cast<Control>().Where(c => c is KryptonPanel)
                 .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
                 .Where(@t => @t.c is KryptonCheckBox).Select(@t => @t.c))
             {
@@ -186,7 +186,7 @@ namespace BRIVOTO
 
         private void EnableOptions()
         {
-            foreach (Control control in ((Control) optionsPanel).Controls.Cast<Control>().Where(c => c is KryptonPanel)
+            foreach (Control control in optionsPanel.Controls.Cast<Control>().Where(c => c is KryptonPanel)
                 .SelectMany(c => c.Controls.Cast<Control>(), (o, c) => new {o, c})
                 .Where(@t => @t.c is KryptonCheckBox).Select(@t => @t.c))
             {
@@ -333,7 +333,7 @@ namespace BRIVOTO
             }
 
             GetHost().GetDpiScaleX();
-            foreach (Control control in ((Control) optionsPanel).Controls)
+            foreach (Control control in optionsPanel.Controls)
             {
                 control.Location = new Point((int) (rx * control.Location.X), (int) (ry * control.Location.Y));
                 control.Size = new Size((int) (rx * control.Size.Width), (int) (ry * control.Size.Height));

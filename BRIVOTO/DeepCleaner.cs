@@ -542,28 +542,28 @@ namespace BRIVOTO
                         // For the boxes in this list the handler is still run, once and directly,
                         // with null event args. Any change to OnOptionCheckedChanged must accept a
                         // null args value.
-                        bool isSpecial = (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupOneOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupTwoOption5 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption1 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption3 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupOneOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption9 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption10 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption11 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption2 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption4 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption6 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption9 || 
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption9;
+                        bool isSpecial = control == groupOneOption8 ||
+                              control == groupFiveOption8 ||
+                              control == groupSixOption8 ||
+                              control == groupTwoOption5 ||
+                              control == groupFourOption1 ||
+                              control == groupFourOption3 ||
+                              control == groupOneOption7 ||
+                              control == groupFiveOption7 ||
+                              control == groupSixOption7 ||
+                              control == groupThreeOption7 ||
+                              control == groupThreeOption8 ||
+                              control == groupThreeOption9 ||
+                              control == groupThreeOption10 ||
+                              control == groupThreeOption11 ||
+                              control == groupFourOption2 ||
+                              control == groupFourOption4 ||
+                              control == groupFiveOption6 ||
+                              control == groupFiveOption9 || 
+                              control == groupSixOption9;
                         if (isSpecial)
                         {
-                            OnOptionCheckedChanged((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control, null);
+                            OnOptionCheckedChanged(control, null);
                         }
                     }
                     else
@@ -583,28 +583,28 @@ namespace BRIVOTO
                             // This list must match the list in the checking branch, so the same
                             // boxes get the direct handler call whichever way the group is
                             // switched.
-                            bool isSpecial = (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupOneOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupTwoOption5 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption1 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption3 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupOneOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption9 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption10 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption11 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption2 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption4 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption6 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption9 || 
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption9;
+                            bool isSpecial = control == groupOneOption8 ||
+                              control == groupFiveOption8 ||
+                              control == groupSixOption8 ||
+                              control == groupTwoOption5 ||
+                              control == groupFourOption1 ||
+                              control == groupFourOption3 ||
+                              control == groupOneOption7 ||
+                              control == groupFiveOption7 ||
+                              control == groupSixOption7 ||
+                              control == groupThreeOption7 ||
+                              control == groupThreeOption8 ||
+                              control == groupThreeOption9 ||
+                              control == groupThreeOption10 ||
+                              control == groupThreeOption11 ||
+                              control == groupFourOption2 ||
+                              control == groupFourOption4 ||
+                              control == groupFiveOption6 ||
+                              control == groupFiveOption9 || 
+                              control == groupSixOption9;
                             if (isSpecial)
                             {
-                                OnOptionCheckedChanged((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control, null);
+                                OnOptionCheckedChanged(control, null);
                             }
                         }
                     }
