@@ -157,8 +157,6 @@ namespace BRIVOTO
         /// </summary>
         private void OnCheckBoxMouseDown(object sender, MouseEventArgs args)
         {
-            var checkBox = (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)sender;
-
             bool rightPress = args.Button == MouseButtons.Right && !IsContextBlocked();
             if (rightPress)
             {
