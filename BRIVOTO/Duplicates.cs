@@ -17,7 +17,7 @@ namespace BRIVOTO
     /// </summary>
     public sealed class Duplicates : PagePanel
     {
-        public BackgroundWorker slimBg;
+        public BackgroundWorker searchWorker;
         public ObjectListView listMaster;
         internal ListView listDetail;
         private ListBox folderList;
@@ -34,12 +34,12 @@ namespace BRIVOTO
             listDetail.Columns.Add("Modified", 130);
             Controls.AddRange(new Control[] { folderList, listMaster, listDetail });
             AddButton("Add folder", new Point(765, 100), OnAddFolderClick);
-            AddButton("Search", new Point(765, 145), (sender, e) => { if (!slimBg.IsBusy) slimBg.RunWorkerAsync(folderList.Items.Cast<string>().ToList()); });
+            AddButton("Search", new Point(765, 145), (sender, e) => { if (!searchWorker.IsBusy) searchWorker.RunWorkerAsync(folderList.Items.Cast<string>().ToList()); });
             AddButton("Remove", new Point(751, 480), OnRemoveClick);
             // Gathers the folders' files, subfolders included, off the UI thread; a path found through two listed folders is handed on once.
-            slimBg = new BackgroundWorker();
-            slimBg.DoWork += (sender, e) => e.Result = ((List<string>)e.Argument).SelectMany(folder => Directory.GetFiles(folder, "*", SearchOption.AllDirectories)).Distinct().Select(path => new FileEntry(path)).ToList();
-            slimBg.RunWorkerCompleted += OnFilesGathered;
+            searchWorker = new BackgroundWorker();
+            searchWorker.DoWork += (sender, e) => e.Result = ((List<string>)e.Argument).SelectMany(folder => Directory.GetFiles(folder, "*", SearchOption.AllDirectories)).Distinct().Select(path => new FileEntry(path)).ToList();
+            searchWorker.RunWorkerCompleted += OnFilesGathered;
         }
 
         private void AddButton(string text, Point location, EventHandler onClick)

@@ -1700,7 +1700,7 @@ public sealed class MainForm : Form
             case ActionKind.Stiranje:
                 // Navigation to the cleaner is refused while any of these background workers is
                 // running. Because the method returns here, highlighting stays unchanged.
-                if (deepCleanerPanel.analysisWorker.IsBusy || duplicatesPanel.slimBg.IsBusy || restorePanel.restoreWorker.IsBusy)
+                if (deepCleanerPanel.analysisWorker.IsBusy || duplicatesPanel.searchWorker.IsBusy || restorePanel.restoreWorker.IsBusy)
                 {
                     return;
                 }

@@ -173,7 +173,7 @@ public class StartupDuplicatesTests
             folders.Items.Add(folder);
             folders.Items.Add(folder);
             bool done = false;
-            page.slimBg.RunWorkerCompleted += (sender, e) => done = true;
+            page.searchWorker.RunWorkerCompleted += (sender, e) => done = true;
             page.Controls.OfType<AccentButton>().Single(button => button.Text == "Search").PerformClick();
             for (DateTime limit = DateTime.Now.AddMinutes(1); !done && DateTime.Now < limit; Thread.Sleep(20))
             {
