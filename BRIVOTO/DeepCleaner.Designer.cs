@@ -62,9 +62,9 @@ namespace BRIVOTO
             riskyOptionCheckBox13, riskyOptionCheckBox14, riskyOptionCheckBox15, riskyOptionCheckBox16,
             riskyOptionCheckBox17, riskyOptionCheckBox18, riskyOptionCheckBox19, selectAllCheckBox,
             CurrentBox;
-        private ObjectListView firstListView, secondListView;
-        private OLVColumn firstListColumn1, firstListColumn2, firstListColumn3, secondListColumn1, secondListColumn2;
-        private AccentButton btn_Clean, btn_Clean_2, btn_CleanRegister;
+        private ObjectListView foundListView, cleanedListView;
+        private OLVColumn foundDescriptionColumn, foundSizeColumn, foundPathColumn, cleanedDescriptionColumn, cleanedSizeColumn;
+        private AccentButton btn_Analyse, btn_Clean, btn_CleanRegister;
         private PictureBox menuButton;
         private KryptonContextMenu panelContextMenu, ProgramContextMenu;
 
@@ -252,20 +252,20 @@ namespace BRIVOTO
             }
             infoLink7.MouseDown += ResetAllOnMouseDown;
 
-            firstListColumn1 = new OLVColumn { AspectName = "Description", Width = 200 };
-            firstListColumn2 = new OLVColumn { AspectName = "Size", Width = 70 };
-            firstListColumn3 = new OLVColumn { AspectName = "FullName", Width = 120 };
-            firstListView = Add(this, new ObjectListView { FullRowSelect = true, View = View.Details }, 490, 185, 395, 150);
-            firstListView.Columns.AddRange(new ColumnHeader[] { firstListColumn1, firstListColumn2, firstListColumn3 });
-            secondListColumn1 = new OLVColumn { AspectName = "Description", Width = 320 };
-            secondListColumn2 = new OLVColumn { AspectName = "Size", Width = 70 };
-            secondListView = Add(this, new ObjectListView { FullRowSelect = true, View = View.Details }, 490, 360, 395, 110);
-            secondListView.Columns.AddRange(new ColumnHeader[] { secondListColumn1, secondListColumn2 });
+            foundDescriptionColumn = new OLVColumn { AspectName = "Description", Width = 200 };
+            foundSizeColumn = new OLVColumn { AspectName = "Size", Width = 70 };
+            foundPathColumn = new OLVColumn { AspectName = "FullName", Width = 120 };
+            foundListView = Add(this, new ObjectListView { FullRowSelect = true, View = View.Details }, 490, 185, 395, 150);
+            foundListView.Columns.AddRange(new ColumnHeader[] { foundDescriptionColumn, foundSizeColumn, foundPathColumn });
+            cleanedDescriptionColumn = new OLVColumn { AspectName = "Description", Width = 320 };
+            cleanedSizeColumn = new OLVColumn { AspectName = "Size", Width = 70 };
+            cleanedListView = Add(this, new ObjectListView { FullRowSelect = true, View = View.Details }, 490, 360, 395, 110);
+            cleanedListView.Columns.AddRange(new ColumnHeader[] { cleanedDescriptionColumn, cleanedSizeColumn });
 
-            btn_Clean = Add(this, new AccentButton { Text = "Analyse" }, 670, 474, 105, 28);
-            btn_Clean.Click += (sender, e) => StartAnalysis();
-            btn_Clean_2 = Add(this, new AccentButton { Text = "Clean" }, 780, 474, 105, 28);
-            btn_Clean_2.Click += CleanFoundItems;
+            btn_Analyse = Add(this, new AccentButton { Text = "Analyse" }, 670, 474, 105, 28);
+            btn_Analyse.Click += (sender, e) => StartAnalysis();
+            btn_Clean = Add(this, new AccentButton { Text = "Clean" }, 780, 474, 105, 28);
+            btn_Clean.Click += CleanFoundItems;
             btn_CleanRegister = Add(this, new AccentButton { Text = "Register" }, 780, 504, 105, 28);
             btn_CleanRegister.Click += (sender, e) => ShowCleanDialog();
 

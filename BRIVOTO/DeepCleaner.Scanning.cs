@@ -447,8 +447,8 @@ namespace BRIVOTO {
             SelectScanners(ParseOptions(null));
             _ScanList.RemoveAll(_src => _src == null);
             ResetScanners();
-            firstListView.Items.Clear();
-            secondListView.Items.Clear();
+            foundListView.Items.Clear();
+            cleanedListView.Items.Clear();
             DisableOptions();
             analysisWorker.RunWorkerAsync();
         }
@@ -481,7 +481,7 @@ namespace BRIVOTO {
             RALNEZO.Size _size = new RALNEZO.Size(0L);
             foreach (RALNEZO.Scanner _src in _ScanList)
             {
-                firstListView.AddObjects(_src.Items);
+                foundListView.AddObjects(_src.Items);
                 _count += _src.Count;
                 _size += _src.Size;
             }
@@ -504,13 +504,13 @@ namespace BRIVOTO {
             }
             // DeleteTargets raises Delete without a null check; without a handler no item is recorded.
             RALNEZO.Scanner.DeleteEventHandler _onDelete = (s, p) => { };
-            firstListView.Items.Clear();
+            foundListView.Items.Clear();
             foreach (RALNEZO.Scanner _src in _ScanList)
             {
                 _src.Delete += _onDelete;
                 _src.DeleteTargets(false, analysisWorker, null, true);
                 _src.Delete -= _onDelete;
-                secondListView.AddObjects(_src.Items.FindAll(_item => _item.IsDeleted));
+                cleanedListView.AddObjects(_src.Items.FindAll(_item => _item.IsDeleted));
                 // Removed items leave the scanner, so a later clean neither deletes nor lists them again.
                 _src.Items.RemoveAll(_item => _item.IsDeleted);
             }
@@ -560,14 +560,14 @@ namespace BRIVOTO {
 
         #region // DropDown
         /// <summary>
-        /// The three clean buttons are re-enabled first. They stay enabled when the menu was opened
+        /// The analyse, clean and register buttons are re-enabled first. They stay enabled when the menu was opened
         /// from something other than a checkbox, and are disabled only while a checkbox owns the
         /// menu.
         /// </summary>
         private void OnMenuOpening(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            btn_Analyse.Enabled = true;
             btn_Clean.Enabled = true;
-            btn_Clean_2.Enabled = true;
             btn_CleanRegister.Enabled = true;
 
             // Becomes null when the caller is not a KryptonCheckBox. This is kept as the field
@@ -575,8 +575,8 @@ namespace BRIVOTO {
             CurrentBox = ProgramContextMenu.Caller as KryptonCheckBox;
             if (CurrentBox != null)
             {
+                btn_Analyse.Enabled = false;
                 btn_Clean.Enabled = false;
-                btn_Clean_2.Enabled = false;
                 btn_CleanRegister.Enabled = false;
 
                 // The box's current colour is saved before it is painted orange, so closing the

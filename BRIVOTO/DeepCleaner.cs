@@ -67,11 +67,11 @@ namespace BRIVOTO
             pageLabel3.Text = StringResources.ResourceText131();
             pageLabel4.Text = StringResources.ResourceText124();
             pageLabel5.Text = StringResources.ResourceText125();
-            // Both lists share the first two column captions, and only the first list has a third
+            // Both lists share the first two column captions, and only the found list has a third
             // column.
-            firstListColumn1.Text = secondListColumn1.Text = StringResources.ResourceText168();
-            firstListColumn2.Text = secondListColumn2.Text = StringResources.ResourceText188();
-            firstListColumn3.Text = StringResources.ResourceText172();
+            foundDescriptionColumn.Text = cleanedDescriptionColumn.Text = StringResources.ResourceText168();
+            foundSizeColumn.Text = cleanedSizeColumn.Text = StringResources.ResourceText188();
+            foundPathColumn.Text = StringResources.ResourceText172();
             sectionLabel5.Text = StringResources.ResourceText149();
             groupFiveOption1.Text = StringResources.ResourceText156();
             groupFiveOption2.Text = StringResources.ResourceText158();
@@ -110,23 +110,23 @@ namespace BRIVOTO
 
         private void ApplyListStyles()
         {
-            firstListView.Font = ThemeData.Theme.ListFont;
-            firstListView.ForeColor = ThemeData.Theme.ListForeColor;
-            secondListView.Font = ThemeData.Theme.ListFont;
-            secondListView.ForeColor = ThemeData.Theme.ListForeColor;
+            foundListView.Font = ThemeData.Theme.ListFont;
+            foundListView.ForeColor = ThemeData.Theme.ListForeColor;
+            cleanedListView.Font = ThemeData.Theme.ListFont;
+            cleanedListView.ForeColor = ThemeData.Theme.ListForeColor;
 
             // One HeaderFormatStyle instance is shared by both lists. The hot and pressed colours
             // set through either list change the same object, so the two headers always look
             // alike.
             HeaderFormatStyle style = new HeaderFormatStyle();
 
-            firstListView.HeaderFormatStyle = style;
-            firstListView.HeaderFormatStyle.Hot.BackColor = ThemeData.Theme.HeaderHotBackColor;
-            firstListView.HeaderFormatStyle.Pressed.BackColor = ThemeData.Theme.HeaderPressedBackColor;
+            foundListView.HeaderFormatStyle = style;
+            foundListView.HeaderFormatStyle.Hot.BackColor = ThemeData.Theme.HeaderHotBackColor;
+            foundListView.HeaderFormatStyle.Pressed.BackColor = ThemeData.Theme.HeaderPressedBackColor;
 
-            secondListView.HeaderFormatStyle = style;
-            secondListView.HeaderFormatStyle.Hot.BackColor = ThemeData.Theme.HeaderHotBackColor;
-            secondListView.HeaderFormatStyle.Pressed.BackColor = ThemeData.Theme.HeaderPressedBackColor;
+            cleanedListView.HeaderFormatStyle = style;
+            cleanedListView.HeaderFormatStyle.Hot.BackColor = ThemeData.Theme.HeaderHotBackColor;
+            cleanedListView.HeaderFormatStyle.Pressed.BackColor = ThemeData.Theme.HeaderPressedBackColor;
         }
 
         private MainForm GetHost()

@@ -67,7 +67,7 @@ public class DeepCleanerTests : IDisposable
         }
 
         Assert.True(((KryptonCheckBox)Field(page, "chk_Windows")).Enabled);
-        var found = ((ObjectListView)Field(page, "firstListView")).Items.Cast<OLVListItem>().Select(row => ((IItem)row.RowObject).FullName);
+        var found = ((ObjectListView)Field(page, "foundListView")).Items.Cast<OLVListItem>().Select(row => ((IItem)row.RowObject).FullName);
         Assert.Equal(new[] { file }, found);
         LicenseState.aun(true);
         var clean = typeof(DeepCleaner).GetMethod("CleanFoundItems", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -79,7 +79,7 @@ public class DeepCleanerTests : IDisposable
         File.WriteAllText(file, "12345");
         clean.Invoke(page, new object[] { null, EventArgs.Empty });
         Assert.True(File.Exists(file));
-        Assert.Equal(new[] { file }, ((ObjectListView)Field(page, "secondListView")).Items.Cast<OLVListItem>().Select(row => ((IItem)row.RowObject).FullName));
+        Assert.Equal(new[] { file }, ((ObjectListView)Field(page, "cleanedListView")).Items.Cast<OLVListItem>().Select(row => ((IItem)row.RowObject).FullName));
     }
 
     // Select all ticks every option, each confirmation that a risky one asks being closed; select
