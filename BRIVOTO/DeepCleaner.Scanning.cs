@@ -560,9 +560,9 @@ namespace BRIVOTO {
 
         #region // DropDown
         /// <summary>
-        /// The analyse, clean and register buttons are re-enabled first. They stay enabled when the menu was opened
-        /// from something other than a checkbox, and are disabled only while a checkbox owns the
-        /// menu.
+        /// The analyse, clean and register buttons are re-enabled first. They stay enabled when the
+        /// menu was opened from something other than a checkbox, and are disabled only while a
+        /// checkbox owns the menu.
         /// </summary>
         private void OnMenuOpening(object sender, System.ComponentModel.CancelEventArgs e)
         {
