@@ -54,8 +54,8 @@ namespace BRIVOTO
 
         public class ParentFilesRow : DataRow
         {
-            internal ParentFilesRow(DataRowBuilder rb)
-                : base(rb)
+            internal ParentFilesRow(DataRowBuilder builder)
+                : base(builder)
             {
             }
 

@@ -191,9 +191,9 @@ public sealed class SystemRestoreControl : UserControl
     /// Must be called before the control is shown or used, since every handler goes through
     /// FormRef.
     /// </summary>
-    public void SetHost(MainForm argFormMain)
+    public void SetHost(MainForm host)
     {
-        FormRef = argFormMain;
+        FormRef = host;
     }
     #endregion
     #region Events
@@ -297,8 +297,8 @@ public sealed class SystemRestoreControl : UserControl
                     catch (Exception err)
                     {
                         Logger.WriteErrorLog(err.StackTrace);
-                        var bad = StringResources.ResourceText056();
-                        infoDialog = new InfoDialog(bad, FormRef, false);
+                        var message = StringResources.ResourceText056();
+                        infoDialog = new InfoDialog(message, FormRef, false);
                         infoDialog.ShowDialog();
                         break;
                     }
