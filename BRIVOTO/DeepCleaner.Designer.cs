@@ -72,7 +72,7 @@ namespace BRIVOTO
         // null and are dropped from the run list (see StartAnalysis).
         private RALNEZO.Scanner WinTempScanner = new RALNEZO.SysTempScanner(), WinSysTempScanner,
             PrefetchScanner, RecycleScanner = new RALNEZO.SysRecycleScanner(),
-            WinLogsScanner = new RALNEZO.SysLogScanner(), MsOfficeScanner, WinUsersLogs, ScanWinInstaller,
+            WinLogsScanner = new RALNEZO.SysLogScanner(), MsOfficeScanner, WinUserLogsScanner, WinInstallerScanner,
             Feature09Scanner, Feature10Scanner, Feature11Scanner, Feature12Scanner, Feature13Scanner,
             Feature14Scanner, Feature15Scanner, Feature16Scanner, Feature17Scanner, Feature18Scanner,
             Feature19Scanner, Feature20Scanner, Feature21Scanner, Feature22Scanner, Feature23Scanner,

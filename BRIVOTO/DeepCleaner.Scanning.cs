@@ -26,8 +26,8 @@ namespace BRIVOTO {
             if (flags.FeatureFlag04 && chk_RecycleBin.Checked) _ScanList.Add(RecycleScanner);
             if (flags.FeatureFlag05 && chk_WinLogs.Checked) _ScanList.Add(WinLogsScanner);
             if (flags.FeatureFlag06 && chk_MSOffice.Checked) _ScanList.Add(MsOfficeScanner);
-            if (flags.FeatureFlag07 && chk_WinUserLogs.Checked) _ScanList.Add(WinUsersLogs);
-            if (flags.FeatureFlag08 && chk_WinInstaller.Checked) _ScanList.Add(ScanWinInstaller);
+            if (flags.FeatureFlag07 && chk_WinUserLogs.Checked) _ScanList.Add(WinUserLogsScanner);
+            if (flags.FeatureFlag08 && chk_WinInstaller.Checked) _ScanList.Add(WinInstallerScanner);
 
             if (flags.FeatureFlag09 && chk_Feature09.Checked) _ScanList.Add(Feature09Scanner);
             if (flags.FeatureFlag10 && chk_Feature10.Checked) _ScanList.Add(Feature10Scanner);
@@ -352,8 +352,8 @@ namespace BRIVOTO {
             if (!flags.FeatureFlag04 && !_worker.CancellationPending) _PendingList.Add(RecycleScanner);
             if (!flags.FeatureFlag05 && !_worker.CancellationPending) _PendingList.Add(WinLogsScanner);
             if (!flags.FeatureFlag06 && !_worker.CancellationPending) _PendingList.Add(MsOfficeScanner);
-            if (!flags.FeatureFlag07 && !_worker.CancellationPending) _PendingList.Add(WinUsersLogs);
-            if (!flags.FeatureFlag08 && !_worker.CancellationPending) _PendingList.Add(ScanWinInstaller);
+            if (!flags.FeatureFlag07 && !_worker.CancellationPending) _PendingList.Add(WinUserLogsScanner);
+            if (!flags.FeatureFlag08 && !_worker.CancellationPending) _PendingList.Add(WinInstallerScanner);
 
             if (!flags.FeatureFlag09 && !_worker.CancellationPending) _PendingList.Add(Feature09Scanner);
             if (!flags.FeatureFlag10 && !_worker.CancellationPending) _PendingList.Add(Feature10Scanner);
