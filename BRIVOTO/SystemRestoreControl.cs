@@ -40,7 +40,7 @@ public sealed class SystemRestoreControl : UserControl
     public BackgroundWorker restoreWorker;
     private KryptonWrapLabel frequencyLabel;
     private KryptonCheckBox protectionCheckBox;
-    private KryptonWrapLabel repairLabel;
+    private KryptonWrapLabel protectionLabel;
     public Label captionLabel;
     public KryptonLinkLabel helpLinkLabel;
     private IContainer components = null;
@@ -58,7 +58,7 @@ public sealed class SystemRestoreControl : UserControl
         deleteSelectedButton.Text = StringResources.ResourceText076();
         createNowButton.Text = StringResources.ResourceText043();
         frequencyLabel.Text = StringResources.ResourceText044();
-        repairLabel.Text = StringResources.ResourceText048();
+        protectionLabel.Text = StringResources.ResourceText048();
         commentLabel.Text = StringResources.ResourceText049();
         commentTextBox.Text = String.Empty;
         removeSelectedButton.Text = StringResources.ResourceText225();
@@ -348,12 +348,12 @@ public sealed class SystemRestoreControl : UserControl
         if (state)
         {
             frequencyLabel.Text = StringResources.ResourceText060();
-            repairLabel.Text = StringResources.ResourceText058();
+            protectionLabel.Text = StringResources.ResourceText058();
         }
         else
         {
             frequencyLabel.Text = StringResources.ResourceText059();
-            repairLabel.Text = StringResources.ResourceText057();
+            protectionLabel.Text = StringResources.ResourceText057();
         }
         // Creating a point is only allowed while protection is on.
         createNowButton.Enabled = state;
@@ -498,7 +498,7 @@ public sealed class SystemRestoreControl : UserControl
         frequencyLabel.Visible = true;
         frequencyLabel.Text = StringResources.ResourceText044();
         protectionCheckBox.Enabled = false;
-        repairLabel.Enabled = false;
+        protectionLabel.Enabled = false;
         Cursor = Cursors.WaitCursor;
         removeSelectedButton.Enabled = false;
         createNowButton.Enabled = false;
@@ -550,7 +550,7 @@ public sealed class SystemRestoreControl : UserControl
         removeSelectedButton.Enabled = true;
         createNowButton.Enabled = true;
         protectionCheckBox.Enabled = true;
-        repairLabel.Enabled = true;
+        protectionLabel.Enabled = true;
         createNowButton.Text = StringResources.ResourceText043();
         commentTextBox.Enabled = true;
         commentTextBox.Text = String.Empty;
@@ -610,7 +610,7 @@ public sealed class SystemRestoreControl : UserControl
     private void BlockAllButtons(bool enabled)
     {
         protectionCheckBox.Enabled = enabled;
-        repairLabel.Enabled = enabled;
+        protectionLabel.Enabled = enabled;
         createNowButton.Enabled = enabled;
         removeSelectedButton.Enabled = enabled;
     }
@@ -696,7 +696,7 @@ public sealed class SystemRestoreControl : UserControl
         restoreWorker = new System.ComponentModel.BackgroundWorker();
         frequencyLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
         protectionCheckBox = new ComponentFactory.Krypton.Toolkit.KryptonCheckBox();
-        repairLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
+        protectionLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
         captionLabel = new Label();
         restorePointList = new ObjectListView();
         restorePointDateColumn = new OLVColumn();
@@ -854,20 +854,20 @@ public sealed class SystemRestoreControl : UserControl
         protectionCheckBox.Values.Text = String.Empty;
         protectionCheckBox.CheckedChanged += ProtectionCheckBox_CheckedChanged;
         // 
-        // repairLabel
+        // protectionLabel
         // 
-        repairLabel.AutoEllipsis = true;
-        repairLabel.AutoSize = false;
-        repairLabel.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
-        repairLabel.ForeColor = Color.Black;
-        repairLabel.Location = new Point(262, 444);
-        repairLabel.Name = "repairLabel";
-        repairLabel.Size = new Size(150, 30);
-        repairLabel.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
-        repairLabel.StateCommon.TextColor = Color.Black;
-        repairLabel.StateDisabled.TextColor = Color.Gray;
-        repairLabel.Text = "Use scheduled protection when the computer is on and until it is turned off";
-        repairLabel.TextAlign = ContentAlignment.MiddleLeft;
+        protectionLabel.AutoEllipsis = true;
+        protectionLabel.AutoSize = false;
+        protectionLabel.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+        protectionLabel.ForeColor = Color.Black;
+        protectionLabel.Location = new Point(262, 444);
+        protectionLabel.Name = "repairLabel";
+        protectionLabel.Size = new Size(150, 30);
+        protectionLabel.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+        protectionLabel.StateCommon.TextColor = Color.Black;
+        protectionLabel.StateDisabled.TextColor = Color.Gray;
+        protectionLabel.Text = "Use scheduled protection when the computer is on and until it is turned off";
+        protectionLabel.TextAlign = ContentAlignment.MiddleLeft;
         // 
         // captionLabel
         // 
@@ -992,7 +992,7 @@ public sealed class SystemRestoreControl : UserControl
         AutoScaleMode = AutoScaleMode.None;
         BackgroundImage = Resources2.ResourceBitmap08();
         Controls.Add(captionLabel);
-        Controls.Add(repairLabel);
+        Controls.Add(protectionLabel);
         Controls.Add(protectionCheckBox);
         Controls.Add(frequencyLabel);
         Controls.Add(commentLabel);
