@@ -96,8 +96,8 @@ public sealed class DuplicateScanForm : Form
     {
         BackgroundWorker bw = sender as BackgroundWorker;
         List<FileEntry> ignore = new List<FileEntry>();
-        int iMaster = -1;
-        uint iD = 0;
+        int groupIndex = -1;
+        uint id = 0;
 
         for(int i = 0; i < files.Count; i++)
         {
@@ -121,20 +121,20 @@ public sealed class DuplicateScanForm : Form
                 continue;
             }
 
-            uint iDParent = 0;
+            uint parentId = 0;
 
             for(int j = i + 1; j < files.Count; j++)
             {
                 // Increments on every comparison, not only on matches, so ids rise monotonically
                 // and are unique but leave gaps.
-                iD++;
+                id++;
 
                 if(files[i].SameLength(files[j]) && files[i].SameContent(files[j]))
                 {
                     // The first match for file i writes three rows: a group header with ParentId
                     // 0, the parent file, and the first child. Later matches for the same i add
                     // only a child row.
-                    if(iMaster != i)
+                    if(groupIndex != i)
                     {
                         string parentPath = files[i].FullName;
                         long parentLength = files[i].Length;
@@ -146,24 +146,24 @@ public sealed class DuplicateScanForm : Form
                         DateTime firstChildCreated = files[j].Info.CreationTime;
                         DateTime firstChildModified = files[j].LastWriteTime();
 
-                        iMaster = i;
+                        groupIndex = i;
 
                         // The header's id becomes the ParentId of every file row in this group.
-                        iDParent = iD;
-                        results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(iD, 0, Path.GetFileName(parentPath),
+                        parentId = id;
+                        results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(id, 0, Path.GetFileName(parentPath),
                                                                         parentLength,
                                                                         DateTime.MinValue,
                                                                         DateTime.MinValue, false, false);
                         results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(
-                                                                            iD = iD + 1,
-                                                                            iDParent, parentPath,
+                                                                            id = id + 1,
+                                                                            parentId, parentPath,
                                                                             parentLength,
                                                                             parentCreated,
                                                                             parentModified,
                                                                             false, false);
                         results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(
-                                                                            iD = iD + 1,
-                                                                            iDParent, firstChildPath,
+                                                                            id = id + 1,
+                                                                            parentId, firstChildPath,
                                                                             firstChildLength,
                                                                             firstChildCreated,
                                                                             firstChildModified,
@@ -177,8 +177,8 @@ public sealed class DuplicateScanForm : Form
                         DateTime childCreated = files[j].Info.CreationTime;
                         DateTime childModified = files[j].LastWriteTime();
 
-                        results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(iD,
-                                                                        iDParent,
+                        results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(id,
+                                                                        parentId,
                                                                         childPath,
                                                                         childLength,
                                                                         childCreated,
