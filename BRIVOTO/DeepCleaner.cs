@@ -67,11 +67,11 @@ namespace BRIVOTO
             pageLabel3.Text = StringResources.ResourceText131();
             pageLabel4.Text = StringResources.ResourceText124();
             pageLabel5.Text = StringResources.ResourceText125();
-            // Both lists share the first two column captions, and only the first list has a third
+            // Both lists share the first two column captions, and only the found list has a third
             // column.
-            firstListColumn1.Text = secondListColumn1.Text = StringResources.ResourceText168();
-            firstListColumn2.Text = secondListColumn2.Text = StringResources.ResourceText188();
-            firstListColumn3.Text = StringResources.ResourceText172();
+            foundDescriptionColumn.Text = cleanedDescriptionColumn.Text = StringResources.ResourceText168();
+            foundSizeColumn.Text = cleanedSizeColumn.Text = StringResources.ResourceText188();
+            foundPathColumn.Text = StringResources.ResourceText172();
             sectionLabel5.Text = StringResources.ResourceText149();
             groupFiveOption1.Text = StringResources.ResourceText156();
             groupFiveOption2.Text = StringResources.ResourceText158();
@@ -110,23 +110,23 @@ namespace BRIVOTO
 
         private void ApplyListStyles()
         {
-            firstListView.Font = ThemeData.Theme.ListFont;
-            firstListView.ForeColor = ThemeData.Theme.ListForeColor;
-            secondListView.Font = ThemeData.Theme.ListFont;
-            secondListView.ForeColor = ThemeData.Theme.ListForeColor;
+            foundListView.Font = ThemeData.Theme.ListFont;
+            foundListView.ForeColor = ThemeData.Theme.ListForeColor;
+            cleanedListView.Font = ThemeData.Theme.ListFont;
+            cleanedListView.ForeColor = ThemeData.Theme.ListForeColor;
 
             // One HeaderFormatStyle instance is shared by both lists. The hot and pressed colours
             // set through either list change the same object, so the two headers always look
             // alike.
             HeaderFormatStyle style = new HeaderFormatStyle();
 
-            firstListView.HeaderFormatStyle = style;
-            firstListView.HeaderFormatStyle.Hot.BackColor = ThemeData.Theme.HeaderHotBackColor;
-            firstListView.HeaderFormatStyle.Pressed.BackColor = ThemeData.Theme.HeaderPressedBackColor;
+            foundListView.HeaderFormatStyle = style;
+            foundListView.HeaderFormatStyle.Hot.BackColor = ThemeData.Theme.HeaderHotBackColor;
+            foundListView.HeaderFormatStyle.Pressed.BackColor = ThemeData.Theme.HeaderPressedBackColor;
 
-            secondListView.HeaderFormatStyle = style;
-            secondListView.HeaderFormatStyle.Hot.BackColor = ThemeData.Theme.HeaderHotBackColor;
-            secondListView.HeaderFormatStyle.Pressed.BackColor = ThemeData.Theme.HeaderPressedBackColor;
+            cleanedListView.HeaderFormatStyle = style;
+            cleanedListView.HeaderFormatStyle.Hot.BackColor = ThemeData.Theme.HeaderHotBackColor;
+            cleanedListView.HeaderFormatStyle.Pressed.BackColor = ThemeData.Theme.HeaderPressedBackColor;
         }
 
         private MainForm GetHost()
@@ -157,8 +157,6 @@ namespace BRIVOTO
         /// </summary>
         private void OnCheckBoxMouseDown(object sender, MouseEventArgs args)
         {
-            var checkBox = (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)sender;
-
             bool rightPress = args.Button == MouseButtons.Right && !IsContextBlocked();
             if (rightPress)
             {
@@ -542,28 +540,28 @@ namespace BRIVOTO
                         // For the boxes in this list the handler is still run, once and directly,
                         // with null event args. Any change to OnOptionCheckedChanged must accept a
                         // null args value.
-                        bool isSpecial = (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupOneOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupTwoOption5 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption1 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption3 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupOneOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption9 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption10 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption11 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption2 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption4 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption6 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption9 || 
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption9;
+                        bool isSpecial = control == groupOneOption8 ||
+                              control == groupFiveOption8 ||
+                              control == groupSixOption8 ||
+                              control == groupTwoOption5 ||
+                              control == groupFourOption1 ||
+                              control == groupFourOption3 ||
+                              control == groupOneOption7 ||
+                              control == groupFiveOption7 ||
+                              control == groupSixOption7 ||
+                              control == groupThreeOption7 ||
+                              control == groupThreeOption8 ||
+                              control == groupThreeOption9 ||
+                              control == groupThreeOption10 ||
+                              control == groupThreeOption11 ||
+                              control == groupFourOption2 ||
+                              control == groupFourOption4 ||
+                              control == groupFiveOption6 ||
+                              control == groupFiveOption9 || 
+                              control == groupSixOption9;
                         if (isSpecial)
                         {
-                            OnOptionCheckedChanged((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control, null);
+                            OnOptionCheckedChanged(control, null);
                         }
                     }
                     else
@@ -583,28 +581,28 @@ namespace BRIVOTO
                             // This list must match the list in the checking branch, so the same
                             // boxes get the direct handler call whichever way the group is
                             // switched.
-                            bool isSpecial = (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupOneOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupTwoOption5 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption1 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption3 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupOneOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption7 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption8 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption9 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption10 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupThreeOption11 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption2 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFourOption4 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption6 ||
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupFiveOption9 || 
-                              (ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control == groupSixOption9;
+                            bool isSpecial = control == groupOneOption8 ||
+                              control == groupFiveOption8 ||
+                              control == groupSixOption8 ||
+                              control == groupTwoOption5 ||
+                              control == groupFourOption1 ||
+                              control == groupFourOption3 ||
+                              control == groupOneOption7 ||
+                              control == groupFiveOption7 ||
+                              control == groupSixOption7 ||
+                              control == groupThreeOption7 ||
+                              control == groupThreeOption8 ||
+                              control == groupThreeOption9 ||
+                              control == groupThreeOption10 ||
+                              control == groupThreeOption11 ||
+                              control == groupFourOption2 ||
+                              control == groupFourOption4 ||
+                              control == groupFiveOption6 ||
+                              control == groupFiveOption9 || 
+                              control == groupSixOption9;
                             if (isSpecial)
                             {
-                                OnOptionCheckedChanged((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control, null);
+                                OnOptionCheckedChanged(control, null);
                             }
                         }
                     }

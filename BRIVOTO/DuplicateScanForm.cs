@@ -33,21 +33,21 @@ public sealed class DuplicateScanForm : Form
     DsDuplicates results = null;
     IContainer components = null;   // Required by designer
 
-    public DuplicateScanForm(List<FileEntry> exl, DsDuplicates res, int x, int y, Size bounds, Object sender)
+    public DuplicateScanForm(List<FileEntry> fileList, DsDuplicates res, int x, int y, Size bounds, Object ownerPage)
     {
         InitializeComponent();
 
         Icon = Resources2.ResourceIcon();
         results = new DsDuplicates();
-        owner = sender as Duplicates;
+        owner = ownerPage as Duplicates;
 
         // Centres the form on the given area, offset by x and y. For example, an 800x600 area and
         // a 380x190 form give (210 + x, 205 + y).
         Location = new Point(bounds.Width / 2 - Width / 2 + x, bounds.Height / 2 - Height / 2 + y);
         btnCancel.Text = StringResources.ResourceText271();
 
-        files = exl;
-        progressBar.Maximum = fileCount = exl.Count;
+        files = fileList;
+        progressBar.Maximum = fileCount = fileList.Count;
         progressBar.Value = 0;
         progressBar.Step = 1;
         if(global::Setup.Mutual.MyCultureInfo() == StringTable.Get(-1082044236))
@@ -65,26 +65,26 @@ public sealed class DuplicateScanForm : Form
     {
         return resultData;
     }
-    void SetResultData(DsDuplicates dd)
+    void SetResultData(DsDuplicates data)
     {
-        resultData = dd;
+        resultData = data;
     }
     // UI elements (forms or controls) cannot be updated from non-UI threads.
     // Thus the need for this method.
-    void ReportProgress(int idx, int exl, object li)
+    void ReportProgress(int index, int total, object item)
     {
-        progressBar.Value = idx;
-        lblProgress.Text = string.Format(StringResources.ResourceText227(), idx, exl);
+        progressBar.Value = index;
+        lblProgress.Text = string.Format(StringResources.ResourceText227(), index, total);
 
-        if(li != null)
+        if(item != null)
         {
-            owner.listMaster.AddObject(li);
+            owner.listMaster.AddObject(item);
         }
     }
 
-    void SetMaximum(int exl)
+    void SetMaximum(int maximum)
     {
-        progressBar.Maximum = exl;
+        progressBar.Maximum = maximum;
         btnCancel.Visible = false;
     }
 
@@ -96,8 +96,8 @@ public sealed class DuplicateScanForm : Form
     {
         BackgroundWorker bw = sender as BackgroundWorker;
         List<FileEntry> ignore = new List<FileEntry>();
-        int iMaster = -1;
-        uint iD = 0;
+        int groupIndex = -1;
+        uint id = 0;
 
         for(int i = 0; i < files.Count; i++)
         {
@@ -121,69 +121,68 @@ public sealed class DuplicateScanForm : Form
                 continue;
             }
 
-            uint iDParent = 0;
-            DataRow rw = null;
+            uint parentId = 0;
 
             for(int j = i + 1; j < files.Count; j++)
             {
                 // Increments on every comparison, not only on matches, so ids rise monotonically
                 // and are unique but leave gaps.
-                iD++;
+                id++;
 
-                if(files[i].ux(files[j]) && files[i].uv(files[j]))
+                if(files[i].SameLength(files[j]) && files[i].SameContent(files[j]))
                 {
                     // The first match for file i writes three rows: a group header with ParentId
                     // 0, the parent file, and the first child. Later matches for the same i add
                     // only a child row.
-                    if(iMaster != i)
+                    if(groupIndex != i)
                     {
-                        string parentPath = files[i].ur;
-                        long parentLength = files[i].us;
-                        DateTime parentDTime = files[i].uu.CreationTime;
-                        DateTime parentMTime = files[i].dab();
+                        string parentPath = files[i].FullName;
+                        long parentLength = files[i].Length;
+                        DateTime parentCreated = files[i].Info.CreationTime;
+                        DateTime parentModified = files[i].LastWriteTime();
 
-                        string firstChildPath = files[j].ur;
-                        long firstChildLength = files[j].us;
-                        DateTime firstChildDTime = files[j].uu.CreationTime;
-                        DateTime firstChildMTime = files[j].dab();
+                        string firstChildPath = files[j].FullName;
+                        long firstChildLength = files[j].Length;
+                        DateTime firstChildCreated = files[j].Info.CreationTime;
+                        DateTime firstChildModified = files[j].LastWriteTime();
 
-                        iMaster = i;
+                        groupIndex = i;
 
                         // The header's id becomes the ParentId of every file row in this group.
-                        iDParent = iD;
-                        rw = results.dee()[StringTable.Get(-1082051449)].Rows.Add(iD, 0, Path.GetFileName(parentPath),
+                        parentId = id;
+                        results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(id, 0, Path.GetFileName(parentPath),
                                                                         parentLength,
                                                                         DateTime.MinValue,
                                                                         DateTime.MinValue, false, false);
-                        rw = results.dee()[StringTable.Get(-1082051449)].Rows.Add(
-                                                                            iD = iD + 1,
-                                                                            iDParent, parentPath,
+                        results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(
+                                                                            id = id + 1,
+                                                                            parentId, parentPath,
                                                                             parentLength,
-                                                                            parentDTime,
-                                                                            parentMTime,
+                                                                            parentCreated,
+                                                                            parentModified,
                                                                             false, false);
-                        rw = results.dee()[StringTable.Get(-1082051449)].Rows.Add(
-                                                                            iD = iD + 1,
-                                                                            iDParent, firstChildPath,
+                        results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(
+                                                                            id = id + 1,
+                                                                            parentId, firstChildPath,
                                                                             firstChildLength,
-                                                                            firstChildDTime,
-                                                                            firstChildMTime,
+                                                                            firstChildCreated,
+                                                                            firstChildModified,
                                                                             true, false);
                     }
                     else
                     {
                         // Child
-                        string childPath = files[j].ur;
-                        long childLength = files[j].us;
-                        DateTime childDTime = files[j].uu.CreationTime;
-                        DateTime childMTime = files[j].dab();
+                        string childPath = files[j].FullName;
+                        long childLength = files[j].Length;
+                        DateTime childCreated = files[j].Info.CreationTime;
+                        DateTime childModified = files[j].LastWriteTime();
 
-                        rw = results.dee()[StringTable.Get(-1082051449)].Rows.Add(iD,
-                                                                        iDParent,
+                        results.GetTables()[StringTable.Get(-1082051449)].Rows.Add(id,
+                                                                        parentId,
                                                                         childPath,
                                                                         childLength,
-                                                                        childDTime,
-                                                                        childMTime,
+                                                                        childCreated,
+                                                                        childModified,
                                                                         true, false);
                     }
                     ignore.Add(files[j]);
@@ -191,21 +190,21 @@ public sealed class DuplicateScanForm : Form
             }
         }
 
-        int total_rows = results.ctu().Rows.Count;
+        int totalRows = results.GetParentFiles().Rows.Count;
         // Hides Cancel, because the listing pass below does not check for cancellation.
-        progressBar.Invoke((MethodInvoker)(() => this.SetMaximum(total_rows)));
+        progressBar.Invoke((MethodInvoker)(() => this.SetMaximum(totalRows)));
 
-        for(int i = 0; i < total_rows; i++)
+        for(int i = 0; i < totalRows; i++)
         {
-            DsDuplicates.ParentFilesRow row = results.ctu().Rows[i] as DsDuplicates.ParentFilesRow;
+            DsDuplicates.ParentFilesRow row = results.GetParentFiles().Rows[i] as DsDuplicates.ParentFilesRow;
             // Only group headers (ParentId 0) become top-level items in the owner's list.
             if(row.ParentId != 0u)
             {
                 continue;
             }
 
-            ParentFileItem duel = new ParentFileItem(row);
-            progressBar.Invoke((MethodInvoker)(() => this.ReportProgress(i, total_rows, duel)));
+            ParentFileItem group = new ParentFileItem(row);
+            progressBar.Invoke((MethodInvoker)(() => this.ReportProgress(i, totalRows, group)));
 
             lblTitle.Invoke((MethodInvoker)(() => lblTitle.Text = StringResources.ResourceText390()));
         }
@@ -240,11 +239,11 @@ public sealed class DuplicateScanForm : Form
         worker.CancelAsync();
     }
 
-    protected override void Dispose(bool e)
+    protected override void Dispose(bool disposing)
     {
-        if(e && components != null)
+        if(disposing && components != null)
             components.Dispose();
-        base.Dispose(e);
+        base.Dispose(disposing);
     }
 
     void InitializeComponent()

@@ -17,8 +17,8 @@ using Size = System.Drawing.Size;
 
 public sealed class SystemRestoreControl : UserControl
 {
-    private InfoDialog msgBox0;
-    private ConfirmDialog msgBox;
+    private InfoDialog infoDialog;
+    private ConfirmDialog confirmDialog;
     private List<RestorePoint> restorePoints;
     private string comment;
     public KryptonLabel footerLabel;
@@ -28,19 +28,19 @@ public sealed class SystemRestoreControl : UserControl
     private LinkButton deleteSelectedButton;
     private LinkButton fixSelectedMButton;
     private LinkButton createPointButton;
-    private KryptonLabel lightLabel3;
+    private KryptonLabel headingLabel;
     public ObjectListView restorePointList;
     private OLVColumn restorePointDateColumn;
     private OLVColumn restorePointDescriptionColumn;
     private ImageList imageList;
-    private KryptonWrapLabel lightLabel6;
-    private AccentButton doMButton;
-    private KryptonTextBox textBox;
-    private KryptonWrapLabel lightLabel7;
+    private KryptonWrapLabel introLabel;
+    private AccentButton createNowButton;
+    private KryptonTextBox commentTextBox;
+    private KryptonWrapLabel commentLabel;
     public BackgroundWorker restoreWorker;
     private KryptonWrapLabel frequencyLabel;
-    private KryptonCheckBox panel2Button;
-    private KryptonWrapLabel repairLabel;
+    private KryptonCheckBox protectionCheckBox;
+    private KryptonWrapLabel protectionLabel;
     public Label captionLabel;
     public KryptonLinkLabel helpLinkLabel;
     private IContainer components = null;
@@ -51,25 +51,24 @@ public sealed class SystemRestoreControl : UserControl
 
         imageList.Images.Add(ImageKeys.UserAccount, Resources2.ResourceBitmap88());
         imageList.Images.Add(ImageKeys.Computer, Resources2.ResourceBitmap85());
-        lightLabel3.ForeColor = Color.FromArgb(130, 160, 186);
-        lightLabel6.Text = StringResources.ResourceText047();
+        headingLabel.ForeColor = Color.FromArgb(130, 160, 186);
+        introLabel.Text = StringResources.ResourceText047();
         createPointButton.Text = StringResources.ResourceText504();
         fixSelectedMButton.Text = StringResources.ResourceText075();
         deleteSelectedButton.Text = StringResources.ResourceText076();
-        doMButton.Text = StringResources.ResourceText043();
+        createNowButton.Text = StringResources.ResourceText043();
         frequencyLabel.Text = StringResources.ResourceText044();
-        repairLabel.Text = StringResources.ResourceText048();
-        lightLabel7.Text = StringResources.ResourceText049();
-        textBox.Text = String.Empty;
+        protectionLabel.Text = StringResources.ResourceText048();
+        commentLabel.Text = StringResources.ResourceText049();
+        commentTextBox.Text = String.Empty;
         removeSelectedButton.Text = StringResources.ResourceText225();
-        lightLabel3.Text = StringResources.ResourceText521();
+        headingLabel.Text = StringResources.ResourceText521();
         restorePointDateColumn.Text = StringResources.ResourceText045();
         restorePointDescriptionColumn.Text = StringResources.ResourceText046();
         footerLabel.Text = StringResources.ResourceText355();
         helpLinkLabel.Text = StringResources.ResourceText024();
 
-        var mCulture = Mutual.MyCultureInfo();
-        switch (mCulture)
+        switch (Mutual.MyCultureInfo())
         {
             case "en":
             case "en-AU":
@@ -142,8 +141,8 @@ public sealed class SystemRestoreControl : UserControl
         if (restorePointList.CheckedItems.Count == 0)
         {
             var text = StringResources.ResourceText063();
-            msgBox0 = new InfoDialog(text, FormRef, false);
-            msgBox0.ShowDialog();
+            infoDialog = new InfoDialog(text, FormRef, false);
+            infoDialog.ShowDialog();
             return;
         }
 
@@ -192,21 +191,21 @@ public sealed class SystemRestoreControl : UserControl
     /// Must be called before the control is shown or used, since every handler goes through
     /// FormRef.
     /// </summary>
-    public void SetHost(MainForm argFormMain)
+    public void SetHost(MainForm host)
     {
-        FormRef = argFormMain;
+        FormRef = host;
     }
     #endregion
     #region Events
-    private void RestorePointsListControl_MouseDown(object sender, MouseEventArgs e)
+    private void SystemRestoreControl_MouseDown(object sender, MouseEventArgs e)
     {
         FormRef.HandleTitleBarPress(e);
     }
-    private void Restore_panel_MouseClick(object sender, MouseEventArgs e)
+    private void SystemRestoreControl_MouseClick(object sender, MouseEventArgs e)
     {
         FormRef.HandleWindowButtons(e);
     }
-    private void RevLinkLabel_LinkClicked(object sender, EventArgs e)
+    private void HelpLinkLabel_LinkClicked(object sender, EventArgs e)
     {
         FormRef.ContextMenu.Show(helpLinkLabel);
     }
@@ -232,8 +231,8 @@ public sealed class SystemRestoreControl : UserControl
         if (restorePointList.CheckedItems.Count == 0 && !Mutual.IsXp)
         {
             var text = StringResources.ResourceText063();
-            msgBox0 = new InfoDialog(text, FormRef, false);
-            msgBox0.ShowDialog();
+            infoDialog = new InfoDialog(text, FormRef, false);
+            infoDialog.ShowDialog();
         }
         else
         {
@@ -241,23 +240,23 @@ public sealed class SystemRestoreControl : UserControl
             if (Mutual.IsXp)
             {
                 text = String.Format(
-                    CyaL.Str_f_p_15,
+                    MessageFormats.Str_f_p_15,
                     StringResources.ResourceText053(),
                     Environment.NewLine,
                     StringResources.ResourceText054());
-                msgBox = new ConfirmDialog(text, FormRef, true, false);
+                confirmDialog = new ConfirmDialog(text, FormRef, true, false);
             }
             else
             {
-                var text2 = String.Format(
-                    CyaL.Str_f_p_15,
+                text = String.Format(
+                    MessageFormats.Str_f_p_15,
                     StringResources.ResourceText055(),
                     Environment.NewLine,
                     StringResources.ResourceText054());
-                msgBox = new ConfirmDialog(text2, FormRef, true, false);
+                confirmDialog = new ConfirmDialog(text, FormRef, true, false);
             }
 
-            if (msgBox.ShowDialog() == DialogResult.No) return;
+            if (confirmDialog.ShowDialog() == DialogResult.No) return;
             if (Mutual.IsXp)
             {
                 try
@@ -298,9 +297,9 @@ public sealed class SystemRestoreControl : UserControl
                     catch (Exception err)
                     {
                         Logger.WriteErrorLog(err.StackTrace);
-                        var bad = StringResources.ResourceText056();
-                        msgBox0 = new InfoDialog(bad, FormRef, false);
-                        msgBox0.ShowDialog();
+                        var message = StringResources.ResourceText056();
+                        infoDialog = new InfoDialog(message, FormRef, false);
+                        infoDialog.ShowDialog();
                         break;
                     }
                 }
@@ -309,18 +308,18 @@ public sealed class SystemRestoreControl : UserControl
             Cursor = Cursors.Default;
         }
     }
-    private void FormMain3_MainThing(object sender, EventArgs e)
+    private void SystemRestoreControl_Load(object sender, EventArgs e)
     {
         RefreshRestorePoints();
         frequencyLabel.Visible = true;
         var isOSProtectionOn = IsSystemRestoreEnabled();
         // The handler is detached while syncing the checkbox to the current setting, so loading
         // the page does not call SwitchOSProtection.
-        panel2Button.CheckedChanged -= Panel2Button_CheckedChanged;
-        panel2Button.Checked = isOSProtectionOn;
-        panel2Button.CheckedChanged += Panel2Button_CheckedChanged;
+        protectionCheckBox.CheckedChanged -= ProtectionCheckBox_CheckedChanged;
+        protectionCheckBox.Checked = isOSProtectionOn;
+        protectionCheckBox.CheckedChanged += ProtectionCheckBox_CheckedChanged;
         SetRestoreStatus(isOSProtectionOn);
-        textBox.Text = String.Empty;
+        commentTextBox.Text = String.Empty;
         UpdateControlLocations();
     }
     private void UpdateControlLocations()
@@ -332,8 +331,9 @@ public sealed class SystemRestoreControl : UserControl
         {
             // Controls are matched by their Name property, not by field name; several fields carry
             // a different Name (footerLabel is "olightLabelX1", helpLinkLabel is "revLinkLabel",
-            // captionLabel is "pomocnaLabela", restorePointList is "objLV"), so renaming a field
-            // does not change this list, but changing a Name does.
+            // captionLabel is "pomocnaLabela", restorePointList is "objLV", headingLabel is
+            // "lightLabel3", createNowButton is "doMButton", commentTextBox is "textBox"), so
+            // renaming a field does not change this list, but changing a Name does.
             if (control.Name == "olightLabelX1" || control.Name == "lightLabel3" || control.Name == "info" || control.Name == "objLV" || control.Name == "createPointButton" || control.Name == "deleteSelectedButton" || control.Name == "fixSelectedMButton" || control.Name == "doMButton" || control.Name == "textBox" || control.Name == "pomocnaLabela" || control.Name == "revLinkLabel") continue;
 
             // Every other control is scaled in place by the ratios from LabelSetup; with a ratio
@@ -345,19 +345,18 @@ public sealed class SystemRestoreControl : UserControl
     }
     public void SetRestoreStatus(bool state)
     {
-        var state1 = state;
-        if (state1)
+        if (state)
         {
             frequencyLabel.Text = StringResources.ResourceText060();
-            repairLabel.Text = StringResources.ResourceText058();
+            protectionLabel.Text = StringResources.ResourceText058();
         }
         else
         {
             frequencyLabel.Text = StringResources.ResourceText059();
-            repairLabel.Text = StringResources.ResourceText057();
+            protectionLabel.Text = StringResources.ResourceText057();
         }
         // Creating a point is only allowed while protection is on.
-        doMButton.Enabled = state;
+        createNowButton.Enabled = state;
     }
     #endregion
     #region Refresh
@@ -367,8 +366,7 @@ public sealed class SystemRestoreControl : UserControl
     public void RefreshRestorePoints()
     {
         restorePointList.Items.Clear();
-        var points = SystemRestore.Enumerate();
-        restorePointList.AddObjects(points);
+        restorePointList.AddObjects(SystemRestore.Enumerate());
     }
     /// <summary>
     /// Reads the protection flag from the registry; any failure, including a missing key or value,
@@ -385,14 +383,14 @@ public sealed class SystemRestoreControl : UserControl
                 if (Mutual.Is64BitOS)
                 {
                     // On a 64-bit OS the 64-bit registry view is opened through Registry64.
-                    using (var remoteHklm = Registry64.LocalMachine.OpenSubKey(RegKeyC.SysRestorePath, false))
+                    using (var hklm64 = Registry64.LocalMachine.OpenSubKey(RegKeyC.SysRestorePath, false))
                     {
-                        if (remoteHklm == null) throw new InvalidOperationException(
+                        if (hklm64 == null) throw new InvalidOperationException(
                                 $"Unable to locate requested key {RegKeyC.SysRestorePath}");
 
                         // On XP the RpSessionInterval value is read, and 0 is taken to mean
                         // enabled; other systems read DisableSr, where 0 means enabled and 1 disabled.
-                        curValue = (int)remoteHklm.GetValue(RegKeyC.RpSessionInterval, null);
+                        curValue = (int)hklm64.GetValue(RegKeyC.RpSessionInterval, null);
                     }
                     returnData = curValue == 0;
                 }
@@ -412,12 +410,12 @@ public sealed class SystemRestoreControl : UserControl
             {
                 if (Mutual.Is64BitOS)
                 {
-                    using (var remoteHklm = Registry64.LocalMachine.OpenSubKey(RegKeyC.SysRestorePath, false))
+                    using (var hklm64 = Registry64.LocalMachine.OpenSubKey(RegKeyC.SysRestorePath, false))
                     {
-                        if (remoteHklm == null) throw new InvalidOperationException(
+                        if (hklm64 == null) throw new InvalidOperationException(
                                     $"Unable to locate requested key {RegKeyC.SysRestorePath}");
 
-                        curValue = (int)remoteHklm.GetValue(RegKeyC.DisableSr, null);
+                        curValue = (int)hklm64.GetValue(RegKeyC.DisableSr, null);
                     }
                     returnData = curValue == 0;
                 }
@@ -444,7 +442,7 @@ public sealed class SystemRestoreControl : UserControl
     }
     #endregion
     #region BackgroundWorker
-    private void CreatePointButton_Click0(object sender, EventArgs e)
+    private void CreateNowButton_Click(object sender, EventArgs e)
     {
         // A second click while a point is being created acts as a cancel request; the wait loop
         // pumps messages so the worker's completion handler can run on the UI thread before
@@ -477,13 +475,13 @@ public sealed class SystemRestoreControl : UserControl
 
                 // Both checks measure the same span in different units, so together they reject
                 // any new point within 24 hours of the last one.
-                var httl = (DateTime.Now - last).TotalDays < 1.0;
+                var withinOneDay = (DateTime.Now - last).TotalDays < 1.0;
                 var tooClose = (DateTime.Now - last).TotalHours < 24.0;
-                if (httl && tooClose)
+                if (withinOneDay && tooClose)
                 {
                     var text = StringResources.ResourceText052();
-                    msgBox0 = new InfoDialog(text, FormRef, false);
-                    msgBox0.ShowDialog();
+                    infoDialog = new InfoDialog(text, FormRef, false);
+                    infoDialog.ShowDialog();
                     return;
                 }
             }
@@ -492,23 +490,23 @@ public sealed class SystemRestoreControl : UserControl
         // failed.
         if (!IsSystemRestoreEnabled()) return;
 
-        comment = textBox.Text;
+        comment = commentTextBox.Text;
         // An empty description is replaced by a default resource text before the label name is
         // appended to it.
-        if (textBox.Text == String.Empty) comment = StringResources.ResourceText051();
-        textBox.Enabled = false;
+        if (commentTextBox.Text == String.Empty) comment = StringResources.ResourceText051();
+        commentTextBox.Enabled = false;
         frequencyLabel.Visible = true;
         frequencyLabel.Text = StringResources.ResourceText044();
-        panel2Button.Enabled = false;
-        repairLabel.Enabled = false;
+        protectionCheckBox.Enabled = false;
+        protectionLabel.Enabled = false;
         Cursor = Cursors.WaitCursor;
         removeSelectedButton.Enabled = false;
-        doMButton.Enabled = false;
-        // The controls disabled above are re-enabled only in M0CompReview, which always runs after
-        // the worker ends, even after an exception.
+        createNowButton.Enabled = false;
+        // The controls disabled above are re-enabled only in RestoreWorker_RunWorkerCompleted,
+        // which always runs after the worker ends, even after an exception.
         restoreWorker.RunWorkerAsync();
     }
-    private void M0DoWork(object sender, DoWorkEventArgs e)
+    private void RestoreWorker_DoWork(object sender, DoWorkEventArgs e)
     {
         try
         {
@@ -517,7 +515,7 @@ public sealed class SystemRestoreControl : UserControl
             restorePoints = new List<RestorePoint>(SystemRestore.Enumerate());
 
             // This runs on the worker thread yet sets a property on a UI control.
-            doMButton.BoldText = true;
+            createNowButton.BoldText = true;
 
             long sequenceNumber;
             RestoreService.BeginRestorePoint(
@@ -538,24 +536,24 @@ public sealed class SystemRestoreControl : UserControl
             }
             e.Result = temporaryPoints.ToArray();
         }
-        catch (Exception ez0)
+        catch (Exception ex)
         {
-            Logger.WriteErrorLog(ez0.StackTrace);
-            // Passed on to M0CompReview as e.Error, which reports it.
+            Logger.WriteErrorLog(ex.StackTrace);
+            // Passed on to RestoreWorker_RunWorkerCompleted as e.Error, which reports it.
             throw;
         }
     }
-    private void M0CompReview(object sender, RunWorkerCompletedEventArgs e)
+    private void RestoreWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
         frequencyLabel.Text = StringResources.ResourceText050();
         Cursor = Cursors.Default;
         removeSelectedButton.Enabled = true;
-        doMButton.Enabled = true;
-        panel2Button.Enabled = true;
-        repairLabel.Enabled = true;
-        doMButton.Text = StringResources.ResourceText043();
-        textBox.Enabled = true;
-        textBox.Text = String.Empty;
+        createNowButton.Enabled = true;
+        protectionCheckBox.Enabled = true;
+        protectionLabel.Enabled = true;
+        createNowButton.Text = StringResources.ResourceText043();
+        commentTextBox.Enabled = true;
+        commentTextBox.Text = String.Empty;
         restorePointList.BeginUpdate();
         restorePointList.Items.Clear();
         restorePointList.AddObjects(e.Error == null ? (RestorePoint[])e.Result : SystemRestore.Enumerate());
@@ -563,29 +561,29 @@ public sealed class SystemRestoreControl : UserControl
         restorePointList.Refresh();
         if (e.Error != null)
         {
-            msgBox0 = new InfoDialog(@"An error occurred while creating the restore point: " + e.Error.Message, FormRef, false);
-            msgBox0.ShowDialog();
+            infoDialog = new InfoDialog(@"An error occurred while creating the restore point: " + e.Error.Message, FormRef, false);
+            infoDialog.ShowDialog();
         }
     }
-    private void Panel2Button_CheckedChanged(object sender, EventArgs eventArgs)
+    private void ProtectionCheckBox_CheckedChanged(object sender, EventArgs eventArgs)
     {
         // Only turning protection off on XP asks for confirmation; turning it on, or any change on
         // later systems, goes straight to the switch.
-        if (!panel2Button.Checked && Mutual.IsXp)
+        if (!protectionCheckBox.Checked && Mutual.IsXp)
         {
-            var m2 = String.Format(
-                CyaL.Str_f_p_15,
+            var message = String.Format(
+                MessageFormats.Str_f_p_15,
                 StringResources.ResourceText061(),
                 Environment.NewLine,
                 StringResources.ResourceText062());
-            msgBox = new ConfirmDialog(m2, FormRef, true, false);
-            if (msgBox.ShowDialog() != DialogResult.Yes)
+            confirmDialog = new ConfirmDialog(message, FormRef, true, false);
+            if (confirmDialog.ShowDialog() != DialogResult.Yes)
             {
                 // Reverting the checkbox with the handler detached keeps this revert from running
                 // the switch logic again.
-                panel2Button.CheckedChanged -= Panel2Button_CheckedChanged;
-                panel2Button.Checked = true;
-                panel2Button.CheckedChanged += Panel2Button_CheckedChanged;
+                protectionCheckBox.CheckedChanged -= ProtectionCheckBox_CheckedChanged;
+                protectionCheckBox.Checked = true;
+                protectionCheckBox.CheckedChanged += ProtectionCheckBox_CheckedChanged;
                 return;
             }
         }
@@ -593,7 +591,7 @@ public sealed class SystemRestoreControl : UserControl
         {
             Cursor = Cursors.WaitCursor;
             BlockAllButtons(false);
-            SwitchOSProtection(panel2Button.Checked);
+            SwitchOSProtection(protectionCheckBox.Checked);
             RefreshRestorePoints();
         }
         finally
@@ -601,20 +599,20 @@ public sealed class SystemRestoreControl : UserControl
             BlockAllButtons(true);
             Cursor = Cursors.Default;
         }
-        // Called after the finally block, so doMButton ends up enabled only when protection is now
+        // Called after the finally block, so createNowButton ends up enabled only when protection is now
         // on, overriding BlockAllButtons(true).
-        SetRestoreStatus(panel2Button.Checked);
+        SetRestoreStatus(protectionCheckBox.Checked);
     }
     /// <summary>
     /// Passing false disables the controls that start restore operations; passing true enables them
     /// again.
     /// </summary>
-    private void BlockAllButtons(bool blkall)
+    private void BlockAllButtons(bool enabled)
     {
-        panel2Button.Enabled = blkall;
-        repairLabel.Enabled = blkall;
-        doMButton.Enabled = blkall;
-        removeSelectedButton.Enabled = blkall;
+        protectionCheckBox.Enabled = enabled;
+        protectionLabel.Enabled = enabled;
+        createNowButton.Enabled = enabled;
+        removeSelectedButton.Enabled = enabled;
     }
     /// <summary>
     /// Enables or disables System Restore through the WMI SystemRestore class on the drive that
@@ -631,19 +629,19 @@ public sealed class SystemRestoreControl : UserControl
             try
             {
                 ManagementScope scope = new ManagementScope(@"\root\default");
-                ManagementPath path2 = new ManagementPath("SystemRestore");
+                ManagementPath classPath = new ManagementPath("SystemRestore");
                 ObjectGetOptions options = new ObjectGetOptions();
-                ManagementClass process = new ManagementClass(scope, path2, options);
-                ManagementBaseObject methodParameters = process.GetMethodParameters("Enable");
+                ManagementClass restoreClass = new ManagementClass(scope, classPath, options);
+                ManagementBaseObject methodParameters = restoreClass.GetMethodParameters("Enable");
 
                 methodParameters["WaitTillEnabled"] = true;
                 methodParameters["Drive"] = path;
 
-                ManagementBaseObject outParameters = process.InvokeMethod("Enable", methodParameters, null);
+                restoreClass.InvokeMethod("Enable", methodParameters, null);
             }
-            catch (ManagementException erMngGlobal)
+            catch (ManagementException ex)
             {
-                MessageBox.Show(@"An error occurred while trying to exacute the WMI method: " + erMngGlobal.Message);
+                MessageBox.Show(@"An error occurred while trying to exacute the WMI method: " + ex.Message);
             }
         }
         else
@@ -651,18 +649,18 @@ public sealed class SystemRestoreControl : UserControl
             try
             {
                 ManagementScope scope = new ManagementScope(@"\root\default");
-                ManagementPath path2 = new ManagementPath("SystemRestore");
+                ManagementPath classPath = new ManagementPath("SystemRestore");
                 ObjectGetOptions options = new ObjectGetOptions();
-                ManagementClass process = new ManagementClass(scope, path2, options);
-                ManagementBaseObject methodParameters = process.GetMethodParameters("Disable");
+                ManagementClass restoreClass = new ManagementClass(scope, classPath, options);
+                ManagementBaseObject methodParameters = restoreClass.GetMethodParameters("Disable");
 
                 methodParameters["Drive"] = path;
 
-                ManagementBaseObject outParameters = process.InvokeMethod("Disable", methodParameters, null);
+                restoreClass.InvokeMethod("Disable", methodParameters, null);
             }
-            catch (ManagementException erMngGlobal)
+            catch (ManagementException ex)
             {
-                MessageBox.Show(@"An error occurred while trying to exacute the WMI method: " + erMngGlobal.Message);
+                MessageBox.Show(@"An error occurred while trying to exacute the WMI method: " + ex.Message);
             }
         }
     }
@@ -690,20 +688,20 @@ public sealed class SystemRestoreControl : UserControl
         info = new System.Windows.Forms.PictureBox();
         helpLinkLabel = new ComponentFactory.Krypton.Toolkit.KryptonLinkLabel();
         titleLabel = new Label();
-        lightLabel3 = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
+        headingLabel = new ComponentFactory.Krypton.Toolkit.KryptonLabel();
         imageList = new ImageList(components);
-        lightLabel6 = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
-        textBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
-        lightLabel7 = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
+        introLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
+        commentTextBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
+        commentLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
         restoreWorker = new System.ComponentModel.BackgroundWorker();
         frequencyLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
-        panel2Button = new ComponentFactory.Krypton.Toolkit.KryptonCheckBox();
-        repairLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
+        protectionCheckBox = new ComponentFactory.Krypton.Toolkit.KryptonCheckBox();
+        protectionLabel = new ComponentFactory.Krypton.Toolkit.KryptonWrapLabel();
         captionLabel = new Label();
         restorePointList = new ObjectListView();
         restorePointDateColumn = new OLVColumn();
         restorePointDescriptionColumn = new OLVColumn();
-        doMButton = new AccentButton();
+        createNowButton = new AccentButton();
         deleteSelectedButton = new LinkButton();
         fixSelectedMButton = new LinkButton();
         createPointButton = new LinkButton();
@@ -748,7 +746,7 @@ public sealed class SystemRestoreControl : UserControl
         helpLinkLabel.StateCommon.ShortText.Color2 = Color.White;
         helpLinkLabel.TabIndex = 121;
         helpLinkLabel.Values.Text = StringResources.ResourceText024();
-        helpLinkLabel.LinkClicked += RevLinkLabel_LinkClicked;
+        helpLinkLabel.LinkClicked += HelpLinkLabel_LinkClicked;
         // 
         // titleLabel
         // 
@@ -762,15 +760,15 @@ public sealed class SystemRestoreControl : UserControl
         titleLabel.TabStop = true;
         titleLabel.TextAlign = ContentAlignment.MiddleCenter;
         // 
-        // lightLabel3
+        // headingLabel
         // 
-        lightLabel3.Location = new Point(244, 87);
-        lightLabel3.Name = "lightLabel3";
-        lightLabel3.Size = new Size(65, 32);
-        lightLabel3.StateCommon.ShortText.Color1 = Color.Black;
-        lightLabel3.StateCommon.ShortText.Font = new Font("Verdana", 15F, FontStyle.Bold, GraphicsUnit.Point, 238);
-        lightLabel3.TabIndex = 307;
-        lightLabel3.Values.Text = "Backup";
+        headingLabel.Location = new Point(244, 87);
+        headingLabel.Name = "lightLabel3";
+        headingLabel.Size = new Size(65, 32);
+        headingLabel.StateCommon.ShortText.Color1 = Color.Black;
+        headingLabel.StateCommon.ShortText.Font = new Font("Verdana", 15F, FontStyle.Bold, GraphicsUnit.Point, 238);
+        headingLabel.TabIndex = 307;
+        headingLabel.Values.Text = "Backup";
         // 
         // imageList
         // 
@@ -778,47 +776,47 @@ public sealed class SystemRestoreControl : UserControl
         imageList.ImageSize = new Size(15, 15);
         imageList.TransparentColor = Color.Transparent;
         // 
-        // lightLabel6
+        // introLabel
         // 
-        lightLabel6.AutoEllipsis = true;
-        lightLabel6.AutoSize = false;
-        lightLabel6.Font = new Font("Verdana", 9F, FontStyle.Bold, GraphicsUnit.Point, 204);
-        lightLabel6.ForeColor = Color.Black;
-        lightLabel6.Location = new Point(238, 123);
-        lightLabel6.Name = "lightLabel6";
-        lightLabel6.Size = new Size(650, 17);
-        lightLabel6.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Bold, GraphicsUnit.Point, 204);
-        lightLabel6.StateCommon.TextColor = Color.Black;
-        lightLabel6.Text = "Fix the operating system by returning it to the selected recovery point.";
-        lightLabel6.TextAlign = ContentAlignment.MiddleLeft;
+        introLabel.AutoEllipsis = true;
+        introLabel.AutoSize = false;
+        introLabel.Font = new Font("Verdana", 9F, FontStyle.Bold, GraphicsUnit.Point, 204);
+        introLabel.ForeColor = Color.Black;
+        introLabel.Location = new Point(238, 123);
+        introLabel.Name = "lightLabel6";
+        introLabel.Size = new Size(650, 17);
+        introLabel.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Bold, GraphicsUnit.Point, 204);
+        introLabel.StateCommon.TextColor = Color.Black;
+        introLabel.Text = "Fix the operating system by returning it to the selected recovery point.";
+        introLabel.TextAlign = ContentAlignment.MiddleLeft;
         // 
-        // textBox
+        // commentTextBox
         // 
-        textBox.Location = new Point(443, 480);
-        textBox.Name = "textBox";
-        textBox.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.ProfessionalSystem;
-        textBox.Size = new Size(239, 23);
-        textBox.TabIndex = 315;
+        commentTextBox.Location = new Point(443, 480);
+        commentTextBox.Name = "textBox";
+        commentTextBox.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.ProfessionalSystem;
+        commentTextBox.Size = new Size(239, 23);
+        commentTextBox.TabIndex = 315;
         // 
-        // lightLabel7
+        // commentLabel
         // 
-        lightLabel7.AutoEllipsis = true;
-        lightLabel7.AutoSize = false;
-        lightLabel7.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
-        lightLabel7.ForeColor = Color.Black;
-        lightLabel7.Location = new Point(444, 442);
-        lightLabel7.Name = "lightLabel7";
-        lightLabel7.Size = new Size(303, 33);
-        lightLabel7.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
-        lightLabel7.StateCommon.TextColor = Color.Black;
-        lightLabel7.Text = "Can specify a new restore point (optional)";
-        lightLabel7.TextAlign = ContentAlignment.BottomLeft;
+        commentLabel.AutoEllipsis = true;
+        commentLabel.AutoSize = false;
+        commentLabel.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+        commentLabel.ForeColor = Color.Black;
+        commentLabel.Location = new Point(444, 442);
+        commentLabel.Name = "lightLabel7";
+        commentLabel.Size = new Size(303, 33);
+        commentLabel.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+        commentLabel.StateCommon.TextColor = Color.Black;
+        commentLabel.Text = "Can specify a new restore point (optional)";
+        commentLabel.TextAlign = ContentAlignment.BottomLeft;
         // 
         // restoreWorker
         // 
         restoreWorker.WorkerSupportsCancellation = true;
-        restoreWorker.DoWork += M0DoWork;
-        restoreWorker.RunWorkerCompleted += M0CompReview;
+        restoreWorker.DoWork += RestoreWorker_DoWork;
+        restoreWorker.RunWorkerCompleted += RestoreWorker_RunWorkerCompleted;
         // 
         // frequencyLabel
         // 
@@ -835,41 +833,41 @@ public sealed class SystemRestoreControl : UserControl
         frequencyLabel.TextAlign = ContentAlignment.MiddleCenter;
         frequencyLabel.Visible = false;
         // 
-        // panel2Button
+        // protectionCheckBox
         // 
-        panel2Button.Images.CheckedDisabled = Resources2.ResourceBitmap75();
-        panel2Button.Images.CheckedNormal = Resources2.ResourceBitmap74();
-        panel2Button.Images.CheckedPressed = Resources2.ResourceBitmap74();
-        panel2Button.Images.CheckedTracking = Resources2.ResourceBitmap74();
-        panel2Button.Images.UncheckedDisabled = Resources2.ResourceBitmap77();
-        panel2Button.Images.UncheckedNormal = Resources2.ResourceBitmap76();
-        panel2Button.Images.UncheckedPressed = Resources2.ResourceBitmap76();
-        panel2Button.Images.UncheckedTracking = Resources2.ResourceBitmap76();
-        panel2Button.LabelStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.NormalControl;
-        panel2Button.Location = new Point(240, 451);
-        panel2Button.Name = "panel2Button";
-        panel2Button.Size = new Size(22, 16);
-        panel2Button.StateCommon.ShortText.Color1 = Color.Black;
-        panel2Button.StateCommon.ShortText.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
-        panel2Button.StateDisabled.ShortText.Color1 = Color.Gray;
-        panel2Button.TabIndex = 351;
-        panel2Button.Values.Text = String.Empty;
-        panel2Button.CheckedChanged += Panel2Button_CheckedChanged;
+        protectionCheckBox.Images.CheckedDisabled = Resources2.ResourceBitmap75();
+        protectionCheckBox.Images.CheckedNormal = Resources2.ResourceBitmap74();
+        protectionCheckBox.Images.CheckedPressed = Resources2.ResourceBitmap74();
+        protectionCheckBox.Images.CheckedTracking = Resources2.ResourceBitmap74();
+        protectionCheckBox.Images.UncheckedDisabled = Resources2.ResourceBitmap77();
+        protectionCheckBox.Images.UncheckedNormal = Resources2.ResourceBitmap76();
+        protectionCheckBox.Images.UncheckedPressed = Resources2.ResourceBitmap76();
+        protectionCheckBox.Images.UncheckedTracking = Resources2.ResourceBitmap76();
+        protectionCheckBox.LabelStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.NormalControl;
+        protectionCheckBox.Location = new Point(240, 451);
+        protectionCheckBox.Name = "panel2Button";
+        protectionCheckBox.Size = new Size(22, 16);
+        protectionCheckBox.StateCommon.ShortText.Color1 = Color.Black;
+        protectionCheckBox.StateCommon.ShortText.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        protectionCheckBox.StateDisabled.ShortText.Color1 = Color.Gray;
+        protectionCheckBox.TabIndex = 351;
+        protectionCheckBox.Values.Text = String.Empty;
+        protectionCheckBox.CheckedChanged += ProtectionCheckBox_CheckedChanged;
         // 
-        // repairLabel
+        // protectionLabel
         // 
-        repairLabel.AutoEllipsis = true;
-        repairLabel.AutoSize = false;
-        repairLabel.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
-        repairLabel.ForeColor = Color.Black;
-        repairLabel.Location = new Point(262, 444);
-        repairLabel.Name = "repairLabel";
-        repairLabel.Size = new Size(150, 30);
-        repairLabel.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
-        repairLabel.StateCommon.TextColor = Color.Black;
-        repairLabel.StateDisabled.TextColor = Color.Gray;
-        repairLabel.Text = "Use scheduled protection when the computer is on and until it is turned off";
-        repairLabel.TextAlign = ContentAlignment.MiddleLeft;
+        protectionLabel.AutoEllipsis = true;
+        protectionLabel.AutoSize = false;
+        protectionLabel.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+        protectionLabel.ForeColor = Color.Black;
+        protectionLabel.Location = new Point(262, 444);
+        protectionLabel.Name = "repairLabel";
+        protectionLabel.Size = new Size(150, 30);
+        protectionLabel.StateCommon.Font = new Font("Verdana", 9F, FontStyle.Regular, GraphicsUnit.Point, 204);
+        protectionLabel.StateCommon.TextColor = Color.Black;
+        protectionLabel.StateDisabled.TextColor = Color.Gray;
+        protectionLabel.Text = "Use scheduled protection when the computer is on and until it is turned off";
+        protectionLabel.TextAlign = ContentAlignment.MiddleLeft;
         // 
         // captionLabel
         // 
@@ -922,18 +920,18 @@ public sealed class SystemRestoreControl : UserControl
         restorePointDescriptionColumn.Text = "Description";
         restorePointDescriptionColumn.Width = 330;
         // 
-        // doMButton
+        // createNowButton
         // 
-        doMButton.BackColor = Color.Transparent;
-        doMButton.Font = new Font("Verdana", 10F, FontStyle.Bold, GraphicsUnit.Point, 204);
-        doMButton.BoldText = false;
-        doMButton.Location = new Point(252, 480);
-        doMButton.Name = "doMButton";
-        doMButton.RoundedFont = false;
-        doMButton.Size = new Size(124, 30);
-        doMButton.TabIndex = 312;
-        doMButton.TextColor = Color.White;
-        doMButton.Click += CreatePointButton_Click0;
+        createNowButton.BackColor = Color.Transparent;
+        createNowButton.Font = new Font("Verdana", 10F, FontStyle.Bold, GraphicsUnit.Point, 204);
+        createNowButton.BoldText = false;
+        createNowButton.Location = new Point(252, 480);
+        createNowButton.Name = "doMButton";
+        createNowButton.RoundedFont = false;
+        createNowButton.Size = new Size(124, 30);
+        createNowButton.TabIndex = 312;
+        createNowButton.TextColor = Color.White;
+        createNowButton.Click += CreateNowButton_Click;
         // 
         // deleteSelectedButton
         // 
@@ -994,15 +992,15 @@ public sealed class SystemRestoreControl : UserControl
         AutoScaleMode = AutoScaleMode.None;
         BackgroundImage = Resources2.ResourceBitmap08();
         Controls.Add(captionLabel);
-        Controls.Add(repairLabel);
-        Controls.Add(panel2Button);
+        Controls.Add(protectionLabel);
+        Controls.Add(protectionCheckBox);
         Controls.Add(frequencyLabel);
-        Controls.Add(lightLabel7);
-        Controls.Add(textBox);
-        Controls.Add(doMButton);
-        Controls.Add(lightLabel6);
+        Controls.Add(commentLabel);
+        Controls.Add(commentTextBox);
+        Controls.Add(createNowButton);
+        Controls.Add(introLabel);
         Controls.Add(restorePointList);
-        Controls.Add(lightLabel3);
+        Controls.Add(headingLabel);
         Controls.Add(deleteSelectedButton);
         Controls.Add(fixSelectedMButton);
         Controls.Add(createPointButton);
@@ -1014,9 +1012,9 @@ public sealed class SystemRestoreControl : UserControl
         DoubleBuffered = true;
         Name = "UserControl2";
         Size = new Size(900, 567);
-        Load += FormMain3_MainThing;
-        MouseClick += Restore_panel_MouseClick;
-        MouseDown += RestorePointsListControl_MouseDown;
+        Load += SystemRestoreControl_Load;
+        MouseClick += SystemRestoreControl_MouseClick;
+        MouseDown += SystemRestoreControl_MouseDown;
         ((System.ComponentModel.ISupportInitialize)(info)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(restorePointList)).EndInit();
         ResumeLayout(false);
