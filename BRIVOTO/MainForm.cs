@@ -373,7 +373,7 @@ public sealed class MainForm : Form
     private void LoadRegistryErrorCounts()
     {
         DataTable dataTable = ReadRegistryErrorsTable();
-        if (!(dataTable == null))
+        if (dataTable != null)
         {
             // The loop runs once per row, but each count is always read from row 0. Extra rows
             // only repeat the same assignment.
@@ -592,30 +592,30 @@ public sealed class MainForm : Form
         {
             if (item[StringTable.Get(-1082045481)].ToString() == StringTable.Get(-1082045606))
             {
-                string blogName = item[StringTable.Get(-1082045586)].ToString();
-                string licenseName = item[StringTable.Get(-1082045575)].ToString();
-                string cookieName = item[StringTable.Get(-1082045682)].ToString();
-                string value = item[StringTable.Get(-1082045665)].ToString();
-                CookieItem cookieItem = new CookieItem(blogName, licenseName, cookieName, value);
+                string id = item[StringTable.Get(-1082045586)].ToString();
+                string host = item[StringTable.Get(-1082045575)].ToString();
+                string name = item[StringTable.Get(-1082045682)].ToString();
+                string databasePath = item[StringTable.Get(-1082045665)].ToString();
+                CookieItem cookieItem = new CookieItem(id, host, name, databasePath);
                 ChromeCookieScanner.AddItem(cookieItem);
             }
             if (item[StringTable.Get(-1082045481)].ToString() == StringTable.Get(-1082045644))
             {
-                string blogName2 = item[StringTable.Get(-1082045586)].ToString();
-                string licenseName2 = item[StringTable.Get(-1082045575)].ToString();
-                string cookieName2 = item[StringTable.Get(-1082045682)].ToString();
-                string value2 = item[StringTable.Get(-1082045665)].ToString();
-                CookieItem cookieItem2 = new CookieItem(blogName2, licenseName2, cookieName2, value2);
-                FirefoxCookieScanner.AddItem(cookieItem2);
+                string id = item[StringTable.Get(-1082045586)].ToString();
+                string host = item[StringTable.Get(-1082045575)].ToString();
+                string name = item[StringTable.Get(-1082045682)].ToString();
+                string databasePath = item[StringTable.Get(-1082045665)].ToString();
+                CookieItem cookieItem = new CookieItem(id, host, name, databasePath);
+                FirefoxCookieScanner.AddItem(cookieItem);
             }
             if (item[StringTable.Get(-1082045481)].ToString() == StringTable.Get(-1082045751))
             {
-                string blogName3 = item[StringTable.Get(-1082045586)].ToString();
-                string licenseName3 = item[StringTable.Get(-1082045575)].ToString();
-                string cookieName3 = item[StringTable.Get(-1082045682)].ToString();
-                string value3 = item[StringTable.Get(-1082045665)].ToString();
-                CookieItem cookieItem3 = new CookieItem(blogName3, licenseName3, cookieName3, value3);
-                EdgeCookieScanner.AddItem(cookieItem3);
+                string id = item[StringTable.Get(-1082045586)].ToString();
+                string host = item[StringTable.Get(-1082045575)].ToString();
+                string name = item[StringTable.Get(-1082045682)].ToString();
+                string databasePath = item[StringTable.Get(-1082045665)].ToString();
+                CookieItem cookieItem = new CookieItem(id, host, name, databasePath);
+                EdgeCookieScanner.AddItem(cookieItem);
             }
         }
     }
@@ -742,57 +742,57 @@ public sealed class MainForm : Form
             {
                 foreach (DataRow item in dataTable.Rows)
                 {
-                    string text = item[StringTable.Get(-1082045918)].ToString();
-                    string text2 = item[StringTable.Get(-1082045908)].ToString();
-                    string text3 = item[StringTable.Get(-1082045890)].ToString();
-                    string data = item[StringTable.Get(-1082044984)].ToString();
-                    string errorSectionName = item[StringTable.Get(-1082044971)].ToString();
-                    Brka brka = new Brka(text2, text3, data, errorSectionName)
+                    string sectionName = item[StringTable.Get(-1082045918)].ToString();
+                    string problem = item[StringTable.Get(-1082045908)].ToString();
+                    string baseRegKey = item[StringTable.Get(-1082045890)].ToString();
+                    string subRegKey = item[StringTable.Get(-1082044984)].ToString();
+                    string valueName = item[StringTable.Get(-1082044971)].ToString();
+                    Brka brka = new Brka(problem, baseRegKey, subRegKey, valueName)
                     {
-                        SectionName = text
+                        SectionName = sectionName
                     };
                     brka.CheckState = CheckState.Checked;
-                    if (groupA.GetDescription() == text)
+                    if (groupA.GetDescription() == sectionName)
                     {
                         groupA.RootNode.Nodes.Add(brka);
                     }
-                    else if (groupB.GetDescription() == text)
+                    else if (groupB.GetDescription() == sectionName)
                     {
                         groupB.RootNode.Nodes.Add(brka);
                     }
-                    else if (groupC.GetDescription() == text)
+                    else if (groupC.GetDescription() == sectionName)
                     {
                         groupC.RootNode.Nodes.Add(brka);
                     }
-                    else if (groupD.GetDescription() == text)
+                    else if (groupD.GetDescription() == sectionName)
                     {
                         groupD.RootNode.Nodes.Add(brka);
                     }
-                    else if (uninstallEntries.GetDescription() == text)
+                    else if (uninstallEntries.GetDescription() == sectionName)
                     {
                         uninstallEntries.RootNode.Nodes.Add(brka);
                     }
-                    else if (groupF.GetDescription() == text)
+                    else if (groupF.GetDescription() == sectionName)
                     {
                         groupF.RootNode.Nodes.Add(brka);
                     }
-                    else if (groupG.GetDescription() == text)
+                    else if (groupG.GetDescription() == sectionName)
                     {
                         groupG.RootNode.Nodes.Add(brka);
                     }
-                    else if (groupH.GetDescription() == text)
+                    else if (groupH.GetDescription() == sectionName)
                     {
                         groupH.RootNode.Nodes.Add(brka);
                     }
-                    else if (groupI.GetDescription() == text)
+                    else if (groupI.GetDescription() == sectionName)
                     {
                         groupI.RootNode.Nodes.Add(brka);
                     }
-                    else if (localMachineRun.GetDescription() == text)
+                    else if (localMachineRun.GetDescription() == sectionName)
                     {
                         localMachineRun.RootNode.Nodes.Add(brka);
                     }
-                    else if (currentUserRun.GetDescription() == text)
+                    else if (currentUserRun.GetDescription() == sectionName)
                     {
                         currentUserRun.RootNode.Nodes.Add(brka);
                     }
@@ -844,9 +844,9 @@ public sealed class MainForm : Form
             {
                 badRegKeyArray.Add(groupF.RootNode);
             }
-            foreach (Brka item2 in badRegKeyArray)
+            foreach (Brka node in badRegKeyArray)
             {
-                drvoUzor.Nodes.Add(item2);
+                drvoUzor.Nodes.Add(node);
             }
             return drvoUzor;
         }
@@ -969,7 +969,7 @@ public sealed class MainForm : Form
 
     private KryptonWrapLabel CloneNavLabel(KryptonWrapLabel label)
     {
-        KryptonWrapLabel result = new KryptonWrapLabel
+        return new KryptonWrapLabel
         {
             Location = label.Location,
             Name = label.Name,
@@ -986,12 +986,11 @@ public sealed class MainForm : Form
             Cursor = Cursors.Hand,
             Anchor = label.Anchor
         };
-        return result;
     }
 
     private KryptonWrapLabel CloneInfoLabel(KryptonWrapLabel label)
     {
-        KryptonWrapLabel result = new KryptonWrapLabel
+        return new KryptonWrapLabel
         {
             Location = label.Location,
             Name = label.Name,
@@ -1008,12 +1007,11 @@ public sealed class MainForm : Form
             Anchor = (AnchorStyles.Top | AnchorStyles.Left),
             Cursor = Cursors.Default
         };
-        return result;
     }
 
     private KryptonWrapLabel CloneRenewLabel(KryptonWrapLabel label)
     {
-        KryptonWrapLabel result = new KryptonWrapLabel
+        return new KryptonWrapLabel
         {
             Location = label.Location,
             Name = label.Name,
@@ -1030,7 +1028,6 @@ public sealed class MainForm : Form
             Anchor = (AnchorStyles.Top | AnchorStyles.Left),
             Cursor = Cursors.Hand
         };
-        return result;
     }
 
     public void ShowRenewalDialog()
@@ -1067,16 +1064,14 @@ public sealed class MainForm : Form
     private Image LoadRemoteImage(string url)
     {
         string path = DownloadToTempFile(url);
-        Image image = LoadImageFile(path);
-        return image;
+        return LoadImageFile(path);
     }
 
     private Image LoadImageFile(string path)
     {
         try
         {
-            Image image = Image.FromFile(path);
-            return image;
+            return Image.FromFile(path);
         }
         catch
         {
@@ -1141,36 +1136,36 @@ public sealed class MainForm : Form
         string cultureInfo = Mutual.MyCultureInfo();
         // Design-time coordinates are scaled by the LabelSetup ratios. With RelativeX 1.5, x 40
         // becomes 60.
-        Point location = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 74f));
-        Point location2 = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 111f));
-        Point location3 = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 148f));
-        Point location4 = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 185f));
-        Point location5 = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 221f));
+        Point homeNavLocation = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 74f));
+        Point scanNavLocation = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 111f));
+        Point cleanNavLocation = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 148f));
+        Point toolsNavLocation = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 185f));
+        Point settingsNavLocation = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 221f));
         // One culture places the renew label 6 design pixels higher and, below, uses a smaller
         // font.
-        Point location6 = (!(cultureInfo == StringTable.Get(-1082044342))) ? new Point((int)(labelSetup.RelativeX * 0f), (int)(labelSetup.RelativeY * 529f)) : new Point((int)(labelSetup.RelativeX * 0f), (int)(labelSetup.RelativeY * 523f));
-        Point location7 = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 278f));
-        Point location8 = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 320f));
-        Point location9 = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 365f));
-        Point location10 = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 410f));
-        Point location11 = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 444f));
-        Font font = new Font(StringTable.Get(-1082033967), 10f, FontStyle.Bold);
-        Font font2 = new Font(StringTable.Get(-1082033967), 9.25f, FontStyle.Italic);
-        Font font3 = (!(cultureInfo == StringTable.Get(-1082044342))) ? new Font(StringTable.Get(-1082033967), 12.25f, FontStyle.Bold) : new Font(StringTable.Get(-1082033967), 10f, FontStyle.Bold);
-        Font font4 = new Font(StringTable.Get(-1082033967), 10.25f, FontStyle.Regular);
+        Point renewLocation = (!(cultureInfo == StringTable.Get(-1082044342))) ? new Point((int)(labelSetup.RelativeX * 0f), (int)(labelSetup.RelativeY * 529f)) : new Point((int)(labelSetup.RelativeX * 0f), (int)(labelSetup.RelativeY * 523f));
+        Point computerNameLocation = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 278f));
+        Point motherboardLocation = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 320f));
+        Point osLocation = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 365f));
+        Point memoryLocation = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 410f));
+        Point processorLocation = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 444f));
+        Font navFont = new Font(StringTable.Get(-1082033967), 10f, FontStyle.Bold);
+        Font infoFont = new Font(StringTable.Get(-1082033967), 9.25f, FontStyle.Italic);
+        Font renewFont = (!(cultureInfo == StringTable.Get(-1082044342))) ? new Font(StringTable.Get(-1082033967), 12.25f, FontStyle.Bold) : new Font(StringTable.Get(-1082033967), 10f, FontStyle.Bold);
+        Font computerNameFont = new Font(StringTable.Get(-1082033967), 10.25f, FontStyle.Regular);
         // Only the left padding is set. -1 leaves the other sides unspecified.
         Padding padding = new Padding(5, -1, -1, -1);
-        HomeNavLabel = CreateNavLabel(location, StringTable.Get(-1082044328), font, Color.White, StringResources.ResourceText515(), padding);
-        ScanNavLabel = CreateNavLabel(location2, StringTable.Get(-1082044319), font, Color.White, StringResources.ResourceText392(), padding);
-        CleanNavLabel = CreateNavLabel(location3, StringTable.Get(-1082044306), font, Color.White, StringResources.ResourceText101(), padding);
-        ToolsNavLabel = CreateNavLabel(location4, StringTable.Get(-1082044297), font, Color.White, StringResources.ResourceText521(), padding);
-        SettingsNavLabel = CreateNavLabel(location5, StringTable.Get(-1082044292), font, Color.White, StringResources.ResourceText422(), padding);
-        RenewLabel = CreateRenewLabel(location6, StringTable.Get(-1082044411), font3, Color.Yellow, Config.NeedsRenewal ? StringResources.ResourceText403() : StringResources.ResourceText398());
-        ComputerNameLabel = CreateComputerNameLabel(location7, StringTable.Get(-1082044389), font4, Color.White, Config.CompName);
-        MotherboardLabel = CreateInfoLabel(location8, StringTable.Get(-1082044370), font2, Color.White, string.Format(StringTable.Get(-1082044947), Config.Manufacturer, Environment.NewLine, Config.Model));
-        OsLabel = CreateInfoLabel(location9, StringTable.Get(-1082043443), font2, Color.White, string.Format(StringTable.Get(-1082043264), Config.NameOs, Mutual.Is64BitOS ? StringTable.Get(-1082045042) : StringTable.Get(-1082044931)));
-        MemoryLabel = CreateInfoLabel(location10, StringTable.Get(-1082043418), font2, Color.White, string.Format(StringTable.Get(-1082043264), Config.Memory, StringTable.Get(-1082043418)));
-        ProcessorLabel = CreateProcessorLabel(location11, StringTable.Get(-1082044355), font2, Color.White, string.Format(StringTable.Get(-1082045029), Config.BitsCpu, StringTable.Get(-1082045010), Environment.NewLine, Config.Processor));
+        HomeNavLabel = CreateNavLabel(homeNavLocation, StringTable.Get(-1082044328), navFont, Color.White, StringResources.ResourceText515(), padding);
+        ScanNavLabel = CreateNavLabel(scanNavLocation, StringTable.Get(-1082044319), navFont, Color.White, StringResources.ResourceText392(), padding);
+        CleanNavLabel = CreateNavLabel(cleanNavLocation, StringTable.Get(-1082044306), navFont, Color.White, StringResources.ResourceText101(), padding);
+        ToolsNavLabel = CreateNavLabel(toolsNavLocation, StringTable.Get(-1082044297), navFont, Color.White, StringResources.ResourceText521(), padding);
+        SettingsNavLabel = CreateNavLabel(settingsNavLocation, StringTable.Get(-1082044292), navFont, Color.White, StringResources.ResourceText422(), padding);
+        RenewLabel = CreateRenewLabel(renewLocation, StringTable.Get(-1082044411), renewFont, Color.Yellow, Config.NeedsRenewal ? StringResources.ResourceText403() : StringResources.ResourceText398());
+        ComputerNameLabel = CreateComputerNameLabel(computerNameLocation, StringTable.Get(-1082044389), computerNameFont, Color.White, Config.CompName);
+        MotherboardLabel = CreateInfoLabel(motherboardLocation, StringTable.Get(-1082044370), infoFont, Color.White, string.Format(StringTable.Get(-1082044947), Config.Manufacturer, Environment.NewLine, Config.Model));
+        OsLabel = CreateInfoLabel(osLocation, StringTable.Get(-1082043443), infoFont, Color.White, string.Format(StringTable.Get(-1082043264), Config.NameOs, Mutual.Is64BitOS ? StringTable.Get(-1082045042) : StringTable.Get(-1082044931)));
+        MemoryLabel = CreateInfoLabel(memoryLocation, StringTable.Get(-1082043418), infoFont, Color.White, string.Format(StringTable.Get(-1082043264), Config.Memory, StringTable.Get(-1082043418)));
+        ProcessorLabel = CreateProcessorLabel(processorLocation, StringTable.Get(-1082044355), infoFont, Color.White, string.Format(StringTable.Get(-1082045029), Config.BitsCpu, StringTable.Get(-1082045010), Environment.NewLine, Config.Processor));
     }
 
     private KryptonWrapLabel CreateNavLabel(Point location, string controlName, Font controlFont, Color foreColor, string labelText, Padding padding)
@@ -1336,8 +1331,8 @@ public sealed class MainForm : Form
     private void ApplyPhoneLabels()
     {
         string phoneNum = Config.PhoneNum;
-        string text = null;
-        string text2 = null;
+        string phonePart = null;
+        string noteText = null;
         // With the separator present, text before it goes to the phone labels and text after it to
         // the note labels. Parts after the second are ignored.
         if (!string.IsNullOrEmpty(phoneNum) && phoneNum.Contains(StringTable.Get(-1082032890)))
@@ -1346,12 +1341,12 @@ public sealed class MainForm : Form
             {
                 StringTable.Get(-1082032890)
             }, StringSplitOptions.None);
-            text = array[0].Trim();
-            text2 = array[1].Trim();
+            phonePart = array[0].Trim();
+            noteText = array[1].Trim();
         }
         else
         {
-            text = phoneNum ?? string.Empty;
+            phonePart = phoneNum ?? string.Empty;
         }
         Label[] phoneLabels = new Label[]
         {
@@ -1385,7 +1380,7 @@ public sealed class MainForm : Form
         };
         // Left-pads to 16 characters. A 10-character number gains 6 leading spaces, which leaves
         // room for the icon drawn at the left.
-        string phoneText = text.PadLeft(16);
+        string phoneText = phonePart.PadLeft(16);
         foreach (Label label in phoneLabels)
         {
             label.Text = phoneText;
@@ -1394,7 +1389,7 @@ public sealed class MainForm : Form
         }
         foreach (Label label in noteLabels)
         {
-            label.Text = text2;
+            label.Text = noteText;
             label.ForeColor = Color.White;
             label.TextAlign = ContentAlignment.MiddleCenter;
             label.Location = new Point(530, 53);
@@ -1410,7 +1405,7 @@ public sealed class MainForm : Form
             label.Image = phoneImage;
             label.ImageAlign = ContentAlignment.MiddleLeft;
         }
-        bool hasNote = !string.IsNullOrEmpty(text2);
+        bool hasNote = !string.IsNullOrEmpty(noteText);
         foreach (Label label in noteLabels)
         {
             label.Visible = hasNote;
@@ -1657,12 +1652,12 @@ public sealed class MainForm : Form
         {
             case StartupChoiceDialog.StartupChoice.Buy:
             {
-                RenewalDialog renewalDialog2 = new RenewalDialog(Config.NeedsRenewal);
+                RenewalDialog renewalDialog = new RenewalDialog(Config.NeedsRenewal);
                 // The buy page opens before the renewal dialog, so the user can enter a key once
                 // purchase finishes.
                 Reviver.OpenReviverUrl(ReviverType.Web, Config.Buylink, false, false);
-                renewalDialog2.SetSettings(this);
-                renewalDialog2.ShowDialog(this);
+                renewalDialog.SetSettings(this);
+                renewalDialog.ShowDialog(this);
                 HideOverlay();
                 break;
             }
@@ -1733,9 +1728,9 @@ public sealed class MainForm : Form
                         case CreatePointDialog.CreatePointChoice.BuyPremium:
                         {
                             Reviver.OpenReviverUrl(ReviverType.Web, Config.Buylink, false, false);
-                            RenewalDialog renewalDialog2 = new RenewalDialog(Config.NeedsRenewal);
-                            renewalDialog2.SetSettings(this);
-                            renewalDialog2.ShowDialog(this);
+                            RenewalDialog renewalDialog = new RenewalDialog(Config.NeedsRenewal);
+                            renewalDialog.SetSettings(this);
+                            renewalDialog.ShowDialog(this);
                             HideOverlay();
                             break;
                         }
@@ -2329,8 +2324,7 @@ public sealed class MainForm : Form
         string[] commandLineArgs = Environment.GetCommandLineArgs();
         if (commandLineArgs.Length != 0)
         {
-            string[] array = commandLineArgs;
-            foreach (string arg in array)
+            foreach (string arg in commandLineArgs)
             {
                 try
                 {
@@ -2406,12 +2400,10 @@ public sealed class MainForm : Form
         float dpiX = graphics.DpiX;
         float dpiY = graphics.DpiY;
         graphics.Dispose();
-        float num = 0f;
-        float num2 = 0f;
         // Relative to the 96-DPI baseline: 120 DPI gives 1.25.
-        num = dpiX / 96f;
-        num2 = dpiY / 96f;
-        return num2;
+        float scaleX = dpiX / 96f;
+        float scaleY = dpiY / 96f;
+        return scaleY;
     }
 
     public float GetDpiScaleX()
@@ -2419,9 +2411,7 @@ public sealed class MainForm : Form
         Graphics graphics = CreateGraphics();
         float dpiX = graphics.DpiX;
         graphics.Dispose();
-        float num = 0f;
-        num = dpiX / 96f;
-        return num;
+        return dpiX / 96f;
     }
 
     public bool HasAnyLicenseFlag()
