@@ -66,8 +66,8 @@ public sealed partial class CleanerPanel : UserControl {
         // Storing retained and limit through MainForm is what lets the next scan's
         // ComputeCleanableCount compare new counts against this scan's baseline. The order
         // matters: compute first, then store.
-        MainForm.SetItemCount01(num);
-        MainForm.SetItemCount11(num2);
+        MainForm.SetRecycleBinRetained(num);
+        MainForm.SetRecycleBinLimit(num2);
         var num3 = 0;
         var num4 = 0;
         var num5 = sysTempScanner == null ? 0 : ComputeCleanableCount(sysTempScanner.Count, out num3, out num4, ScanKind.IEWindowsTemp);
@@ -75,8 +75,8 @@ public sealed partial class CleanerPanel : UserControl {
         dataRow[StringTable.Get(-1082054015)] = num5;
         dataRow[StringTable.Get(-1082046042)] = num3;
         dataRow[StringTable.Get(-1082046212)] = num4;
-        MainForm.SetItemCount02(num3);
-        MainForm.SetItemCount12(num4);
+        MainForm.SetIEWindowsTempRetained(num3);
+        MainForm.SetIEWindowsTempLimit(num4);
         var num6 = 0;
         var num7 = 0;
         var num8 = ieTempFileScanner == null ? 0 : ComputeCleanableCount(ieTempFileScanner.Count, out num6, out num7, ScanKind.WindowsTemp);
@@ -84,8 +84,8 @@ public sealed partial class CleanerPanel : UserControl {
         dataRow[StringTable.Get(-1082053994)] = num8;
         dataRow[StringTable.Get(-1082046022)] = num6;
         dataRow[StringTable.Get(-1082046320)] = num7;
-        MainForm.SetItemCount03(num6);
-        MainForm.SetItemCount13(num7);
+        MainForm.SetWindowsTempRetained(num6);
+        MainForm.SetWindowsTempLimit(num7);
         var num9 = 0;
         var num10 = 0;
         var num11 = sysLogScanner == null ? 0 : ComputeCleanableCount(sysLogScanner.Count, out num9, out num10, ScanKind.WindowsLogFile);
@@ -93,8 +93,8 @@ public sealed partial class CleanerPanel : UserControl {
         dataRow[StringTable.Get(-1082053974)] = num11;
         dataRow[StringTable.Get(-1082046131)] = num9;
         dataRow[StringTable.Get(-1082046293)] = num10;
-        MainForm.SetItemCount04(num9);
-        MainForm.SetItemCount14(num10);
+        MainForm.SetWindowsLogFileRetained(num9);
+        MainForm.SetWindowsLogFileLimit(num10);
         var num12 = 0;
         var num13 = 0;
         var num14 = memoryDumpScanner == null ? 0 : ComputeCleanableCount(memoryDumpScanner.Count, out num12, out num13, ScanKind.MemoryDumpFile);
@@ -102,8 +102,8 @@ public sealed partial class CleanerPanel : UserControl {
         dataRow[StringTable.Get(-1082053959)] = num14;
         dataRow[StringTable.Get(-1082046105)] = num12;
         dataRow[StringTable.Get(-1082046275)] = num13;
-        MainForm.SetItemCount05(num12);
-        MainForm.SetItemCount15(num13);
+        MainForm.SetMemoryDumpFileRetained(num12);
+        MainForm.SetMemoryDumpFileLimit(num13);
         var num15 = 0;
         var num16 = 0;
         var num17 = thumbCacheScanner == null ? 0 : ComputeCleanableCount(thumbCacheScanner.Count, out num15, out num16, ScanKind.ThumbCache);
@@ -111,8 +111,8 @@ public sealed partial class CleanerPanel : UserControl {
         dataRow[StringTable.Get(-1082054068)] = num17;
         dataRow[StringTable.Get(-1082046087)] = num15;
         dataRow[StringTable.Get(-1082046377)] = num16;
-        MainForm.SetItemCount06(num15);
-        MainForm.SetItemCount16(num16);
+        MainForm.SetThumbCacheRetained(num15);
+        MainForm.SetThumbCacheLimit(num16);
         var num18 = 0;
         var num19 = 0;
         var num20 = searchIndexScanner == null ? 0 : ComputeCleanableCount(searchIndexScanner.Count, out num18, out num19, ScanKind.WindowsSearch);
@@ -120,8 +120,8 @@ public sealed partial class CleanerPanel : UserControl {
         dataRow[StringTable.Get(-1082054051)] = num20;
         dataRow[StringTable.Get(-1082046195)] = num18;
         dataRow[StringTable.Get(-1082046357)] = num19;
-        MainForm.SetItemCount07(num18);
-        MainForm.SetItemCount17(num19);
+        MainForm.SetWindowsSearchRetained(num18);
+        MainForm.SetWindowsSearchLimit(num19);
         var num21 = 0;
         var num22 = 0;
         // Cookie counts bypass ComputeCleanableCount, so the shown value is the raw scanner count
@@ -133,8 +133,8 @@ public sealed partial class CleanerPanel : UserControl {
         // thresholds to zero.
         dataRow[StringTable.Get(-1082046175)] = num21;
         dataRow[StringTable.Get(-1082046337)] = num22;
-        MainForm.SetItemCount08(num21);
-        MainForm.SetItemCount20(num22);
+        MainForm.SetChromeCookiesRetained(num21);
+        MainForm.SetChromeCookiesLimit(num22);
         var num24 = 0;
         var num25 = 0;
         var num26 = firefoxCookieScanner == null ? 0 : firefoxCookieScanner.Count;
@@ -142,8 +142,8 @@ public sealed partial class CleanerPanel : UserControl {
         dataRow[StringTable.Get(-1082054137)] = num26;
         dataRow[StringTable.Get(-1082046151)] = num24;
         dataRow[StringTable.Get(-1082046441)] = num25;
-        MainForm.SetItemCount09(num24);
-        MainForm.SetItemCount21(num25);
+        MainForm.SetFirefoxCookiesRetained(num24);
+        MainForm.SetFirefoxCookiesLimit(num25);
         var num27 = 0;
         var num28 = 0;
         var num29 = edgeCookieScanner == null ? 0 : edgeCookieScanner.Count;
@@ -151,8 +151,8 @@ public sealed partial class CleanerPanel : UserControl {
         dataRow[StringTable.Get(-1082054119)] = num29;
         dataRow[StringTable.Get(-1082046250)] = num27;
         dataRow[StringTable.Get(-1082046420)] = num28;
-        MainForm.SetItemCount10(num27);
-        MainForm.SetItemCount22(num28);
+        MainForm.SetEdgeCookiesRetained(num27);
+        MainForm.SetEdgeCookiesLimit(num28);
         // The row must be added before encryption or the file would hold only the schema.
         dataTable4.Rows.Add(dataRow);
         Mutual.EncryptFile(dataTable4, Mutual.XmlFileErrorsPath);
@@ -337,14 +337,14 @@ public sealed partial class CleanerPanel : UserControl {
 
         int num = 0, num2 = 0;
         // RegistryErrorCount goes through the same licence rule as file categories. Its retained
-        // and limit values are stored in counters 18 and 19 for the next scan.
+        // and limit values are stored in RegistryRetained and RegistryLimit for the next scan.
         registryCount = ComputeCleanableCount(RegistryErrorCount, out num, out num2, ScanKind.Registry);
         dataRow[StringTable.Get(-1082053125)] = registryCount;
         dataRow[StringTable.Get(-1082045972)] = num;
         dataRow[StringTable.Get(-1082046078)] = num2;
 
-        MainForm.SetItemCount18(num);
-        MainForm.SetItemCount19(num2);
+        MainForm.SetRegistryRetained(num);
+        MainForm.SetRegistryLimit(num2);
 
         dataTable.Rows.Add(dataRow);
         Mutual.EncryptFile(dataTable, Mutual.XmlRegistryErrorsPath);
@@ -690,27 +690,27 @@ public sealed partial class CleanerPanel : UserControl {
     private static int GetPrimaryCategoryTotal(CategoryKind kind) {
         var result = 0;
         if (kind == CategoryKind.Registry) {
-            result = MainForm.GetItemCount19();
+            result = MainForm.GetRegistryLimit();
         } else if (kind == CategoryKind.RecycleBin) {
-            result = MainForm.GetItemCount13();
+            result = MainForm.GetWindowsTempLimit();
         } else if (kind == CategoryKind.SystemTemp) {
-            result = MainForm.GetItemCount12();
+            result = MainForm.GetIEWindowsTempLimit();
         } else if (kind == CategoryKind.Logs) {
-            result = MainForm.GetItemCount15();
+            result = MainForm.GetMemoryDumpFileLimit();
         } else if (kind == CategoryKind.MemoryDumps) {
-            result = MainForm.GetItemCount16();
+            result = MainForm.GetThumbCacheLimit();
         } else if (kind == CategoryKind.InternetTemp) {
-            result = MainForm.GetItemCount14();
+            result = MainForm.GetWindowsLogFileLimit();
         } else if (kind == CategoryKind.ThumbCache) {
-            result = MainForm.GetItemCount17();
+            result = MainForm.GetWindowsSearchLimit();
         } else if (kind == CategoryKind.Search) {
-            result = MainForm.GetItemCount11();
+            result = MainForm.GetRecycleBinLimit();
         } else if (kind == CategoryKind.ChromeCookies) {
-            result = MainForm.GetItemCount20();
+            result = MainForm.GetChromeCookiesLimit();
         } else if (kind == CategoryKind.FirefoxCookies) {
-            result = MainForm.GetItemCount21();
+            result = MainForm.GetFirefoxCookiesLimit();
         } else if (kind == CategoryKind.EdgeCookies) {
-            result = MainForm.GetItemCount22();
+            result = MainForm.GetEdgeCookiesLimit();
         }
         return result;
     }
@@ -722,27 +722,27 @@ public sealed partial class CleanerPanel : UserControl {
     private static int GetSecondaryCategoryTotal(CategoryKind kind) {
         var result = 0;
         if (kind == CategoryKind.Registry) {
-            result = MainForm.GetItemCount18();
+            result = MainForm.GetRegistryRetained();
         } else if (kind == CategoryKind.RecycleBin) {
-            result = MainForm.GetItemCount03();
+            result = MainForm.GetWindowsTempRetained();
         } else if (kind == CategoryKind.SystemTemp) {
-            result = MainForm.GetItemCount02();
+            result = MainForm.GetIEWindowsTempRetained();
         } else if (kind == CategoryKind.Logs) {
-            result = MainForm.GetItemCount05();
+            result = MainForm.GetMemoryDumpFileRetained();
         } else if (kind == CategoryKind.MemoryDumps) {
-            result = MainForm.GetItemCount06();
+            result = MainForm.GetThumbCacheRetained();
         } else if (kind == CategoryKind.InternetTemp) {
-            result = MainForm.GetItemCount04();
+            result = MainForm.GetWindowsLogFileRetained();
         } else if (kind == CategoryKind.ThumbCache) {
-            result = MainForm.GetItemCount07();
+            result = MainForm.GetWindowsSearchRetained();
         } else if (kind == CategoryKind.Search) {
-            result = MainForm.GetItemCount01();
+            result = MainForm.GetRecycleBinRetained();
         } else if (kind == CategoryKind.ChromeCookies) {
-            result = MainForm.GetItemCount08();
+            result = MainForm.GetChromeCookiesRetained();
         } else if (kind == CategoryKind.FirefoxCookies) {
-            result = MainForm.GetItemCount09();
+            result = MainForm.GetFirefoxCookiesRetained();
         } else if (kind == CategoryKind.EdgeCookies) {
-            result = MainForm.GetItemCount10();
+            result = MainForm.GetEdgeCookiesRetained();
         }
         return result;
     }
@@ -754,59 +754,59 @@ public sealed partial class CleanerPanel : UserControl {
     private static int GetTargetCount(ScanKind kind) {
         var result = 0;
         if (kind == ScanKind.Registry) {
-            result = MainForm.GetItemCount18();
+            result = MainForm.GetRegistryRetained();
         } else if (kind == ScanKind.RecycleBin) {
-            result = MainForm.GetItemCount01();
+            result = MainForm.GetRecycleBinRetained();
         } else if (kind == ScanKind.IEWindowsTemp) {
-            result = MainForm.GetItemCount02();
+            result = MainForm.GetIEWindowsTempRetained();
         } else if (kind == ScanKind.WindowsTemp) {
-            result = MainForm.GetItemCount03();
+            result = MainForm.GetWindowsTempRetained();
         } else if (kind == ScanKind.MemoryDumpFile) {
-            result = MainForm.GetItemCount05();
+            result = MainForm.GetMemoryDumpFileRetained();
         } else if (kind == ScanKind.ThumbCache) {
-            result = MainForm.GetItemCount06();
+            result = MainForm.GetThumbCacheRetained();
         } else if (kind == ScanKind.WindowsLogFile) {
-            result = MainForm.GetItemCount04();
+            result = MainForm.GetWindowsLogFileRetained();
         } else if (kind == ScanKind.WindowsSearch) {
-            result = MainForm.GetItemCount07();
+            result = MainForm.GetWindowsSearchRetained();
         } else if (kind == ScanKind.ChromeCookies) {
-            result = MainForm.GetItemCount08();
+            result = MainForm.GetChromeCookiesRetained();
         } else if (kind == ScanKind.FirefoxCookies) {
-            result = MainForm.GetItemCount09();
+            result = MainForm.GetFirefoxCookiesRetained();
         } else if (kind == ScanKind.EdgeCookies) {
-            result = MainForm.GetItemCount10();
+            result = MainForm.GetEdgeCookiesRetained();
         }
         return result;
     }
 
     /// <summary>
-    /// Stored limit value per ScanKind. It pairs with GetTargetCount through the 0x and 1x counter
-    /// numbering.
+    /// Stored limit value per ScanKind. It pairs with GetTargetCount through the Retained and Limit
+    /// counters of each kind.
     /// </summary>
     private static int GetTargetLimit(ScanKind kind) {
         var result = 0;
         if (kind == ScanKind.Registry) {
-            result = MainForm.GetItemCount19();
+            result = MainForm.GetRegistryLimit();
         } else if (kind == ScanKind.RecycleBin) {
-            result = MainForm.GetItemCount11();
+            result = MainForm.GetRecycleBinLimit();
         } else if (kind == ScanKind.IEWindowsTemp) {
-            result = MainForm.GetItemCount12();
+            result = MainForm.GetIEWindowsTempLimit();
         } else if (kind == ScanKind.WindowsTemp) {
-            result = MainForm.GetItemCount13();
+            result = MainForm.GetWindowsTempLimit();
         } else if (kind == ScanKind.MemoryDumpFile) {
-            result = MainForm.GetItemCount15();
+            result = MainForm.GetMemoryDumpFileLimit();
         } else if (kind == ScanKind.ThumbCache) {
-            result = MainForm.GetItemCount16();
+            result = MainForm.GetThumbCacheLimit();
         } else if (kind == ScanKind.WindowsLogFile) {
-            result = MainForm.GetItemCount14();
+            result = MainForm.GetWindowsLogFileLimit();
         } else if (kind == ScanKind.WindowsSearch) {
-            result = MainForm.GetItemCount17();
+            result = MainForm.GetWindowsSearchLimit();
         } else if (kind == ScanKind.ChromeCookies) {
-            result = MainForm.GetItemCount20();
+            result = MainForm.GetChromeCookiesLimit();
         } else if (kind == ScanKind.FirefoxCookies) {
-            result = MainForm.GetItemCount21();
+            result = MainForm.GetFirefoxCookiesLimit();
         } else if (kind == ScanKind.EdgeCookies) {
-            result = MainForm.GetItemCount22();
+            result = MainForm.GetEdgeCookiesLimit();
         }
         return result;
     }

@@ -81,49 +81,49 @@ public sealed class MainForm : Form
 
     private bool showMainOnShown;
 
-    private static int itemCount01;
+    private static int recycleBinRetained;
 
-    private static int itemCount02;
+    private static int ieWindowsTempRetained;
 
-    private static int itemCount03;
+    private static int windowsTempRetained;
 
-    private static int itemCount04;
+    private static int windowsLogFileRetained;
 
-    private static int itemCount05;
+    private static int memoryDumpFileRetained;
 
-    private static int itemCount06;
+    private static int thumbCacheRetained;
 
-    private static int itemCount07;
+    private static int windowsSearchRetained;
 
-    private static int itemCount08;
+    private static int chromeCookiesRetained;
 
-    private static int itemCount09;
+    private static int firefoxCookiesRetained;
 
-    private static int itemCount10;
+    private static int edgeCookiesRetained;
 
-    private static int itemCount11;
+    private static int recycleBinLimit;
 
-    private static int itemCount12;
+    private static int ieWindowsTempLimit;
 
-    private static int itemCount13;
+    private static int windowsTempLimit;
 
-    private static int itemCount14;
+    private static int windowsLogFileLimit;
 
-    private static int itemCount15;
+    private static int memoryDumpFileLimit;
 
-    private static int itemCount16;
+    private static int thumbCacheLimit;
 
-    private static int itemCount17;
+    private static int windowsSearchLimit;
 
-    private static int itemCount18;
+    private static int registryRetained;
 
-    private static int itemCount19;
+    private static int registryLimit;
 
-    private static int itemCount20;
+    private static int chromeCookiesLimit;
 
-    private static int itemCount21;
+    private static int firefoxCookiesLimit;
 
-    private static int itemCount22;
+    private static int edgeCookiesLimit;
 
     private NotifyIcon trayIcon;
 
@@ -383,11 +383,11 @@ public sealed class MainForm : Form
                 {
                     // Convert.ToInt32 throws on a value it cannot parse. Only the decrypted-file
                     // read is guarded here, not this conversion.
-                    SetItemCount18(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082045972)]));
+                    SetRegistryRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082045972)]));
                 }
                 if (item.Table.Columns.Contains(StringTable.Get(-1082046078)))
                 {
-                    SetItemCount19(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046078)]));
+                    SetRegistryLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046078)]));
                 }
             }
         }
@@ -419,83 +419,83 @@ public sealed class MainForm : Form
         {
             if (item.Table.Columns.Contains(StringTable.Get(-1082046064)))
             {
-                SetItemCount01(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046064)]));
+                SetRecycleBinRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046064)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046042)))
             {
-                SetItemCount02(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046042)]));
+                SetIEWindowsTempRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046042)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046022)))
             {
-                SetItemCount03(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046022)]));
+                SetWindowsTempRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046022)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046131)))
             {
-                SetItemCount04(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046131)]));
+                SetWindowsLogFileRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046131)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046105)))
             {
-                SetItemCount05(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046105)]));
+                SetMemoryDumpFileRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046105)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046087)))
             {
-                SetItemCount06(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046087)]));
+                SetThumbCacheRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046087)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046195)))
             {
-                SetItemCount07(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046195)]));
+                SetWindowsSearchRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046195)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046175)))
             {
-                SetItemCount08(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046175)]));
+                SetChromeCookiesRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046175)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046151)))
             {
-                SetItemCount09(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046151)]));
+                SetFirefoxCookiesRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046151)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046250)))
             {
-                SetItemCount10(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046250)]));
+                SetEdgeCookiesRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046250)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046226)))
             {
-                SetItemCount11(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046226)]));
+                SetRecycleBinLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046226)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046212)))
             {
-                SetItemCount12(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046212)]));
+                SetIEWindowsTempLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046212)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046320)))
             {
-                SetItemCount13(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046320)]));
+                SetWindowsTempLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046320)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046293)))
             {
-                SetItemCount14(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046293)]));
+                SetWindowsLogFileLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046293)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046275)))
             {
-                SetItemCount15(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046275)]));
+                SetMemoryDumpFileLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046275)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046377)))
             {
-                SetItemCount16(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046377)]));
+                SetThumbCacheLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046377)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046357)))
             {
-                SetItemCount17(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046357)]));
+                SetWindowsSearchLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046357)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046337)))
             {
-                SetItemCount20(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046337)]));
+                SetChromeCookiesLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046337)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046441)))
             {
-                SetItemCount21(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046441)]));
+                SetFirefoxCookiesLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046441)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046420)))
             {
-                SetItemCount22(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046420)]));
+                SetEdgeCookiesLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046420)]));
             }
         }
     }
@@ -2444,224 +2444,224 @@ public sealed class MainForm : Form
         return LicenseState.IsRenewalFlag1() || LicenseState.IsRenewalFlag2() || LicenseState.IsRenewalFlag3();
     }
 
-    public static int GetItemCount01()
+    public static int GetRecycleBinRetained()
     {
-        return itemCount01;
+        return recycleBinRetained;
     }
 
-    public static void SetItemCount01(int value)
+    public static void SetRecycleBinRetained(int value)
     {
-        itemCount01 = value;
+        recycleBinRetained = value;
     }
 
-    public static int GetItemCount02()
+    public static int GetIEWindowsTempRetained()
     {
-        return itemCount02;
+        return ieWindowsTempRetained;
     }
 
-    public static void SetItemCount02(int value)
+    public static void SetIEWindowsTempRetained(int value)
     {
-        itemCount02 = value;
+        ieWindowsTempRetained = value;
     }
 
-    public static int GetItemCount03()
+    public static int GetWindowsTempRetained()
     {
-        return itemCount03;
+        return windowsTempRetained;
     }
 
-    public static void SetItemCount03(int value)
+    public static void SetWindowsTempRetained(int value)
     {
-        itemCount03 = value;
+        windowsTempRetained = value;
     }
 
-    public static int GetItemCount04()
+    public static int GetWindowsLogFileRetained()
     {
-        return itemCount04;
+        return windowsLogFileRetained;
     }
 
-    public static void SetItemCount04(int value)
+    public static void SetWindowsLogFileRetained(int value)
     {
-        itemCount04 = value;
+        windowsLogFileRetained = value;
     }
 
-    public static int GetItemCount05()
+    public static int GetMemoryDumpFileRetained()
     {
-        return itemCount05;
+        return memoryDumpFileRetained;
     }
 
-    public static void SetItemCount05(int value)
+    public static void SetMemoryDumpFileRetained(int value)
     {
-        itemCount05 = value;
+        memoryDumpFileRetained = value;
     }
 
-    public static int GetItemCount06()
+    public static int GetThumbCacheRetained()
     {
-        return itemCount06;
+        return thumbCacheRetained;
     }
 
-    public static void SetItemCount06(int value)
+    public static void SetThumbCacheRetained(int value)
     {
-        itemCount06 = value;
+        thumbCacheRetained = value;
     }
 
-    public static int GetItemCount07()
+    public static int GetWindowsSearchRetained()
     {
-        return itemCount07;
+        return windowsSearchRetained;
     }
 
-    public static void SetItemCount07(int value)
+    public static void SetWindowsSearchRetained(int value)
     {
-        itemCount07 = value;
+        windowsSearchRetained = value;
     }
 
-    public static int GetItemCount08()
+    public static int GetChromeCookiesRetained()
     {
-        return itemCount08;
+        return chromeCookiesRetained;
     }
 
-    public static void SetItemCount08(int value)
+    public static void SetChromeCookiesRetained(int value)
     {
-        itemCount08 = value;
+        chromeCookiesRetained = value;
     }
 
-    public static int GetItemCount09()
+    public static int GetFirefoxCookiesRetained()
     {
-        return itemCount09;
+        return firefoxCookiesRetained;
     }
 
-    public static void SetItemCount09(int value)
+    public static void SetFirefoxCookiesRetained(int value)
     {
-        itemCount09 = value;
+        firefoxCookiesRetained = value;
     }
 
-    public static int GetItemCount10()
+    public static int GetEdgeCookiesRetained()
     {
-        return itemCount10;
+        return edgeCookiesRetained;
     }
 
-    public static void SetItemCount10(int value)
+    public static void SetEdgeCookiesRetained(int value)
     {
-        itemCount10 = value;
+        edgeCookiesRetained = value;
     }
 
-    public static int GetItemCount11()
+    public static int GetRecycleBinLimit()
     {
-        return itemCount11;
+        return recycleBinLimit;
     }
 
-    public static void SetItemCount11(int value)
+    public static void SetRecycleBinLimit(int value)
     {
-        itemCount11 = value;
+        recycleBinLimit = value;
     }
 
-    public static int GetItemCount12()
+    public static int GetIEWindowsTempLimit()
     {
-        return itemCount12;
+        return ieWindowsTempLimit;
     }
 
-    public static void SetItemCount12(int value)
+    public static void SetIEWindowsTempLimit(int value)
     {
-        itemCount12 = value;
+        ieWindowsTempLimit = value;
     }
 
-    public static int GetItemCount13()
+    public static int GetWindowsTempLimit()
     {
-        return itemCount13;
+        return windowsTempLimit;
     }
 
-    public static void SetItemCount13(int value)
+    public static void SetWindowsTempLimit(int value)
     {
-        itemCount13 = value;
+        windowsTempLimit = value;
     }
 
-    public static int GetItemCount14()
+    public static int GetWindowsLogFileLimit()
     {
-        return itemCount14;
+        return windowsLogFileLimit;
     }
 
-    public static void SetItemCount14(int value)
+    public static void SetWindowsLogFileLimit(int value)
     {
-        itemCount14 = value;
+        windowsLogFileLimit = value;
     }
 
-    public static int GetItemCount15()
+    public static int GetMemoryDumpFileLimit()
     {
-        return itemCount15;
+        return memoryDumpFileLimit;
     }
 
-    public static void SetItemCount15(int value)
+    public static void SetMemoryDumpFileLimit(int value)
     {
-        itemCount15 = value;
+        memoryDumpFileLimit = value;
     }
 
-    public static int GetItemCount16()
+    public static int GetThumbCacheLimit()
     {
-        return itemCount16;
+        return thumbCacheLimit;
     }
 
-    public static void SetItemCount16(int value)
+    public static void SetThumbCacheLimit(int value)
     {
-        itemCount16 = value;
+        thumbCacheLimit = value;
     }
 
-    public static int GetItemCount17()
+    public static int GetWindowsSearchLimit()
     {
-        return itemCount17;
+        return windowsSearchLimit;
     }
 
-    public static void SetItemCount17(int value)
+    public static void SetWindowsSearchLimit(int value)
     {
-        itemCount17 = value;
+        windowsSearchLimit = value;
     }
 
-    public static int GetItemCount18()
+    public static int GetRegistryRetained()
     {
-        return itemCount18;
+        return registryRetained;
     }
 
-    public static void SetItemCount18(int value)
+    public static void SetRegistryRetained(int value)
     {
-        itemCount18 = value;
+        registryRetained = value;
     }
 
-    public static int GetItemCount19()
+    public static int GetRegistryLimit()
     {
-        return itemCount19;
+        return registryLimit;
     }
 
-    public static void SetItemCount19(int value)
+    public static void SetRegistryLimit(int value)
     {
-        itemCount19 = value;
+        registryLimit = value;
     }
 
-    public static int GetItemCount20()
+    public static int GetChromeCookiesLimit()
     {
-        return itemCount20;
+        return chromeCookiesLimit;
     }
 
-    public static void SetItemCount20(int value)
+    public static void SetChromeCookiesLimit(int value)
     {
-        itemCount20 = value;
+        chromeCookiesLimit = value;
     }
 
-    public static int GetItemCount21()
+    public static int GetFirefoxCookiesLimit()
     {
-        return itemCount21;
+        return firefoxCookiesLimit;
     }
 
-    public static void SetItemCount21(int value)
+    public static void SetFirefoxCookiesLimit(int value)
     {
-        itemCount21 = value;
+        firefoxCookiesLimit = value;
     }
 
-    public static int GetItemCount22()
+    public static int GetEdgeCookiesLimit()
     {
-        return itemCount22;
+        return edgeCookiesLimit;
     }
 
-    public static void SetItemCount22(int value)
+    public static void SetEdgeCookiesLimit(int value)
     {
-        itemCount22 = value;
+        edgeCookiesLimit = value;
     }
 
     private void StartExitWatcher()
