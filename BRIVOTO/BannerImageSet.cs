@@ -1,58 +1,58 @@
 using System.Drawing;
 
 /// <summary>
-/// All 24 images are converted when the instance is constructed. The Secondary fields are separate
+/// All 24 images are converted when the instance is constructed. The Unregistered fields are separate
 /// copies of the same resources, so disposing one image leaves its counterpart usable.
 /// </summary>
 public sealed class BannerImageSet
 {
-    public readonly Image PrimaryIcon01 = ToPremultipliedImage(Resources2.ResourceBitmap01());
+    public readonly Image RegisteredHomeBackground = ToPremultipliedImage(Resources2.ResourceBitmap01());
 
-    public readonly Image PrimaryIcon02 = ToPremultipliedImage(Resources2.ResourceBitmap02());
+    public readonly Image RegisteredCleanerBackground = ToPremultipliedImage(Resources2.ResourceBitmap02());
 
-    public readonly Image PrimaryIcon03 = ToPremultipliedImage(Resources2.ResourceBitmap03());
+    public readonly Image RegisteredScanBackground = ToPremultipliedImage(Resources2.ResourceBitmap03());
 
-    public readonly Image PrimaryIcon04 = ToPremultipliedImage(Resources2.ResourceBitmap04());
+    public readonly Image RegisteredAfterBackground = ToPremultipliedImage(Resources2.ResourceBitmap04());
 
-    public readonly Image PrimaryIcon05 = ToPremultipliedImage(Resources2.ResourceBitmap05());
+    public readonly Image RegisteredDeepCleanerBackground = ToPremultipliedImage(Resources2.ResourceBitmap05());
 
-    public readonly Image PrimaryIcon06 = ToPremultipliedImage(Resources2.ResourceBitmap07());
+    public readonly Image RegisteredStartupBackground = ToPremultipliedImage(Resources2.ResourceBitmap07());
 
-    public readonly Image PrimaryIcon07 = ToPremultipliedImage(Resources2.ResourceBitmap08());
+    public readonly Image RegisteredRestoreBackground = ToPremultipliedImage(Resources2.ResourceBitmap08());
 
-    public readonly Image PrimaryIcon08 = ToPremultipliedImage(Resources2.ResourceBitmap06());
+    public readonly Image RegisteredDuplicatesBackground = ToPremultipliedImage(Resources2.ResourceBitmap06());
 
-    public readonly Image PrimaryIcon09 = ToPremultipliedImage(Resources2.ResourceBitmap09());
+    public readonly Image RegisteredBackupBackground = ToPremultipliedImage(Resources2.ResourceBitmap09());
 
-    public readonly Image PrimaryIcon10 = ToPremultipliedImage(Resources2.ResourceBitmap10());
+    public readonly Image RegisteredDefragBackground = ToPremultipliedImage(Resources2.ResourceBitmap10());
 
-    public readonly Image PrimaryIcon11 = ToPremultipliedImage(Resources2.ResourceBitmap11());
+    public readonly Image RegisteredCleanupBackground = ToPremultipliedImage(Resources2.ResourceBitmap11());
 
-    public readonly Image PrimaryIcon12 = ToPremultipliedImage(Resources2.ResourceBitmap12());
+    public readonly Image RegisteredUtilityBackground = ToPremultipliedImage(Resources2.ResourceBitmap12());
 
-    public readonly Image SecondaryIcon01 = ToPremultipliedImage(Resources2.ResourceBitmap01());
+    public readonly Image UnregisteredHomeBackground = ToPremultipliedImage(Resources2.ResourceBitmap01());
 
-    public readonly Image SecondaryIcon02 = ToPremultipliedImage(Resources2.ResourceBitmap02());
+    public readonly Image UnregisteredCleanerBackground = ToPremultipliedImage(Resources2.ResourceBitmap02());
 
-    public readonly Image SecondaryIcon03 = ToPremultipliedImage(Resources2.ResourceBitmap03());
+    public readonly Image UnregisteredScanBackground = ToPremultipliedImage(Resources2.ResourceBitmap03());
 
-    public readonly Image SecondaryIcon04 = ToPremultipliedImage(Resources2.ResourceBitmap04());
+    public readonly Image UnregisteredAfterBackground = ToPremultipliedImage(Resources2.ResourceBitmap04());
 
-    public readonly Image SecondaryIcon05 = ToPremultipliedImage(Resources2.ResourceBitmap05());
+    public readonly Image UnregisteredDeepCleanerBackground = ToPremultipliedImage(Resources2.ResourceBitmap05());
 
-    public readonly Image SecondaryIcon06 = ToPremultipliedImage(Resources2.ResourceBitmap07());
+    public readonly Image UnregisteredStartupBackground = ToPremultipliedImage(Resources2.ResourceBitmap07());
 
-    public readonly Image SecondaryIcon07 = ToPremultipliedImage(Resources2.ResourceBitmap08());
+    public readonly Image UnregisteredRestoreBackground = ToPremultipliedImage(Resources2.ResourceBitmap08());
 
-    public readonly Image SecondaryIcon08 = ToPremultipliedImage(Resources2.ResourceBitmap06());
+    public readonly Image UnregisteredDuplicatesBackground = ToPremultipliedImage(Resources2.ResourceBitmap06());
 
-    public readonly Image SecondaryIcon09 = ToPremultipliedImage(Resources2.ResourceBitmap09());
+    public readonly Image UnregisteredBackupBackground = ToPremultipliedImage(Resources2.ResourceBitmap09());
 
-    public readonly Image SecondaryIcon10 = ToPremultipliedImage(Resources2.ResourceBitmap10());
+    public readonly Image UnregisteredDefragBackground = ToPremultipliedImage(Resources2.ResourceBitmap10());
 
-    public readonly Image SecondaryIcon11 = ToPremultipliedImage(Resources2.ResourceBitmap11());
+    public readonly Image UnregisteredCleanupBackground = ToPremultipliedImage(Resources2.ResourceBitmap11());
 
-    public readonly Image SecondaryIcon12 = ToPremultipliedImage(Resources2.ResourceBitmap12());
+    public readonly Image UnregisteredUtilityBackground = ToPremultipliedImage(Resources2.ResourceBitmap12());
 
     public BannerImageSet()
     {

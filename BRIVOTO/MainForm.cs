@@ -1414,29 +1414,29 @@ public sealed class MainForm : Form
 
     private void ApplyBackgrounds()
     {
-        homePanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon01 : bannerImages.SecondaryIcon01);
+        homePanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredHomeBackground : bannerImages.UnregisteredHomeBackground);
         homePanel.BackgroundImageLayout = ImageLayout.Stretch;
-        cleanerPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon02 : bannerImages.SecondaryIcon02);
+        cleanerPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredCleanerBackground : bannerImages.UnregisteredCleanerBackground);
         cleanerPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        restorePanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon07 : bannerImages.SecondaryIcon07);
+        restorePanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredRestoreBackground : bannerImages.UnregisteredRestoreBackground);
         restorePanel.BackgroundImageLayout = ImageLayout.Stretch;
-        startupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon06 : bannerImages.SecondaryIcon06);
+        startupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredStartupBackground : bannerImages.UnregisteredStartupBackground);
         startupPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        backupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon09 : bannerImages.SecondaryIcon09);
+        backupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredBackupBackground : bannerImages.UnregisteredBackupBackground);
         backupPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        defragPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon10 : bannerImages.SecondaryIcon10);
+        defragPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredDefragBackground : bannerImages.UnregisteredDefragBackground);
         defragPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        cleanupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon11 : bannerImages.SecondaryIcon11);
+        cleanupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredCleanupBackground : bannerImages.UnregisteredCleanupBackground);
         cleanupPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        utilityPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon12 : bannerImages.SecondaryIcon12);
+        utilityPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredUtilityBackground : bannerImages.UnregisteredUtilityBackground);
         utilityPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        duplicatesPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon08 : bannerImages.SecondaryIcon08);
+        duplicatesPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredDuplicatesBackground : bannerImages.UnregisteredDuplicatesBackground);
         duplicatesPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        deepCleanerPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon05 : bannerImages.SecondaryIcon05);
+        deepCleanerPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredDeepCleanerBackground : bannerImages.UnregisteredDeepCleanerBackground);
         deepCleanerPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        scanPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon03 : bannerImages.SecondaryIcon03);
+        scanPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredScanBackground : bannerImages.UnregisteredScanBackground);
         scanPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        afterPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon04 : bannerImages.SecondaryIcon04);
+        afterPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredAfterBackground : bannerImages.UnregisteredAfterBackground);
         afterPanel.BackgroundImageLayout = ImageLayout.Stretch;
     }
 
