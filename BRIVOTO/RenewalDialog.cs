@@ -243,11 +243,11 @@ public sealed partial class RenewalDialog : Form
             statusChanged(registered);
 
         Setup.Mutual.GetReviverConfig();
-        GetSettings().utilityPanel.bhu.Enabled = false;
-        GetSettings().utilityPanel.bhu.Checked = true;
+        GetSettings().utilityPanel.hideToTrayCheckBox.Enabled = false;
+        GetSettings().utilityPanel.hideToTrayCheckBox.Checked = true;
         LicenseState.ava(false);
-        GetSettings().utilityPanel.bhw.Enabled = false;
-        GetSettings().utilityPanel.bhw.Checked = true;
+        GetSettings().utilityPanel.hideSplashCheckBox.Enabled = false;
+        GetSettings().utilityPanel.hideSplashCheckBox.Checked = true;
         LicenseState.atp(false);
         GetSettings().RefreshAllPanels();
         GetSettings().ApplyMenuLabels();

@@ -62,8 +62,8 @@ public class SettingsPanel : PagePanel
 /// </summary>
 public sealed class UtilityPanel : SettingsPanel
 {
-    public KryptonCheckBox bhu;
-    public KryptonCheckBox bhw;
+    public KryptonCheckBox hideToTrayCheckBox;
+    public KryptonCheckBox hideSplashCheckBox;
 
     public UtilityPanel(params KryptonWrapLabel[] sideLabels)
         : base(TabKind.RestoreBackup, sideLabels)
@@ -72,8 +72,8 @@ public sealed class UtilityPanel : SettingsPanel
         // A successful activation checks and disables these two while writing false through ava and
         // atp (RenewalDialog), so each shows its value inverted: ava writes what ExitOnClose reads,
         // atp what SplashEnabled reads (Program sets it again for unregistered starts).
-        bhu = AddCheckBox("Keep running in the notification area when the window is closed", () => !LicenseState.ExitOnClose(), value => LicenseState.ava(!value));
-        bhw = AddCheckBox("Do not show the offer screen", () => !LicenseState.SplashEnabled(), value => LicenseState.atp(!value));
+        hideToTrayCheckBox = AddCheckBox("Keep running in the notification area when the window is closed", () => !LicenseState.ExitOnClose(), value => LicenseState.ava(!value));
+        hideSplashCheckBox = AddCheckBox("Do not show the offer screen", () => !LicenseState.SplashEnabled(), value => LicenseState.atp(!value));
         AddCheckBox("Play a sound when a scan finds problems", LicenseState.aux, LicenseState.aux);
     }
 }

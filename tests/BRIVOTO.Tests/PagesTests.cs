@@ -65,8 +65,8 @@ public class PagesTests
 
         // The first registry section is the one RunScan runs for att.
         registryPage.checkBoxes[0].Checked = !category;
-        // bhu shows exit-on-close inverted, as activation sets it.
-        generalPage.bhu.Checked = exitOnClose;
+        // hideToTrayCheckBox shows exit-on-close inverted, as activation sets it.
+        generalPage.hideToTrayCheckBox.Checked = exitOnClose;
 
         Assert.Equal(!category, LicenseState.att());
         Assert.Equal(!exitOnClose, LicenseState.ExitOnClose());
