@@ -89,57 +89,57 @@ public sealed class HomePanel : UserControl
 		// UpdateStatusPanel keeps this in step later.
 		registerPanel.Visible = !LicenseState.IsRegistered();
 		registerLinkLabel.Text = StringResources.ResourceText304();
-		string text = Mutual.MyCultureInfo();
+		string culture = Mutual.MyCultureInfo();
 		string fontName = StringTable.Get(-1082033967);
 		// Font sizes are tuned per interface language so the translated texts fit their fixed-size
 		// labels and buttons. Languages not listed keep the designer fonts.
-		if (text == StringTable.Get(-1082044342) || text == StringTable.Get(-1082044227) || text == StringTable.Get(-1082047226))
+		if (culture == StringTable.Get(-1082044342) || culture == StringTable.Get(-1082044227) || culture == StringTable.Get(-1082047226))
 		{
 			registerTitleLabel.StateCommon.Font = new Font(fontName, 15f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			registerTextLabel.StateCommon.Font = new Font(fontName, 11f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			fixButton.Font = new Font(fontName, 10f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
-		else if (text == StringTable.Get(-1082044236))
+		else if (culture == StringTable.Get(-1082044236))
 		{
 			registerTitleLabel.StateCommon.Font = new Font(fontName, 15f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			registerTextLabel.StateCommon.Font = new Font(fontName, 11f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			fixButton.Font = new Font(fontName, 9f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
-		else if (text == StringTable.Get(-1082043068))
+		else if (culture == StringTable.Get(-1082043068))
 		{
 			fixButton.Font = new Font(fontName, 8f, FontStyle.Bold, GraphicsUnit.Point, 204);
 			registerTitleLabel.StateCommon.Font = new Font(fontName, 14f, FontStyle.Bold, GraphicsUnit.Point, 0);
 		}
-		else if (text == StringTable.Get(-1082047111))
+		else if (culture == StringTable.Get(-1082047111))
 		{
 			registerTitleLabel.StateCommon.Font = new Font(fontName, 15f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			registerTextLabel.StateCommon.Font = new Font(fontName, 11f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			fixButton.Font = new Font(fontName, 7f, FontStyle.Bold, GraphicsUnit.Point, 204);
 			scanButton.Font = new Font(fontName, 11f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
-		else if (text == StringTable.Get(-1082059491))
+		else if (culture == StringTable.Get(-1082059491))
 		{
 			registerTitleLabel.StateCommon.Font = new Font(fontName, 15f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			registerTextLabel.StateCommon.Font = new Font(fontName, 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			scanButton.Font = new Font(fontName, 11f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
-		else if (text == StringTable.Get(-1082053945) || text == StringTable.Get(-1082042957) || text == StringTable.Get(-1082044333) || text == StringTable.Get(-1082053826))
+		else if (culture == StringTable.Get(-1082053945) || culture == StringTable.Get(-1082042957) || culture == StringTable.Get(-1082044333) || culture == StringTable.Get(-1082053826))
 		{
 			registerTitleLabel.StateCommon.Font = new Font(fontName, 15f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			registerTextLabel.StateCommon.Font = new Font(fontName, 11f, FontStyle.Regular, GraphicsUnit.Point, 0);
 		}
-		else if (text == StringTable.Get(-1082043046))
+		else if (culture == StringTable.Get(-1082043046))
 		{
 			registerTitleLabel.StateCommon.Font = new Font(fontName, 15f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			registerTextLabel.StateCommon.Font = new Font(fontName, 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
 		}
-		else if (text == StringTable.Get(-1082043059))
+		else if (culture == StringTable.Get(-1082043059))
 		{
 			registerTitleLabel.StateCommon.Font = new Font(fontName, 16f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			registerTextLabel.StateCommon.Font = new Font(fontName, 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			scanButton.Font = new Font(fontName, 11f, FontStyle.Bold, GraphicsUnit.Point, 204);
 		}
-		else if (text == StringTable.Get(-1082053940))
+		else if (culture == StringTable.Get(-1082053940))
 		{
 			// For this language the scan button is enlarged only when unlicensed, because only
 			// then does it show the other text.
@@ -154,23 +154,23 @@ public sealed class HomePanel : UserControl
 	}
 
 	/// <summary>
-	/// Controls.Add appends to the collection, so label6, added last, sits behind the other ten in
+	/// Controls.Add appends to the collection, so renewLabel, added last, sits behind the other ten in
 	/// z-order.
 	/// </summary>
-	public HomePanel(KryptonWrapLabel label1, KryptonWrapLabel label2, KryptonWrapLabel label3, KryptonWrapLabel label4, KryptonWrapLabel label5, KryptonWrapLabel label6, KryptonWrapLabel label7, KryptonWrapLabel label8, KryptonWrapLabel label9, KryptonWrapLabel label10, KryptonWrapLabel label11)
+	public HomePanel(KryptonWrapLabel homeNavLabel, KryptonWrapLabel scanNavLabel, KryptonWrapLabel cleanNavLabel, KryptonWrapLabel toolsNavLabel, KryptonWrapLabel settingsNavLabel, KryptonWrapLabel renewLabel, KryptonWrapLabel computerNameLabel, KryptonWrapLabel motherboardLabel, KryptonWrapLabel processorLabel, KryptonWrapLabel osLabel, KryptonWrapLabel memoryLabel)
 		: this()
 	{
-		base.Controls.Add(label1);
-		base.Controls.Add(label2);
-		base.Controls.Add(label3);
-		base.Controls.Add(label4);
-		base.Controls.Add(label5);
-		base.Controls.Add(label7);
-		base.Controls.Add(label8);
-		base.Controls.Add(label9);
-		base.Controls.Add(label10);
-		base.Controls.Add(label11);
-		base.Controls.Add(label6);
+		base.Controls.Add(homeNavLabel);
+		base.Controls.Add(scanNavLabel);
+		base.Controls.Add(cleanNavLabel);
+		base.Controls.Add(toolsNavLabel);
+		base.Controls.Add(settingsNavLabel);
+		base.Controls.Add(computerNameLabel);
+		base.Controls.Add(motherboardLabel);
+		base.Controls.Add(processorLabel);
+		base.Controls.Add(osLabel);
+		base.Controls.Add(memoryLabel);
+		base.Controls.Add(renewLabel);
 	}
 
 	/// <summary>
@@ -327,7 +327,7 @@ public sealed class HomePanel : UserControl
 		}
 	}
 
-	private void UpdateStatusPanel(int totalerrors)
+	private void UpdateStatusPanel(int totalErrors)
 	{
 		if (!LicenseState.IsRegistered())
 		{
@@ -344,22 +344,22 @@ public sealed class HomePanel : UserControl
 			registerPanel.SendToBack();
 			// Bands are 0–19, 20–39, 40–59 and 60 or more; for example 45 errors selects banner 2.
 			// A negative count matches no band and leaves the banner as it was.
-			if (totalerrors >= 0 && totalerrors < 20)
+			if (totalErrors >= 0 && totalErrors < 20)
 			{
 				SetStatusBanner(0);
 				return;
 			}
-			if (totalerrors >= 20 && totalerrors < 40)
+			if (totalErrors >= 20 && totalErrors < 40)
 			{
 				SetStatusBanner(1);
 				return;
 			}
-			if (totalerrors >= 40 && totalerrors < 60)
+			if (totalErrors >= 40 && totalErrors < 60)
 			{
 				SetStatusBanner(2);
 				return;
 			}
-			if (totalerrors >= 60)
+			if (totalErrors >= 60)
 			{
 				SetStatusBanner(3);
 			}
