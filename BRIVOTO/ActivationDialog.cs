@@ -9,8 +9,8 @@ using System.Windows.Forms;
 /// </summary>
 public sealed class ActivationDialog : Form
 {
-    private readonly IContainer _components1 = null;
-    private Label _contactMsg;
+    private readonly IContainer _components = null;
+    private Label _activationDateMsg;
     private Label _copyrightLabel;
     private Label _expirationMsg;
     private Label _trialVersion;
@@ -60,8 +60,8 @@ public sealed class ActivationDialog : Form
             if (!string.IsNullOrEmpty(Setup.Written.ActivationDate))
             {
                 var unixTimestamp = Convert.ToDouble(Setup.Written.ActivationDate);
-                var copyrightDate = Setup.Mutual.UnixTimeStampToDateTime(unixTimestamp);
-                _contactMsg.Text = InitStringTime(copyrightDate);
+                var activationDate = Setup.Mutual.UnixTimeStampToDateTime(unixTimestamp);
+                _activationDateMsg.Text = InitStringTime(activationDate);
             }
 
             if (!string.IsNullOrWhiteSpace(Setup.Reviver.GetKeyFromRegister))
@@ -79,7 +79,7 @@ public sealed class ActivationDialog : Form
     private void SetLabelForeColor()
     {
         var labelResult = Color.Black;
-        _userMsg.ForeColor = _copyrightLabel.ForeColor = _trialVersion.ForeColor = _contactMsg.ForeColor = _expirationMsg.ForeColor = _userMac.ForeColor = labelResult;
+        _userMsg.ForeColor = _copyrightLabel.ForeColor = _trialVersion.ForeColor = _activationDateMsg.ForeColor = _expirationMsg.ForeColor = _userMac.ForeColor = labelResult;
         labelResult = Color.FromArgb(248, 153, 57);
         _keyCaption.ForeColor = _activationCaption.ForeColor = _durationCaption.ForeColor = _macCaption.ForeColor = labelResult;
         _xButton.BackColor = Color.Transparent;
@@ -101,11 +101,11 @@ public sealed class ActivationDialog : Form
         }
         else
         {
-            var durationDuration = Convert.ToInt32(durationInMonths);
+            var totalMonths = Convert.ToInt32(durationInMonths);
             // Whole years are shown only when the month count divides evenly by 12: 24 gives 2
             // with the plural year word, 12 gives 1 with the singular one.
-            yearCount = durationDuration / 12;
-            monthCount = durationDuration % 12;
+            yearCount = totalMonths / 12;
+            monthCount = totalMonths % 12;
             yearValue = yearCount == 1 ? StringResources.ResourceText376() : StringResources.ResourceText377();
             monthValue = monthCount == 1 ? StringResources.ResourceText374() : StringResources.ResourceText375();
 
@@ -116,7 +116,7 @@ public sealed class ActivationDialog : Form
             else
             {
                 // Otherwise the total month count is shown, not the remainder: 18 gives 18.
-                resultLicenseDuration = string.Format(WS.TWO_STRING_INT_FORMAT, durationDuration, monthValue);
+                resultLicenseDuration = string.Format(WS.TWO_STRING_INT_FORMAT, totalMonths, monthValue);
             }
 
             result = resultLicenseDuration;
@@ -125,13 +125,12 @@ public sealed class ActivationDialog : Form
         return result;
     }
 
-    private string InitStringTime(DateTime copyrightDate)
+    private string InitStringTime(DateTime activationDate)
     {
         // The date is formatted with the culture named by CD.INVARIANT_CULTURE rather than the
         // thread's current culture.
         var invar = new CultureInfo(CD.INVARIANT_CULTURE, true);
-        var result = copyrightDate.ToString(DT.DATE_STRING_FORMAT, invar);
-        return result;
+        return activationDate.ToString(DT.DATE_STRING_FORMAT, invar);
     }
 
     /// <summary>
@@ -153,7 +152,7 @@ public sealed class ActivationDialog : Form
     }
 
     /// <summary>
-    /// ВInfo form mouse move event handler
+    /// Info form mouse move event handler
     /// </summary>
     private void OnFormInfoMouseMove(object sender, MouseEventArgs e)
     {
@@ -161,7 +160,7 @@ public sealed class ActivationDialog : Form
     }
 
     /// <summary>
-    /// Lable trial vercion unclick
+    /// Trial version label unclick
     /// </summary>
     private void OnLabelTrialVersionDeactivate(object sender, EventArgs e)
     {
@@ -170,7 +169,7 @@ public sealed class ActivationDialog : Form
     }
 
     /// <summary>
-    /// Lable trial vercion click
+    /// Trial version label click
     /// </summary>
     private void OnLabelTrialVersionMouseDown(object sender, MouseEventArgs e)
     {
@@ -194,9 +193,9 @@ public sealed class ActivationDialog : Form
     /// </summary>
     protected override void Dispose(bool disposing)
     {
-        if (disposing && _components1 != null)
+        if (disposing && _components != null)
         {
-            _components1.Dispose();
+            _components.Dispose();
         }
 
         base.Dispose(disposing);
@@ -210,7 +209,7 @@ public sealed class ActivationDialog : Form
         _userMsg = new Label();
         _userMac = new Label();
         _expirationMsg = new Label();
-        _contactMsg = new Label();
+        _activationDateMsg = new Label();
         _trialVersion = new Label();
         _copyrightLabel = new Label();
         _macCaption = new Label();
@@ -245,14 +244,14 @@ public sealed class ActivationDialog : Form
         _expirationMsg.Size = new Size(140, 22);
         _expirationMsg.TabIndex = 8;
         _expirationMsg.TextAlign = ContentAlignment.MiddleCenter;
-        _contactMsg.BackColor = Color.Transparent;
-        _contactMsg.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
-        _contactMsg.ForeColor = Color.White;
-        _contactMsg.Location = new Point(354, 183);
-        _contactMsg.Name = DN.LABEL_USER;
-        _contactMsg.Size = new Size(140, 22);
-        _contactMsg.TabIndex = 9;
-        _contactMsg.TextAlign = ContentAlignment.MiddleCenter;
+        _activationDateMsg.BackColor = Color.Transparent;
+        _activationDateMsg.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        _activationDateMsg.ForeColor = Color.White;
+        _activationDateMsg.Location = new Point(354, 183);
+        _activationDateMsg.Name = DN.LABEL_USER;
+        _activationDateMsg.Size = new Size(140, 22);
+        _activationDateMsg.TabIndex = 9;
+        _activationDateMsg.TextAlign = ContentAlignment.MiddleCenter;
         _trialVersion.BackColor = Color.Transparent;
         _trialVersion.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
         _trialVersion.ForeColor = Color.White;
@@ -354,7 +353,7 @@ public sealed class ActivationDialog : Form
         Controls.Add(_macCaption);
         Controls.Add(_copyrightLabel);
         Controls.Add(_trialVersion);
-        Controls.Add(_contactMsg);
+        Controls.Add(_activationDateMsg);
         Controls.Add(_expirationMsg);
         Controls.Add(_userMac);
         Controls.Add(_userMsg);

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 /// </summary>
 public class MessageDialog : Form
 {
-    private readonly IContainer _components2 = null;
+    private readonly IContainer _components = null;
     private Label _errorMessage;
     private Label _queryMessage;
     private KryptonButton _acceptButton;
@@ -73,17 +73,15 @@ public class MessageDialog : Form
     /// </summary>
     private void SetButtonAndLabelForeColor()
     {
-        var labelResult = Color.Black;
         _acceptButton.ForeColor = _cancelButton.ForeColor = Color.Black;
-        _errorMessage.ForeColor = _queryMessage.ForeColor = labelResult;
+        _errorMessage.ForeColor = _queryMessage.ForeColor = Color.Black;
     }
 
     private string ErrorMsg
     {
         get
         {
-            var message = _errorMessage.Text;
-            return message;
+            return _errorMessage.Text;
         }
 
         set
@@ -96,8 +94,7 @@ public class MessageDialog : Form
     {
         get
         {
-            var message = _queryMessage.Text;
-            return message;
+            return _queryMessage.Text;
         }
 
         set
@@ -109,7 +106,7 @@ public class MessageDialog : Form
     /// <summary>
     /// Cancel button click event handler
     /// </summary>
-    private void OnButtonOKClick(object sender, EventArgs e)
+    private void OnButtonCancelClick(object sender, EventArgs e)
     {
         Close();
     }
@@ -139,7 +136,7 @@ public class MessageDialog : Form
     /// <summary>
     /// Mouse move event handler
     /// </summary>
-    private void OnMouseClickErrorMessage(object sender, MouseEventArgs e)
+    private void OnMessageMouseMove(object sender, MouseEventArgs e)
     {
         NativeWindowing.RefreshFormAction(Handle, e.X, e.Y);
     }
@@ -149,9 +146,9 @@ public class MessageDialog : Form
     /// </summary>
     protected override void Dispose(bool disposing)
     {
-        if (disposing && _components2 != null)
+        if (disposing && _components != null)
         {
-            _components2.Dispose();
+            _components.Dispose();
         }
 
         base.Dispose(disposing);
@@ -176,7 +173,7 @@ public class MessageDialog : Form
         _errorMessage.TabIndex = 35;
         _errorMessage.Text = ST.ERROR_MESSAGE;
         _errorMessage.TextAlign = ContentAlignment.MiddleCenter;
-        _errorMessage.MouseMove += OnMouseClickErrorMessage;
+        _errorMessage.MouseMove += OnMessageMouseMove;
         _queryMessage.AutoEllipsis = true;
         _queryMessage.BackColor = Color.Transparent;
         _queryMessage.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -187,7 +184,7 @@ public class MessageDialog : Form
         _queryMessage.TabIndex = 36;
         _queryMessage.Text = ST.QUERY_MESSAGE;
         _queryMessage.TextAlign = ContentAlignment.MiddleCenter;
-        _queryMessage.MouseMove += OnMouseClickErrorMessage;
+        _queryMessage.MouseMove += OnMessageMouseMove;
         _cancelButton.DialogResult = DialogResult.No;
         _cancelButton.Location = new Point(195, 115);
         _cancelButton.Name = DN.BUTTON_MESSAGE_CANCEL;
@@ -204,7 +201,7 @@ public class MessageDialog : Form
         _cancelButton.StateTracking.Back.Image = Resources2.ResourceBitmap62();
         _cancelButton.TabIndex = 40;
         _cancelButton.Values.Text = ST.CANCEL;
-        _cancelButton.Click += OnButtonOKClick;
+        _cancelButton.Click += OnButtonCancelClick;
         _acceptButton.DialogResult = DialogResult.OK;
         _acceptButton.Location = new Point(95, 115);
         _acceptButton.Name = DN.BUTTON_MESSAGE_ACCEPT;
@@ -243,7 +240,7 @@ public class MessageDialog : Form
         ShowIcon = false;
         ShowInTaskbar = false;
         StartPosition = FormStartPosition.CenterParent;
-        MouseMove += OnMouseClickErrorMessage;
+        MouseMove += OnMessageMouseMove;
         ResumeLayout(false);
     }
 }
