@@ -40,16 +40,16 @@ internal static class Program {
                     if ((parts.Length != 2)) {
                         break;
                     }
-                    string secondsWait = parts[1].Replace(StringTable.Get(-1082042012), string.Empty);
-                    int seconds;
-                    if ((int.TryParse(secondsWait, out seconds) == false)) {
+                    string minutesText = parts[1].Replace(StringTable.Get(-1082042012), string.Empty);
+                    int minutes;
+                    if ((int.TryParse(minutesText, out minutes) == false)) {
                         break;
                     }
-                    global::System.DateTime dt = global::System.DateTime.Now;
-                    // The number after '+' counts minutes, not seconds: "+5" waits until 300
+                    global::System.DateTime start = global::System.DateTime.Now;
+                    // The number after '+' counts minutes: "+5" waits until 300
                     // seconds have passed, polling every 100 ms. Zero or a negative value waits no
                     // time.
-                    while (global::System.DateTime.Now.Subtract(dt).TotalSeconds <= (60 * seconds)) {
+                    while (global::System.DateTime.Now.Subtract(start).TotalSeconds <= (60 * minutes)) {
                         global::System.Threading.Thread.Sleep(100);
                     }
                 }
@@ -74,12 +74,12 @@ internal static class Program {
         global::System.Threading.Thread t = new global::System.Threading.Thread(BackgroundWorker2.bku) {
                     IsBackground = true};
         t.Start();
-        string exePath = global::System.IO.Path.Combine(Setup.Mutual.LocalAppDataFolder, StringTable.Get(-1082045107));
+        string restartMarkerPath = global::System.IO.Path.Combine(Setup.Mutual.LocalAppDataFolder, StringTable.Get(-1082045107));
         // The loop waits until the file is gone, for at most 100 tries (about 10 seconds), so a
         // file whose delete keeps failing does not block startup.
         int tries = 0;
-        while ((global::System.IO.File.Exists(exePath) && (tries++ < 100))) {
-            Setup.Mutual.DeleteFile(exePath);
+        while ((global::System.IO.File.Exists(restartMarkerPath) && (tries++ < 100))) {
+            Setup.Mutual.DeleteFile(restartMarkerPath);
             global::System.Threading.Thread.Sleep(100);
         }
         bool onlyInstance = false;
@@ -136,13 +136,13 @@ internal static class Program {
     /// </summary>
     private static void OnUnhandledException(object sender, global::System.UnhandledExceptionEventArgs e) {
         Setup.Logger.WriteErrorLog(e.ExceptionObject.ToString());
-        CrashReport error = new CrashReport((global::System.Exception)(e.ExceptionObject));
+        new CrashReport((global::System.Exception)(e.ExceptionObject));
         global::System.Diagnostics.Process.GetCurrentProcess().Kill();
     }
   
     private static void OnThreadException(object sender, global::System.Threading.ThreadExceptionEventArgs e) {
         Setup.Logger.WriteErrorLog(e.Exception.Message);
-        CrashReport error = new CrashReport(e.Exception);
+        new CrashReport(e.Exception);
         global::System.Diagnostics.Process.GetCurrentProcess().Kill();
     }
 }
