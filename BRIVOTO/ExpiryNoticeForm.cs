@@ -23,10 +23,7 @@ public sealed class ExpiryNoticeForm : Form
         Icon = Resources2.ResourceIcon();
 
         SetMessage(status, expiryTimestamp);
-        messageLabel.StateCommon.TextColor = Color.FromArgb(
-            248, 153
-            , 57
-        );
+        messageLabel.StateCommon.TextColor = Color.FromArgb(248, 153, 57);
     }
 
     /// <summary>
@@ -52,8 +49,7 @@ public sealed class ExpiryNoticeForm : Form
         // The default text is written first, so any status the switch does not name still ends
         // with a message.
         messageLabel.Text = StringResources.ResourceText386();
-        var keyStatus = status;
-        switch (keyStatus)
+        switch (status)
         {
             // These four error statuses all share one message.
             case Setup.KeyStatusEnum.Error:
@@ -106,8 +102,8 @@ public sealed class ExpiryNoticeForm : Form
         SuspendLayout();
         messageLabel.AutoSize = false;
         messageLabel.Font = new Font(
-            StringTable.Get(-1082033967), 12F, FontStyle.Bold, GraphicsUnit.Point
-            , ((byte)(238)));
+            StringTable.Get(-1082033967), 12F, FontStyle.Bold, GraphicsUnit.Point,
+            ((byte)(238)));
         messageLabel.ForeColor = Color.FromArgb(251, 173, 43);
         messageLabel.Location = new Point(110, 77);
         messageLabel.Name = StringTable.Get(-1082034025);
@@ -136,8 +132,7 @@ public sealed class ExpiryNoticeForm : Form
         FormBorderStyle = FormBorderStyle.None;
         Name = StringTable.Get(-1082058644);
         ShowInTaskbar = false;
-        StartPosition = FormStartPosition.CenterParent
-            ;
+        StartPosition = FormStartPosition.CenterParent;
         Text = StringTable.Get(-1082058644);
         MouseClick += OnFormMouseClick;
         ((ISupportInitialize) (iconPictureBox)).EndInit();

@@ -50,8 +50,7 @@ public sealed class NameEntryDialog : KryptonForm
         var isMatchingCulture = Setup.Mutual.MyCultureInfo() == StringTable.Get(-1082058244);
         if (isMatchingCulture)
         {
-            hintLabel.Text = string.Format(Setup.LabelSetup.CompanyNameNoSpace
-                ) + StringTable.Get(-1082058363);
+            hintLabel.Text = string.Format(Setup.LabelSetup.CompanyNameNoSpace) + StringTable.Get(-1082058363);
         }
         else
         {
@@ -71,8 +70,7 @@ public sealed class NameEntryDialog : KryptonForm
         if (exists)
         {
             KryptonMessageBox.Show(StringResources.ResourceText269(),
-                LabelSetup.LabelName
-                , MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                LabelSetup.LabelName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
         else
         {
@@ -89,8 +87,7 @@ public sealed class NameEntryDialog : KryptonForm
     {
         foreach (KryptonListItem item in targetListBox.Items)
         {
-            var matches = item.GetShortText().Equals(text
-                , StringComparison.InvariantCultureIgnoreCase);
+            var matches = item.GetShortText().Equals(text, StringComparison.InvariantCultureIgnoreCase);
             if (matches)
             {
                 return true;
