@@ -60,7 +60,7 @@ public sealed partial class CleanerPanel : UserControl
 
 
                                 var bPanel = new RenewalDialog(GetCurrentProfile().Config.NeedsRenewal);
-                                bPanel.SetSettings(this.GetCurrentProfile());
+                                bPanel.SetHost(this.GetCurrentProfile());
 
 
                                 bPanel.ShowDialog(GetCurrentProfile());
@@ -78,7 +78,7 @@ public sealed partial class CleanerPanel : UserControl
                                 Setup.Reviver.OpenReviverUrl(default(Setup.ReviverType), this.GetCurrentProfile().Config.Buylink, false, false);
 
                                 bPanel = new RenewalDialog(GetCurrentProfile().Config.NeedsRenewal);
-                                bPanel.SetSettings(this.GetCurrentProfile());
+                                bPanel.SetHost(this.GetCurrentProfile());
 
 
                                 bPanel.ShowDialog(GetCurrentProfile());

@@ -678,7 +678,7 @@ public sealed partial class CleanerPanel : UserControl
 						if (result == CleanupDialog.CleanupResult.Update)
 						{
 							RenewalDialog renewal = new RenewalDialog(GetCurrentProfile().Config.NeedsRenewal);
-							renewal.SetSettings(GetCurrentProfile());
+							renewal.SetHost(GetCurrentProfile());
 							renewal.ShowDialog(this);
 							// HideOverlay can run twice on the Update path, once here and again
 							// after the branch, so it must tolerate repeated calls.
@@ -704,7 +704,7 @@ public sealed partial class CleanerPanel : UserControl
 						if (result == CleanupDialog.CleanupResult.Update)
 						{
 							RenewalDialog renewal = new RenewalDialog(GetCurrentProfile().Config.NeedsRenewal);
-							renewal.SetSettings(GetCurrentProfile());
+							renewal.SetHost(GetCurrentProfile());
 							renewal.ShowDialog(this);
 							GetCurrentProfile().HideOverlay();
 						}
@@ -755,7 +755,7 @@ public sealed partial class CleanerPanel : UserControl
 				if (result == CleanupDialog.CleanupResult.Update)
 				{
 					RenewalDialog renewal = new RenewalDialog(GetCurrentProfile().Config.NeedsRenewal);
-					renewal.SetSettings(GetCurrentProfile());
+					renewal.SetHost(GetCurrentProfile());
 					renewal.ShowDialog(this);
 					GetCurrentProfile().HideOverlay();
 				}
@@ -773,7 +773,7 @@ public sealed partial class CleanerPanel : UserControl
 				if (result == CleanupDialog.CleanupResult.Update)
 				{
 					RenewalDialog renewal = new RenewalDialog(GetCurrentProfile().Config.NeedsRenewal);
-					renewal.SetSettings(GetCurrentProfile());
+					renewal.SetHost(GetCurrentProfile());
 					renewal.ShowDialog(this);
 					GetCurrentProfile().HideOverlay();
 				}

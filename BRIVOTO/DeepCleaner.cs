@@ -246,7 +246,7 @@ namespace BRIVOTO
                 case CreatePointDialog.CreatePointChoice.cUpdateSize:
                 case CreatePointDialog.CreatePointChoice.cClose:
                     var renewalDialog = new RenewalDialog(GetHost().Config.NeedsRenewal);
-                    renewalDialog.SetSettings(GetHost());
+                    renewalDialog.SetHost(GetHost());
                     renewalDialog.ShowDialog(GetHost());
                     GetHost().HideOverlay();
                     break;
@@ -256,7 +256,7 @@ namespace BRIVOTO
                     Reviver.OpenReviverUrl(ReviverType.DeepCleaner, GetHost().Config.Buylink);
 
                     renewalDialog = new RenewalDialog(GetHost().Config.NeedsRenewal);
-                    renewalDialog.SetSettings(GetHost());
+                    renewalDialog.SetHost(GetHost());
                     renewalDialog.ShowDialog(GetHost());
                     GetHost().HideOverlay();
                     break;

@@ -441,7 +441,7 @@ public sealed class HomePanel : UserControl
 						{
 							RenewalDialog renewalDialog = new RenewalDialog(GetMainWindow().Config.NeedsRenewal);
 							Reviver.OpenReviverUrl(ReviverType.Hyperlink, GetMainWindow().Config.Buylink, false, false);
-							renewalDialog.SetSettings(GetMainWindow());
+							renewalDialog.SetHost(GetMainWindow());
 							renewalDialog.ShowDialog(this);
 							GetMainWindow()?.HideOverlay();
 							break;
@@ -470,7 +470,7 @@ public sealed class HomePanel : UserControl
 					case ErrorDialog.ErrorDialogResult.CleanDownload:
 					{
 						RenewalDialog renewalDialog = new RenewalDialog(GetMainWindow().Config.NeedsRenewal);
-						renewalDialog.SetSettings(GetMainWindow());
+						renewalDialog.SetHost(GetMainWindow());
 						renewalDialog.ShowDialog(GetMainWindow());
 						GetMainWindow()?.HideOverlay();
 						break;
@@ -478,7 +478,7 @@ public sealed class HomePanel : UserControl
 					case ErrorDialog.ErrorDialogResult.GoToHub:
 					{
 						RenewalDialog renewalDialog = new RenewalDialog(GetMainWindow().Config.NeedsRenewal);
-						renewalDialog.SetSettings(GetMainWindow());
+						renewalDialog.SetHost(GetMainWindow());
 						renewalDialog.ShowDialog(GetMainWindow());
 						GetMainWindow()?.HideOverlay();
 						break;

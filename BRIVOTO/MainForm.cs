@@ -1034,7 +1034,7 @@ public sealed class MainForm : Form
     {
         ShowOverlay();
         RenewalDialog renewalDialog = new RenewalDialog(Config.NeedsRenewal);
-        renewalDialog.SetSettings(this);
+        renewalDialog.SetHost(this);
         renewalDialog.ShowDialog(this);
         HideOverlay();
     }
@@ -1656,7 +1656,7 @@ public sealed class MainForm : Form
                 // The buy page opens before the renewal dialog, so the user can enter a key once
                 // purchase finishes.
                 Reviver.OpenReviverUrl(ReviverType.Web, Config.Buylink, false, false);
-                renewalDialog.SetSettings(this);
+                renewalDialog.SetHost(this);
                 renewalDialog.ShowDialog(this);
                 HideOverlay();
                 break;
@@ -1664,7 +1664,7 @@ public sealed class MainForm : Form
             case StartupChoiceDialog.StartupChoice.Register:
             {
                 RenewalDialog renewalDialog = new RenewalDialog(Config.NeedsRenewal);
-                renewalDialog.SetSettings(this);
+                renewalDialog.SetHost(this);
                 renewalDialog.ShowDialog(this);
                 HideOverlay();
                 break;
@@ -1720,7 +1720,7 @@ public sealed class MainForm : Form
                         case CreatePointDialog.CreatePointChoice.Activate:
                         {
                             RenewalDialog renewalDialog = new RenewalDialog(Config.NeedsRenewal);
-                            renewalDialog.SetSettings(this);
+                            renewalDialog.SetHost(this);
                             renewalDialog.ShowDialog(this);
                             HideOverlay();
                             break;
@@ -1729,7 +1729,7 @@ public sealed class MainForm : Form
                         {
                             Reviver.OpenReviverUrl(ReviverType.Web, Config.Buylink, false, false);
                             RenewalDialog renewalDialog = new RenewalDialog(Config.NeedsRenewal);
-                            renewalDialog.SetSettings(this);
+                            renewalDialog.SetHost(this);
                             renewalDialog.ShowDialog(this);
                             HideOverlay();
                             break;

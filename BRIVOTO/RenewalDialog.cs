@@ -10,7 +10,7 @@ public sealed partial class RenewalDialog : Form
 
     private StatusChangedHandler statusChanged;
     private bool keyAccepted;
-    private MainForm settings;
+    private MainForm host;
     private string clipboardText = null;
     private ActivationDialog activationForm = null;
 
@@ -110,14 +110,14 @@ public sealed partial class RenewalDialog : Form
         keyAccepted = accepted;
     }
 
-    public MainForm GetSettings()
+    public MainForm GetHost()
     {
-        return settings;
+        return host;
     }
 
-    public void SetSettings(MainForm mainForm)
+    public void SetHost(MainForm mainForm)
     {
-        settings = mainForm;
+        host = mainForm;
     }
 
     private void OnFormMouseClick(object sender, MouseEventArgs e)
@@ -152,7 +152,7 @@ public sealed partial class RenewalDialog : Form
 
     private void OnBuyClick(object sender, EventArgs e)
     {
-        Setup.Reviver.OpenReviverUrl(default(Setup.ReviverType), GetSettings().Config.Buylink, false, false);
+        Setup.Reviver.OpenReviverUrl(default(Setup.ReviverType), GetHost().Config.Buylink, false, false);
     }
 
     private void OnClipboardTimerTick(object sender, EventArgs e)
@@ -243,17 +243,17 @@ public sealed partial class RenewalDialog : Form
             statusChanged(registered);
 
         Setup.Mutual.GetReviverConfig();
-        GetSettings().utilityPanel.hideToTrayCheckBox.Enabled = false;
-        GetSettings().utilityPanel.hideToTrayCheckBox.Checked = true;
+        GetHost().utilityPanel.hideToTrayCheckBox.Enabled = false;
+        GetHost().utilityPanel.hideToTrayCheckBox.Checked = true;
         LicenseState.ava(false);
-        GetSettings().utilityPanel.hideSplashCheckBox.Enabled = false;
-        GetSettings().utilityPanel.hideSplashCheckBox.Checked = true;
+        GetHost().utilityPanel.hideSplashCheckBox.Enabled = false;
+        GetHost().utilityPanel.hideSplashCheckBox.Checked = true;
         LicenseState.atp(false);
-        GetSettings().RefreshAllPanels();
-        GetSettings().ApplyMenuLabels();
+        GetHost().RefreshAllPanels();
+        GetHost().ApplyMenuLabels();
         Close();
         activationCloseTimer.Stop();
-        GetSettings().NavigateToPage(ActionKind.Home, null, null);
+        GetHost().NavigateToPage(ActionKind.Home, null, null);
     }
 
     private void OnActivationCloseTimerTick(object sender, EventArgs e)

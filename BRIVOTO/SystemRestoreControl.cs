@@ -160,14 +160,14 @@ public sealed class SystemRestoreControl : UserControl
             case CreatePointDialog.CreatePointChoice.Ok:
             case CreatePointDialog.CreatePointChoice.YesCpp:
                 novForm = new RenewalDialog(FormRef.Config.NeedsRenewal);
-                novForm.SetSettings(FormRef);
+                novForm.SetHost(FormRef);
                 novForm.ShowDialog(FormRef);
                 FormRef.HideOverlay();
                 break;
             case CreatePointDialog.CreatePointChoice.YesBuy:
                 Reviver.OpenReviverUrl(default(ReviverType), FormRef.Config.Buylink, false, false);
                 novForm = new RenewalDialog(FormRef.Config.NeedsRenewal);
-                novForm.SetSettings(FormRef);
+                novForm.SetHost(FormRef);
                 novForm.ShowDialog(FormRef);
                 FormRef.HideOverlay();
                 break;

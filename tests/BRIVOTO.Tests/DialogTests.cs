@@ -93,7 +93,7 @@ public class DialogTests : IDisposable {
     public void AcceptedKeyIsSavedRegistersAndCloses() {
         var form = new MainForm(new string[0]);
         var dialog = new RenewalDialog(false);
-        dialog.SetSettings(form);
+        dialog.SetHost(form);
         Fill(dialog);
         dialog.Show();
         // The test's own listener accepts the registration.
