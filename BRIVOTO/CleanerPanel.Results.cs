@@ -23,7 +23,7 @@ public sealed partial class CleanerPanel : UserControl
 			Controls[StringTable.Get(-1082044319)].Click += new EventHandler(GetCurrentProfile().OnScanClick);
 			Controls[StringTable.Get(-1082044306)].Click += new EventHandler(GetCurrentProfile().OnDefragClick);
 			Controls[StringTable.Get(-1082044297)].Click += new EventHandler(GetCurrentProfile().OnBackupClick);
-			Controls[StringTable.Get(-1082044292)].Click += new EventHandler(GetCurrentProfile().OnToolsClick);
+			Controls[StringTable.Get(-1082044292)].Click += new EventHandler(GetCurrentProfile().OnSettingsClick);
 			Controls[StringTable.Get(-1082044411)].Click += new EventHandler(GetCurrentProfile().OnRegisterClick);
 			Controls[StringTable.Get(-1082044411)].Cursor = Cursors.Hand;
 		}
@@ -44,7 +44,7 @@ public sealed partial class CleanerPanel : UserControl
 			Controls[StringTable.Get(-1082044319)].Click -= new EventHandler(GetCurrentProfile().OnScanClick);
 			Controls[StringTable.Get(-1082044306)].Click -= new EventHandler(GetCurrentProfile().OnDefragClick);
 			Controls[StringTable.Get(-1082044297)].Click -= new EventHandler(GetCurrentProfile().OnBackupClick);
-			Controls[StringTable.Get(-1082044292)].Click -= new EventHandler(GetCurrentProfile().OnToolsClick);
+			Controls[StringTable.Get(-1082044292)].Click -= new EventHandler(GetCurrentProfile().OnSettingsClick);
 			Controls[StringTable.Get(-1082044411)].Click -= new EventHandler(GetCurrentProfile().OnRegisterClick);
 			Controls[StringTable.Get(-1082044411)].Cursor = Cursors.Default;
 		}

@@ -963,7 +963,7 @@ public sealed class MainForm : Form
         target.Controls[StringTable.Get(-1082044319)].Click += OnScanClick;
         target.Controls[StringTable.Get(-1082044306)].Click += OnDefragClick;
         target.Controls[StringTable.Get(-1082044297)].Click += OnBackupClick;
-        target.Controls[StringTable.Get(-1082044292)].Click += OnToolsClick;
+        target.Controls[StringTable.Get(-1082044292)].Click += OnSettingsClick;
         target.Controls[StringTable.Get(-1082044411)].Click += OnRegisterClick;
     }
 
@@ -1291,7 +1291,7 @@ public sealed class MainForm : Form
         NavigateToPage(ActionKind.Restore, null, null);
     }
 
-    public void OnToolsClick(object sender, EventArgs e)
+    public void OnSettingsClick(object sender, EventArgs e)
     {
         NavigateToPage(ActionKind.Podesavanja, null, null);
     }
