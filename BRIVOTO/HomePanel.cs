@@ -579,8 +579,8 @@ public sealed class HomePanel : UserControl
 			}
 			// Controls inside lastScanPanel and registerPanel are not visited here; their
 			// containers handle their layout.
-			control.Location = new Point((int)(relativeX * (float)control.Location.X), (int)(relativeY * (float)control.Location.Y));
-			control.Size = new Size((int)(relativeX * (float)control.Size.Width), (int)(relativeY * (float)control.Size.Height));
+			control.Location = new Point((int)(relativeX * control.Location.X), (int)(relativeY * control.Location.Y));
+			control.Size = new Size((int)(relativeX * control.Size.Width), (int)(relativeY * control.Size.Height));
 		}
 	}
 
