@@ -539,14 +539,14 @@ public sealed class MainForm : Form
         }
         foreach (DataRow item in dataTable.Rows)
         {
-            string text = item[StringTable.Get(-1082045500)].ToString();
+            string path = item[StringTable.Get(-1082045500)].ToString();
             // Rows whose file no longer exists on disk are skipped, so stale saved results never
             // reach a scanner.
-            if (!File.Exists(text))
+            if (!File.Exists(path))
             {
                 continue;
             }
-            FileItem fileItem = new FileItem(text);
+            FileItem fileItem = new FileItem(path);
             if (item[StringTable.Get(-1082045481)].ToString() == StringTable.Get(-1082045471))
             {
                 RecycleBinScanner.AddItem(fileItem);
@@ -1337,12 +1337,12 @@ public sealed class MainForm : Form
         // the note labels. Parts after the second are ignored.
         if (!string.IsNullOrEmpty(phoneNum) && phoneNum.Contains(StringTable.Get(-1082032890)))
         {
-            string[] array = phoneNum.Split(new string[1]
+            string[] parts = phoneNum.Split(new string[1]
             {
                 StringTable.Get(-1082032890)
             }, StringSplitOptions.None);
-            phonePart = array[0].Trim();
-            noteText = array[1].Trim();
+            phonePart = parts[0].Trim();
+            noteText = parts[1].Trim();
         }
         else
         {
@@ -1482,10 +1482,10 @@ public sealed class MainForm : Form
             startupPanel.VersionLabel,
             afterPanel.VersionLabel
         };
-        string text = string.Format(StringTable.Get(-1082033910), Mutual.VersionString, LicenseState.IsRegistered() ? StringResources.ResourceText064() : StringResources.ResourceText065(), LabelSetup.LabelName);
+        string versionText = string.Format(StringTable.Get(-1082033910), Mutual.VersionString, LicenseState.IsRegistered() ? StringResources.ResourceText064() : StringResources.ResourceText065(), LabelSetup.LabelName);
         foreach (KryptonLabel label in versionLabels)
         {
-            label.Text = text;
+            label.Text = versionText;
         }
         // One measurement, from the home label, positions all labels, so they must share its font
         // and text.
