@@ -12,10 +12,10 @@ public sealed class ActivationDialog : Form
     private readonly IContainer _components = null;
     private Label _activationDateMsg;
     private Label _copyrightLabel;
-    private Label _expirationMsg;
+    private Label _durationMsg;
     private Label _trialVersion;
     private Label _userMac;
-    private Label _userMsg;
+    private Label _versionMsg;
     private Label _macCaption;
     private Label _durationCaption;
     private Label _activationCaption;
@@ -43,7 +43,7 @@ public sealed class ActivationDialog : Form
             _durationCaption.Text = StringResources.ResourceText381() + WS.DOUBLE_DOT;
             _activationCaption.Text = StringResources.ResourceText379() + WS.DOUBLE_DOT;
             _keyCaption.Text = StringResources.ResourceText382() + WS.DOUBLE_DOT;
-            _userMsg.Text = InitLabelUserItem();
+            _versionMsg.Text = InitVersionText();
             var copyRightText = Setup.LabelSetup.LegalCopyright;
             _copyrightLabel.Text = string.Format(WS.TWO_STRING_FORMAT, copyRightText, StringResources.ResourceText380());
 
@@ -54,7 +54,7 @@ public sealed class ActivationDialog : Form
 
             if (!string.IsNullOrEmpty(Setup.Written.Duration))
             {
-                _expirationMsg.Text = InitStringDuration(Setup.Written.Duration);
+                _durationMsg.Text = InitStringDuration(Setup.Written.Duration);
             }
 
             if (!string.IsNullOrEmpty(Setup.Written.ActivationDate))
@@ -79,7 +79,7 @@ public sealed class ActivationDialog : Form
     private void SetLabelForeColor()
     {
         var labelResult = Color.Black;
-        _userMsg.ForeColor = _copyrightLabel.ForeColor = _trialVersion.ForeColor = _activationDateMsg.ForeColor = _expirationMsg.ForeColor = _userMac.ForeColor = labelResult;
+        _versionMsg.ForeColor = _copyrightLabel.ForeColor = _trialVersion.ForeColor = _activationDateMsg.ForeColor = _durationMsg.ForeColor = _userMac.ForeColor = labelResult;
         labelResult = Color.FromArgb(248, 153, 57);
         _keyCaption.ForeColor = _activationCaption.ForeColor = _durationCaption.ForeColor = _macCaption.ForeColor = labelResult;
         _xButton.BackColor = Color.Transparent;
@@ -134,9 +134,9 @@ public sealed class ActivationDialog : Form
     }
 
     /// <summary>
-    /// Init label user item
+    /// Init version text
     /// </summary>
-    private string InitLabelUserItem()
+    private string InitVersionText()
     {
         var result = string.Format(WS.VERSION_INFO_FORMAT, Setup.Mutual.VersionString, LicenseState.IsActivated() ? StringResources.ResourceText064() : StringResources.ResourceText065(), Setup.LabelSetup.LabelName);
 
@@ -206,9 +206,9 @@ public sealed class ActivationDialog : Form
     /// </summary>
     private void InitializeComponent()
     {
-        _userMsg = new Label();
+        _versionMsg = new Label();
         _userMac = new Label();
-        _expirationMsg = new Label();
+        _durationMsg = new Label();
         _activationDateMsg = new Label();
         _trialVersion = new Label();
         _copyrightLabel = new Label();
@@ -220,14 +220,14 @@ public sealed class ActivationDialog : Form
         _key = new TextBox();
         SuspendLayout();
 
-        _userMsg.BackColor = Color.Transparent;
-        _userMsg.Font = new Font(WS.ARIAL_FAMILY, 10F);
-        _userMsg.ForeColor = Color.White;
-        _userMsg.Location = new Point(0, 288);
-        _userMsg.Name = DN.LABEL_CONTACT;
-        _userMsg.Size = new Size(550, 23);
-        _userMsg.TabIndex = 6;
-        _userMsg.TextAlign = ContentAlignment.MiddleCenter;
+        _versionMsg.BackColor = Color.Transparent;
+        _versionMsg.Font = new Font(WS.ARIAL_FAMILY, 10F);
+        _versionMsg.ForeColor = Color.White;
+        _versionMsg.Location = new Point(0, 288);
+        _versionMsg.Name = DN.LABEL_CONTACT;
+        _versionMsg.Size = new Size(550, 23);
+        _versionMsg.TabIndex = 6;
+        _versionMsg.TextAlign = ContentAlignment.MiddleCenter;
         _userMac.BackColor = Color.Transparent;
         _userMac.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
         _userMac.ForeColor = Color.White;
@@ -236,14 +236,14 @@ public sealed class ActivationDialog : Form
         _userMac.Size = new Size(140, 22);
         _userMac.TabIndex = 7;
         _userMac.TextAlign = ContentAlignment.MiddleCenter;
-        _expirationMsg.BackColor = Color.Transparent;
-        _expirationMsg.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
-        _expirationMsg.ForeColor = Color.White;
-        _expirationMsg.Location = new Point(202, 183);
-        _expirationMsg.Name = DN.LABEL_MAC_ADDRESS;
-        _expirationMsg.Size = new Size(140, 22);
-        _expirationMsg.TabIndex = 8;
-        _expirationMsg.TextAlign = ContentAlignment.MiddleCenter;
+        _durationMsg.BackColor = Color.Transparent;
+        _durationMsg.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
+        _durationMsg.ForeColor = Color.White;
+        _durationMsg.Location = new Point(202, 183);
+        _durationMsg.Name = DN.LABEL_MAC_ADDRESS;
+        _durationMsg.Size = new Size(140, 22);
+        _durationMsg.TabIndex = 8;
+        _durationMsg.TextAlign = ContentAlignment.MiddleCenter;
         _activationDateMsg.BackColor = Color.Transparent;
         _activationDateMsg.Font = new Font(WS.ARIAL_FAMILY, 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
         _activationDateMsg.ForeColor = Color.White;
@@ -354,9 +354,9 @@ public sealed class ActivationDialog : Form
         Controls.Add(_copyrightLabel);
         Controls.Add(_trialVersion);
         Controls.Add(_activationDateMsg);
-        Controls.Add(_expirationMsg);
+        Controls.Add(_durationMsg);
         Controls.Add(_userMac);
-        Controls.Add(_userMsg);
+        Controls.Add(_versionMsg);
         FormBorderStyle = FormBorderStyle.None;
         Name = DN.FORM_ABOUT;
         ShowIcon = false;
