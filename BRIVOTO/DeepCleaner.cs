@@ -244,7 +244,7 @@ namespace BRIVOTO
                 case CreatePointDialog.CreatePointChoice.cUpdateSize:
                 case CreatePointDialog.CreatePointChoice.cClose:
                     var renewalDialog = new RenewalDialog(GetHost().Config.NeedsRenewal);
-                    renewalDialog.SetSettings(GetHost());
+                    renewalDialog.SetHost(GetHost());
                     renewalDialog.ShowDialog(GetHost());
                     GetHost().HideOverlay();
                     break;
@@ -254,7 +254,7 @@ namespace BRIVOTO
                     Reviver.OpenReviverUrl(ReviverType.DeepCleaner, GetHost().Config.Buylink);
 
                     renewalDialog = new RenewalDialog(GetHost().Config.NeedsRenewal);
-                    renewalDialog.SetSettings(GetHost());
+                    renewalDialog.SetHost(GetHost());
                     renewalDialog.ShowDialog(GetHost());
                     GetHost().HideOverlay();
                     break;

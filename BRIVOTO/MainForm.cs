@@ -81,49 +81,49 @@ public sealed class MainForm : Form
 
     private bool showMainOnShown;
 
-    private static int itemCount01;
+    private static int recycleBinRetained;
 
-    private static int itemCount02;
+    private static int ieWindowsTempRetained;
 
-    private static int itemCount03;
+    private static int windowsTempRetained;
 
-    private static int itemCount04;
+    private static int windowsLogFileRetained;
 
-    private static int itemCount05;
+    private static int memoryDumpFileRetained;
 
-    private static int itemCount06;
+    private static int thumbCacheRetained;
 
-    private static int itemCount07;
+    private static int windowsSearchRetained;
 
-    private static int itemCount08;
+    private static int chromeCookiesRetained;
 
-    private static int itemCount09;
+    private static int firefoxCookiesRetained;
 
-    private static int itemCount10;
+    private static int edgeCookiesRetained;
 
-    private static int itemCount11;
+    private static int recycleBinLimit;
 
-    private static int itemCount12;
+    private static int ieWindowsTempLimit;
 
-    private static int itemCount13;
+    private static int windowsTempLimit;
 
-    private static int itemCount14;
+    private static int windowsLogFileLimit;
 
-    private static int itemCount15;
+    private static int memoryDumpFileLimit;
 
-    private static int itemCount16;
+    private static int thumbCacheLimit;
 
-    private static int itemCount17;
+    private static int windowsSearchLimit;
 
-    private static int itemCount18;
+    private static int registryRetained;
 
-    private static int itemCount19;
+    private static int registryLimit;
 
-    private static int itemCount20;
+    private static int chromeCookiesLimit;
 
-    private static int itemCount21;
+    private static int firefoxCookiesLimit;
 
-    private static int itemCount22;
+    private static int edgeCookiesLimit;
 
     private NotifyIcon trayIcon;
 
@@ -373,7 +373,7 @@ public sealed class MainForm : Form
     private void LoadRegistryErrorCounts()
     {
         DataTable dataTable = ReadRegistryErrorsTable();
-        if (!(dataTable == null))
+        if (dataTable != null)
         {
             // The loop runs once per row, but each count is always read from row 0. Extra rows
             // only repeat the same assignment.
@@ -383,11 +383,11 @@ public sealed class MainForm : Form
                 {
                     // Convert.ToInt32 throws on a value it cannot parse. Only the decrypted-file
                     // read is guarded here, not this conversion.
-                    SetItemCount18(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082045972)]));
+                    SetRegistryRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082045972)]));
                 }
                 if (item.Table.Columns.Contains(StringTable.Get(-1082046078)))
                 {
-                    SetItemCount19(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046078)]));
+                    SetRegistryLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046078)]));
                 }
             }
         }
@@ -419,83 +419,83 @@ public sealed class MainForm : Form
         {
             if (item.Table.Columns.Contains(StringTable.Get(-1082046064)))
             {
-                SetItemCount01(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046064)]));
+                SetRecycleBinRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046064)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046042)))
             {
-                SetItemCount02(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046042)]));
+                SetIEWindowsTempRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046042)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046022)))
             {
-                SetItemCount03(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046022)]));
+                SetWindowsTempRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046022)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046131)))
             {
-                SetItemCount04(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046131)]));
+                SetWindowsLogFileRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046131)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046105)))
             {
-                SetItemCount05(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046105)]));
+                SetMemoryDumpFileRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046105)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046087)))
             {
-                SetItemCount06(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046087)]));
+                SetThumbCacheRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046087)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046195)))
             {
-                SetItemCount07(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046195)]));
+                SetWindowsSearchRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046195)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046175)))
             {
-                SetItemCount08(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046175)]));
+                SetChromeCookiesRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046175)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046151)))
             {
-                SetItemCount09(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046151)]));
+                SetFirefoxCookiesRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046151)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046250)))
             {
-                SetItemCount10(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046250)]));
+                SetEdgeCookiesRetained(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046250)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046226)))
             {
-                SetItemCount11(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046226)]));
+                SetRecycleBinLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046226)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046212)))
             {
-                SetItemCount12(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046212)]));
+                SetIEWindowsTempLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046212)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046320)))
             {
-                SetItemCount13(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046320)]));
+                SetWindowsTempLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046320)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046293)))
             {
-                SetItemCount14(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046293)]));
+                SetWindowsLogFileLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046293)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046275)))
             {
-                SetItemCount15(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046275)]));
+                SetMemoryDumpFileLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046275)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046377)))
             {
-                SetItemCount16(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046377)]));
+                SetThumbCacheLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046377)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046357)))
             {
-                SetItemCount17(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046357)]));
+                SetWindowsSearchLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046357)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046337)))
             {
-                SetItemCount20(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046337)]));
+                SetChromeCookiesLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046337)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046441)))
             {
-                SetItemCount21(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046441)]));
+                SetFirefoxCookiesLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046441)]));
             }
             if (item.Table.Columns.Contains(StringTable.Get(-1082046420)))
             {
-                SetItemCount22(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046420)]));
+                SetEdgeCookiesLimit(Convert.ToInt32(dataTable.Rows[0][StringTable.Get(-1082046420)]));
             }
         }
     }
@@ -539,14 +539,14 @@ public sealed class MainForm : Form
         }
         foreach (DataRow item in dataTable.Rows)
         {
-            string text = item[StringTable.Get(-1082045500)].ToString();
+            string path = item[StringTable.Get(-1082045500)].ToString();
             // Rows whose file no longer exists on disk are skipped, so stale saved results never
             // reach a scanner.
-            if (!File.Exists(text))
+            if (!File.Exists(path))
             {
                 continue;
             }
-            FileItem fileItem = new FileItem(text);
+            FileItem fileItem = new FileItem(path);
             if (item[StringTable.Get(-1082045481)].ToString() == StringTable.Get(-1082045471))
             {
                 RecycleBinScanner.AddItem(fileItem);
@@ -592,30 +592,30 @@ public sealed class MainForm : Form
         {
             if (item[StringTable.Get(-1082045481)].ToString() == StringTable.Get(-1082045606))
             {
-                string blogName = item[StringTable.Get(-1082045586)].ToString();
-                string licenseName = item[StringTable.Get(-1082045575)].ToString();
-                string cookieName = item[StringTable.Get(-1082045682)].ToString();
-                string value = item[StringTable.Get(-1082045665)].ToString();
-                CookieItem cookieItem = new CookieItem(blogName, licenseName, cookieName, value);
+                string id = item[StringTable.Get(-1082045586)].ToString();
+                string host = item[StringTable.Get(-1082045575)].ToString();
+                string name = item[StringTable.Get(-1082045682)].ToString();
+                string databasePath = item[StringTable.Get(-1082045665)].ToString();
+                CookieItem cookieItem = new CookieItem(id, host, name, databasePath);
                 ChromeCookieScanner.AddItem(cookieItem);
             }
             if (item[StringTable.Get(-1082045481)].ToString() == StringTable.Get(-1082045644))
             {
-                string blogName2 = item[StringTable.Get(-1082045586)].ToString();
-                string licenseName2 = item[StringTable.Get(-1082045575)].ToString();
-                string cookieName2 = item[StringTable.Get(-1082045682)].ToString();
-                string value2 = item[StringTable.Get(-1082045665)].ToString();
-                CookieItem cookieItem2 = new CookieItem(blogName2, licenseName2, cookieName2, value2);
-                FirefoxCookieScanner.AddItem(cookieItem2);
+                string id = item[StringTable.Get(-1082045586)].ToString();
+                string host = item[StringTable.Get(-1082045575)].ToString();
+                string name = item[StringTable.Get(-1082045682)].ToString();
+                string databasePath = item[StringTable.Get(-1082045665)].ToString();
+                CookieItem cookieItem = new CookieItem(id, host, name, databasePath);
+                FirefoxCookieScanner.AddItem(cookieItem);
             }
             if (item[StringTable.Get(-1082045481)].ToString() == StringTable.Get(-1082045751))
             {
-                string blogName3 = item[StringTable.Get(-1082045586)].ToString();
-                string licenseName3 = item[StringTable.Get(-1082045575)].ToString();
-                string cookieName3 = item[StringTable.Get(-1082045682)].ToString();
-                string value3 = item[StringTable.Get(-1082045665)].ToString();
-                CookieItem cookieItem3 = new CookieItem(blogName3, licenseName3, cookieName3, value3);
-                EdgeCookieScanner.AddItem(cookieItem3);
+                string id = item[StringTable.Get(-1082045586)].ToString();
+                string host = item[StringTable.Get(-1082045575)].ToString();
+                string name = item[StringTable.Get(-1082045682)].ToString();
+                string databasePath = item[StringTable.Get(-1082045665)].ToString();
+                CookieItem cookieItem = new CookieItem(id, host, name, databasePath);
+                EdgeCookieScanner.AddItem(cookieItem);
             }
         }
     }
@@ -742,57 +742,57 @@ public sealed class MainForm : Form
             {
                 foreach (DataRow item in dataTable.Rows)
                 {
-                    string text = item[StringTable.Get(-1082045918)].ToString();
-                    string text2 = item[StringTable.Get(-1082045908)].ToString();
-                    string text3 = item[StringTable.Get(-1082045890)].ToString();
-                    string data = item[StringTable.Get(-1082044984)].ToString();
-                    string errorSectionName = item[StringTable.Get(-1082044971)].ToString();
-                    Brka brka = new Brka(text2, text3, data, errorSectionName)
+                    string sectionName = item[StringTable.Get(-1082045918)].ToString();
+                    string problem = item[StringTable.Get(-1082045908)].ToString();
+                    string baseRegKey = item[StringTable.Get(-1082045890)].ToString();
+                    string subRegKey = item[StringTable.Get(-1082044984)].ToString();
+                    string valueName = item[StringTable.Get(-1082044971)].ToString();
+                    Brka brka = new Brka(problem, baseRegKey, subRegKey, valueName)
                     {
-                        SectionName = text
+                        SectionName = sectionName
                     };
                     brka.CheckState = CheckState.Checked;
-                    if (groupA.GetDescription() == text)
+                    if (groupA.GetDescription() == sectionName)
                     {
                         groupA.RootNode.Nodes.Add(brka);
                     }
-                    else if (groupB.GetDescription() == text)
+                    else if (groupB.GetDescription() == sectionName)
                     {
                         groupB.RootNode.Nodes.Add(brka);
                     }
-                    else if (groupC.GetDescription() == text)
+                    else if (groupC.GetDescription() == sectionName)
                     {
                         groupC.RootNode.Nodes.Add(brka);
                     }
-                    else if (groupD.GetDescription() == text)
+                    else if (groupD.GetDescription() == sectionName)
                     {
                         groupD.RootNode.Nodes.Add(brka);
                     }
-                    else if (uninstallEntries.GetDescription() == text)
+                    else if (uninstallEntries.GetDescription() == sectionName)
                     {
                         uninstallEntries.RootNode.Nodes.Add(brka);
                     }
-                    else if (groupF.GetDescription() == text)
+                    else if (groupF.GetDescription() == sectionName)
                     {
                         groupF.RootNode.Nodes.Add(brka);
                     }
-                    else if (groupG.GetDescription() == text)
+                    else if (groupG.GetDescription() == sectionName)
                     {
                         groupG.RootNode.Nodes.Add(brka);
                     }
-                    else if (groupH.GetDescription() == text)
+                    else if (groupH.GetDescription() == sectionName)
                     {
                         groupH.RootNode.Nodes.Add(brka);
                     }
-                    else if (groupI.GetDescription() == text)
+                    else if (groupI.GetDescription() == sectionName)
                     {
                         groupI.RootNode.Nodes.Add(brka);
                     }
-                    else if (localMachineRun.GetDescription() == text)
+                    else if (localMachineRun.GetDescription() == sectionName)
                     {
                         localMachineRun.RootNode.Nodes.Add(brka);
                     }
-                    else if (currentUserRun.GetDescription() == text)
+                    else if (currentUserRun.GetDescription() == sectionName)
                     {
                         currentUserRun.RootNode.Nodes.Add(brka);
                     }
@@ -844,9 +844,9 @@ public sealed class MainForm : Form
             {
                 badRegKeyArray.Add(groupF.RootNode);
             }
-            foreach (Brka item2 in badRegKeyArray)
+            foreach (Brka node in badRegKeyArray)
             {
-                drvoUzor.Nodes.Add(item2);
+                drvoUzor.Nodes.Add(node);
             }
             return drvoUzor;
         }
@@ -963,13 +963,13 @@ public sealed class MainForm : Form
         target.Controls[StringTable.Get(-1082044319)].Click += OnScanClick;
         target.Controls[StringTable.Get(-1082044306)].Click += OnDefragClick;
         target.Controls[StringTable.Get(-1082044297)].Click += OnBackupClick;
-        target.Controls[StringTable.Get(-1082044292)].Click += OnToolsClick;
+        target.Controls[StringTable.Get(-1082044292)].Click += OnSettingsClick;
         target.Controls[StringTable.Get(-1082044411)].Click += OnRegisterClick;
     }
 
     private KryptonWrapLabel CloneNavLabel(KryptonWrapLabel label)
     {
-        KryptonWrapLabel result = new KryptonWrapLabel
+        return new KryptonWrapLabel
         {
             Location = label.Location,
             Name = label.Name,
@@ -986,12 +986,11 @@ public sealed class MainForm : Form
             Cursor = Cursors.Hand,
             Anchor = label.Anchor
         };
-        return result;
     }
 
     private KryptonWrapLabel CloneInfoLabel(KryptonWrapLabel label)
     {
-        KryptonWrapLabel result = new KryptonWrapLabel
+        return new KryptonWrapLabel
         {
             Location = label.Location,
             Name = label.Name,
@@ -1008,12 +1007,11 @@ public sealed class MainForm : Form
             Anchor = (AnchorStyles.Top | AnchorStyles.Left),
             Cursor = Cursors.Default
         };
-        return result;
     }
 
     private KryptonWrapLabel CloneRenewLabel(KryptonWrapLabel label)
     {
-        KryptonWrapLabel result = new KryptonWrapLabel
+        return new KryptonWrapLabel
         {
             Location = label.Location,
             Name = label.Name,
@@ -1030,14 +1028,13 @@ public sealed class MainForm : Form
             Anchor = (AnchorStyles.Top | AnchorStyles.Left),
             Cursor = Cursors.Hand
         };
-        return result;
     }
 
     public void ShowRenewalDialog()
     {
         ShowOverlay();
         RenewalDialog renewalDialog = new RenewalDialog(Config.NeedsRenewal);
-        renewalDialog.SetSettings(this);
+        renewalDialog.SetHost(this);
         renewalDialog.ShowDialog(this);
         HideOverlay();
     }
@@ -1067,16 +1064,14 @@ public sealed class MainForm : Form
     private Image LoadRemoteImage(string url)
     {
         string path = DownloadToTempFile(url);
-        Image image = LoadImageFile(path);
-        return image;
+        return LoadImageFile(path);
     }
 
     private Image LoadImageFile(string path)
     {
         try
         {
-            Image image = Image.FromFile(path);
-            return image;
+            return Image.FromFile(path);
         }
         catch
         {
@@ -1141,36 +1136,36 @@ public sealed class MainForm : Form
         string cultureInfo = Mutual.MyCultureInfo();
         // Design-time coordinates are scaled by the LabelSetup ratios. With RelativeX 1.5, x 40
         // becomes 60.
-        Point location = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 74f));
-        Point location2 = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 111f));
-        Point location3 = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 148f));
-        Point location4 = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 185f));
-        Point location5 = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 221f));
+        Point homeNavLocation = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 74f));
+        Point scanNavLocation = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 111f));
+        Point cleanNavLocation = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 148f));
+        Point toolsNavLocation = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 185f));
+        Point settingsNavLocation = new Point((int)(labelSetup.RelativeX * 40f), (int)(labelSetup.RelativeY * 221f));
         // One culture places the renew label 6 design pixels higher and, below, uses a smaller
         // font.
-        Point location6 = (!(cultureInfo == StringTable.Get(-1082044342))) ? new Point((int)(labelSetup.RelativeX * 0f), (int)(labelSetup.RelativeY * 529f)) : new Point((int)(labelSetup.RelativeX * 0f), (int)(labelSetup.RelativeY * 523f));
-        Point location7 = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 278f));
-        Point location8 = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 320f));
-        Point location9 = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 365f));
-        Point location10 = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 410f));
-        Point location11 = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 444f));
-        Font font = new Font(StringTable.Get(-1082033967), 10f, FontStyle.Bold);
-        Font font2 = new Font(StringTable.Get(-1082033967), 9.25f, FontStyle.Italic);
-        Font font3 = (!(cultureInfo == StringTable.Get(-1082044342))) ? new Font(StringTable.Get(-1082033967), 12.25f, FontStyle.Bold) : new Font(StringTable.Get(-1082033967), 10f, FontStyle.Bold);
-        Font font4 = new Font(StringTable.Get(-1082033967), 10.25f, FontStyle.Regular);
+        Point renewLocation = (!(cultureInfo == StringTable.Get(-1082044342))) ? new Point((int)(labelSetup.RelativeX * 0f), (int)(labelSetup.RelativeY * 529f)) : new Point((int)(labelSetup.RelativeX * 0f), (int)(labelSetup.RelativeY * 523f));
+        Point computerNameLocation = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 278f));
+        Point motherboardLocation = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 320f));
+        Point osLocation = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 365f));
+        Point memoryLocation = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 410f));
+        Point processorLocation = new Point((int)(labelSetup.RelativeX * 50f), (int)(labelSetup.RelativeY * 444f));
+        Font navFont = new Font(StringTable.Get(-1082033967), 10f, FontStyle.Bold);
+        Font infoFont = new Font(StringTable.Get(-1082033967), 9.25f, FontStyle.Italic);
+        Font renewFont = (!(cultureInfo == StringTable.Get(-1082044342))) ? new Font(StringTable.Get(-1082033967), 12.25f, FontStyle.Bold) : new Font(StringTable.Get(-1082033967), 10f, FontStyle.Bold);
+        Font computerNameFont = new Font(StringTable.Get(-1082033967), 10.25f, FontStyle.Regular);
         // Only the left padding is set. -1 leaves the other sides unspecified.
         Padding padding = new Padding(5, -1, -1, -1);
-        HomeNavLabel = CreateNavLabel(location, StringTable.Get(-1082044328), font, Color.White, StringResources.ResourceText515(), padding);
-        ScanNavLabel = CreateNavLabel(location2, StringTable.Get(-1082044319), font, Color.White, StringResources.ResourceText392(), padding);
-        CleanNavLabel = CreateNavLabel(location3, StringTable.Get(-1082044306), font, Color.White, StringResources.ResourceText101(), padding);
-        ToolsNavLabel = CreateNavLabel(location4, StringTable.Get(-1082044297), font, Color.White, StringResources.ResourceText521(), padding);
-        SettingsNavLabel = CreateNavLabel(location5, StringTable.Get(-1082044292), font, Color.White, StringResources.ResourceText422(), padding);
-        RenewLabel = CreateRenewLabel(location6, StringTable.Get(-1082044411), font3, Color.Yellow, Config.NeedsRenewal ? StringResources.ResourceText403() : StringResources.ResourceText398());
-        ComputerNameLabel = CreateComputerNameLabel(location7, StringTable.Get(-1082044389), font4, Color.White, Config.CompName);
-        MotherboardLabel = CreateInfoLabel(location8, StringTable.Get(-1082044370), font2, Color.White, string.Format(StringTable.Get(-1082044947), Config.Manufacturer, Environment.NewLine, Config.Model));
-        OsLabel = CreateInfoLabel(location9, StringTable.Get(-1082043443), font2, Color.White, string.Format(StringTable.Get(-1082043264), Config.NameOs, Mutual.Is64BitOS ? StringTable.Get(-1082045042) : StringTable.Get(-1082044931)));
-        MemoryLabel = CreateInfoLabel(location10, StringTable.Get(-1082043418), font2, Color.White, string.Format(StringTable.Get(-1082043264), Config.Memory, StringTable.Get(-1082043418)));
-        ProcessorLabel = CreateProcessorLabel(location11, StringTable.Get(-1082044355), font2, Color.White, string.Format(StringTable.Get(-1082045029), Config.BitsCpu, StringTable.Get(-1082045010), Environment.NewLine, Config.Processor));
+        HomeNavLabel = CreateNavLabel(homeNavLocation, StringTable.Get(-1082044328), navFont, Color.White, StringResources.ResourceText515(), padding);
+        ScanNavLabel = CreateNavLabel(scanNavLocation, StringTable.Get(-1082044319), navFont, Color.White, StringResources.ResourceText392(), padding);
+        CleanNavLabel = CreateNavLabel(cleanNavLocation, StringTable.Get(-1082044306), navFont, Color.White, StringResources.ResourceText101(), padding);
+        ToolsNavLabel = CreateNavLabel(toolsNavLocation, StringTable.Get(-1082044297), navFont, Color.White, StringResources.ResourceText521(), padding);
+        SettingsNavLabel = CreateNavLabel(settingsNavLocation, StringTable.Get(-1082044292), navFont, Color.White, StringResources.ResourceText422(), padding);
+        RenewLabel = CreateRenewLabel(renewLocation, StringTable.Get(-1082044411), renewFont, Color.Yellow, Config.NeedsRenewal ? StringResources.ResourceText403() : StringResources.ResourceText398());
+        ComputerNameLabel = CreateComputerNameLabel(computerNameLocation, StringTable.Get(-1082044389), computerNameFont, Color.White, Config.CompName);
+        MotherboardLabel = CreateInfoLabel(motherboardLocation, StringTable.Get(-1082044370), infoFont, Color.White, string.Format(StringTable.Get(-1082044947), Config.Manufacturer, Environment.NewLine, Config.Model));
+        OsLabel = CreateInfoLabel(osLocation, StringTable.Get(-1082043443), infoFont, Color.White, string.Format(StringTable.Get(-1082043264), Config.NameOs, Mutual.Is64BitOS ? StringTable.Get(-1082045042) : StringTable.Get(-1082044931)));
+        MemoryLabel = CreateInfoLabel(memoryLocation, StringTable.Get(-1082043418), infoFont, Color.White, string.Format(StringTable.Get(-1082043264), Config.Memory, StringTable.Get(-1082043418)));
+        ProcessorLabel = CreateProcessorLabel(processorLocation, StringTable.Get(-1082044355), infoFont, Color.White, string.Format(StringTable.Get(-1082045029), Config.BitsCpu, StringTable.Get(-1082045010), Environment.NewLine, Config.Processor));
     }
 
     private KryptonWrapLabel CreateNavLabel(Point location, string controlName, Font controlFont, Color foreColor, string labelText, Padding padding)
@@ -1296,7 +1291,7 @@ public sealed class MainForm : Form
         NavigateToPage(ActionKind.Restore, null, null);
     }
 
-    public void OnToolsClick(object sender, EventArgs e)
+    public void OnSettingsClick(object sender, EventArgs e)
     {
         NavigateToPage(ActionKind.Podesavanja, null, null);
     }
@@ -1336,22 +1331,22 @@ public sealed class MainForm : Form
     private void ApplyPhoneLabels()
     {
         string phoneNum = Config.PhoneNum;
-        string text = null;
-        string text2 = null;
+        string phonePart = null;
+        string noteText = null;
         // With the separator present, text before it goes to the phone labels and text after it to
         // the note labels. Parts after the second are ignored.
         if (!string.IsNullOrEmpty(phoneNum) && phoneNum.Contains(StringTable.Get(-1082032890)))
         {
-            string[] array = phoneNum.Split(new string[1]
+            string[] parts = phoneNum.Split(new string[1]
             {
                 StringTable.Get(-1082032890)
             }, StringSplitOptions.None);
-            text = array[0].Trim();
-            text2 = array[1].Trim();
+            phonePart = parts[0].Trim();
+            noteText = parts[1].Trim();
         }
         else
         {
-            text = phoneNum ?? string.Empty;
+            phonePart = phoneNum ?? string.Empty;
         }
         Label[] phoneLabels = new Label[]
         {
@@ -1385,7 +1380,7 @@ public sealed class MainForm : Form
         };
         // Left-pads to 16 characters. A 10-character number gains 6 leading spaces, which leaves
         // room for the icon drawn at the left.
-        string phoneText = text.PadLeft(16);
+        string phoneText = phonePart.PadLeft(16);
         foreach (Label label in phoneLabels)
         {
             label.Text = phoneText;
@@ -1394,7 +1389,7 @@ public sealed class MainForm : Form
         }
         foreach (Label label in noteLabels)
         {
-            label.Text = text2;
+            label.Text = noteText;
             label.ForeColor = Color.White;
             label.TextAlign = ContentAlignment.MiddleCenter;
             label.Location = new Point(530, 53);
@@ -1410,7 +1405,7 @@ public sealed class MainForm : Form
             label.Image = phoneImage;
             label.ImageAlign = ContentAlignment.MiddleLeft;
         }
-        bool hasNote = !string.IsNullOrEmpty(text2);
+        bool hasNote = !string.IsNullOrEmpty(noteText);
         foreach (Label label in noteLabels)
         {
             label.Visible = hasNote;
@@ -1419,29 +1414,29 @@ public sealed class MainForm : Form
 
     private void ApplyBackgrounds()
     {
-        homePanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon01 : bannerImages.SecondaryIcon01);
+        homePanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredHomeBackground : bannerImages.UnregisteredHomeBackground);
         homePanel.BackgroundImageLayout = ImageLayout.Stretch;
-        cleanerPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon02 : bannerImages.SecondaryIcon02);
+        cleanerPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredCleanerBackground : bannerImages.UnregisteredCleanerBackground);
         cleanerPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        restorePanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon07 : bannerImages.SecondaryIcon07);
+        restorePanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredRestoreBackground : bannerImages.UnregisteredRestoreBackground);
         restorePanel.BackgroundImageLayout = ImageLayout.Stretch;
-        startupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon06 : bannerImages.SecondaryIcon06);
+        startupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredStartupBackground : bannerImages.UnregisteredStartupBackground);
         startupPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        backupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon09 : bannerImages.SecondaryIcon09);
+        backupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredBackupBackground : bannerImages.UnregisteredBackupBackground);
         backupPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        defragPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon10 : bannerImages.SecondaryIcon10);
+        defragPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredDefragBackground : bannerImages.UnregisteredDefragBackground);
         defragPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        cleanupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon11 : bannerImages.SecondaryIcon11);
+        cleanupPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredCleanupBackground : bannerImages.UnregisteredCleanupBackground);
         cleanupPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        utilityPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon12 : bannerImages.SecondaryIcon12);
+        utilityPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredUtilityBackground : bannerImages.UnregisteredUtilityBackground);
         utilityPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        duplicatesPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon08 : bannerImages.SecondaryIcon08);
+        duplicatesPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredDuplicatesBackground : bannerImages.UnregisteredDuplicatesBackground);
         duplicatesPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        deepCleanerPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon05 : bannerImages.SecondaryIcon05);
+        deepCleanerPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredDeepCleanerBackground : bannerImages.UnregisteredDeepCleanerBackground);
         deepCleanerPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        scanPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon03 : bannerImages.SecondaryIcon03);
+        scanPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredScanBackground : bannerImages.UnregisteredScanBackground);
         scanPanel.BackgroundImageLayout = ImageLayout.Stretch;
-        afterPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.PrimaryIcon04 : bannerImages.SecondaryIcon04);
+        afterPanel.BackgroundImage = (LicenseState.IsRegistered() ? bannerImages.RegisteredAfterBackground : bannerImages.UnregisteredAfterBackground);
         afterPanel.BackgroundImageLayout = ImageLayout.Stretch;
     }
 
@@ -1487,10 +1482,10 @@ public sealed class MainForm : Form
             startupPanel.VersionLabel,
             afterPanel.VersionLabel
         };
-        string text = string.Format(StringTable.Get(-1082033910), Mutual.VersionString, LicenseState.IsRegistered() ? StringResources.ResourceText064() : StringResources.ResourceText065(), LabelSetup.LabelName);
+        string versionText = string.Format(StringTable.Get(-1082033910), Mutual.VersionString, LicenseState.IsRegistered() ? StringResources.ResourceText064() : StringResources.ResourceText065(), LabelSetup.LabelName);
         foreach (KryptonLabel label in versionLabels)
         {
-            label.Text = text;
+            label.Text = versionText;
         }
         // One measurement, from the home label, positions all labels, so they must share its font
         // and text.
@@ -1657,19 +1652,19 @@ public sealed class MainForm : Form
         {
             case StartupChoiceDialog.StartupChoice.Buy:
             {
-                RenewalDialog renewalDialog2 = new RenewalDialog(Config.NeedsRenewal);
+                RenewalDialog renewalDialog = new RenewalDialog(Config.NeedsRenewal);
                 // The buy page opens before the renewal dialog, so the user can enter a key once
                 // purchase finishes.
                 Reviver.OpenReviverUrl(ReviverType.Web, Config.Buylink, false, false);
-                renewalDialog2.SetSettings(this);
-                renewalDialog2.ShowDialog(this);
+                renewalDialog.SetHost(this);
+                renewalDialog.ShowDialog(this);
                 HideOverlay();
                 break;
             }
             case StartupChoiceDialog.StartupChoice.Register:
             {
                 RenewalDialog renewalDialog = new RenewalDialog(Config.NeedsRenewal);
-                renewalDialog.SetSettings(this);
+                renewalDialog.SetHost(this);
                 renewalDialog.ShowDialog(this);
                 HideOverlay();
                 break;
@@ -1725,7 +1720,7 @@ public sealed class MainForm : Form
                         case CreatePointDialog.CreatePointChoice.Activate:
                         {
                             RenewalDialog renewalDialog = new RenewalDialog(Config.NeedsRenewal);
-                            renewalDialog.SetSettings(this);
+                            renewalDialog.SetHost(this);
                             renewalDialog.ShowDialog(this);
                             HideOverlay();
                             break;
@@ -1733,9 +1728,9 @@ public sealed class MainForm : Form
                         case CreatePointDialog.CreatePointChoice.BuyPremium:
                         {
                             Reviver.OpenReviverUrl(ReviverType.Web, Config.Buylink, false, false);
-                            RenewalDialog renewalDialog2 = new RenewalDialog(Config.NeedsRenewal);
-                            renewalDialog2.SetSettings(this);
-                            renewalDialog2.ShowDialog(this);
+                            RenewalDialog renewalDialog = new RenewalDialog(Config.NeedsRenewal);
+                            renewalDialog.SetHost(this);
+                            renewalDialog.ShowDialog(this);
                             HideOverlay();
                             break;
                         }
@@ -2329,8 +2324,7 @@ public sealed class MainForm : Form
         string[] commandLineArgs = Environment.GetCommandLineArgs();
         if (commandLineArgs.Length != 0)
         {
-            string[] array = commandLineArgs;
-            foreach (string arg in array)
+            foreach (string arg in commandLineArgs)
             {
                 try
                 {
@@ -2406,12 +2400,10 @@ public sealed class MainForm : Form
         float dpiX = graphics.DpiX;
         float dpiY = graphics.DpiY;
         graphics.Dispose();
-        float num = 0f;
-        float num2 = 0f;
         // Relative to the 96-DPI baseline: 120 DPI gives 1.25.
-        num = dpiX / 96f;
-        num2 = dpiY / 96f;
-        return num2;
+        float scaleX = dpiX / 96f;
+        float scaleY = dpiY / 96f;
+        return scaleY;
     }
 
     public float GetDpiScaleX()
@@ -2419,9 +2411,7 @@ public sealed class MainForm : Form
         Graphics graphics = CreateGraphics();
         float dpiX = graphics.DpiX;
         graphics.Dispose();
-        float num = 0f;
-        num = dpiX / 96f;
-        return num;
+        return dpiX / 96f;
     }
 
     public bool HasAnyLicenseFlag()
@@ -2454,224 +2444,224 @@ public sealed class MainForm : Form
         return LicenseState.IsRenewalFlag1() || LicenseState.IsRenewalFlag2() || LicenseState.IsRenewalFlag3();
     }
 
-    public static int GetItemCount01()
+    public static int GetRecycleBinRetained()
     {
-        return itemCount01;
+        return recycleBinRetained;
     }
 
-    public static void SetItemCount01(int value)
+    public static void SetRecycleBinRetained(int value)
     {
-        itemCount01 = value;
+        recycleBinRetained = value;
     }
 
-    public static int GetItemCount02()
+    public static int GetIEWindowsTempRetained()
     {
-        return itemCount02;
+        return ieWindowsTempRetained;
     }
 
-    public static void SetItemCount02(int value)
+    public static void SetIEWindowsTempRetained(int value)
     {
-        itemCount02 = value;
+        ieWindowsTempRetained = value;
     }
 
-    public static int GetItemCount03()
+    public static int GetWindowsTempRetained()
     {
-        return itemCount03;
+        return windowsTempRetained;
     }
 
-    public static void SetItemCount03(int value)
+    public static void SetWindowsTempRetained(int value)
     {
-        itemCount03 = value;
+        windowsTempRetained = value;
     }
 
-    public static int GetItemCount04()
+    public static int GetWindowsLogFileRetained()
     {
-        return itemCount04;
+        return windowsLogFileRetained;
     }
 
-    public static void SetItemCount04(int value)
+    public static void SetWindowsLogFileRetained(int value)
     {
-        itemCount04 = value;
+        windowsLogFileRetained = value;
     }
 
-    public static int GetItemCount05()
+    public static int GetMemoryDumpFileRetained()
     {
-        return itemCount05;
+        return memoryDumpFileRetained;
     }
 
-    public static void SetItemCount05(int value)
+    public static void SetMemoryDumpFileRetained(int value)
     {
-        itemCount05 = value;
+        memoryDumpFileRetained = value;
     }
 
-    public static int GetItemCount06()
+    public static int GetThumbCacheRetained()
     {
-        return itemCount06;
+        return thumbCacheRetained;
     }
 
-    public static void SetItemCount06(int value)
+    public static void SetThumbCacheRetained(int value)
     {
-        itemCount06 = value;
+        thumbCacheRetained = value;
     }
 
-    public static int GetItemCount07()
+    public static int GetWindowsSearchRetained()
     {
-        return itemCount07;
+        return windowsSearchRetained;
     }
 
-    public static void SetItemCount07(int value)
+    public static void SetWindowsSearchRetained(int value)
     {
-        itemCount07 = value;
+        windowsSearchRetained = value;
     }
 
-    public static int GetItemCount08()
+    public static int GetChromeCookiesRetained()
     {
-        return itemCount08;
+        return chromeCookiesRetained;
     }
 
-    public static void SetItemCount08(int value)
+    public static void SetChromeCookiesRetained(int value)
     {
-        itemCount08 = value;
+        chromeCookiesRetained = value;
     }
 
-    public static int GetItemCount09()
+    public static int GetFirefoxCookiesRetained()
     {
-        return itemCount09;
+        return firefoxCookiesRetained;
     }
 
-    public static void SetItemCount09(int value)
+    public static void SetFirefoxCookiesRetained(int value)
     {
-        itemCount09 = value;
+        firefoxCookiesRetained = value;
     }
 
-    public static int GetItemCount10()
+    public static int GetEdgeCookiesRetained()
     {
-        return itemCount10;
+        return edgeCookiesRetained;
     }
 
-    public static void SetItemCount10(int value)
+    public static void SetEdgeCookiesRetained(int value)
     {
-        itemCount10 = value;
+        edgeCookiesRetained = value;
     }
 
-    public static int GetItemCount11()
+    public static int GetRecycleBinLimit()
     {
-        return itemCount11;
+        return recycleBinLimit;
     }
 
-    public static void SetItemCount11(int value)
+    public static void SetRecycleBinLimit(int value)
     {
-        itemCount11 = value;
+        recycleBinLimit = value;
     }
 
-    public static int GetItemCount12()
+    public static int GetIEWindowsTempLimit()
     {
-        return itemCount12;
+        return ieWindowsTempLimit;
     }
 
-    public static void SetItemCount12(int value)
+    public static void SetIEWindowsTempLimit(int value)
     {
-        itemCount12 = value;
+        ieWindowsTempLimit = value;
     }
 
-    public static int GetItemCount13()
+    public static int GetWindowsTempLimit()
     {
-        return itemCount13;
+        return windowsTempLimit;
     }
 
-    public static void SetItemCount13(int value)
+    public static void SetWindowsTempLimit(int value)
     {
-        itemCount13 = value;
+        windowsTempLimit = value;
     }
 
-    public static int GetItemCount14()
+    public static int GetWindowsLogFileLimit()
     {
-        return itemCount14;
+        return windowsLogFileLimit;
     }
 
-    public static void SetItemCount14(int value)
+    public static void SetWindowsLogFileLimit(int value)
     {
-        itemCount14 = value;
+        windowsLogFileLimit = value;
     }
 
-    public static int GetItemCount15()
+    public static int GetMemoryDumpFileLimit()
     {
-        return itemCount15;
+        return memoryDumpFileLimit;
     }
 
-    public static void SetItemCount15(int value)
+    public static void SetMemoryDumpFileLimit(int value)
     {
-        itemCount15 = value;
+        memoryDumpFileLimit = value;
     }
 
-    public static int GetItemCount16()
+    public static int GetThumbCacheLimit()
     {
-        return itemCount16;
+        return thumbCacheLimit;
     }
 
-    public static void SetItemCount16(int value)
+    public static void SetThumbCacheLimit(int value)
     {
-        itemCount16 = value;
+        thumbCacheLimit = value;
     }
 
-    public static int GetItemCount17()
+    public static int GetWindowsSearchLimit()
     {
-        return itemCount17;
+        return windowsSearchLimit;
     }
 
-    public static void SetItemCount17(int value)
+    public static void SetWindowsSearchLimit(int value)
     {
-        itemCount17 = value;
+        windowsSearchLimit = value;
     }
 
-    public static int GetItemCount18()
+    public static int GetRegistryRetained()
     {
-        return itemCount18;
+        return registryRetained;
     }
 
-    public static void SetItemCount18(int value)
+    public static void SetRegistryRetained(int value)
     {
-        itemCount18 = value;
+        registryRetained = value;
     }
 
-    public static int GetItemCount19()
+    public static int GetRegistryLimit()
     {
-        return itemCount19;
+        return registryLimit;
     }
 
-    public static void SetItemCount19(int value)
+    public static void SetRegistryLimit(int value)
     {
-        itemCount19 = value;
+        registryLimit = value;
     }
 
-    public static int GetItemCount20()
+    public static int GetChromeCookiesLimit()
     {
-        return itemCount20;
+        return chromeCookiesLimit;
     }
 
-    public static void SetItemCount20(int value)
+    public static void SetChromeCookiesLimit(int value)
     {
-        itemCount20 = value;
+        chromeCookiesLimit = value;
     }
 
-    public static int GetItemCount21()
+    public static int GetFirefoxCookiesLimit()
     {
-        return itemCount21;
+        return firefoxCookiesLimit;
     }
 
-    public static void SetItemCount21(int value)
+    public static void SetFirefoxCookiesLimit(int value)
     {
-        itemCount21 = value;
+        firefoxCookiesLimit = value;
     }
 
-    public static int GetItemCount22()
+    public static int GetEdgeCookiesLimit()
     {
-        return itemCount22;
+        return edgeCookiesLimit;
     }
 
-    public static void SetItemCount22(int value)
+    public static void SetEdgeCookiesLimit(int value)
     {
-        itemCount22 = value;
+        edgeCookiesLimit = value;
     }
 
     private void StartExitWatcher()
