@@ -865,7 +865,7 @@ public sealed partial class CleanerPanel : UserControl {
     /// are not seen until this runs again.
     /// </summary>
     public void BindProfile(MainForm profile) {
-        actionBar.SetCurrentNode(profile);
+        actionBar.SetMainForm(profile);
         currentProfile = profile;
         ieTempFileScanner = GetCurrentProfile().InternetCacheScanner;
         thumbCacheScanner = GetCurrentProfile().ThumbCacheScanner;

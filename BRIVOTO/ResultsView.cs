@@ -15,22 +15,22 @@ public sealed class ResultsView : UserControl
 {
     #region FAST PC CLEANER
     #region OTHER VARIABLES
-    private DrvoUzor drvoUzorRez;
-    private DataTable dataTableRut;
-    private DataTable dt2A;
-    private DataTable dt2B;
-    private int compNum2;
-    private DataTable dtF;
-    private int fileErrNum;
-    private int file;
-    private int file2;
-    private int file3;
+    private DrvoUzor registryTree;
+    private DataTable resultsTable;
+    private DataTable fileErrorsTable;
+    private DataTable cookieErrorsTable;
+    private int registryErrorCount;
+    private DataTable fileCountsTable;
+    private int fileErrorCount;
+    private int systemTempCount;
+    private int userTempCount;
+    private int windowsCacheCount;
     private DataTable dtFileTotals;
-    private int reg2;
-    private int reg3;
-    private int reg4;
-    private int reg5;
-    private MainForm choice;
+    private int errorCountTotal;
+    private int activeXCount;
+    private int deviceDriverCount;
+    private int genericErrorCount;
+    private MainForm mainForm;
     #endregion
 
     private KryptonDataGridView resultsGrid;
@@ -90,14 +90,14 @@ public sealed class ResultsView : UserControl
         }
     }
 
-    private MainForm GetCurrentNode()
+    private MainForm GetMainForm()
     {
-        return choice;
+        return mainForm;
     }
 
-    public void SetCurrentNode(MainForm x)
+    public void SetMainForm(MainForm form)
     {
-        choice = x;
+        mainForm = form;
     }
 
 
@@ -109,46 +109,43 @@ public sealed class ResultsView : UserControl
         {
             Cursor = Cursors.WaitCursor;
             
-            dataTableRut = new DataTable("dtResults");
-            drvoUzorRez = MainForm.BuildBadRegKeyTree();
-            dt2A = MainForm.ReadFileErrorsDataTable();
-            dt2B = MainForm.ReadCookieErrorsTable();
+            resultsTable = new DataTable("dtResults");
+            registryTree = MainForm.BuildBadRegKeyTree();
+            fileErrorsTable = MainForm.ReadFileErrorsDataTable();
+            cookieErrorsTable = MainForm.ReadCookieErrorsTable();
             // The Count methods must run before the worker starts, since the fill loop reads
-            // compNum2, file, file2, file3 and reg3 to reg5 as caps.
-            compNum2 = CountRegistryErrors();
-            CountFileErrors(out int no, out int qo, out int py);
-            fileErrNum = no + qo + py;
+            // registryErrorCount, systemTempCount, userTempCount, windowsCacheCount, activeXCount,
+            // deviceDriverCount and genericErrorCount as caps.
+            registryErrorCount = CountRegistryErrors();
+            CountFileErrors(out int systemTemp, out int userTemp, out int windowsCache);
+            fileErrorCount = systemTemp + userTemp + windowsCache;
             
-            // Must come after CountFileErrors: it reads dtF, which the count methods load, not
-            // dtFileTotals.
-            CountFileErrorTotals(out int hv, out int bw, out int tz, out int nb);
-            reg3 = hv;
-            reg4 = bw;
-            reg5 = tz;
-            reg2 = nb;
+            // Must come after CountFileErrors: it reads fileCountsTable, which the count methods
+            // load, not dtFileTotals.
+            CountFileErrorTotals(out activeXCount, out deviceDriverCount, out genericErrorCount, out errorCountTotal);
             
-            dataTableRut.Columns.Add("RowIndex", typeof(int));
-            dataTableRut.Columns.Add("compIndex", typeof(int));
-            dataTableRut.Columns.Add("compIssueType", typeof(Image));
-            dataTableRut.Columns.Add("compIssue", typeof(String));
-            dataTableRut.Columns.Add("compIssueInfo", typeof(String));
-            dataTableRut.Columns.Add("compFixLnk", typeof(String));
-            dataTableRut.Columns.Add("compFixStr", typeof(String));
+            resultsTable.Columns.Add("RowIndex", typeof(int));
+            resultsTable.Columns.Add("compIndex", typeof(int));
+            resultsTable.Columns.Add("compIssueType", typeof(Image));
+            resultsTable.Columns.Add("compIssue", typeof(String));
+            resultsTable.Columns.Add("compIssueInfo", typeof(String));
+            resultsTable.Columns.Add("compFixLnk", typeof(String));
+            resultsTable.Columns.Add("compFixStr", typeof(String));
             
             loadWorker.RunWorkerAsync();
             // Short pause so IsBusy is already set when the wait loop first checks it.
             Thread.Sleep(100);
-            bool boss;
+            bool busy;
             do
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
-                boss = loadWorker.IsBusy;
-            } while (boss);
+                busy = loadWorker.IsBusy;
+            } while (busy);
 
             // Binding after the worker finishes means the grid never sees the table while rows are
             // being added from another thread.
-            resultsGrid.DataSource = dataTableRut;
+            resultsGrid.DataSource = resultsTable;
         }
         finally
         {
@@ -161,17 +158,17 @@ public sealed class ResultsView : UserControl
     {
         // A missing registry error file means zero registry rows; any read failure is logged and
         // also gives zero.
-        var fajlzaregErrSKIP = System.IO.File.Exists(Mutual.XmlRegistryErrorsPath) == false; // file doesn't exist
-        if (fajlzaregErrSKIP)
+        var fileMissing = System.IO.File.Exists(Mutual.XmlRegistryErrorsPath) == false; // file doesn't exist
+        if (fileMissing)
             return 0;
         try
         {
-            DataSet statusResultKoji = Mutual.DecryptFile(Mutual.XmlRegistryErrorsPath);
-            var dtReg = statusResultKoji.Tables[0];
+            DataSet dataSet = Mutual.DecryptFile(Mutual.XmlRegistryErrorsPath);
+            var dtReg = dataSet.Tables[0];
             // The registry count column, which CleanerPanel.ExportRegistryErrors writes to the first row.
             var column = dtReg.Rows[0][StringTable.Get(-1082053125)];
-            // Also stores the value in compNum2; the caller assigns the same value again.
-            return compNum2 = Convert.ToInt32(column);
+            // Also stores the value in registryErrorCount; the caller assigns the same value again.
+            return registryErrorCount = Convert.ToInt32(column);
         }
         catch (Exception ex)
         {
@@ -180,18 +177,18 @@ public sealed class ResultsView : UserControl
         return 0;
     }
 
-    private void CountFileErrors(out int vsm, out int dgfh, out int vxc)
+    private void CountFileErrors(out int systemTemp, out int userTemp, out int windowsCache)
     {
         // When the file is missing, or any count throws, all three outputs are zero together,
         // never a partial mix.
-        var fajlzafileErrSKIP = System.IO.File.Exists(Mutual.XmlFileErrorsPath);
-        if (fajlzafileErrSKIP)
+        var fileExists = System.IO.File.Exists(Mutual.XmlFileErrorsPath);
+        if (fileExists)
         {
             try
             {
-                vsm = CountSystemTempFiles();
-                dgfh = CountUserTempFiles();
-                vxc = CountWindowsCacheFiles();
+                systemTemp = CountSystemTempFiles();
+                userTemp = CountUserTempFiles();
+                windowsCache = CountWindowsCacheFiles();
                 return;
             }
             catch (Exception ex)
@@ -200,26 +197,26 @@ public sealed class ResultsView : UserControl
             }
         }
 
-        vsm = 0;
-        dgfh = 0;
-        vxc = 0;
+        systemTemp = 0;
+        userTemp = 0;
+        windowsCache = 0;
     }
 
-    private void CountFileErrorTotals(out int x, out int x2, out int y, out int sto)
+    private void CountFileErrorTotals(out int activeXCount, out int deviceDriverCount, out int genericErrorCount, out int errorCountTotal)
     {
-        var fajlzafileErrSKIP = System.IO.File.Exists(Mutual.XmlFileErrorsPath);
-        if (fajlzafileErrSKIP)
+        var fileExists = System.IO.File.Exists(Mutual.XmlFileErrorsPath);
+        if (fileExists)
         {
-            using (var uf = Mutual.DecryptFile(Mutual.XmlFileErrorsPath))
-                dtFileTotals = uf.Tables[0];
+            using (var dataSet = Mutual.DecryptFile(Mutual.XmlFileErrorsPath))
+                dtFileTotals = dataSet.Tables[0];
 
             try
             {
-                // Sum of the three group caps; for example 4 + 2 + 1 gives sto = 7.
-                x = Convert.ToInt32(dtF.Rows[0]["ntdb"]);
-                x2 = Convert.ToInt32(dtF.Rows[0]["hj"]);
-                y = Convert.ToInt32(dtF.Rows[0]["tp"]);
-                sto = x + x2 + y;
+                // Sum of the three group caps; for example 4 + 2 + 1 gives errorCountTotal = 7.
+                activeXCount = Convert.ToInt32(fileCountsTable.Rows[0]["ntdb"]);
+                deviceDriverCount = Convert.ToInt32(fileCountsTable.Rows[0]["hj"]);
+                genericErrorCount = Convert.ToInt32(fileCountsTable.Rows[0]["tp"]);
+                errorCountTotal = activeXCount + deviceDriverCount + genericErrorCount;
                 return;
             }
             catch (Exception ex)
@@ -227,49 +224,49 @@ public sealed class ResultsView : UserControl
                 Logger.WriteErrorLog(ex.StackTrace);
             }
         }
-        x = 0;
-        x2 = 0;
-        y = 0;
-        sto = 0;
+        activeXCount = 0;
+        deviceDriverCount = 0;
+        genericErrorCount = 0;
+        errorCountTotal = 0;
     }
 
     private int CountSystemTempFiles()
     {
-        var op = 0;
+        var count = 0;
         try
         {
-            DataSet bf;
-            using (bf = Mutual.DecryptFile(Mutual.XmlFileErrorsPath))
-                dtF = bf.Tables[0];
-            var column = dtF.Rows[0]["SystemTempFilesCount"];
-            op = file = Convert.ToInt32(column);
+            DataSet dataSet;
+            using (dataSet = Mutual.DecryptFile(Mutual.XmlFileErrorsPath))
+                fileCountsTable = dataSet.Tables[0];
+            var column = fileCountsTable.Rows[0]["SystemTempFilesCount"];
+            count = systemTempCount = Convert.ToInt32(column);
         }
         catch (Exception ex)
         {
             Logger.WriteErrorLog(ex.StackTrace);
         }
-        return op;
+        return count;
     }
 
     private int CountUserTempFiles()
     {
-        var op = 0;
+        var count = 0;
         try
         {
-            DataSet bf;
-            using (bf = Mutual.DecryptFile(Mutual.XmlFileErrorsPath))
-                dtF = bf.Tables[0];
-            var column = dtF.Rows[0]["UserTempFilesCount"];
-            var column2 = dtF.Rows[0]["InternetCacheFilesCount"];
-            // User temp and internet cache counts are added into one cap, file2; for example 10 +
-            // 5 gives 15.
-            op = file2 = Convert.ToInt32(column) + Convert.ToInt32(column2);
+            DataSet dataSet;
+            using (dataSet = Mutual.DecryptFile(Mutual.XmlFileErrorsPath))
+                fileCountsTable = dataSet.Tables[0];
+            var column = fileCountsTable.Rows[0]["UserTempFilesCount"];
+            var column2 = fileCountsTable.Rows[0]["InternetCacheFilesCount"];
+            // User temp and internet cache counts are added into one cap, userTempCount; for
+            // example 10 + 5 gives 15.
+            count = userTempCount = Convert.ToInt32(column) + Convert.ToInt32(column2);
         }
         catch (Exception ex)
         {
             Logger.WriteErrorLog(ex.StackTrace);
         }
-        return op;
+        return count;
     }
 
     /// <summary>
@@ -282,13 +279,13 @@ public sealed class ResultsView : UserControl
         {
             DataSet result;
             using (result = Mutual.DecryptFile(Mutual.XmlFileErrorsPath))
-                dtF = result.Tables[0];
-            var column = dtF.Rows[0]["WinSxSCount"];
-            var column2 = dtF.Rows[0]["WinSxsBackupCount"];
-            var column3 = dtF.Rows[0]["WindowsInstallerPatchCacheCount"];
-            var column4 = dtF.Rows[0]["WindowsUpdateCacheCount"];
-            file3 = Convert.ToInt32(column) + Convert.ToInt32(column2) + Convert.ToInt32(column3) + Convert.ToInt32(column4);
-            return file3;
+                fileCountsTable = result.Tables[0];
+            var column = fileCountsTable.Rows[0]["WinSxSCount"];
+            var column2 = fileCountsTable.Rows[0]["WinSxsBackupCount"];
+            var column3 = fileCountsTable.Rows[0]["WindowsInstallerPatchCacheCount"];
+            var column4 = fileCountsTable.Rows[0]["WindowsUpdateCacheCount"];
+            windowsCacheCount = Convert.ToInt32(column) + Convert.ToInt32(column2) + Convert.ToInt32(column3) + Convert.ToInt32(column4);
+            return windowsCacheCount;
         }
         catch (Exception ex)
         {
@@ -301,43 +298,44 @@ public sealed class ResultsView : UserControl
 
     public DrvoUzor GetTree()
     {
-        return drvoUzorRez;
+        return registryTree;
     }
 
     private void SetTree(DrvoUzor tree)
     {
-        drvoUzorRez = tree;
+        registryTree = tree;
     }
     
     #region RESULT SHOW
     /// <summary>
-    /// Runs on the worker thread and fills only dataTableRut; the grid is bound to it after the
-    /// worker finishes, so no control may be touched here. Rows from the registry tree, then dt2A,
-    /// then dt2B share one budget of 500.
+    /// Runs on the worker thread and fills only resultsTable; the grid is bound to it after the
+    /// worker finishes, so no control may be touched here. Rows from the registry tree, then
+    /// fileErrorsTable, then cookieErrorsTable share one budget of 500.
     /// </summary>
     private void OnLoadWorkerDoWork(object sender, DoWorkEventArgs e)
     {
         int index = 0, index2 = 0, i;
-        dataTableRut.Rows.Clear(); // to prevent dataGridView query results duplication
-        if (drvoUzorRez != null)
+        resultsTable.Rows.Clear(); // to prevent dataGridView query results duplication
+        if (registryTree != null)
         {
-            var index3 = 0;
+            var treeRowCount = 0;
             i = 0;
-            while (i < drvoUzorRez.Nodes.Count)
+            while (i < registryTree.Nodes.Count)
             {
                 // Assumes every top-level node is a Brka; any other node type gives null here and
                 // the foreach throws.
-                Brka brkaNode = drvoUzorRez.Nodes[i] as Brka;
-                foreach (Brka brka in brkaNode.Nodes)
+                Brka sectionNode = registryTree.Nodes[i] as Brka;
+                foreach (Brka brka in sectionNode.Nodes)
                 {
-                    index3++;
+                    treeRowCount++;
                     index++;
-                    // index counts every tree row across all groups and index3 counts the same
-                    // rows, so both stop the fill at whichever comes first: 500 rows or the saved
-                    // registry count in compNum2. With compNum2 = 0 no tree row is added.
-                    if (index > 500 || index3 > compNum2)
+                    // index counts every tree row across all groups and treeRowCount counts the
+                    // same rows, so both stop the fill at whichever comes first: 500 rows or the
+                    // saved registry count in registryErrorCount. With registryErrorCount = 0 no
+                    // tree row is added.
+                    if (index > 500 || treeRowCount > registryErrorCount)
                         break;
-                    var dataRow = dataTableRut.NewRow();
+                    var dataRow = resultsTable.NewRow();
                     dataRow["RowIndex"] = index;
                     dataRow["compIndex"] = i;
                     dataRow["compIssue"] = brka.Problem;
@@ -347,89 +345,90 @@ public sealed class ResultsView : UserControl
                     dataRow["compIssueInfo"] = Regex.Replace(StringResources.ResourceText249(), "<.*?>", "");
                     dataRow["compFixLnk"] = String.Format("{0} - {1}", brka.baseRegKey, brka.subRegKey);
                     dataRow["compFixStr"] = brka.Data;
-                    dataTableRut.Rows.Add(dataRow);
+                    resultsTable.Rows.Add(dataRow);
                 }
                 
                 // Stops the outer loop once the inner cap has tripped. index was already
                 // incremented for the row that broke out, so it ends one past the last row added.
-                if (index > 500 || index > compNum2)
+                if (index > 500 || index > registryErrorCount)
                     break;
                 i++;
             }
         }
 
-        if (dt2A != null)
+        if (fileErrorsTable != null)
         {
             int index4 = 0, index5 = 0, index6 = 0;
-            foreach (DataRow rdti in dt2A.Rows)
+            foreach (DataRow fileRow in fileErrorsTable.Rows)
             {
-                // index2 sums the rows counted so far in this table and is read again by the dt2B
-                // loop, so the dt2B budget is index plus whatever dt2A used.
+                // index2 sums the rows counted so far in this table and is read again by the
+                // cookieErrorsTable loop, so the cookieErrorsTable budget is index plus whatever
+                // fileErrorsTable used.
                 index2 = index4 + index5 + index6;
                 var num = index + index2;
                 if (num > 500)
                     break;
                 object key = null;
-                var dataRow = dataTableRut.NewRow();
+                var dataRow = resultsTable.NewRow();
                 dataRow["RowIndex"] = index;
                 dataRow["compIssueType"] = Resources2.ResourceBitmap20();
-                key = rdti[StringTable.Get(-1082045481)];
+                key = fileRow[StringTable.Get(-1082045481)];
                 dataRow["compIssueInfo"] = GetIssueDescription(key);
-                dataRow["compFixLnk"] = rdti[StringTable.Get(-1082045500)];
+                dataRow["compFixLnk"] = fileRow[StringTable.Get(-1082045500)];
                 // Each issue group is capped by its saved count: the counter grows while it is
                 // still at or below the cap, and the row is skipped once the counter passes it.
-                // With file = 2, the first three MissingSharedDLLs rows are kept and later ones
-                // are dropped.
-                if (key.Equals("MissingSharedDLLs") && index4 <= file)
+                // With systemTempCount = 2, the first three MissingSharedDLLs rows are kept and
+                // later ones are dropped.
+                if (key.Equals("MissingSharedDLLs") && index4 <= systemTempCount)
                     index4++;
-                if ((key.Equals("InvalidFileExtension") || key.Equals("InvalidFileProgId")) && index5 <= file2)
+                if ((key.Equals("InvalidFileExtension") || key.Equals("InvalidFileProgId")) && index5 <= userTempCount)
                     index5++;
-                if ((key.Equals("InvalidSoftwareApplication") || key.Equals("InvalidWindowsService") || key.Equals("InvalidStartupProgram") || key.Equals("InvalidUninstallProgram")) && index6 <= file3)
+                if ((key.Equals("InvalidSoftwareApplication") || key.Equals("InvalidWindowsService") || key.Equals("InvalidStartupProgram") || key.Equals("InvalidUninstallProgram")) && index6 <= windowsCacheCount)
                     index6++;
                 // A row whose type matches no group is always added and never counted toward the
                 // 500 limit.
-                if (key.Equals("MissingSharedDLLs") && index4 > file)
+                if (key.Equals("MissingSharedDLLs") && index4 > systemTempCount)
                     continue;
-                if ((key.Equals("InvalidFileExtension") || key.Equals("InvalidFileProgId")) && index5 > file2)
+                if ((key.Equals("InvalidFileExtension") || key.Equals("InvalidFileProgId")) && index5 > userTempCount)
                     continue;
-                if ((key.Equals("InvalidSoftwareApplication") || key.Equals("InvalidWindowsService") || key.Equals("InvalidStartupProgram") || key.Equals("InvalidUninstallProgram")) && index6 > file3)
+                if ((key.Equals("InvalidSoftwareApplication") || key.Equals("InvalidWindowsService") || key.Equals("InvalidStartupProgram") || key.Equals("InvalidUninstallProgram")) && index6 > windowsCacheCount)
                     continue;
-                dataTableRut.Rows.Add(dataRow);
+                resultsTable.Rows.Add(dataRow);
             }
         }
 
-        if (dt2B != null)
+        if (cookieErrorsTable != null)
         {
             int index4 = 0, index5 = 0, index6 = 0;
-            foreach (DataRow rds in dt2B.Rows)
+            foreach (DataRow cookieRow in cookieErrorsTable.Rows)
             {
                 int num2 = index4 + index5 + index6;
                 var num = index + index2 + num2;
                 if (num > 500)
                     break;
                 object key = null;
-                var dataRow = dataTableRut.NewRow();
+                var dataRow = resultsTable.NewRow();
                 dataRow["RowIndex"] = index;
                 dataRow["compIssueType"] = Resources2.ResourceBitmap20();
-                key = rds[StringTable.Get(-1082045481)];
+                key = cookieRow[StringTable.Get(-1082045481)];
                 dataRow["compIssueInfo"] = GetIssueDescription(key);
-                dataRow["compFixLnk"] = rds[StringTable.Get(-1082045682)];
-                // Same per-group capping as for dt2A, using reg3, reg4 and reg5 from
-                // CountFileErrorTotals; when those read as 0, one row of each group still gets
-                // through.
-                if (key.Equals("InvalidActiveXControl") && index4 <= reg3)
+                dataRow["compFixLnk"] = cookieRow[StringTable.Get(-1082045682)];
+                // Same per-group capping as for fileErrorsTable, using activeXCount,
+                // deviceDriverCount and genericErrorCount from CountFileErrorTotals; when those
+                // read as 0, one row of each group still gets through.
+                if (key.Equals("InvalidActiveXControl") && index4 <= activeXCount)
                     index4++;
-                if (key.Equals("InvalidDeviceDriver") && index5 <= reg4)
+                if (key.Equals("InvalidDeviceDriver") && index5 <= deviceDriverCount)
                     index5++;
-                if (key.Equals("GenericError") && index6 <= reg5)
+                if (key.Equals("GenericError") && index6 <= genericErrorCount)
                     index6++;
-                if (key.Equals("InvalidActiveXControl") && index4 > reg3)
+                if (key.Equals("InvalidActiveXControl") && index4 > activeXCount)
                     continue;
-                if (key.Equals("InvalidDeviceDriver") && index5 > reg4)
+                if (key.Equals("InvalidDeviceDriver") && index5 > deviceDriverCount)
                     continue;
-                if (key.Equals("GenericError") && index6 > reg5)
+                if (key.Equals("GenericError") && index6 > genericErrorCount)
                     continue;
-                dataTableRut.Rows.Add(dataRow);
+                resultsTable.Rows.Add(dataRow);
             }
         }
     }
@@ -440,7 +439,7 @@ public sealed class ResultsView : UserControl
     private void OnLoadWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
         if (e.Error != null)
-            using (var dialog = new InfoDialog(e.Error.Message, GetCurrentNode(), false))
+            using (var dialog = new InfoDialog(e.Error.Message, GetMainForm(), false))
                 dialog.ShowDialog();
     }
     #endregion
@@ -484,10 +483,10 @@ public sealed class ResultsView : UserControl
 
         // Nothing loaded yet means nothing to release, and the panel is left visible; so does a
         // table that the load worker is still filling.
-        if (dataTableRut == null || loadWorker.IsBusy) return;
+        if (resultsTable == null || loadWorker.IsBusy) return;
         Visible = false;
-        dataTableRut.Clear(); // only rows in the result DT are erased, not columns, that's why results duplication could happen
-        dataTableRut.Dispose();
+        resultsTable.Clear(); // only rows in the result DT are erased, not columns, that's why results duplication could happen
+        resultsTable.Dispose();
         // Forces collection so the row images and the disposed table are reclaimed now rather than
         // later.
         GC.Collect();
@@ -502,27 +501,27 @@ public sealed class ResultsView : UserControl
         try
         {
             // init write into a file
-            using (var ooc = new StreamWriter(saveFileDialog.FileName))
+            using (var writer = new StreamWriter(saveFileDialog.FileName))
             {
-                var rn = resultsGrid.Rows.Count;
+                var rowCount = resultsGrid.Rows.Count;
                 var index = 0;
-                while (index < rn)
+                while (index < rowCount)
                 {
                     // Cells 4, 5 and 6 are issue info, fix link and fix string, by their order in
                     // the column range. A null cell value throws, and the catch below ends the
                     // export with a partly written file and shows the error.
-                    string ern = resultsGrid.Rows[index].Cells[4].Value.ToString();
-                    string erd = resultsGrid.Rows[index].Cells[5].Value.ToString();
-                    string erv = resultsGrid.Rows[index].Cells[6].Value.ToString();
-                    string ers;
+                    string issueInfo = resultsGrid.Rows[index].Cells[4].Value.ToString();
+                    string fixLink = resultsGrid.Rows[index].Cells[5].Value.ToString();
+                    string fixString = resultsGrid.Rows[index].Cells[6].Value.ToString();
+                    string valueLine;
                     // The Value line is written only when there is fix text, so each entry has two
                     // or three lines.
-                    if (!string.IsNullOrEmpty(erv))
-                        ers = Environment.NewLine + "Value: " + erv;
+                    if (!string.IsNullOrEmpty(fixString))
+                        valueLine = Environment.NewLine + "Value: " + fixString;
                     else
-                        ers = string.Empty;
-                    ooc.WriteLine("Problem: " + ern + Environment.NewLine + "Location: " + erd + Environment.NewLine +
-                                  ers); // write file
+                        valueLine = string.Empty;
+                    writer.WriteLine("Problem: " + issueInfo + Environment.NewLine + "Location: " + fixLink + Environment.NewLine +
+                                  valueLine); // write file
                     index++;
                 }
             }
@@ -531,7 +530,7 @@ public sealed class ResultsView : UserControl
         catch (Exception ex)
         {
             Logger.WriteErrorLog(ex.StackTrace);
-            using (var dialog = new InfoDialog(ex.Message, GetCurrentNode(), false))
+            using (var dialog = new InfoDialog(ex.Message, GetMainForm(), false))
                 dialog.ShowDialog();
         }
     }
