@@ -124,13 +124,13 @@ public sealed partial class CleanerPanel : UserControl
                             // InvalidRegKeys only if it found at least one node (see RunSection).
                             InvalidRegKeys.SectionCount++;
                             BadRegKeyGroupA c = new BadRegKeyGroupA();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
+                            c.SetMainForm(GetCurrentProfile());
+                            c.SetIgnoreList(LicenseState.dbu());
+                            c.SetSkipRemovable(LicenseState.auw());
                             c.AddKeyFoundListener(new BadRegKeyGroupA.KeyFoundHandler(this.OnItemFound));
                             c.AddInvalidKeyListener(new BadRegKeyGroupA.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            messages.AddRange(c.SeenKeys);
                         }
 
                         this.EndStep(BrowserKind.System);
@@ -139,13 +139,13 @@ public sealed partial class CleanerPanel : UserControl
                         {
                             InvalidRegKeys.SectionCount++;
                             BadRegKeyGroupI c = new BadRegKeyGroupI();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
+                            c.SetMainForm(GetCurrentProfile());
+                            c.SetIgnoreList(LicenseState.dbu());
+                            c.SetSkipRemovable(LicenseState.auw());
                             c.AddKeyFoundListener(new BadRegKeyGroupI.KeyFoundHandler(this.OnItemFound));
                             c.AddInvalidKeyListener(new BadRegKeyGroupI.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            messages.AddRange(c.SeenKeys);
                         }
 
                         this.EndStep(BrowserKind.System);
@@ -154,13 +154,13 @@ public sealed partial class CleanerPanel : UserControl
                         {
                             InvalidRegKeys.SectionCount++;
                             LocalMachineRunScanner c = new LocalMachineRunScanner();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
+                            c.SetMainForm(GetCurrentProfile());
+                            c.SetIgnoreList(LicenseState.dbu());
+                            c.SetSkipRemovable(LicenseState.auw());
                             c.AddValueFoundListener(new LocalMachineRunScanner.ValueFoundHandler(this.OnItemFound));
                             c.AddInvalidEntryListener(new LocalMachineRunScanner.InvalidEntryHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            messages.AddRange(c.SeenKeys);
                         }
 
                         // TotalSeconds counts the whole time, so a group that took 1 min 5 s is not
@@ -187,13 +187,13 @@ public sealed partial class CleanerPanel : UserControl
                         {
                             InvalidRegKeys.SectionCount++;
                             BadRegKeyGroupC c = new BadRegKeyGroupC();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
+                            c.SetMainForm(GetCurrentProfile());
+                            c.SetIgnoreList(LicenseState.dbu());
+                            c.SetSkipRemovable(LicenseState.auw());
                             c.AddKeyFoundListener(new BadRegKeyGroupC.KeyFoundHandler(this.OnItemFound));
                             c.AddInvalidKeyListener(new BadRegKeyGroupC.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            messages.AddRange(c.SeenKeys);
                         }
 
                         TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
@@ -217,13 +217,13 @@ public sealed partial class CleanerPanel : UserControl
                             InvalidRegKeys.SectionCount++;
 
                             BadRegKeyGroupD c = new BadRegKeyGroupD();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
+                            c.SetMainForm(GetCurrentProfile());
+                            c.SetIgnoreList(LicenseState.dbu());
+                            c.SetSkipRemovable(LicenseState.auw());
                             c.AddKeyFoundListener(new BadRegKeyGroupD.KeyFoundHandler(this.OnItemFound));
                             c.AddInvalidKeyListener(new BadRegKeyGroupD.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            messages.AddRange(c.SeenKeys);
                         }
 
                         this.EndStep(BrowserKind.System);
@@ -233,13 +233,13 @@ public sealed partial class CleanerPanel : UserControl
                             InvalidRegKeys.SectionCount++;
 
                             BadRegKeyGroupB c = new BadRegKeyGroupB();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
+                            c.SetMainForm(GetCurrentProfile());
+                            c.SetIgnoreList(LicenseState.dbu());
+                            c.SetSkipRemovable(LicenseState.auw());
                             c.AddKeyFoundListener(new BadRegKeyGroupB.KeyFoundHandler(this.OnItemFound));
                             c.AddInvalidKeyListener(new BadRegKeyGroupB.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            messages.AddRange(c.SeenKeys);
                         }
 
                         this.EndStep(BrowserKind.System);
@@ -249,13 +249,13 @@ public sealed partial class CleanerPanel : UserControl
                             InvalidRegKeys.SectionCount++;
 
                             CurrentUserRunScanner c = new CurrentUserRunScanner();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
+                            c.SetMainForm(GetCurrentProfile());
+                            c.SetIgnoreList(LicenseState.dbu());
+                            c.SetSkipRemovable(LicenseState.auw());
                             c.AddKeyFoundListener(new CurrentUserRunScanner.KeyFoundHandler(this.OnItemFound));
                             c.AddInvalidKeyListener(new CurrentUserRunScanner.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            messages.AddRange(c.SeenKeys);
                         }
 
                         this.EndStep(BrowserKind.System);
@@ -265,13 +265,13 @@ public sealed partial class CleanerPanel : UserControl
                             InvalidRegKeys.SectionCount++;
 
                             UninstallEntryScanner c = new UninstallEntryScanner();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
+                            c.SetMainForm(GetCurrentProfile());
+                            c.SetIgnoreList(LicenseState.dbu());
+                            c.SetSkipRemovable(LicenseState.auw());
                             c.AddNameFoundListener(new UninstallEntryScanner.NameFoundHandler(this.OnItemFound));
                             c.AddInvalidUninstallListener(new UninstallEntryScanner.InvalidUninstallHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            messages.AddRange(c.SeenKeys);
                         }
 
                         this.EndStep(BrowserKind.System);
@@ -280,13 +280,13 @@ public sealed partial class CleanerPanel : UserControl
                         {
                             InvalidRegKeys.SectionCount++;
                             BadRegKeyGroupG c = new BadRegKeyGroupG();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
+                            c.SetMainForm(GetCurrentProfile());
+                            c.SetIgnoreList(LicenseState.dbu());
+                            c.SetSkipRemovable(LicenseState.auw());
                             c.AddKeyFoundListener(new BadRegKeyGroupG.KeyFoundHandler(this.OnItemFound));
                             c.AddInvalidKeyListener(new BadRegKeyGroupG.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            messages.AddRange(c.SeenKeys);
                         }
 
                         this.EndStep(BrowserKind.System);
@@ -296,13 +296,13 @@ public sealed partial class CleanerPanel : UserControl
                             InvalidRegKeys.SectionCount++;
 
                             BadRegKeyGroupH c = new BadRegKeyGroupH();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
+                            c.SetMainForm(GetCurrentProfile());
+                            c.SetIgnoreList(LicenseState.dbu());
+                            c.SetSkipRemovable(LicenseState.auw());
                             c.AddKeyFoundListener(new BadRegKeyGroupH.KeyFoundHandler(this.OnItemFound));
                             c.AddInvalidKeyListener(new BadRegKeyGroupH.InvalidKeyHandler(this.TryAddRegistryItem));
                             this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            messages.AddRange(c.SeenKeys);
                         }
 
                         TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);

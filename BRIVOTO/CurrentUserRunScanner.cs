@@ -2,7 +2,6 @@ using Microsoft.Win32;
 using Setup;
 using System;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Threading;
 
 /// <summary>
@@ -11,18 +10,14 @@ using System.Threading;
 /// </summary>
 public sealed class CurrentUserRunScanner : AppState
 {
-    [SpecialName]
-    public override string __ncfe78112be5f261aa0438716()
+    public override string GetDisplayName()
     {
-        string text = StringResources.ResourceText527();
-        return text;
+        return StringResources.ResourceText527();
     }
 
-    [SpecialName]
     public override string GetDescription()
     {
-        string text = StringTable.Get(-1082044130);
-        return text;
+        return StringTable.Get(-1082044130);
     }
 
     public override void Scan()
@@ -36,7 +31,7 @@ public sealed class CurrentUserRunScanner : AppState
                 if (registryKey != null)
                 {
                     // The progress message is shown only when the root key exists.
-                    jh().LogLine(StringTable.Get(-1082044212));
+                    GetMainForm().LogLine(StringTable.Get(-1082044212));
                     ScanSubKeys(registryKey);
                 }
             }
@@ -63,30 +58,30 @@ public sealed class CurrentUserRunScanner : AppState
             // The outer catch covers failure to list subkeys; the inner one lets one bad subkey
             // fail without stopping its siblings.
             string[] subKeyNames = key.GetSubKeyNames();
-            foreach (string text in subKeyNames)
+            foreach (string subKeyName in subKeyNames)
             {
                 try
                 {
                     // CompareTo is culture-sensitive and case-sensitive, so a name differing only
                     // in case falls to the recursive branch.
-                    if (text.CompareTo(StringTable.Get(-1082044283)) == 0 || text.CompareTo(StringTable.Get(-1082044268)) == 0)
+                    if (subKeyName.CompareTo(StringTable.Get(-1082044283)) == 0 || subKeyName.CompareTo(StringTable.Get(-1082044268)) == 0)
                     {
-                        RegistryKey registryKey = key.OpenSubKey(text);
+                        RegistryKey registryKey = key.OpenSubKey(subKeyName);
                         if (registryKey != null)
                         {
-                            string text2 = registryKey.ToString();
+                            string keyName = registryKey.ToString();
                             // Check-then-add lets the list hold up to 101 entries.
-                            if (jf.Count <= 100)
+                            if (SeenKeys.Count <= 100)
                             {
-                                jf.Add(text2);
+                                SeenKeys.Add(keyName);
                             }
                             // Both listener delegates are called without null checks and must be
                             // set before scanning.
-                            keyFound(text2);
+                            keyFound(keyName);
                             // Only a non-empty default string is tested; a missing or empty
                             // default value is never reported.
-                            string text3 = registryKey.GetValue(string.Empty) as string;
-                            if (!string.IsNullOrEmpty(text3) && !Mutual.FileExists(text3, cxm(), cxn()))
+                            string defaultValue = registryKey.GetValue(string.Empty) as string;
+                            if (!string.IsNullOrEmpty(defaultValue) && !Mutual.FileExists(defaultValue, GetIgnoreList(), GetSkipRemovable()))
                             {
                                 // The listener result is ignored; the reported path comes from the
                                 // string table, not from the value read.
@@ -95,9 +90,9 @@ public sealed class CurrentUserRunScanner : AppState
                             registryKey.Close();
                         }
                     }
-                    else if (!string.IsNullOrEmpty(text))
+                    else if (!string.IsNullOrEmpty(subKeyName))
                     {
-                        RegistryKey registryKey2 = key.OpenSubKey(text);
+                        RegistryKey registryKey2 = key.OpenSubKey(subKeyName);
                         if (registryKey2 != null)
                         {
                             keyFound(registryKey2.ToString());

@@ -3,7 +3,6 @@ using Setup;
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Threading;
 
 /// <summary>
@@ -82,18 +81,14 @@ public sealed class LocalMachineRunScanner : AppState
         while ((object)current != previous);
     }
 
-    [SpecialName]
-    public override string __ncfe78112be5f261aa0438716()
+    public override string GetDisplayName()
     {
-        string text = StringResources.ResourceText526();
-        return text;
+        return StringResources.ResourceText526();
     }
 
-    [SpecialName]
     public override string GetDescription()
     {
-        string text = StringTable.Get(-1082043919);
-        return text;
+        return StringTable.Get(-1082043919);
     }
 
     /// <summary>
@@ -131,28 +126,28 @@ public sealed class LocalMachineRunScanner : AppState
         {
             return;
         }
-        jh().LogLine(StringTable.Get(-1082044048) + key.Name);
+        GetMainForm().LogLine(StringTable.Get(-1082044048) + key.Name);
         string[] valueNames = key.GetValueNames();
-        foreach (string text in valueNames)
+        foreach (string valueName in valueNames)
         {
             // A non-string value (for example binary or DWORD) yields null here and is still
             // reported to listeners.
-            string text2 = key.GetValue(text) as string;
+            string valueData = key.GetValue(valueName) as string;
             // The check runs before the add, so the list can grow to 101 entries, not 100.
-            if (jf.Count <= 100)
+            if (SeenKeys.Count <= 100)
             {
-                jf.Add(text2);
+                SeenKeys.Add(valueData);
             }
             // Invoked without a null check, so at least one value listener must be registered
             // before scanning or this throws.
-            valueFound(text2);
+            valueFound(valueData);
             // The value name is passed as KeyName and the value data as Path; swapping them
             // changes which candidate paths get tried.
-            if (!TargetExists(text, text2))
+            if (!TargetExists(valueName, valueData))
             {
                 // Invalid-entry listeners must also be registered, and their bool result is
                 // ignored here.
-                invalidEntry(StringResources.ResourceText036(), key.ToString(), text, BrowserKind.System);
+                invalidEntry(StringResources.ResourceText036(), key.ToString(), valueName, BrowserKind.System);
             }
         }
     }
@@ -167,17 +162,17 @@ public sealed class LocalMachineRunScanner : AppState
         {
             return true;
         }
-        if (Mutual.FileExists(Path, cxm(), cxn()))
+        if (Mutual.FileExists(Path, GetIgnoreList(), GetSkipRemovable()))
         {
             return true;
         }
-        if (Mutual.FileExists(KeyName, cxm(), cxn()))
+        if (Mutual.FileExists(KeyName, GetIgnoreList(), GetSkipRemovable()))
         {
             return true;
         }
         // Last try treats the data as a folder and the name as a file in it, e.g. "C:\Tools" and
         // "app.exe" give "C:\Tools\app.exe".
-        if (Mutual.FileExists(System.IO.Path.Combine(Path, KeyName), cxm(), cxn()))
+        if (Mutual.FileExists(System.IO.Path.Combine(Path, KeyName), GetIgnoreList(), GetSkipRemovable()))
         {
             return true;
         }

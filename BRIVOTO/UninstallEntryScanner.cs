@@ -2,7 +2,6 @@ using Microsoft.Win32;
 using Setup;
 using System;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Threading;
 
 /// <summary>
@@ -78,18 +77,14 @@ public sealed class UninstallEntryScanner : AppState
         while ((object)current != previous);
     }
 
-    [SpecialName]
-    public override string __ncfe78112be5f261aa0438716()
+    public override string GetDisplayName()
     {
-        string text = StringResources.ResourceText041();
-        return text;
+        return StringResources.ResourceText041();
     }
 
-    [SpecialName]
     public override string GetDescription()
     {
-        string text = StringTable.Get(-1082034473);
-        return text;
+        return StringTable.Get(-1082034473);
     }
 
     /// <summary>
@@ -127,26 +122,26 @@ public sealed class UninstallEntryScanner : AppState
         {
             return;
         }
-        jh().LogLine(StringTable.Get(-1082033567) + key.Name + StringTable.Get(-1082034509));
+        GetMainForm().LogLine(StringTable.Get(-1082033567) + key.Name + StringTable.Get(-1082034509));
         try
         {
             string[] subKeyNames = key.GetSubKeyNames();
-            foreach (string text in subKeyNames)
+            foreach (string subKeyName in subKeyNames)
             {
                 // Listed names, including one built from the setup label, are skipped and never
                 // reported.
-                if (text == StringTable.Get(-1082034606) || text == StringTable.Get(-1082034590) || text == StringTable.Get(-1082034579) || text == StringTable.Get(-1082034561) || text == StringTable.Get(-1082033349) || text == StringTable.Get(-1082034674) || text == StringTable.Get(-1082034653) || text == string.Format(StringTable.Get(-1082034633), Setup.LabelSetup.LabelNameNoSpace))
+                if (subKeyName == StringTable.Get(-1082034606) || subKeyName == StringTable.Get(-1082034590) || subKeyName == StringTable.Get(-1082034579) || subKeyName == StringTable.Get(-1082034561) || subKeyName == StringTable.Get(-1082033349) || subKeyName == StringTable.Get(-1082034674) || subKeyName == StringTable.Get(-1082034653) || subKeyName == string.Format(StringTable.Get(-1082034633), Setup.LabelSetup.LabelNameNoSpace))
                 {
                     continue;
                 }
                 // Opened read-only; counting its values and subkeys needs no write access.
-                using (RegistryKey subKey = key.OpenSubKey(text))
+                using (RegistryKey subKey = key.OpenSubKey(subKeyName))
                 {
                     if (IsEmptyKey(subKey))
                     {
                         // Path is passed empty; the full key name joins the parent name and subkey
                         // with a separator from the string table.
-                        invalidUninstall(StringResources.ResourceText042(), key.Name + StringTable.Get(-1082037819) + text, string.Empty, BrowserKind.System);
+                        invalidUninstall(StringResources.ResourceText042(), key.Name + StringTable.Get(-1082037819) + subKeyName, string.Empty, BrowserKind.System);
                     }
                 }
             }
@@ -168,13 +163,13 @@ public sealed class UninstallEntryScanner : AppState
         {
             return false;
         }
-        string text = key.ToString();
-        if (jf.Count <= 100)
+        string keyName = key.ToString();
+        if (SeenKeys.Count <= 100)
         {
-            jf.Add(text);
+            SeenKeys.Add(keyName);
         }
         // Called without a null check; a name listener must be registered before scanning.
-        nameFound(text);
+        nameFound(keyName);
         int valueCount = key.ValueCount;
         int subKeyCount = key.SubKeyCount;
         // A key holding only a default value counts as having one value, so it is not treated as

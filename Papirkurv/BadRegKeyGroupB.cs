@@ -9,7 +9,7 @@ namespace Papirkurv
     /// </summary>
     public sealed class BadRegKeyGroupB : AppState
     {
-        public override string __ncfe78112be5f261aa0438716()
+        public override string GetDisplayName()
         {
             return GetDescription();
         }

@@ -27,7 +27,7 @@ namespace Setup
         private readonly Brka rootNode;
         private MainForm mainForm;
         private List<string> ignoreList;
-        private bool flag;
+        private bool skipRemovable;
 
         protected AppState()
         {
@@ -47,39 +47,39 @@ namespace Setup
         /// <summary>
         /// Key names seen during Scan; the page shows them during the countdown after the section.
         /// </summary>
-        public List<string> jf
+        public List<string> SeenKeys
         {
             get { return seenKeys; }
         }
 
-        public void jh(MainForm mainForm)
+        public void SetMainForm(MainForm mainForm)
         {
             this.mainForm = mainForm;
         }
 
-        public MainForm jh()
+        public MainForm GetMainForm()
         {
             return mainForm;
         }
 
-        public void jh(List<string> ignoreList)
+        public void SetIgnoreList(List<string> ignoreList)
         {
             this.ignoreList = ignoreList;
         }
 
-        public List<string> cxm()
+        public List<string> GetIgnoreList()
         {
             return ignoreList;
         }
 
-        public void jh(bool flag)
+        public void SetSkipRemovable(bool skipRemovable)
         {
-            this.flag = flag;
+            this.skipRemovable = skipRemovable;
         }
 
-        public bool cxn()
+        public bool GetSkipRemovable()
         {
-            return flag;
+            return skipRemovable;
         }
 
         public void AddKeyFoundListener(KeyFoundHandler handler)
@@ -136,7 +136,7 @@ namespace Setup
             while ((object)current != previous);
         }
 
-        public abstract string __ncfe78112be5f261aa0438716();
+        public abstract string GetDisplayName();
 
         public abstract string GetDescription();
 

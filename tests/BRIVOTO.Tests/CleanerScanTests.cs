@@ -66,9 +66,9 @@ public class CleanerScanTests : IDisposable {
     private static List<string> Flagged(MainForm form) {
         var flagged = new List<string>();
         var section = new CurrentUserRunScanner();
-        section.jh(form);
-        section.jh(LicenseState.dbu());
-        section.jh(LicenseState.auw());
+        section.SetMainForm(form);
+        section.SetIgnoreList(LicenseState.dbu());
+        section.SetSkipRemovable(LicenseState.auw());
         section.AddKeyFoundListener(new CurrentUserRunScanner.KeyFoundHandler(value => { }));
         section.AddInvalidKeyListener(new CurrentUserRunScanner.InvalidKeyHandler((name, keyName, path, kind) => { flagged.Add(keyName); return true; }));
         section.Scan();
@@ -193,9 +193,9 @@ public class CleanerScanTests : IDisposable {
         try {
             var panel = (CleanerPanel)Field(form, "cleanerPanel");
             var section = new CurrentUserRunScanner();
-            section.jh(form);
-            section.jh(LicenseState.dbu());
-            section.jh(LicenseState.auw());
+            section.SetMainForm(form);
+            section.SetIgnoreList(LicenseState.dbu());
+            section.SetSkipRemovable(LicenseState.auw());
             section.AddKeyFoundListener((CurrentUserRunScanner.KeyFoundHandler)Delegate.CreateDelegate(typeof(CurrentUserRunScanner.KeyFoundHandler), panel, "OnItemFound"));
             section.AddInvalidKeyListener((CurrentUserRunScanner.InvalidKeyHandler)Delegate.CreateDelegate(typeof(CurrentUserRunScanner.InvalidKeyHandler), panel, "TryAddRegistryItem"));
             panel.RunSection(section);
