@@ -38,8 +38,7 @@ public static partial class NativeRegistry
                 throw new Exception(StringTable.Get(-1082037320), new Win32Exception(status));
             }
             // ownsHandle is true, so disposing the returned key closes the native handle.
-            Microsoft.Win32.RegistryKey registryKey = WrapKeyHandle(subKeyHandle, writable, true);
-            result = registryKey;
+            result = WrapKeyHandle(subKeyHandle, writable, true);
         }
         return result;
     }
@@ -50,13 +49,10 @@ public static partial class NativeRegistry
     /// </summary>
     public static nint GetKeyHandle(Microsoft.Win32.RegistryKey key)
     {
-        Type typeFromHandle = typeof(Microsoft.Win32.RegistryKey);
-        FieldInfo field = typeFromHandle.GetField(StringTable.Get(-1082037394), BindingFlags.Instance | BindingFlags.NonPublic);
+        FieldInfo field = typeof(Microsoft.Win32.RegistryKey).GetField(StringTable.Get(-1082037394), BindingFlags.Instance | BindingFlags.NonPublic);
         SafeHandle safeHandle = (SafeHandle)field.GetValue(key);
         // The raw handle is not reference-counted, so the key must stay alive while it is used.
-        nint intPtr = safeHandle.DangerousGetHandle();
-        nint result = intPtr;
-        return result;
+        return safeHandle.DangerousGetHandle();
     }
 
     /// <summary>
@@ -66,30 +62,28 @@ public static partial class NativeRegistry
     public static Microsoft.Win32.RegistryKey WrapKeyHandle(nint handle, bool writable, bool ownsHandle)
     {
         BindingFlags bindingAttr = BindingFlags.Instance | BindingFlags.NonPublic;
-        Type type = typeof(Microsoft.Win32.SafeHandles.SafeHandleZeroOrMinusOneIsInvalid).Assembly.GetType(StringTable.Get(-1082037387));
-        Type[] types = new Type[]
+        Type safeHandleType = typeof(Microsoft.Win32.SafeHandles.SafeHandleZeroOrMinusOneIsInvalid).Assembly.GetType(StringTable.Get(-1082037387));
+        Type[] handleTypes = new Type[]
         {
             typeof(nint),
             typeof(bool)
         };
-        ConstructorInfo constructor = type.GetConstructor(bindingAttr, null, types, null);
-        object obj = constructor.Invoke(new object[]
+        ConstructorInfo handleConstructor = safeHandleType.GetConstructor(bindingAttr, null, handleTypes, null);
+        object safeHandle = handleConstructor.Invoke(new object[]
         {
             handle,
             ownsHandle
         });
-        Type typeFromHandle = typeof(Microsoft.Win32.RegistryKey);
-        Type[] types2 = new Type[]
+        Type[] keyTypes = new Type[]
         {
-            type,
+            safeHandleType,
             typeof(bool)
         };
-        ConstructorInfo constructor2 = typeFromHandle.GetConstructor(bindingAttr, null, types2, null);
-        Microsoft.Win32.RegistryKey result = (Microsoft.Win32.RegistryKey)constructor2.Invoke(new object[]
+        ConstructorInfo keyConstructor = typeof(Microsoft.Win32.RegistryKey).GetConstructor(bindingAttr, null, keyTypes, null);
+        return (Microsoft.Win32.RegistryKey)keyConstructor.Invoke(new object[]
         {
-            obj,
+            safeHandle,
             writable
         });
-        return result;
     }
 }
