@@ -362,8 +362,8 @@ public sealed partial class CleanerPanel : UserControl {
         int counter = 0;
         int takeItems = registryCount;
         bool done = false;
-        foreach (Brka brka3 in this.folderTree.Nodes) {
-            foreach (Brka brka4 in brka3.Nodes) {
+        foreach (BadRegKey section in this.folderTree.Nodes) {
+            foreach (BadRegKey entry in section.Nodes) {
                 counter++;
                 // counter rises before the check, so exactly takeItems rows are added. The done
                 // flag carries the stop out of the inner loop so the outer loop ends too.
@@ -373,11 +373,11 @@ public sealed partial class CleanerPanel : UserControl {
                 }
 
                 dataRow = dataTable.NewRow();
-                dataRow[StringTable.Get(-1082045918)] = brka3.SectionName;
-                dataRow[StringTable.Get(-1082045908)] = brka4.Problem;
-                dataRow[StringTable.Get(-1082045890)] = brka4.baseRegKey;
-                dataRow[StringTable.Get(-1082044984)] = brka4.subRegKey;
-                dataRow[StringTable.Get(-1082044971)] = brka4.ValueName;
+                dataRow[StringTable.Get(-1082045918)] = section.SectionName;
+                dataRow[StringTable.Get(-1082045908)] = entry.Problem;
+                dataRow[StringTable.Get(-1082045890)] = entry.baseRegKey;
+                dataRow[StringTable.Get(-1082044984)] = entry.subRegKey;
+                dataRow[StringTable.Get(-1082044971)] = entry.ValueName;
                 dataTable.Rows.Add(dataRow);
             }
             if (done) {
@@ -410,9 +410,9 @@ public sealed partial class CleanerPanel : UserControl {
             if (InvalidRegKeys.Count > 0) {
                 // Found keys are checked by default and added to folderTree before
                 // ExportRegistryErrors, which reads its entries from that tree.
-                foreach (Brka brka in InvalidRegKeys) {
-                    brka.CheckState = CheckState.Checked;
-                    this.folderTree.Nodes.Add(brka);
+                foreach (BadRegKey section in InvalidRegKeys) {
+                    section.CheckState = CheckState.Checked;
+                    this.folderTree.Nodes.Add(section);
                 }
             }
             var num8 = 0;

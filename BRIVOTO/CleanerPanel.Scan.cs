@@ -913,7 +913,7 @@ public sealed partial class CleanerPanel : UserControl
 
         // Adds to whichever section RunSection set most recently. That is only valid while that
         // section's scan is running.
-        currentSection.RootNode.Nodes.Add(new Brka(name, rootKey, subKey, valueName));
+        currentSection.RootNode.Nodes.Add(new BadRegKey(name, rootKey, subKey, valueName));
         InvalidRegKeys.Problems++;
 
         if (!string.IsNullOrEmpty(valueName))

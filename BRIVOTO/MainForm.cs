@@ -747,7 +747,7 @@ public sealed class MainForm : Form
                     string text3 = item[StringTable.Get(-1082045890)].ToString();
                     string data = item[StringTable.Get(-1082044984)].ToString();
                     string errorSectionName = item[StringTable.Get(-1082044971)].ToString();
-                    Brka brka = new Brka(text2, text3, data, errorSectionName)
+                    BadRegKey brka = new BadRegKey(text2, text3, data, errorSectionName)
                     {
                         SectionName = text
                     };
@@ -844,7 +844,7 @@ public sealed class MainForm : Form
             {
                 badRegKeyArray.Add(groupF.RootNode);
             }
-            foreach (Brka item2 in badRegKeyArray)
+            foreach (BadRegKey item2 in badRegKeyArray)
             {
                 drvoUzor.Nodes.Add(item2);
             }

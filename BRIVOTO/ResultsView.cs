@@ -322,10 +322,9 @@ public sealed class ResultsView : UserControl
             i = 0;
             while (i < registryTree.Nodes.Count)
             {
-                // Assumes every top-level node is a Brka; any other node type gives null here and
-                // the foreach throws.
-                Brka sectionNode = registryTree.Nodes[i] as Brka;
-                foreach (Brka brka in sectionNode.Nodes)
+                // Assumes every top-level node is set; a null node makes the foreach throw.
+                BadRegKey sectionNode = registryTree.Nodes[i];
+                foreach (BadRegKey entry in sectionNode.Nodes)
                 {
                     treeRowCount++;
                     index++;
@@ -338,13 +337,13 @@ public sealed class ResultsView : UserControl
                     var dataRow = resultsTable.NewRow();
                     dataRow["RowIndex"] = index;
                     dataRow["compIndex"] = i;
-                    dataRow["compIssue"] = brka.Problem;
+                    dataRow["compIssue"] = entry.Problem;
                     dataRow["compIssueType"] = Resources2.ResourceBitmap20();
                     // Strips anything that looks like an HTML tag, lazily matched, so rich
                     // resource text shows as plain text in the grid.
                     dataRow["compIssueInfo"] = Regex.Replace(StringResources.ResourceText249(), "<.*?>", "");
-                    dataRow["compFixLnk"] = String.Format("{0} - {1}", brka.baseRegKey, brka.subRegKey);
-                    dataRow["compFixStr"] = brka.Data;
+                    dataRow["compFixLnk"] = String.Format("{0} - {1}", entry.baseRegKey, entry.subRegKey);
+                    dataRow["compFixStr"] = entry.Data;
                     resultsTable.Rows.Add(dataRow);
                 }
                 

@@ -109,7 +109,7 @@ public sealed class ScanPanel : PagePanel
         // BuildBadRegKeyTree gives null when the saved registry results cannot be read.
         if (registryTree != null)
         {
-            foreach (Brka entry in registryTree.Nodes.SelectMany(section => section.Nodes))
+            foreach (BadRegKey entry in registryTree.Nodes.SelectMany(section => section.Nodes))
             {
                 resultsList.Items.Add(new ListViewItem(new[] { entry.Problem, entry.baseRegKey + "\\" + entry.subRegKey + " " + entry.ValueName }));
             }
@@ -165,7 +165,7 @@ public sealed class ScanPanel : PagePanel
         if (registryTree != null)
         {
             RegistryKey[] hives = { global::Microsoft.Win32.Registry.ClassesRoot, global::Microsoft.Win32.Registry.CurrentUser, global::Microsoft.Win32.Registry.LocalMachine, global::Microsoft.Win32.Registry.Users, global::Microsoft.Win32.Registry.CurrentConfig };
-            foreach (Brka entry in registryTree.Nodes.SelectMany(section => section.Nodes))
+            foreach (BadRegKey entry in registryTree.Nodes.SelectMany(section => section.Nodes))
             {
                 if (entry.CheckState != CheckState.Checked) continue;
                 try

@@ -5,7 +5,7 @@ namespace Papirkurv
     /// <summary>
     /// The section roots found by one scan, with the scan's counters.
     /// </summary>
-    public class BadRegKeyArray : Collection<Brka>
+    public class BadRegKeyArray : Collection<BadRegKey>
     {
         /// <summary>Sections started.</summary>
         public int SectionCount { get; set; }

@@ -7,9 +7,9 @@ namespace Papirkurv
     /// </summary>
     public class DrvoUzor
     {
-        private readonly Collection<Brka> nodes = new Collection<Brka>();
+        private readonly Collection<BadRegKey> nodes = new Collection<BadRegKey>();
 
-        public Collection<Brka> Nodes
+        public Collection<BadRegKey> Nodes
         {
             get { return nodes; }
         }

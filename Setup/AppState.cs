@@ -24,7 +24,7 @@ namespace Setup
         protected InvalidKeyHandler invalidKey;
 
         private readonly List<string> seenKeys = new List<string>();
-        private readonly Brka rootNode;
+        private readonly BadRegKey rootNode;
         private MainForm mainForm;
         private List<string> ignoreList;
         private bool skipRemovable;
@@ -33,13 +33,13 @@ namespace Setup
         {
             // The root carries the section's name, so a tree rebuilt from the saved file is
             // exported under the same section as a freshly scanned one.
-            rootNode = new Brka(null, null, null, null)
+            rootNode = new BadRegKey(null, null, null, null)
             {
                 SectionName = GetDescription()
             };
         }
 
-        public Brka RootNode
+        public BadRegKey RootNode
         {
             get { return rootNode; }
         }

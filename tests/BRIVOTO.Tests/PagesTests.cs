@@ -32,8 +32,8 @@ public class PagesTests
         // The Internet cache scanner deletes just its items (the temp scanner also prunes the temp folder).
         var internetCache = new IeTmpInternetFileScanner();
         internetCache.AddItem(new FileItem(file));
-        var section = new Brka("section", null, null, null);
-        section.Nodes.Add(new Brka("invalid entry", "HKEY_CURRENT_USER", TestKey, "Broken") { CheckState = CheckState.Checked });
+        var section = new BadRegKey("section", null, null, null);
+        section.Nodes.Add(new BadRegKey("invalid entry", "HKEY_CURRENT_USER", TestKey, "Broken") { CheckState = CheckState.Checked });
         var tree = new DrvoUzor();
         tree.Nodes.Add(section);
         var page = new ScanPanel(SideLabels());

@@ -8,11 +8,11 @@ namespace Papirkurv
     /// <summary>
     /// One node of the registry result tree: a section root, or one invalid entry under it.
     /// </summary>
-    public class Brka
+    public class BadRegKey
     {
-        private readonly Collection<Brka> nodes = new Collection<Brka>();
+        private readonly Collection<BadRegKey> nodes = new Collection<BadRegKey>();
 
-        public Brka(string problem, string baseRegKey, string subRegKey, string valueName)
+        public BadRegKey(string problem, string baseRegKey, string subRegKey, string valueName)
         {
             Problem = problem;
             this.baseRegKey = baseRegKey;
@@ -20,7 +20,7 @@ namespace Papirkurv
             ValueName = valueName;
         }
 
-        public Collection<Brka> Nodes
+        public Collection<BadRegKey> Nodes
         {
             get { return nodes; }
         }
