@@ -95,7 +95,7 @@ public sealed partial class CleanerPanel : UserControl
         this.panelEight = new SectionPanel();
         this.nameLabel = new KryptonWrapLabel();
         this.countLabel = new KryptonWrapLabel();
-        this.actionBar = new ResultsView();
+        this.resultsView = new ResultsView();
         ((System.ComponentModel.ISupportInitialize)(this.iconBox)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.checkIconOne)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.checkIconTwo)).BeginInit();
@@ -1032,13 +1032,13 @@ public sealed partial class CleanerPanel : UserControl
         this.countLabel.StateCommon.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         this.countLabel.StateCommon.TextColor = System.Drawing.Color.Red;
         this.countLabel.Text = StringTable.Get(-1082058281);
-        this.actionBar.BackColor = System.Drawing.Color.Transparent;
-        this.actionBar.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-        this.actionBar.Location = new System.Drawing.Point(240, 80);
-        this.actionBar.Name = StringTable.Get(-1082058270);
-        this.actionBar.Size = new System.Drawing.Size(640, 442);
-        this.actionBar.TabIndex = 143;
-        this.actionBar.Visible = false;
+        this.resultsView.BackColor = System.Drawing.Color.Transparent;
+        this.resultsView.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+        this.resultsView.Location = new System.Drawing.Point(240, 80);
+        this.resultsView.Name = StringTable.Get(-1082058270);
+        this.resultsView.Size = new System.Drawing.Size(640, 442);
+        this.resultsView.TabIndex = 143;
+        this.resultsView.Visible = false;
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
         this.BackgroundImage = ((System.Drawing.Image)(Resources2.ResourceBitmap02()));
         this.Controls.Add(this.buttonPanel);
@@ -1085,7 +1085,7 @@ public sealed partial class CleanerPanel : UserControl
         this.Controls.Add(this.captionLabel);
         this.Controls.Add(this.statusLabel);
         this.Controls.Add(this.summaryPanel);
-        this.Controls.Add(this.actionBar);
+        this.Controls.Add(this.resultsView);
         this.DoubleBuffered = true;
         this.Name = StringTable.Get(-1082058260);
         this.Size = new System.Drawing.Size(900, 567);

@@ -362,7 +362,7 @@ public sealed partial class CleanerPanel : UserControl {
         int counter = 0;
         int takeItems = registryCount;
         bool done = false;
-        foreach (BadRegKey section in this.folderTree.Nodes) {
+        foreach (BadRegKey section in this.registryTree.Nodes) {
             foreach (BadRegKey entry in section.Nodes) {
                 counter++;
                 // counter rises before the check, so exactly takeItems rows are added. The done
@@ -408,11 +408,11 @@ public sealed partial class CleanerPanel : UserControl {
         var num2 = 0;
         if (!this.isCancelRequested) {
             if (InvalidRegKeys.Count > 0) {
-                // Found keys are checked by default and added to folderTree before
+                // Found keys are checked by default and added to registryTree before
                 // ExportRegistryErrors, which reads its entries from that tree.
                 foreach (BadRegKey section in InvalidRegKeys) {
                     section.CheckState = CheckState.Checked;
-                    this.folderTree.Nodes.Add(section);
+                    this.registryTree.Nodes.Add(section);
                 }
             }
             var num8 = 0;
@@ -594,20 +594,17 @@ public sealed partial class CleanerPanel : UserControl {
     }
 
     private string FormatItemCount(int count) {
-        var text = string.Format(StringTable.Get(-1082053223), count);
-        return text;
+        return string.Format(StringTable.Get(-1082053223), count);
     }
 
     private int ScaleToTenth(int value) {
         // Math.Round uses banker's rounding, so halves go to the even number: 25 gives 2 and 35
         // gives 4.
-        var num = value = (int)Math.Round(value * 0.1);
-        return num;
+        return (int)Math.Round(value * 0.1);
     }
 
     private long ScaleToTenthLong(long value) {
-        var num = value = (long)Math.Round(value * 0.1);
-        return num;
+        return (long)Math.Round(value * 0.1);
     }
 
     /// <summary>
@@ -856,8 +853,7 @@ public sealed partial class CleanerPanel : UserControl {
     }
 
     private MainForm GetCurrentProfile() {
-        var result = currentProfile;
-        return result;
+        return currentProfile;
     }
 
     /// <summary>
@@ -865,7 +861,7 @@ public sealed partial class CleanerPanel : UserControl {
     /// are not seen until this runs again.
     /// </summary>
     public void BindProfile(MainForm profile) {
-        actionBar.SetMainForm(profile);
+        resultsView.SetMainForm(profile);
         currentProfile = profile;
         ieTempFileScanner = GetCurrentProfile().InternetCacheScanner;
         thumbCacheScanner = GetCurrentProfile().ThumbCacheScanner;

@@ -175,8 +175,7 @@ public sealed partial class CleanerPanel : UserControl
     // Check if the input is a number
     private static bool IsNumeric(string lab)
     {
-        var res = int.TryParse(lab, out var _);
-        return res;
+        return int.TryParse(lab, out var _);
     }
 
     // Parse user input value
@@ -237,10 +236,10 @@ public sealed partial class CleanerPanel : UserControl
 
         // These two buttons are placed from fixed base values instead of their current bounds, so
         // repeated resizes do not compound for them.
-        actionBar.closeButton.Location = new Point((int)(forX * 480), (int)(forY * 392));
-        actionBar.exportButton.Location = new Point((int)(forX * 337), (int)(forY * 392));
-        actionBar.closeButton.Size = new Size((int)(forX * 136), (int)(forY * 31));
-        actionBar.exportButton.Size = new Size((int)(forX * 136), (int)(forY * 31));
+        resultsView.closeButton.Location = new Point((int)(forX * 480), (int)(forY * 392));
+        resultsView.exportButton.Location = new Point((int)(forX * 337), (int)(forY * 392));
+        resultsView.closeButton.Size = new Size((int)(forX * 136), (int)(forY * 31));
+        resultsView.exportButton.Size = new Size((int)(forX * 136), (int)(forY * 31));
         var res = 0;
 
         bool blFile = System.IO.File.Exists(Setup.Mutual.XmlRegistryErrorsPath) || System.IO.File.Exists(Setup.Mutual.XmlFileErrorsPath);

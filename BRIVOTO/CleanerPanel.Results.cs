@@ -548,7 +548,7 @@ public sealed partial class CleanerPanel : UserControl
 	private void CreateCollections()
 	{
 		InvalidRegKeys = new BadRegKeyArray();
-		folderTree = new DrvoUzor();
+		registryTree = new DrvoUzor();
 	}
 
 	/// <summary>

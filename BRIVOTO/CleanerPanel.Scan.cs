@@ -40,7 +40,7 @@ public sealed partial class CleanerPanel : UserControl
     /// Runs one full scan: the registry sections one after another, then the file scanners. It
     /// signals completion through the finally block even when it is aborted.
     /// </summary>
-    private void RunScan(object e)
+    private void RunScan(object state)
     {
         this.actionButton.BoldText = true;
         // Short pause after the button change, before the scan begins.
@@ -58,7 +58,7 @@ public sealed partial class CleanerPanel : UserControl
         DateTime started = DateTime.Now;
         // Minimum length, in seconds, of each registry section group. A group that finishes sooner
         // is padded out by CountdownDelay.
-        int i = 15;
+        int minimumSeconds = 15;
         // Marks the scan as a critical region so the host can treat an abort here as affecting
         // more than this thread. It is closed again at the end of the method.
         Thread.BeginCriticalRegion();
@@ -113,54 +113,54 @@ public sealed partial class CleanerPanel : UserControl
                         DateTime sectionStart = DateTime.Now;
                         List<string> messages = new List<string>();
 
-                        // Each EndStep call moves the progress bar forward by one, including for
+                        // Each AdvanceProgress call moves the progress bar forward by one, including for
                         // sections whose flag is off. The bar's Maximum must therefore allow for
                         // every step.
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.att())
                         {
                             // Counts the sections started. The matching group is added to
                             // InvalidRegKeys only if it found at least one node (see RunSection).
                             InvalidRegKeys.SectionCount++;
-                            BadRegKeyGroupA c = new BadRegKeyGroupA();
-                            c.SetMainForm(GetCurrentProfile());
-                            c.SetIgnoreList(LicenseState.dbu());
-                            c.SetSkipRemovable(LicenseState.auw());
-                            c.AddKeyFoundListener(new BadRegKeyGroupA.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new BadRegKeyGroupA.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.SeenKeys);
+                            BadRegKeyGroupA section = new BadRegKeyGroupA();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new BadRegKeyGroupA.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new BadRegKeyGroupA.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.atv())
                         {
                             InvalidRegKeys.SectionCount++;
-                            BadRegKeyGroupI c = new BadRegKeyGroupI();
-                            c.SetMainForm(GetCurrentProfile());
-                            c.SetIgnoreList(LicenseState.dbu());
-                            c.SetSkipRemovable(LicenseState.auw());
-                            c.AddKeyFoundListener(new BadRegKeyGroupI.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new BadRegKeyGroupI.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.SeenKeys);
+                            BadRegKeyGroupI section = new BadRegKeyGroupI();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new BadRegKeyGroupI.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new BadRegKeyGroupI.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.atw())
                         {
                             InvalidRegKeys.SectionCount++;
-                            LocalMachineRunScanner c = new LocalMachineRunScanner();
-                            c.SetMainForm(GetCurrentProfile());
-                            c.SetIgnoreList(LicenseState.dbu());
-                            c.SetSkipRemovable(LicenseState.auw());
-                            c.AddValueFoundListener(new LocalMachineRunScanner.ValueFoundHandler(this.OnItemFound));
-                            c.AddInvalidEntryListener(new LocalMachineRunScanner.InvalidEntryHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.SeenKeys);
+                            LocalMachineRunScanner section = new LocalMachineRunScanner();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddValueFoundListener(new LocalMachineRunScanner.ValueFoundHandler(this.OnItemFound));
+                            section.AddInvalidEntryListener(new LocalMachineRunScanner.InvalidEntryHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
                         // TotalSeconds counts the whole time, so a group that took 1 min 5 s is not
@@ -168,11 +168,11 @@ public sealed partial class CleanerPanel : UserControl
                         TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
                         int seconds = (int) elapsed.TotalSeconds;
 
-                        // Pads the group up to i seconds. For example, a group that took 4 s is
-                        // followed by an 11 s countdown.
-                        if (seconds < i)
+                        // Pads the group up to minimumSeconds seconds. For example, a group that
+                        // took 4 s is followed by an 11 s countdown.
+                        if (seconds < minimumSeconds)
                         {
-                            this.CountdownDelay(i - seconds, messages);
+                            this.CountdownDelay(minimumSeconds - seconds, messages);
                         }
                     }
 
@@ -181,27 +181,27 @@ public sealed partial class CleanerPanel : UserControl
                         DateTime sectionStart = DateTime.Now;
                         List<string> messages = new List<string>();
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.atx())
                         {
                             InvalidRegKeys.SectionCount++;
-                            BadRegKeyGroupC c = new BadRegKeyGroupC();
-                            c.SetMainForm(GetCurrentProfile());
-                            c.SetIgnoreList(LicenseState.dbu());
-                            c.SetSkipRemovable(LicenseState.auw());
-                            c.AddKeyFoundListener(new BadRegKeyGroupC.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new BadRegKeyGroupC.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.SeenKeys);
+                            BadRegKeyGroupC section = new BadRegKeyGroupC();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new BadRegKeyGroupC.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new BadRegKeyGroupC.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
                         TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
                         int seconds = (int) elapsed.TotalSeconds;
 
-                        if (seconds < i)
+                        if (seconds < minimumSeconds)
                         {
-                            this.CountdownDelay(i - seconds, messages);
+                            this.CountdownDelay(minimumSeconds - seconds, messages);
                         }
                     }
 
@@ -210,107 +210,107 @@ public sealed partial class CleanerPanel : UserControl
                         DateTime sectionStart = DateTime.Now;
                         List<string> messages = new List<string>();
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.atz())
                         {
                             InvalidRegKeys.SectionCount++;
 
-                            BadRegKeyGroupD c = new BadRegKeyGroupD();
-                            c.SetMainForm(GetCurrentProfile());
-                            c.SetIgnoreList(LicenseState.dbu());
-                            c.SetSkipRemovable(LicenseState.auw());
-                            c.AddKeyFoundListener(new BadRegKeyGroupD.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new BadRegKeyGroupD.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.SeenKeys);
+                            BadRegKeyGroupD section = new BadRegKeyGroupD();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new BadRegKeyGroupD.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new BadRegKeyGroupD.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.aty())
                         {
                             InvalidRegKeys.SectionCount++;
 
-                            BadRegKeyGroupB c = new BadRegKeyGroupB();
-                            c.SetMainForm(GetCurrentProfile());
-                            c.SetIgnoreList(LicenseState.dbu());
-                            c.SetSkipRemovable(LicenseState.auw());
-                            c.AddKeyFoundListener(new BadRegKeyGroupB.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new BadRegKeyGroupB.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.SeenKeys);
+                            BadRegKeyGroupB section = new BadRegKeyGroupB();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new BadRegKeyGroupB.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new BadRegKeyGroupB.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.aua())
                         {
                             InvalidRegKeys.SectionCount++;
 
-                            CurrentUserRunScanner c = new CurrentUserRunScanner();
-                            c.SetMainForm(GetCurrentProfile());
-                            c.SetIgnoreList(LicenseState.dbu());
-                            c.SetSkipRemovable(LicenseState.auw());
-                            c.AddKeyFoundListener(new CurrentUserRunScanner.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new CurrentUserRunScanner.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.SeenKeys);
+                            CurrentUserRunScanner section = new CurrentUserRunScanner();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new CurrentUserRunScanner.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new CurrentUserRunScanner.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.aub())
                         {
                             InvalidRegKeys.SectionCount++;
 
-                            UninstallEntryScanner c = new UninstallEntryScanner();
-                            c.SetMainForm(GetCurrentProfile());
-                            c.SetIgnoreList(LicenseState.dbu());
-                            c.SetSkipRemovable(LicenseState.auw());
-                            c.AddNameFoundListener(new UninstallEntryScanner.NameFoundHandler(this.OnItemFound));
-                            c.AddInvalidUninstallListener(new UninstallEntryScanner.InvalidUninstallHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.SeenKeys);
+                            UninstallEntryScanner section = new UninstallEntryScanner();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddNameFoundListener(new UninstallEntryScanner.NameFoundHandler(this.OnItemFound));
+                            section.AddInvalidUninstallListener(new UninstallEntryScanner.InvalidUninstallHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.auc())
                         {
                             InvalidRegKeys.SectionCount++;
-                            BadRegKeyGroupG c = new BadRegKeyGroupG();
-                            c.SetMainForm(GetCurrentProfile());
-                            c.SetIgnoreList(LicenseState.dbu());
-                            c.SetSkipRemovable(LicenseState.auw());
-                            c.AddKeyFoundListener(new BadRegKeyGroupG.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new BadRegKeyGroupG.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.SeenKeys);
+                            BadRegKeyGroupG section = new BadRegKeyGroupG();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new BadRegKeyGroupG.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new BadRegKeyGroupG.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.aud())
                         {
                             InvalidRegKeys.SectionCount++;
 
-                            BadRegKeyGroupH c = new BadRegKeyGroupH();
-                            c.SetMainForm(GetCurrentProfile());
-                            c.SetIgnoreList(LicenseState.dbu());
-                            c.SetSkipRemovable(LicenseState.auw());
-                            c.AddKeyFoundListener(new BadRegKeyGroupH.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new BadRegKeyGroupH.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.SeenKeys);
+                            BadRegKeyGroupH section = new BadRegKeyGroupH();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new BadRegKeyGroupH.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new BadRegKeyGroupH.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
                         TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
                         int seconds = (int) elapsed.TotalSeconds;
 
-                        if (seconds < i)
+                        if (seconds < minimumSeconds)
                         {
-                            this.CountdownDelay(i - seconds, messages);
+                            this.CountdownDelay(minimumSeconds - seconds, messages);
                         }
                     }
                     // Refreshes the System counts once, after every registry group has run.
@@ -426,8 +426,8 @@ public sealed partial class CleanerPanel : UserControl
             // item examined.
             InvalidRegKeys.ItemsScanned = instanceCount;
 
-            TimeSpan f2 = DateTime.Now.Subtract(started);
-            GetCurrentProfile().LogLine(string.Format(StringTable.Get(-1082053283), f2.TotalSeconds));
+            TimeSpan elapsed = DateTime.Now.Subtract(started);
+            GetCurrentProfile().LogLine(string.Format(StringTable.Get(-1082053283), elapsed.TotalSeconds));
             GetCurrentProfile().LogLine(string.Format(StringTable.Get(-1082053369), InvalidRegKeys.Count));
             GetCurrentProfile().LogLine(string.Format(StringTable.Get(-1082053337), InvalidRegKeys.ItemsScanned));
             GetCurrentProfile().LogLine(StringTable.Get(-1082053436) + DateTime.Now.ToString());
@@ -435,7 +435,7 @@ public sealed partial class CleanerPanel : UserControl
             // The finally block always moves the UI to its finished state and fills the progress
             // bar, whether the scan completed or was aborted.
             this.InvokeOnUiThread();
-            this.BeginStep(BrowserKind.System);
+            this.FinishProgress(BrowserKind.System);
         }
 
         // Reached only when no exception escapes. An abort is re-raised at the end of the catch
@@ -475,11 +475,11 @@ public sealed partial class CleanerPanel : UserControl
     /// Worker body for CountdownDelay. It shows a randomly chosen message about every 50 ms until
     /// the time is up or cancellation is requested.
     /// </summary>
-    private void ScanWorkerDoWork(object e, DoWorkEventArgs cc)
+    private void ScanWorkerDoWork(object sender, DoWorkEventArgs e)
     {
-        BackgroundWorker worker = e as BackgroundWorker;
+        BackgroundWorker worker = sender as BackgroundWorker;
 
-        List<object> itemsList = cc.Argument as List<object>;
+        List<object> itemsList = e.Argument as List<object>;
         int seconds = (int) itemsList[0];
         List<string> messages = itemsList[1] as List<string>;
 
@@ -526,25 +526,25 @@ public sealed partial class CleanerPanel : UserControl
     /// Runs on a scanner thread. Invoke blocks that thread until the labels are updated on the UI
     /// thread. In the second branch, UpdateCounts runs once for each label listed.
     /// </summary>
-    private void OnScannerFound(object e, FoundEventArgs args)
+    private void OnScannerFound(object sender, FoundEventArgs args)
     {
         if (!LicenseState.aun())
         {
             if (this.IsHandleCreated)
             {
-                this.cookieCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
+                this.cookieCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), sender, args);
             }
         }
         else
         {
             if (this.IsHandleCreated)
             {
-                this.hintLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
-                this.subHintLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
-                this.groupLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
-                this.footerLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
-                this.recycleBinCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
-                this.cookieCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
+                this.hintLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), sender, args);
+                this.subHintLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), sender, args);
+                this.groupLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), sender, args);
+                this.footerLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), sender, args);
+                this.recycleBinCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), sender, args);
+                this.cookieCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), sender, args);
             }
         }
     }
@@ -553,9 +553,9 @@ public sealed partial class CleanerPanel : UserControl
     /// Runs on a scanner thread when a scanner starts. The tag chooses which UI action is run
     /// synchronously on the UI thread.
     /// </summary>
-    private void OnScannerStarted(object e)
+    private void OnScannerStarted(object sender)
     {
-        Scanner scanner = e as Scanner;
+        Scanner scanner = sender as Scanner;
         string tag = string.Empty;
 
         if (scanner != null)
@@ -596,9 +596,9 @@ public sealed partial class CleanerPanel : UserControl
     /// Recomputes every category total from the current scanner counts. It must run on the UI
     /// thread because it writes label text.
     /// </summary>
-    private void UpdateCounts(object e, FoundEventArgs args)
+    private void UpdateCounts(object sender, FoundEventArgs args)
     {
-        Scanner scanner = e as Scanner;
+        Scanner scanner = sender as Scanner;
         string tag = string.Empty;
 
         this.statusLabel.Text = args.Item.Description;
@@ -728,48 +728,45 @@ public sealed partial class CleanerPanel : UserControl
 
     private RALNEZO.Size GetTempTotalSize()
     {
-        long cc = 0;
+        long bytes = 0;
 
         if (!LicenseState.aun())
         {
             // Without aun, each size is scaled by the category rule against the retained count.
             // With aun, the raw sizes are summed.
-            cc = (long) (this.ScaleSizeByRule(this.filesFound, this.ieTempFileScanner.Size, CategoryKind.InternetTemp) + this.ScaleSizeByRule(this.filesDeleted, this.sysTempScanner.Size, CategoryKind.SystemTemp));
+            bytes = (long) (this.ScaleSizeByRule(this.filesFound, this.ieTempFileScanner.Size, CategoryKind.InternetTemp) + this.ScaleSizeByRule(this.filesDeleted, this.sysTempScanner.Size, CategoryKind.SystemTemp));
         }
         else
         {
-            cc = (long) (this.ieTempFileScanner.Size + this.sysTempScanner.Size);
+            bytes = (long) (this.ieTempFileScanner.Size + this.sysTempScanner.Size);
         }
 
-        RALNEZO.Size size = new RALNEZO.Size(cc);
-        return size;
+        return new RALNEZO.Size(bytes);
     }
 
     private RALNEZO.Size ApplyTenPercent(RALNEZO.Size size)
     {
         // Math.Round rounds halves to even, so 12345 becomes 1234.
-        size = new RALNEZO.Size((long) Math.Round(((long) size)*0.1));
-        return size;
+        return new RALNEZO.Size((long) Math.Round(((long) size)*0.1));
     }
 
     private RALNEZO.Size GetSystemTotalSize()
     {
-        long cc = 0;
+        long bytes = 0;
 
         if (!LicenseState.aun())
         {
-            cc = (long) (this.ScaleSizeByRule(this.filesSkipped, this.sysLogScanner.Size, CategoryKind.Logs) + this.ScaleSizeByRule(this.foldersFound, this.memoryDumpScanner.Size, CategoryKind.MemoryDumps) + this.ScaleSizeByRule(this.foldersDeleted, this.thumbCacheScanner.Size, CategoryKind.ThumbCache) + this.ScaleSizeByRule(this.errorCount, this.searchIndexScanner.Size, CategoryKind.Search));
+            bytes = (long) (this.ScaleSizeByRule(this.filesSkipped, this.sysLogScanner.Size, CategoryKind.Logs) + this.ScaleSizeByRule(this.foldersFound, this.memoryDumpScanner.Size, CategoryKind.MemoryDumps) + this.ScaleSizeByRule(this.foldersDeleted, this.thumbCacheScanner.Size, CategoryKind.ThumbCache) + this.ScaleSizeByRule(this.errorCount, this.searchIndexScanner.Size, CategoryKind.Search));
         }
         else
         {
-            cc = (long) (this.sysLogScanner.Size + this.memoryDumpScanner.Size + this.thumbCacheScanner.Size + this.searchIndexScanner.Size);
+            bytes = (long) (this.sysLogScanner.Size + this.memoryDumpScanner.Size + this.thumbCacheScanner.Size + this.searchIndexScanner.Size);
         }
 
-        RALNEZO.Size size = new RALNEZO.Size(cc);
-        return size;
+        return new RALNEZO.Size(bytes);
     }
 
-    private void BeginStep(BrowserKind kind)
+    private void FinishProgress(BrowserKind kind)
     {
         if (this.IsHandleCreated)
         {
@@ -781,9 +778,9 @@ public sealed partial class CleanerPanel : UserControl
     /// With e true, this completes the bar and the totals of the given kind. With e false, it
     /// advances one step.
     /// </summary>
-    private void SetStepProgress(bool e, BrowserKind kind)
+    private void SetStepProgress(bool finished, BrowserKind kind)
     {
-        if (e)
+        if (finished)
         {
             // Filling to Maximum marks the whole scan as finished, whatever steps remain.
             this.progressBar.Value = this.progressBar.Maximum;
@@ -840,7 +837,7 @@ public sealed partial class CleanerPanel : UserControl
         }
     }
 
-    private void EndStep(BrowserKind kind)
+    private void AdvanceProgress(BrowserKind kind)
     {
         if (this.IsHandleCreated)
         {
@@ -947,12 +944,12 @@ public sealed partial class CleanerPanel : UserControl
     /// Runs a single section synchronously: Join blocks the caller until the section's Scan
     /// returns.
     /// </summary>
-    public void RunSection(AppState e)
+    public void RunSection(AppState section)
     {
-        currentSection = e;
-        GetCurrentProfile().LogLine(StringTable.Get(-1082053530) + e.GetDescription());
-        e.RootNode.SectionName = e.GetDescription();
-        GetCurrentProfile().LogLine(e.GetDescription());
+        currentSection = section;
+        GetCurrentProfile().LogLine(StringTable.Get(-1082053530) + section.GetDescription());
+        section.RootNode.SectionName = section.GetDescription();
+        GetCurrentProfile().LogLine(section.GetDescription());
 
         this.cleanThread = new Thread(currentSection.Scan);
         this.cleanThread.IsBackground = true;
@@ -963,12 +960,12 @@ public sealed partial class CleanerPanel : UserControl
         Thread.Sleep(250);
 
         // Only sections that found at least one node are added to the results.
-        if (e.RootNode.Nodes.Count > 0)
+        if (section.RootNode.Nodes.Count > 0)
         {
-            InvalidRegKeys.Add(e.RootNode);
+            InvalidRegKeys.Add(section.RootNode);
         }
 
-        GetCurrentProfile().LogLine(StringTable.Get(-1082053508) + e.GetDescription());
+        GetCurrentProfile().LogLine(StringTable.Get(-1082053508) + section.GetDescription());
     }
 
     private void SetTitle(bool finished)
@@ -986,9 +983,9 @@ public sealed partial class CleanerPanel : UserControl
     /// <summary>
     /// Opens the results panel only when the action bar's load worker is not busy.
     /// </summary>
-    private void OnIdleTick(object e, EventArgs cc)
+    private void OnIdleTick(object sender, EventArgs e)
     {
-        if (!this.actionBar.loadWorker.IsBusy)
+        if (!this.resultsView.loadWorker.IsBusy)
         {
             this.ShowPanel();
         }
@@ -996,15 +993,15 @@ public sealed partial class CleanerPanel : UserControl
 
     public void ShowPanel()
     {
-        this.actionBar.LoadResults();
-        this.actionBar.BringToFront();
-        this.actionBar.Visible = true;
+        this.resultsView.LoadResults();
+        this.resultsView.BringToFront();
+        this.resultsView.Visible = true;
         // The tree is read after LoadResults so that it reflects the newly loaded results.
-        this.folderTree = this.actionBar.GetTree();
+        this.registryTree = this.resultsView.GetTree();
     }
 
     public void HidePanel()
     {
-        this.actionBar.Visible = false;
+        this.resultsView.Visible = false;
     }
 }

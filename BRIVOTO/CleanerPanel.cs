@@ -107,7 +107,7 @@ public sealed partial class CleanerPanel : UserControl
     private KryptonWrapLabel amountLabelOne;
     private KryptonWrapLabel amountLabelTwo;
     private KryptonWrapLabel amountLabelThree;
-    private ResultsView actionBar;
+    private ResultsView resultsView;
     private KryptonWrapLabel totalLabel;
     public Label NoteLabel;
     private KryptonWrapLabel hintLabel;
@@ -180,7 +180,7 @@ public sealed partial class CleanerPanel : UserControl
     private DataTable historyTable = new DataTable();
     private DataTable reportTable = new DataTable();
 
-    private DrvoUzor folderTree = new DrvoUzor();
+    private DrvoUzor registryTree = new DrvoUzor();
     /// <summary>
     /// Readonly so the same list is refilled per scan; only its contents change between runs.
     /// </summary>
@@ -369,8 +369,7 @@ public sealed partial class CleanerPanel : UserControl
 
     public bool GetSilentMode()
     {
-        bool cdd = isSilentMode;
-        return cdd;
+        return isSilentMode;
     }
     public void SetSilentMode(bool Iskljuci)
     {
@@ -379,8 +378,7 @@ public sealed partial class CleanerPanel : UserControl
 
     public bool GetDetailedMode()
     {
-        bool Iskljuci = isDetailedMode;
-        return Iskljuci;
+        return isDetailedMode;
     }
     public void SetDetailedMode(bool Iskljuci)
     {
@@ -408,7 +406,7 @@ public sealed partial class CleanerPanel : UserControl
         if (InvalidRegKeys.Count > 0)
         {
             InvalidRegKeys = new BadRegKeyArray();
-            folderTree = new DrvoUzor();
+            registryTree = new DrvoUzor();
         }
         filesFound = 0;
         filesDeleted = 0;
@@ -445,9 +443,9 @@ public sealed partial class CleanerPanel : UserControl
 
         // Every queued scanner is reset before the list is emptied; clearing first would leave the
         // scanners holding results from the previous run.
-        foreach (FileScanner ewfws in pendingScanners)
+        foreach (FileScanner scanner in pendingScanners)
         {
-            ewfws.Reset();
+            scanner.Reset();
         }
         // Emptying the list here is what lets BuildScannerList add each scanner once per scan.
         pendingScanners.Clear();

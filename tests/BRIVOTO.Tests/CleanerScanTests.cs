@@ -134,7 +134,7 @@ public class CleanerScanTests : IDisposable {
 
             if (registered) {
                 panel.ShowPanel();
-                string exported = Export((ResultsView)Field(panel, "actionBar"));
+                string exported = Export((ResultsView)Field(panel, "resultsView"));
                 Assert.Contains("cleanerscantestmissing\\" + StringTable.Get(-1082044283), exported);
                 Assert.Contains("cleanerscantestsecond\\" + StringTable.Get(-1082044283), exported);
                 Assert.DoesNotContain("cleanerscantestexisting", exported);
