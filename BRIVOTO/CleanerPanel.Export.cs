@@ -449,7 +449,7 @@ public sealed partial class CleanerPanel : UserControl {
                 var xfile = File.Exists(Mutual.XmlFileErrorsPath);
                 if (xfile)
                 {
-                    num13 = this.ReadFirstFileErrorCount();
+                    num13 = this.ReadRecycleBinCount();
                 }
                 
             }
@@ -457,7 +457,7 @@ public sealed partial class CleanerPanel : UserControl {
                 var xfile = File.Exists(Mutual.XmlFileErrorsPath);
                 if (xfile)
                 {
-                    num14 = this.ReadSecondFileErrorCount();
+                    num14 = this.ReadTempCount();
                 }
                 
             }
@@ -465,7 +465,7 @@ public sealed partial class CleanerPanel : UserControl {
                 var xfile = File.Exists(Mutual.XmlFileErrorsPath);
                 if (xfile)
                 {
-                    num15 = this.ReadThirdFileErrorCount();
+                    num15 = this.ReadSystemCount();
                 }
                 
             }
@@ -474,7 +474,7 @@ public sealed partial class CleanerPanel : UserControl {
                 var xfile = File.Exists(Mutual.XmlFileErrorsPath);
                 if (xfile)
                 {
-                    num16 = this.ReadFourthFileErrorCount();
+                    num16 = this.ReadCookieCount();
                 }
                 
             }
@@ -496,15 +496,15 @@ public sealed partial class CleanerPanel : UserControl {
         if (!LicenseState.aun()) {
             this.noticeLabel.Text = StringResources.ResourceText261();
             this.normalLabel.Text = string.Format(StringTable.Get(-1082047858), this.FormatItemCount(num17));
-            // The shown count comes from the saved file through ReadFourthFileErrorCount rather
+            // The shown count comes from the saved file through ReadCookieCount rather
             // than from num17.
-            var num18 = this.ReadFourthFileErrorCount();
+            var num18 = this.ReadCookieCount();
             this.countLabel.Text = this.FormatItemCount(num18);
             this.actionButton.Enabled = true;
             this.detailsLabel.Visible = true;
         } else {
             this.noticeLabel.Text = string.Format(StringTable.Get(-1082043264), StringResources.ResourceText251(), string.Format(StringResources.ResourceText259(), this.FormatItemCount(num17)));
-            var num20 = this.ReadFourthFileErrorCount();
+            var num20 = this.ReadCookieCount();
             this.cookieCountLabel.Text = this.FormatItemCount(num20);
             normalLabel.Visible = false;
             detailsLabel.Visible = false;   

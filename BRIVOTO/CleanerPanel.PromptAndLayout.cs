@@ -29,7 +29,7 @@ public sealed partial class CleanerPanel : UserControl
 
                     if (blFile)
                     {
-                        res = this.ReadFourthFileErrorCount();
+                        res = this.ReadCookieCount();
                     }
 
 

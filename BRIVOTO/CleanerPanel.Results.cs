@@ -122,30 +122,30 @@ public sealed partial class CleanerPanel : UserControl
 			{
 				// Unlicensed view shows only the cookie row. The data file is still decrypted so
 				// that a corrupt file is caught and every count is zeroed.
-				int cookieCount = ReadFourthFileErrorCount();
+				int cookieCount = ReadCookieCount();
 				cookieCountLabel.Text = FormatItemCount(cookieCount);
 				try
 				{
 					DataSet dataSet = Setup.Mutual.DecryptFile(Setup.Mutual.XmlFileErrorsDataPath);
-					browserItemCount = cookieCount;
+					cookieTotal = cookieCount;
 					filesLoaded = true;
 				}
 				catch
 				{
-					itemsTotal = 0;
-					fileCountA = 0;
-					fileCountB = 0;
-					browserItemCount = 0;
+					recycleBinTotal = 0;
+					tempTotal = 0;
+					systemTotal = 0;
+					cookieTotal = 0;
 					cookieCountLabel.Text = (recycleBinCountLabel.Text = (footerLabel.Text = (groupLabel.Text = (recycleBinSizeLabel.Text = (hintLabel.Text = (subHintLabel.Text = StringTable.Get(-1082048259)))))));
 				}
 			}
 			bool licensedForFiles = LicenseState.IsLicensed();
 			if (licensedForFiles)
 			{
-				int firstCount = ReadFirstFileErrorCount();
-				int secondCount = ReadSecondFileErrorCount();
-				int thirdCount = ReadThirdFileErrorCount();
-				int fourthCount = ReadFourthFileErrorCount();
+				int firstCount = ReadRecycleBinCount();
+				int secondCount = ReadTempCount();
+				int thirdCount = ReadSystemCount();
+				int fourthCount = ReadCookieCount();
 				recycleBinCountLabel.Text = FormatItemCount(firstCount);
 				groupLabel.Text = FormatItemCount(secondCount);
 				footerLabel.Text = FormatItemCount(thirdCount);
@@ -165,18 +165,18 @@ public sealed partial class CleanerPanel : UserControl
 					recycleBinSizeLabel.Text = sizeOne;
 					hintLabel.Text = sizeTwo;
 					subHintLabel.Text = sizeThree;
-					itemsTotal = firstCount;
-					fileCountA = secondCount;
-					fileCountB = thirdCount;
-					browserItemCount = fourthCount;
+					recycleBinTotal = firstCount;
+					tempTotal = secondCount;
+					systemTotal = thirdCount;
+					cookieTotal = fourthCount;
 					filesLoaded = true;
 				}
 				catch
 				{
-					itemsTotal = 0;
-					fileCountA = 0;
-					fileCountB = 0;
-					browserItemCount = 0;
+					recycleBinTotal = 0;
+					tempTotal = 0;
+					systemTotal = 0;
+					cookieTotal = 0;
 					cookieCountLabel.Text = (recycleBinCountLabel.Text = (footerLabel.Text = (groupLabel.Text = (recycleBinSizeLabel.Text = (hintLabel.Text = (subHintLabel.Text = StringTable.Get(-1082048259)))))));
 				}
 			}
@@ -205,21 +205,21 @@ public sealed partial class CleanerPanel : UserControl
 			bool cookiesOnly = !LicenseState.IsLicensed();
 			if (cookiesOnly)
 			{
-				browserItemCount = 0;
-				cookieCountLabel.Text = (GetCurrentProfile().HasRenewalFlag() ? FormatItemCount(browserItemCount) : StringTable.Get(-1082048259));
+				cookieTotal = 0;
+				cookieCountLabel.Text = (GetCurrentProfile().HasRenewalFlag() ? FormatItemCount(cookieTotal) : StringTable.Get(-1082048259));
 			}
 			else
 			{
 				RegistryErrorCount = 0;
-				itemsTotal = 0;
-				fileCountA = 0;
-				fileCountB = 0;
-				browserItemCount = 0;
+				recycleBinTotal = 0;
+				tempTotal = 0;
+				systemTotal = 0;
+				cookieTotal = 0;
 				detailLabel.Text = (GetCurrentProfile().HasPrimaryLicenseFlag() ? FormatItemCount(RegistryErrorCount) : StringTable.Get(-1082048259));
-				recycleBinCountLabel.Text = (GetCurrentProfile().HasExpiredFlag() ? FormatItemCount(itemsTotal) : StringTable.Get(-1082048259));
-				groupLabel.Text = (GetCurrentProfile().HasTrialFlag() ? FormatItemCount(fileCountA) : StringTable.Get(-1082048259));
-				footerLabel.Text = (GetCurrentProfile().HasPremiumFlag() ? FormatItemCount(fileCountB) : StringTable.Get(-1082048259));
-				cookieCountLabel.Text = (GetCurrentProfile().HasRenewalFlag() ? FormatItemCount(browserItemCount) : StringTable.Get(-1082048259));
+				recycleBinCountLabel.Text = (GetCurrentProfile().HasExpiredFlag() ? FormatItemCount(recycleBinTotal) : StringTable.Get(-1082048259));
+				groupLabel.Text = (GetCurrentProfile().HasTrialFlag() ? FormatItemCount(tempTotal) : StringTable.Get(-1082048259));
+				footerLabel.Text = (GetCurrentProfile().HasPremiumFlag() ? FormatItemCount(systemTotal) : StringTable.Get(-1082048259));
+				cookieCountLabel.Text = (GetCurrentProfile().HasRenewalFlag() ? FormatItemCount(cookieTotal) : StringTable.Get(-1082048259));
 				recycleBinSizeLabel.Text = (GetCurrentProfile().HasExpiredFlag() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
 				hintLabel.Text = (GetCurrentProfile().HasTrialFlag() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
 				subHintLabel.Text = (GetCurrentProfile().HasPremiumFlag() ? StringTable.Get(-1082037328) : StringTable.Get(-1082048259));
@@ -227,13 +227,13 @@ public sealed partial class CleanerPanel : UserControl
 		}
 		// Sum of all five categories, for example 12 registry + 3 recycle + 40 temp + 5 cache + 8
 		// cookies = 68. The unlicensed view replaces it below with the cookie count alone.
-		int total = RegistryErrorCount + itemsTotal + fileCountA + fileCountB + browserItemCount;
+		int total = RegistryErrorCount + recycleBinTotal + tempTotal + systemTotal + cookieTotal;
 		string totalText = FormatItemCount(total);
 		bool unlicensedView = !LicenseState.IsLicensed();
 		if (unlicensedView)
 		{
 			noticeLabel.Text = StringResources.ResourceText261();
-			total = browserItemCount;
+			total = cookieTotal;
 			totalText = FormatItemCount(total);
 			normalLabel.Text = string.Format(StringTable.Get(-1082047858), totalText);
 			actionButton.Enabled = true;
@@ -292,7 +292,7 @@ public sealed partial class CleanerPanel : UserControl
 	/// conversion failure returns 0 but leaves the field holding the last value assigned, which may
 	/// be a partial sum.
 	/// </summary>
-	private int ReadFirstFileErrorCount()
+	private int ReadRecycleBinCount()
 	{
 		int result;
 		try
@@ -302,8 +302,8 @@ public sealed partial class CleanerPanel : UserControl
 				// The table is kept after the DataSet is disposed; its rows are read afterwards.
 				cleanTable = dataSet.Tables[0];
 			}
-			itemsTotal = Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082053898)]);
-			result = itemsTotal;
+			recycleBinTotal = Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082053898)]);
+			result = recycleBinTotal;
 		}
 		catch (Exception)
 		{
@@ -312,7 +312,7 @@ public sealed partial class CleanerPanel : UserControl
 		return result;
 	}
 
-	private int ReadSecondFileErrorCount()
+	private int ReadTempCount()
 	{
 		int result;
 		try
@@ -322,9 +322,9 @@ public sealed partial class CleanerPanel : UserControl
 				cleanTable = dataSet.Tables[0];
 			}
 			// Temporary count is the sum of two columns, for example 30 + 10 = 40.
-			fileCountA = Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082054015)]);
-			fileCountA += Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082053994)]);
-			result = fileCountA;
+			tempTotal = Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082054015)]);
+			tempTotal += Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082053994)]);
+			result = tempTotal;
 		}
 		catch (Exception)
 		{
@@ -333,7 +333,7 @@ public sealed partial class CleanerPanel : UserControl
 		return result;
 	}
 
-	private int ReadThirdFileErrorCount()
+	private int ReadSystemCount()
 	{
 		int result;
 		try
@@ -342,13 +342,13 @@ public sealed partial class CleanerPanel : UserControl
 			{
 				cleanTable = dataSet.Tables[0];
 			}
-			// Cache count adds four columns. If a later column fails, fileCountB keeps the partial
+			// Cache count adds four columns. If a later column fails, systemTotal keeps the partial
 			// sum although 0 is returned.
-			fileCountB = Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082053974)]);
-			fileCountB += Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082053959)]);
-			fileCountB += Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082054068)]);
-			fileCountB += Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082054051)]);
-			result = fileCountB;
+			systemTotal = Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082053974)]);
+			systemTotal += Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082053959)]);
+			systemTotal += Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082054068)]);
+			systemTotal += Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082054051)]);
+			result = systemTotal;
 		}
 		catch (Exception)
 		{
@@ -357,7 +357,7 @@ public sealed partial class CleanerPanel : UserControl
 		return result;
 	}
 
-	private int ReadFourthFileErrorCount()
+	private int ReadCookieCount()
 	{
 		int result;
 		try
@@ -366,10 +366,10 @@ public sealed partial class CleanerPanel : UserControl
 			{
 				cleanTable = dataSet.Tables[0];
 			}
-			browserItemCount = Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082054030)]);
-			browserItemCount += Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082054137)]);
-			browserItemCount += Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082054119)]);
-			result = browserItemCount;
+			cookieTotal = Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082054030)]);
+			cookieTotal += Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082054137)]);
+			cookieTotal += Convert.ToInt32(cleanTable.Rows[0][StringTable.Get(-1082054119)]);
+			result = cookieTotal;
 		}
 		catch (Exception)
 		{
@@ -393,53 +393,53 @@ public sealed partial class CleanerPanel : UserControl
 				bool hasHandle = IsHandleCreated;
 				if (hasHandle)
 				{
-					BeginInvoke(new SystemCountCallback(ResetLicenseRow));
+					BeginInvoke(new SystemCountCallback(UpdateRegistryRow));
 				}
 				break;
 			}
 			case BrowserKind.Temporary:
 			{
-				fileCountA = ieTempFileScanner.Count + sysTempScanner.Count;
+				tempTotal = ieTempFileScanner.Count + sysTempScanner.Count;
 				bool hasHandle = IsHandleCreated;
 				if (hasHandle)
 				{
-					BeginInvoke(new TemporaryCountCallback(ResetTrialRow));
+					BeginInvoke(new TemporaryCountCallback(UpdateTempRow));
 				}
 				break;
 			}
 			case BrowserKind.Caches:
 			{
-				fileCountB = sysLogScanner.Count + memoryDumpScanner.Count + thumbCacheScanner.Count + searchIndexScanner.Count;
+				systemTotal = sysLogScanner.Count + memoryDumpScanner.Count + thumbCacheScanner.Count + searchIndexScanner.Count;
 				bool hasHandle = IsHandleCreated;
 				if (hasHandle)
 				{
-					BeginInvoke(new CachesCountCallback(ResetExpiredRow));
+					BeginInvoke(new CachesCountCallback(UpdateSystemRow));
 				}
 				break;
 			}
 			case BrowserKind.Blue:
 			{
-				// The recycle bin scanner may be null; in that case the previous itemsTotal is
+				// The recycle bin scanner may be null; in that case the previous recycleBinTotal is
 				// kept and the label is still refreshed.
 				bool hasScanner = recycleBinScanner != null;
 				if (hasScanner)
 				{
-					itemsTotal = recycleBinScanner.Count;
+					recycleBinTotal = recycleBinScanner.Count;
 				}
 				bool hasHandle = IsHandleCreated;
 				if (hasHandle)
 				{
-					BeginInvoke(new BlueCountCallback(ResetActivatedRow));
+					BeginInvoke(new BlueCountCallback(UpdateRecycleBinRow));
 				}
 				break;
 			}
 			case BrowserKind.Cookies:
 			{
-				browserItemCount = chromeCookieScanner.Count + firefoxCookieScanner.Count + edgeCookieScanner.Count;
+				cookieTotal = chromeCookieScanner.Count + firefoxCookieScanner.Count + edgeCookieScanner.Count;
 				bool hasHandle = IsHandleCreated;
 				if (hasHandle)
 				{
-					BeginInvoke(new CookiesCountCallback(ResetPendingRow));
+					BeginInvoke(new CookiesCountCallback(UpdateCookieRow));
 				}
 				break;
 			}
@@ -457,30 +457,30 @@ public sealed partial class CleanerPanel : UserControl
 	/// an immediate repaint, because they may run while the UI thread is busy pumping inside a stop
 	/// loop.
 	/// </summary>
-	private void ShowFileErrorsTotal(bool value)
+	private void ShowCookieTotal(bool value)
 	{
 		amountLabelOne.Visible = (detailLabel.Visible = true);
 		amountLabelTwo.Visible = (hintLabel.Visible = (groupLabel.Visible = true));
 		amountLabelThree.Visible = (subHintLabel.Visible = (footerLabel.Visible = true));
 		totalLabel.Visible = (recycleBinSizeLabel.Visible = (recycleBinCountLabel.Visible = true));
 		sizeLabelTwo.Visible = (cookieCountLabel.Visible = true);
-		int count = ReadFourthFileErrorCount();
+		int count = ReadCookieCount();
 		cookieCountLabel.Text = FormatItemCount(count);
 		cookieCountLabel.Refresh();
 		countLabel.Refresh();
 	}
 
-	private void ShowSecondaryTotal(bool value)
+	private void ShowRecycleBinTotal(bool value)
 	{
 		amountLabelOne.Visible = (detailLabel.Visible = true);
 		amountLabelTwo.Visible = (hintLabel.Visible = (groupLabel.Visible = true));
 		amountLabelThree.Visible = (subHintLabel.Visible = (footerLabel.Visible = true));
 		totalLabel.Visible = (recycleBinSizeLabel.Visible = (recycleBinCountLabel.Visible = true));
 		sizeLabelTwo.Visible = (cookieCountLabel.Visible = true);
-		recycleBinCountLabel.Text = FormatItemCount(recycleBinSizeLevel);
+		recycleBinCountLabel.Text = FormatItemCount(recycleBinShown);
 		// When the value is zero or negative, the size text falls back to the default instead of
 		// keeping a stale size.
-		if (recycleBinSizeLevel <= 0)
+		if (recycleBinShown <= 0)
 		{
 			recycleBinSizeLabel.Text = StringTable.Get(-1082037328);
 		}
@@ -502,15 +502,15 @@ public sealed partial class CleanerPanel : UserControl
 		countLabel.Refresh();
 	}
 
-	private void ShowTertiaryTotal(bool value)
+	private void ShowTempTotal(bool value)
 	{
 		amountLabelOne.Visible = (detailLabel.Visible = true);
 		amountLabelTwo.Visible = (hintLabel.Visible = (groupLabel.Visible = true));
 		amountLabelThree.Visible = (subHintLabel.Visible = (footerLabel.Visible = true));
 		totalLabel.Visible = (recycleBinSizeLabel.Visible = (recycleBinCountLabel.Visible = true));
 		sizeLabelTwo.Visible = (cookieCountLabel.Visible = true);
-		groupLabel.Text = FormatItemCount(registrySkipped);
-		if (registrySkipped <= 0)
+		groupLabel.Text = FormatItemCount(tempShown);
+		if (tempShown <= 0)
 		{
 			hintLabel.Text = StringTable.Get(-1082037328);
 		}
@@ -519,15 +519,15 @@ public sealed partial class CleanerPanel : UserControl
 		countLabel.Refresh();
 	}
 
-	private void ShowQuaternaryTotal(bool value)
+	private void ShowSystemTotal(bool value)
 	{
 		amountLabelOne.Visible = (detailLabel.Visible = true);
 		amountLabelTwo.Visible = (hintLabel.Visible = (groupLabel.Visible = true));
 		amountLabelThree.Visible = (subHintLabel.Visible = (footerLabel.Visible = true));
 		totalLabel.Visible = (recycleBinSizeLabel.Visible = (recycleBinCountLabel.Visible = true));
 		sizeLabelTwo.Visible = (cookieCountLabel.Visible = true);
-		footerLabel.Text = FormatItemCount(searchCount);
-		if (searchCount <= 0)
+		footerLabel.Text = FormatItemCount(systemShown);
+		if (systemShown <= 0)
 		{
 			subHintLabel.Text = StringTable.Get(-1082037328);
 		}
@@ -558,7 +558,7 @@ public sealed partial class CleanerPanel : UserControl
 	/// </summary>
 	private void ClearResultLabels()
 	{
-		RegistryErrorCount = (itemsTotal = (fileCountA = (fileCountB = (browserItemCount = 0))));
+		RegistryErrorCount = (recycleBinTotal = (tempTotal = (systemTotal = (cookieTotal = 0))));
 		progressBar.Value = 0;
 		actionButton.Text = StringResources.ResourceText258();
 		actionButton.Enabled = true;
@@ -654,7 +654,7 @@ public sealed partial class CleanerPanel : UserControl
 					bool resultsExist = File.Exists(Setup.Mutual.XmlRegistryErrorsPath) || File.Exists(Setup.Mutual.XmlFileErrorsPath);
 					if (resultsExist)
 					{
-						errorCount = ReadFourthFileErrorCount();
+						errorCount = ReadCookieCount();
 					}
 					GetCurrentProfile().ShowOverlay();
 					bool noErrors = errorCount <= 0;
@@ -738,7 +738,7 @@ public sealed partial class CleanerPanel : UserControl
 			bool resultsExist = File.Exists(Setup.Mutual.XmlRegistryErrorsPath) || File.Exists(Setup.Mutual.XmlFileErrorsPath);
 			if (resultsExist)
 			{
-				errorCount = ReadFourthFileErrorCount();
+				errorCount = ReadCookieCount();
 			}
 			GetCurrentProfile().ShowOverlay();
 			bool noErrors = errorCount <= 0;

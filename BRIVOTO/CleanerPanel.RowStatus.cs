@@ -33,31 +33,32 @@ public sealed partial class CleanerPanel : UserControl
     private delegate void RowUpdateHandler(bool value, BrowserKind browser);
 
     /// <summary>
-    /// Each Reset method hides one total row by passing false to the Show method it calls.
+    /// Each Update*Row method refreshes one total row through the Show method it calls, passing
+    /// false.
     /// </summary>
-    private void ResetLicenseRow()
+    private void UpdateRegistryRow()
     {
         ShowRegistryErrorTotal(false);
     }
 
-    private void ResetTrialRow()
+    private void UpdateTempRow()
     {
-        ShowTertiaryTotal(false);
+        ShowTempTotal(false);
     }
 
-    private void ResetExpiredRow()
+    private void UpdateSystemRow()
     {
-        ShowQuaternaryTotal(false);
+        ShowSystemTotal(false);
     }
 
-    private void ResetActivatedRow()
+    private void UpdateRecycleBinRow()
     {
-        ShowSecondaryTotal(false);
+        ShowRecycleBinTotal(false);
     }
 
-    private void ResetPendingRow()
+    private void UpdateCookieRow()
     {
-        ShowFileErrorsTotal(false);
+        ShowCookieTotal(false);
     }
 
     /// <summary>
@@ -66,23 +67,23 @@ public sealed partial class CleanerPanel : UserControl
     /// </summary>
     private void ClearRowStatusC()
     {
-        ignoreWarningShown = true;
+        cookieRowCleared = true;
         cookieCountLabel.Text = StringTable.Get(-1082037328
             );
     }
 
-    private void ClearRowStatusA()
+    private void ClearTempRowStatus()
     {
-        isRunning = true;
+        tempRowCleared = true;
         groupLabel.Text = StringTable.Get(-1082037328
             );
         hintLabel.Text = StringTable.Get(-1082037328
             );
     }
 
-    private void ClearRowStatusB()
+    private void ClearSystemRowStatus()
     {
-        browserNotified = true;
+        systemRowCleared = true;
         footerLabel.Text = StringTable.Get(-1082037328
             );
         subHintLabel.Text = StringTable.Get(-1082037328
@@ -93,7 +94,7 @@ public sealed partial class CleanerPanel : UserControl
     /// Unlike the other Clear methods, this one sets no flag and touches only the two recycle-bin
     /// labels.
     /// </summary>
-    private void ClearSecondaryLabels()
+    private void ClearRecycleBinRowStatus()
     {
         recycleBinCountLabel.Text = StringTable.Get(-1082037328
             );
@@ -103,7 +104,7 @@ public sealed partial class CleanerPanel : UserControl
 
     private void ClearRowStatusD()
     {
-        ignoreWarningShown = true;
+        cookieRowCleared = true;
         cookieCountLabel.Text = StringTable.Get(-1082037328
             );
     }

@@ -566,26 +566,26 @@ public sealed partial class CleanerPanel : UserControl
 
         if (!LicenseState.aun())
         {
-            if (!this.ignoreWarningShown && (tag == StringTable.Get(-1082045855) || tag == StringTable.Get(-1082045835) || tag == StringTable.Get(-1082045938)))
+            if (!this.cookieRowCleared && (tag == StringTable.Get(-1082045855) || tag == StringTable.Get(-1082045835) || tag == StringTable.Get(-1082045938)))
             {
                 this.Invoke(new Action(this.ClearRowStatusC));
             }
         }
         else
         {
-            if (!this.isRunning && (tag == StringTable.Get(-1082045821) || tag == StringTable.Get(-1082045713)))
+            if (!this.tempRowCleared && (tag == StringTable.Get(-1082045821) || tag == StringTable.Get(-1082045713)))
             {
-                this.Invoke(new Action(this.ClearRowStatusA));
+                this.Invoke(new Action(this.ClearTempRowStatus));
             }
-            if (!this.browserNotified && (tag == StringTable.Get(-1082045802) || tag == StringTable.Get(-1082045787) || tag == StringTable.Get(-1082045767) || tag == StringTable.Get(-1082045873)))
+            if (!this.systemRowCleared && (tag == StringTable.Get(-1082045802) || tag == StringTable.Get(-1082045787) || tag == StringTable.Get(-1082045767) || tag == StringTable.Get(-1082045873)))
             {
-                this.Invoke(new Action(this.ClearRowStatusB));
+                this.Invoke(new Action(this.ClearSystemRowStatus));
             }
             if (tag == StringTable.Get(-1082045731))
             {
-                this.Invoke(new Action(this.ClearSecondaryLabels));
+                this.Invoke(new Action(this.ClearRecycleBinRowStatus));
             }
-            if (!this.ignoreWarningShown && (tag == StringTable.Get(-1082045855) || tag == StringTable.Get(-1082045835) || tag == StringTable.Get(-1082045938)))
+            if (!this.cookieRowCleared && (tag == StringTable.Get(-1082045855) || tag == StringTable.Get(-1082045835) || tag == StringTable.Get(-1082045938)))
             {
                 this.Invoke(new Action(this.ClearRowStatusD));
             }
@@ -611,83 +611,83 @@ public sealed partial class CleanerPanel : UserControl
 
         if (this.ieTempFileScanner != null && LicenseState.auf() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045821))
         {
-            this.filesFound = this.ieTempFileScanner.Count;
-            this.ieTempSizeLevel = this.ComputeRetainedCount(this.filesFound, CategoryKind.InternetTemp);
+            this.ieTempCount = this.ieTempFileScanner.Count;
+            this.ieTempShown = this.ComputeRetainedCount(this.ieTempCount, CategoryKind.InternetTemp);
         }
         if (this.sysTempScanner != null && LicenseState.aue() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045713))
         {
-            this.filesDeleted = this.sysTempScanner.Count;
-            this.registryDeleted = this.ComputeRetainedCount(this.filesDeleted, CategoryKind.SystemTemp);
+            this.sysTempCount = this.sysTempScanner.Count;
+            this.sysTempShown = this.ComputeRetainedCount(this.sysTempCount, CategoryKind.SystemTemp);
         }
         // The temp totals are rebuilt whenever either temp scanner reports, from the latest values
         // of both.
         if (this.ieTempFileScanner != null && LicenseState.auf() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045821) || this.sysTempScanner != null && LicenseState.aue() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045713))
         {
-            this.fileCountA = this.filesDeleted + this.filesFound;
-            this.registrySkipped = this.ieTempSizeLevel + this.registryDeleted;
+            this.tempTotal = this.sysTempCount + this.ieTempCount;
+            this.tempShown = this.ieTempShown + this.sysTempShown;
 
             // The size label is refreshed only when the retained total grows. The previous total
             // is stored either way.
-            if (this.registrySkipped > this.previousTempTotal)
+            if (this.tempShown > this.previousTempTotal)
             {
                 this.hintLabel.Text = this.GetTempTotalSize().ToString();
             }
-            this.previousTempTotal = this.registrySkipped;
+            this.previousTempTotal = this.tempShown;
 
             // A zero total shows a fixed placeholder text instead of a count.
-            this.groupLabel.Text = this.registrySkipped > 0 ? this.FormatItemCount(this.registrySkipped) : StringTable.Get(-1082037328);
+            this.groupLabel.Text = this.tempShown > 0 ? this.FormatItemCount(this.tempShown) : StringTable.Get(-1082037328);
         }
 
         if (this.sysLogScanner != null && LicenseState.aug() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045802))
         {
-            this.filesSkipped = this.sysLogScanner.Count;
-            this.cacheCount = this.ComputeRetainedCount(this.filesSkipped, CategoryKind.Logs);
+            this.logCount = this.sysLogScanner.Count;
+            this.logShown = this.ComputeRetainedCount(this.logCount, CategoryKind.Logs);
         }
         if (this.memoryDumpScanner != null && LicenseState.auh() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045787))
         {
-            this.foldersFound = this.memoryDumpScanner.Count;
-            this.logCount = this.ComputeRetainedCount(this.foldersFound, CategoryKind.MemoryDumps);
+            this.memoryDumpCount = this.memoryDumpScanner.Count;
+            this.memoryDumpShown = this.ComputeRetainedCount(this.memoryDumpCount, CategoryKind.MemoryDumps);
         }
         if (this.thumbCacheScanner != null && LicenseState.auj() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045767))
         {
-            this.foldersDeleted = this.thumbCacheScanner.Count;
-            this.cookieCount = this.ComputeRetainedCount(this.foldersDeleted, CategoryKind.ThumbCache);
+            this.thumbCacheCount = this.thumbCacheScanner.Count;
+            this.thumbCacheShown = this.ComputeRetainedCount(this.thumbCacheCount, CategoryKind.ThumbCache);
         }
         if (this.searchIndexScanner != null && LicenseState.aui() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045873))
         {
-            this.errorCount = this.searchIndexScanner.Count;
-            this.dumpCount = this.ComputeRetainedCount(this.errorCount, CategoryKind.Search);
+            this.searchIndexCount = this.searchIndexScanner.Count;
+            this.searchIndexShown = this.ComputeRetainedCount(this.searchIndexCount, CategoryKind.Search);
         }
         // Same rule as for temp files: a report from any of the four system scanners rebuilds the
         // combined system total.
         if (this.sysLogScanner != null && LicenseState.aug() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045802) || this.memoryDumpScanner != null && LicenseState.auh() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045787) || this.thumbCacheScanner != null && LicenseState.auj() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045767) || this.searchIndexScanner != null && LicenseState.aui() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045873))
         {
-            this.fileCountB = this.filesSkipped + this.foldersFound + this.foldersDeleted + this.errorCount;
-            this.searchCount = this.cacheCount + this.logCount + this.cookieCount + this.dumpCount;
+            this.systemTotal = this.logCount + this.memoryDumpCount + this.thumbCacheCount + this.searchIndexCount;
+            this.systemShown = this.logShown + this.memoryDumpShown + this.thumbCacheShown + this.searchIndexShown;
 
-            if (this.searchCount > this.previousSystemTotal)
+            if (this.systemShown > this.previousSystemTotal)
             {
                 this.subHintLabel.Text = this.GetSystemTotalSize().ToString();
             }
-            this.previousSystemTotal = this.searchCount;
+            this.previousSystemTotal = this.systemShown;
 
-            this.footerLabel.Text = this.searchCount > 0 ? this.FormatItemCount(this.searchCount) : StringTable.Get(-1082037328);
+            this.footerLabel.Text = this.systemShown > 0 ? this.FormatItemCount(this.systemShown) : StringTable.Get(-1082037328);
         }
 
         if (this.recycleBinScanner != null && LicenseState.atq() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045731))
         {
-            this.lockedCount = this.recycleBinScanner.Count;
-            this.bytesFound = this.recycleBinScanner.SumSize();
-            this.recycleBinSizeLevel = this.ComputeRetainedCount(this.lockedCount, CategoryKind.RecycleBin);
+            this.recycleBinCount = this.recycleBinScanner.Count;
+            this.recycleBinBytes = this.recycleBinScanner.SumSize();
+            this.recycleBinShown = this.ComputeRetainedCount(this.recycleBinCount, CategoryKind.RecycleBin);
 
-            this.recycleBinCountLabel.Text = this.recycleBinSizeLevel > 0 ? this.FormatItemCount(this.recycleBinSizeLevel) : StringTable.Get(-1082037328);
+            this.recycleBinCountLabel.Text = this.recycleBinShown > 0 ? this.FormatItemCount(this.recycleBinShown) : StringTable.Get(-1082037328);
 
-            if (this.recycleBinSizeLevel > 0)
+            if (this.recycleBinShown > 0)
             {
                 // Makes the size non-negative before it is scaled and formatted.
-                this.bytesFound = Math.Abs(this.bytesFound);
+                this.recycleBinBytes = Math.Abs(this.recycleBinBytes);
 
-                long scaledBytes = this.ScaleToTenthLong(this.bytesFound);
+                long scaledBytes = this.ScaleToTenthLong(this.recycleBinBytes);
                 this.recycleBinSizeLabel.Text = Mutual.StrFormatByteSize(scaledBytes);
             }
             else
@@ -716,13 +716,13 @@ public sealed partial class CleanerPanel : UserControl
 
         if (this.chromeSelected || this.firefoxSelected || this.edgeSelected)
         {
-            this.browserItemCount = this.chromeCookieCount + this.firefoxCookieCount + this.edgeCookieCount;
+            this.cookieTotal = this.chromeCookieCount + this.firefoxCookieCount + this.edgeCookieCount;
 
-            this.cookieCountLabel.Text = this.browserItemCount > 0 ? this.FormatItemCount(this.browserItemCount) : StringTable.Get(-1082037328);
+            this.cookieCountLabel.Text = this.cookieTotal > 0 ? this.FormatItemCount(this.cookieTotal) : StringTable.Get(-1082037328);
         }
 
         // The overall count is the result-label count plus the retained totals from each category.
-        int total = this.UpdateResultLabel() + this.registrySkipped + this.searchCount + this.recycleBinSizeLevel + this.browserItemCount;
+        int total = this.UpdateResultLabel() + this.tempShown + this.systemShown + this.recycleBinShown + this.cookieTotal;
         this.countLabel.Text = total > 0 ? this.FormatItemCount(total) : StringTable.Get(-1082037328);
     }
 
@@ -734,7 +734,7 @@ public sealed partial class CleanerPanel : UserControl
         {
             // Without aun, each size is scaled by the category rule against the retained count.
             // With aun, the raw sizes are summed.
-            bytes = (long) (this.ScaleSizeByRule(this.filesFound, this.ieTempFileScanner.Size, CategoryKind.InternetTemp) + this.ScaleSizeByRule(this.filesDeleted, this.sysTempScanner.Size, CategoryKind.SystemTemp));
+            bytes = (long) (this.ScaleSizeByRule(this.ieTempCount, this.ieTempFileScanner.Size, CategoryKind.InternetTemp) + this.ScaleSizeByRule(this.sysTempCount, this.sysTempScanner.Size, CategoryKind.SystemTemp));
         }
         else
         {
@@ -756,7 +756,7 @@ public sealed partial class CleanerPanel : UserControl
 
         if (!LicenseState.aun())
         {
-            bytes = (long) (this.ScaleSizeByRule(this.filesSkipped, this.sysLogScanner.Size, CategoryKind.Logs) + this.ScaleSizeByRule(this.foldersFound, this.memoryDumpScanner.Size, CategoryKind.MemoryDumps) + this.ScaleSizeByRule(this.foldersDeleted, this.thumbCacheScanner.Size, CategoryKind.ThumbCache) + this.ScaleSizeByRule(this.errorCount, this.searchIndexScanner.Size, CategoryKind.Search));
+            bytes = (long) (this.ScaleSizeByRule(this.logCount, this.sysLogScanner.Size, CategoryKind.Logs) + this.ScaleSizeByRule(this.memoryDumpCount, this.memoryDumpScanner.Size, CategoryKind.MemoryDumps) + this.ScaleSizeByRule(this.thumbCacheCount, this.thumbCacheScanner.Size, CategoryKind.ThumbCache) + this.ScaleSizeByRule(this.searchIndexCount, this.searchIndexScanner.Size, CategoryKind.Search));
         }
         else
         {
@@ -791,19 +791,19 @@ public sealed partial class CleanerPanel : UserControl
             }
             else if (kind == BrowserKind.Temporary)
             {
-                this.ShowTertiaryTotal(true);
+                this.ShowTempTotal(true);
             }
             else if (kind == BrowserKind.Caches)
             {
-                this.ShowQuaternaryTotal(true);
+                this.ShowSystemTotal(true);
             }
             else if (kind == BrowserKind.Blue)
             {
-                this.ShowSecondaryTotal(true);
+                this.ShowRecycleBinTotal(true);
             }
             else if (kind == BrowserKind.Cookies)
             {
-                this.ShowFileErrorsTotal(true);
+                this.ShowCookieTotal(true);
             }
         }
         else
@@ -817,19 +817,19 @@ public sealed partial class CleanerPanel : UserControl
                 }
                 else if (kind == BrowserKind.Temporary)
                 {
-                    this.ShowTertiaryTotal(false);
+                    this.ShowTempTotal(false);
                 }
                 else if (kind == BrowserKind.Caches)
                 {
-                    this.ShowQuaternaryTotal(false);
+                    this.ShowSystemTotal(false);
                 }
                 else if (kind == BrowserKind.Blue)
                 {
-                    this.ShowSecondaryTotal(false);
+                    this.ShowRecycleBinTotal(false);
                 }
                 else if (kind == BrowserKind.Cookies)
                 {
-                    this.ShowFileErrorsTotal(false);
+                    this.ShowCookieTotal(false);
                 }
 
                 this.progressBar.Value += 1;

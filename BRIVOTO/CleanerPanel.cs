@@ -17,10 +17,10 @@ public sealed partial class CleanerPanel : UserControl
     #region Declarations
 
     private int RegistryErrorCount;
-    private int itemsTotal;
-    private int fileCountA;
-    private int fileCountB;
-    private int browserItemCount;
+    private int recycleBinTotal;
+    private int tempTotal;
+    private int systemTotal;
+    private int cookieTotal;
     private Thread scanThread;
     private Thread cleanThread;
     private List<ZapisOciscenihStavki> cleanedItems;
@@ -48,23 +48,23 @@ public sealed partial class CleanerPanel : UserControl
 
     private MainForm currentProfile;
     private BackgroundWorker scanWorker;
-    private int filesFound;
-    private int filesDeleted;
-    private int filesSkipped;
-    private int foldersFound;
-    private int foldersDeleted;
-    private int errorCount;
-    private int lockedCount;
-    private long bytesFound;
-    private int ieTempSizeLevel;
-    private int registryDeleted;
-    private int registrySkipped;
-    private int cookieCount;
-    private int cacheCount;
+    private int ieTempCount;
+    private int sysTempCount;
     private int logCount;
-    private int dumpCount;
-    private int searchCount;
-    private int recycleBinSizeLevel;
+    private int memoryDumpCount;
+    private int thumbCacheCount;
+    private int searchIndexCount;
+    private int recycleBinCount;
+    private long recycleBinBytes;
+    private int ieTempShown;
+    private int sysTempShown;
+    private int tempShown;
+    private int thumbCacheShown;
+    private int logShown;
+    private int memoryDumpShown;
+    private int searchIndexShown;
+    private int systemShown;
+    private int recycleBinShown;
     private int recycleCount;
     private int previousTempTotal;
     private int previousSystemTotal;
@@ -77,9 +77,9 @@ public sealed partial class CleanerPanel : UserControl
     private bool chromeSelected;
     private bool firefoxSelected;
     private bool edgeSelected;
-    private bool isRunning;
-    private bool browserNotified;
-    private bool ignoreWarningShown;
+    private bool tempRowCleared;
+    private bool systemRowCleared;
+    private bool cookieRowCleared;
 
     #endregion
 
@@ -408,25 +408,25 @@ public sealed partial class CleanerPanel : UserControl
             InvalidRegKeys = new BadRegKeyArray();
             registryTree = new DrvoUzor();
         }
-        filesFound = 0;
-        filesDeleted = 0;
-        filesSkipped = 0;
-        foldersFound = 0;
-        foldersDeleted = 0;
-        errorCount = 0;
-        lockedCount = 0;
-        bytesFound = 0;
-        ieTempSizeLevel = 0;
-        registryDeleted = 0;
-        registrySkipped = 0;
-        previousTempTotal = 0;
-        cookieCount = 0;
-        cacheCount = 0;
+        ieTempCount = 0;
+        sysTempCount = 0;
         logCount = 0;
-        dumpCount = 0;
-        searchCount = 0;
+        memoryDumpCount = 0;
+        thumbCacheCount = 0;
+        searchIndexCount = 0;
+        recycleBinCount = 0;
+        recycleBinBytes = 0;
+        ieTempShown = 0;
+        sysTempShown = 0;
+        tempShown = 0;
+        previousTempTotal = 0;
+        thumbCacheShown = 0;
+        logShown = 0;
+        memoryDumpShown = 0;
+        searchIndexShown = 0;
+        systemShown = 0;
         previousSystemTotal = 0;
-        recycleBinSizeLevel = 0;
+        recycleBinShown = 0;
         recycleCount = 0;
         chromeCookieCount = 0;
         firefoxCookieCount = 0;
@@ -437,9 +437,9 @@ public sealed partial class CleanerPanel : UserControl
         chromeSelected = false;
         firefoxSelected = false;
         edgeSelected = false;
-        // These three flags are cleared together so the warnings and notices they gate can be
-        // raised again in the next scan.
-        isRunning = browserNotified = ignoreWarningShown = false;
+        // These three flags are cleared together so each row's status can be cleared again in the
+        // next scan.
+        tempRowCleared = systemRowCleared = cookieRowCleared = false;
 
         // Every queued scanner is reset before the list is emptied; clearing first would leave the
         // scanners holding results from the previous run.
