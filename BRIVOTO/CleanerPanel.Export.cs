@@ -21,156 +21,156 @@ public sealed partial class CleanerPanel : UserControl {
         cookieCount = 0;
         // Summary table holding a single row: a timestamp, one count column per category, then one
         // "retained" column and one "limit" column per category.
-        var dataTable4 = new DataTable(StringTable.Get(-1082053931));
-        dataTable4.Columns.Add(StringTable.Get(-1082053910), typeof(DateTime));
-        dataTable4.Columns.Add(StringTable.Get(-1082053898), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082054015), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082053994), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082053974), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082053959), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082054068), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082054051), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082054030), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082054137), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082054119), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046064), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046042), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046022), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046131), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046105), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046087), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046195), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046175), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046151), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046250), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046226), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046212), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046320), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046293), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046275), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046377), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046357), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046337), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046441), typeof(int));
-        dataTable4.Columns.Add(StringTable.Get(-1082046420), typeof(int));
-        var dataRow = dataTable4.NewRow();
+        var dataTable = new DataTable(StringTable.Get(-1082053931));
+        dataTable.Columns.Add(StringTable.Get(-1082053910), typeof(DateTime));
+        dataTable.Columns.Add(StringTable.Get(-1082053898), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082054015), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082053994), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082053974), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082053959), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082054068), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082054051), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082054030), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082054137), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082054119), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046064), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046042), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046022), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046131), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046105), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046087), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046195), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046175), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046151), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046250), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046226), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046212), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046320), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046293), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046275), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046377), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046357), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046337), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046441), typeof(int));
+        dataTable.Columns.Add(StringTable.Get(-1082046420), typeof(int));
+        var dataRow = dataTable.NewRow();
         dataRow[StringTable.Get(-1082053910)] = DateTime.Now;
-        var num = 0;
-        var num2 = 0;
-        // When a scanner is null, its category counts as 0 and the call is skipped. num and num2
-        // then stay 0 and are still written and stored.
-        recycleCount += recycleBinScanner == null ? 0 : ComputeCleanableCount(recycleBinScanner.Count, out num, out num2, ScanKind.RecycleBin);
+        var recycleBinRetained = 0;
+        var recycleBinLimit = 0;
+        // When a scanner is null, its category counts as 0 and the call is skipped. Its retained
+        // and limit values then stay 0 and are still written and stored.
+        recycleCount += recycleBinScanner == null ? 0 : ComputeCleanableCount(recycleBinScanner.Count, out recycleBinRetained, out recycleBinLimit, ScanKind.RecycleBin);
         dataRow[StringTable.Get(-1082053898)] = recycleCount;
-        dataRow[StringTable.Get(-1082046064)] = num;
-        dataRow[StringTable.Get(-1082046226)] = num2;
+        dataRow[StringTable.Get(-1082046064)] = recycleBinRetained;
+        dataRow[StringTable.Get(-1082046226)] = recycleBinLimit;
         // Storing retained and limit through MainForm is what lets the next scan's
         // ComputeCleanableCount compare new counts against this scan's baseline. The order
         // matters: compute first, then store.
-        MainForm.SetItemCount01(num);
-        MainForm.SetItemCount11(num2);
-        var num3 = 0;
-        var num4 = 0;
-        var num5 = sysTempScanner == null ? 0 : ComputeCleanableCount(sysTempScanner.Count, out num3, out num4, ScanKind.IEWindowsTemp);
-        tempCount += num5;
-        dataRow[StringTable.Get(-1082054015)] = num5;
-        dataRow[StringTable.Get(-1082046042)] = num3;
-        dataRow[StringTable.Get(-1082046212)] = num4;
-        MainForm.SetItemCount02(num3);
-        MainForm.SetItemCount12(num4);
-        var num6 = 0;
-        var num7 = 0;
-        var num8 = ieTempFileScanner == null ? 0 : ComputeCleanableCount(ieTempFileScanner.Count, out num6, out num7, ScanKind.WindowsTemp);
-        tempCount += num8;
-        dataRow[StringTable.Get(-1082053994)] = num8;
-        dataRow[StringTable.Get(-1082046022)] = num6;
-        dataRow[StringTable.Get(-1082046320)] = num7;
-        MainForm.SetItemCount03(num6);
-        MainForm.SetItemCount13(num7);
-        var num9 = 0;
-        var num10 = 0;
-        var num11 = sysLogScanner == null ? 0 : ComputeCleanableCount(sysLogScanner.Count, out num9, out num10, ScanKind.WindowsLogFile);
-        systemCount += num11;
-        dataRow[StringTable.Get(-1082053974)] = num11;
-        dataRow[StringTable.Get(-1082046131)] = num9;
-        dataRow[StringTable.Get(-1082046293)] = num10;
-        MainForm.SetItemCount04(num9);
-        MainForm.SetItemCount14(num10);
-        var num12 = 0;
-        var num13 = 0;
-        var num14 = memoryDumpScanner == null ? 0 : ComputeCleanableCount(memoryDumpScanner.Count, out num12, out num13, ScanKind.MemoryDumpFile);
-        systemCount += num14;
-        dataRow[StringTable.Get(-1082053959)] = num14;
-        dataRow[StringTable.Get(-1082046105)] = num12;
-        dataRow[StringTable.Get(-1082046275)] = num13;
-        MainForm.SetItemCount05(num12);
-        MainForm.SetItemCount15(num13);
-        var num15 = 0;
-        var num16 = 0;
-        var num17 = thumbCacheScanner == null ? 0 : ComputeCleanableCount(thumbCacheScanner.Count, out num15, out num16, ScanKind.ThumbCache);
-        systemCount += num17;
-        dataRow[StringTable.Get(-1082054068)] = num17;
-        dataRow[StringTable.Get(-1082046087)] = num15;
-        dataRow[StringTable.Get(-1082046377)] = num16;
-        MainForm.SetItemCount06(num15);
-        MainForm.SetItemCount16(num16);
-        var num18 = 0;
-        var num19 = 0;
-        var num20 = searchIndexScanner == null ? 0 : ComputeCleanableCount(searchIndexScanner.Count, out num18, out num19, ScanKind.WindowsSearch);
-        systemCount += num20;
-        dataRow[StringTable.Get(-1082054051)] = num20;
-        dataRow[StringTable.Get(-1082046195)] = num18;
-        dataRow[StringTable.Get(-1082046357)] = num19;
-        MainForm.SetItemCount07(num18);
-        MainForm.SetItemCount17(num19);
-        var num21 = 0;
-        var num22 = 0;
+        MainForm.SetItemCount01(recycleBinRetained);
+        MainForm.SetItemCount11(recycleBinLimit);
+        var sysTempRetained = 0;
+        var sysTempLimit = 0;
+        var sysTempCleanable = sysTempScanner == null ? 0 : ComputeCleanableCount(sysTempScanner.Count, out sysTempRetained, out sysTempLimit, ScanKind.IEWindowsTemp);
+        tempCount += sysTempCleanable;
+        dataRow[StringTable.Get(-1082054015)] = sysTempCleanable;
+        dataRow[StringTable.Get(-1082046042)] = sysTempRetained;
+        dataRow[StringTable.Get(-1082046212)] = sysTempLimit;
+        MainForm.SetItemCount02(sysTempRetained);
+        MainForm.SetItemCount12(sysTempLimit);
+        var ieTempRetained = 0;
+        var ieTempLimit = 0;
+        var ieTempCleanable = ieTempFileScanner == null ? 0 : ComputeCleanableCount(ieTempFileScanner.Count, out ieTempRetained, out ieTempLimit, ScanKind.WindowsTemp);
+        tempCount += ieTempCleanable;
+        dataRow[StringTable.Get(-1082053994)] = ieTempCleanable;
+        dataRow[StringTable.Get(-1082046022)] = ieTempRetained;
+        dataRow[StringTable.Get(-1082046320)] = ieTempLimit;
+        MainForm.SetItemCount03(ieTempRetained);
+        MainForm.SetItemCount13(ieTempLimit);
+        var logRetained = 0;
+        var logLimit = 0;
+        var logCleanable = sysLogScanner == null ? 0 : ComputeCleanableCount(sysLogScanner.Count, out logRetained, out logLimit, ScanKind.WindowsLogFile);
+        systemCount += logCleanable;
+        dataRow[StringTable.Get(-1082053974)] = logCleanable;
+        dataRow[StringTable.Get(-1082046131)] = logRetained;
+        dataRow[StringTable.Get(-1082046293)] = logLimit;
+        MainForm.SetItemCount04(logRetained);
+        MainForm.SetItemCount14(logLimit);
+        var memoryDumpRetained = 0;
+        var memoryDumpLimit = 0;
+        var memoryDumpCleanable = memoryDumpScanner == null ? 0 : ComputeCleanableCount(memoryDumpScanner.Count, out memoryDumpRetained, out memoryDumpLimit, ScanKind.MemoryDumpFile);
+        systemCount += memoryDumpCleanable;
+        dataRow[StringTable.Get(-1082053959)] = memoryDumpCleanable;
+        dataRow[StringTable.Get(-1082046105)] = memoryDumpRetained;
+        dataRow[StringTable.Get(-1082046275)] = memoryDumpLimit;
+        MainForm.SetItemCount05(memoryDumpRetained);
+        MainForm.SetItemCount15(memoryDumpLimit);
+        var thumbCacheRetained = 0;
+        var thumbCacheLimit = 0;
+        var thumbCacheCleanable = thumbCacheScanner == null ? 0 : ComputeCleanableCount(thumbCacheScanner.Count, out thumbCacheRetained, out thumbCacheLimit, ScanKind.ThumbCache);
+        systemCount += thumbCacheCleanable;
+        dataRow[StringTable.Get(-1082054068)] = thumbCacheCleanable;
+        dataRow[StringTable.Get(-1082046087)] = thumbCacheRetained;
+        dataRow[StringTable.Get(-1082046377)] = thumbCacheLimit;
+        MainForm.SetItemCount06(thumbCacheRetained);
+        MainForm.SetItemCount16(thumbCacheLimit);
+        var searchIndexRetained = 0;
+        var searchIndexLimit = 0;
+        var searchIndexCleanable = searchIndexScanner == null ? 0 : ComputeCleanableCount(searchIndexScanner.Count, out searchIndexRetained, out searchIndexLimit, ScanKind.WindowsSearch);
+        systemCount += searchIndexCleanable;
+        dataRow[StringTable.Get(-1082054051)] = searchIndexCleanable;
+        dataRow[StringTable.Get(-1082046195)] = searchIndexRetained;
+        dataRow[StringTable.Get(-1082046357)] = searchIndexLimit;
+        MainForm.SetItemCount07(searchIndexRetained);
+        MainForm.SetItemCount17(searchIndexLimit);
+        var chromeRetained = 0;
+        var chromeLimit = 0;
         // Cookie counts bypass ComputeCleanableCount, so the shown value is the raw scanner count
         // in every licence state.
-        var num23 = chromeCookieScanner == null ? 0 : chromeCookieScanner.Count;
-        cookieCount += num23;
-        dataRow[StringTable.Get(-1082054030)] = num23;
+        var chromeCount = chromeCookieScanner == null ? 0 : chromeCookieScanner.Count;
+        cookieCount += chromeCount;
+        dataRow[StringTable.Get(-1082054030)] = chromeCount;
         // Cookie retained and limit are always 0 here, so every export resets their stored
         // thresholds to zero.
-        dataRow[StringTable.Get(-1082046175)] = num21;
-        dataRow[StringTable.Get(-1082046337)] = num22;
-        MainForm.SetItemCount08(num21);
-        MainForm.SetItemCount20(num22);
-        var num24 = 0;
-        var num25 = 0;
-        var num26 = firefoxCookieScanner == null ? 0 : firefoxCookieScanner.Count;
-        cookieCount += num26;
-        dataRow[StringTable.Get(-1082054137)] = num26;
-        dataRow[StringTable.Get(-1082046151)] = num24;
-        dataRow[StringTable.Get(-1082046441)] = num25;
-        MainForm.SetItemCount09(num24);
-        MainForm.SetItemCount21(num25);
-        var num27 = 0;
-        var num28 = 0;
-        var num29 = edgeCookieScanner == null ? 0 : edgeCookieScanner.Count;
-        cookieCount += num29;
-        dataRow[StringTable.Get(-1082054119)] = num29;
-        dataRow[StringTable.Get(-1082046250)] = num27;
-        dataRow[StringTable.Get(-1082046420)] = num28;
-        MainForm.SetItemCount10(num27);
-        MainForm.SetItemCount22(num28);
+        dataRow[StringTable.Get(-1082046175)] = chromeRetained;
+        dataRow[StringTable.Get(-1082046337)] = chromeLimit;
+        MainForm.SetItemCount08(chromeRetained);
+        MainForm.SetItemCount20(chromeLimit);
+        var firefoxRetained = 0;
+        var firefoxLimit = 0;
+        var firefoxCount = firefoxCookieScanner == null ? 0 : firefoxCookieScanner.Count;
+        cookieCount += firefoxCount;
+        dataRow[StringTable.Get(-1082054137)] = firefoxCount;
+        dataRow[StringTable.Get(-1082046151)] = firefoxRetained;
+        dataRow[StringTable.Get(-1082046441)] = firefoxLimit;
+        MainForm.SetItemCount09(firefoxRetained);
+        MainForm.SetItemCount21(firefoxLimit);
+        var edgeRetained = 0;
+        var edgeLimit = 0;
+        var edgeCount = edgeCookieScanner == null ? 0 : edgeCookieScanner.Count;
+        cookieCount += edgeCount;
+        dataRow[StringTable.Get(-1082054119)] = edgeCount;
+        dataRow[StringTable.Get(-1082046250)] = edgeRetained;
+        dataRow[StringTable.Get(-1082046420)] = edgeLimit;
+        MainForm.SetItemCount10(edgeRetained);
+        MainForm.SetItemCount22(edgeLimit);
         // The row must be added before encryption or the file would hold only the schema.
-        dataTable4.Rows.Add(dataRow);
-        Mutual.EncryptFile(dataTable4, Mutual.XmlFileErrorsPath);
-        dataTable4 = new DataTable(StringTable.Get(-1082054094));
-        dataTable4.Columns.Add(StringTable.Get(-1082045481));
-        dataTable4.Columns.Add(StringTable.Get(-1082045500));
-        dataTable4.Columns.Add(StringTable.Get(-1082053177), typeof(long));
+        dataTable.Rows.Add(dataRow);
+        Mutual.EncryptFile(dataTable, Mutual.XmlFileErrorsPath);
+        dataTable = new DataTable(StringTable.Get(-1082054094));
+        dataTable.Columns.Add(StringTable.Get(-1082045481));
+        dataTable.Columns.Add(StringTable.Get(-1082045500));
+        dataTable.Columns.Add(StringTable.Get(-1082053177), typeof(long));
         // Each item is added on its own inside a try, so one failing item is logged to the console
         // and skipped without stopping the export.
         if (recycleBinScanner != null) {
             foreach (FileItem fileItem in recycleBinScanner.Items) {
                 try {
-                    dataRow = dataTable4.NewRow();
+                    dataRow = dataTable.NewRow();
                     dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045471);
                     dataRow[StringTable.Get(-1082045500)] = fileItem.Description;
                     // Every row found is written, not the licence-reduced count shown to the user.
                     dataRow[StringTable.Get(-1082053177)] = Convert.ToInt64((long)fileItem.Size);
-                    dataTable4.Rows.Add(dataRow);
+                    dataTable.Rows.Add(dataRow);
                 } catch (Exception ex) {
                     Console.WriteLine(ex.Message);
                 }
@@ -179,139 +179,139 @@ public sealed partial class CleanerPanel : UserControl {
         if (sysTempScanner != null) {
             foreach (IItem item in sysTempScanner.Items) {
                 try {
-                    dataRow = dataTable4.NewRow();
+                    dataRow = dataTable.NewRow();
                     dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045453);
                     dataRow[StringTable.Get(-1082045500)] = item.Description;
                     dataRow[StringTable.Get(-1082053177)] = item.Size.SizeInBytes;
-                    dataTable4.Rows.Add(dataRow);
-                } catch (Exception ex2) {
-                    Console.WriteLine(ex2.Message);
+                    dataTable.Rows.Add(dataRow);
+                } catch (Exception ex) {
+                    Console.WriteLine(ex.Message);
                 }
             }
         }
         if (ieTempFileScanner != null) {
-            foreach (IItem item2 in ieTempFileScanner.Items) {
+            foreach (IItem item in ieTempFileScanner.Items) {
                 try {
-                    dataRow = dataTable4.NewRow();
+                    dataRow = dataTable.NewRow();
                     dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045565);
-                    dataRow[StringTable.Get(-1082045500)] = item2.Description;
-                    dataRow[StringTable.Get(-1082053177)] = item2.Size.SizeInBytes;
-                    dataTable4.Rows.Add(dataRow);
-                } catch (Exception ex3) {
-                    Console.WriteLine(ex3.Message);
+                    dataRow[StringTable.Get(-1082045500)] = item.Description;
+                    dataRow[StringTable.Get(-1082053177)] = item.Size.SizeInBytes;
+                    dataTable.Rows.Add(dataRow);
+                } catch (Exception ex) {
+                    Console.WriteLine(ex.Message);
                 }
             }
         }
         if (sysLogScanner != null) {
-            foreach (IItem item3 in sysLogScanner.Items) {
+            foreach (IItem item in sysLogScanner.Items) {
                 try {
-                    dataRow = dataTable4.NewRow();
+                    dataRow = dataTable.NewRow();
                     dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045546);
-                    dataRow[StringTable.Get(-1082045500)] = item3.Description;
-                    dataRow[StringTable.Get(-1082053177)] = item3.Size.SizeInBytes;
-                    dataTable4.Rows.Add(dataRow);
-                } catch (Exception ex4) {
-                    Console.WriteLine(ex4.Message);
+                    dataRow[StringTable.Get(-1082045500)] = item.Description;
+                    dataRow[StringTable.Get(-1082053177)] = item.Size.SizeInBytes;
+                    dataTable.Rows.Add(dataRow);
+                } catch (Exception ex) {
+                    Console.WriteLine(ex.Message);
                 }
             }
         }
         if (memoryDumpScanner != null) {
-            foreach (IItem item4 in memoryDumpScanner.Items) {
+            foreach (IItem item in memoryDumpScanner.Items) {
                 try {
-                    dataRow = dataTable4.NewRow();
+                    dataRow = dataTable.NewRow();
                     dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045532);
-                    dataRow[StringTable.Get(-1082045500)] = item4.Description;
-                    dataRow[StringTable.Get(-1082053177)] = item4.Size.SizeInBytes;
-                    dataTable4.Rows.Add(dataRow);
-                } catch (Exception ex5) {
-                    Console.WriteLine(ex5.Message);
+                    dataRow[StringTable.Get(-1082045500)] = item.Description;
+                    dataRow[StringTable.Get(-1082053177)] = item.Size.SizeInBytes;
+                    dataTable.Rows.Add(dataRow);
+                } catch (Exception ex) {
+                    Console.WriteLine(ex.Message);
                 }
             }
         }
         if (thumbCacheScanner != null) {
-            foreach (IItem item5 in thumbCacheScanner.Items) {
+            foreach (IItem item in thumbCacheScanner.Items) {
                 try {
-                    dataRow = dataTable4.NewRow();
+                    dataRow = dataTable.NewRow();
                     dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045510);
-                    dataRow[StringTable.Get(-1082045500)] = item5.Description;
-                    dataRow[StringTable.Get(-1082053177)] = item5.Size.SizeInBytes;
-                    dataTable4.Rows.Add(dataRow);
-                } catch (Exception ex6) {
-                    Console.WriteLine(ex6.Message);
+                    dataRow[StringTable.Get(-1082045500)] = item.Description;
+                    dataRow[StringTable.Get(-1082053177)] = item.Size.SizeInBytes;
+                    dataTable.Rows.Add(dataRow);
+                } catch (Exception ex) {
+                    Console.WriteLine(ex.Message);
                 }
             }
         }
         if (searchIndexScanner != null) {
-            foreach (IItem item6 in searchIndexScanner.Items) {
+            foreach (IItem item in searchIndexScanner.Items) {
                 try {
-                    dataRow = dataTable4.NewRow();
+                    dataRow = dataTable.NewRow();
                     dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045622);
-                    dataRow[StringTable.Get(-1082045500)] = item6.Description;
-                    dataRow[StringTable.Get(-1082053177)] = item6.Size.SizeInBytes;
-                    dataTable4.Rows.Add(dataRow);
-                } catch (Exception ex7) {
-                    Console.WriteLine(ex7.Message);
+                    dataRow[StringTable.Get(-1082045500)] = item.Description;
+                    dataRow[StringTable.Get(-1082053177)] = item.Size.SizeInBytes;
+                    dataTable.Rows.Add(dataRow);
+                } catch (Exception ex) {
+                    Console.WriteLine(ex.Message);
                 }
             }
         }
         // Written even when every scanner is null, so the file is replaced by an empty table
         // rather than left from a previous scan.
-        Mutual.EncryptFile(dataTable4, Mutual.XmlFileErrorsDataPath);
-        dataTable4 = new DataTable(StringTable.Get(-1082053162));
-        dataTable4.Columns.Add(StringTable.Get(-1082045481));
-        dataTable4.Columns.Add(StringTable.Get(-1082045586));
-        dataTable4.Columns.Add(StringTable.Get(-1082045575));
-        dataTable4.Columns.Add(StringTable.Get(-1082045682));
-        dataTable4.Columns.Add(StringTable.Get(-1082045665));
+        Mutual.EncryptFile(dataTable, Mutual.XmlFileErrorsDataPath);
+        dataTable = new DataTable(StringTable.Get(-1082053162));
+        dataTable.Columns.Add(StringTable.Get(-1082045481));
+        dataTable.Columns.Add(StringTable.Get(-1082045586));
+        dataTable.Columns.Add(StringTable.Get(-1082045575));
+        dataTable.Columns.Add(StringTable.Get(-1082045682));
+        dataTable.Columns.Add(StringTable.Get(-1082045665));
         // Cookie rows keep the id, host, name and database path of each cookie instead of a size.
         if (chromeCookieScanner != null) {
-            foreach (IItem item7 in chromeCookieScanner.Items) {
+            foreach (IItem item in chromeCookieScanner.Items) {
                 try {
-                    dataRow = dataTable4.NewRow();
+                    dataRow = dataTable.NewRow();
                     dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045606);
-                    dataRow[StringTable.Get(-1082045586)] = item7.CookieId;
-                    dataRow[StringTable.Get(-1082045575)] = item7.CookieHost;
-                    dataRow[StringTable.Get(-1082045682)] = item7.CookieName;
-                    dataRow[StringTable.Get(-1082045665)] = item7.CookieDatabasePath;
-                    dataTable4.Rows.Add(dataRow);
-                } catch (Exception ex8) {
-                    Console.WriteLine(ex8.Message);
+                    dataRow[StringTable.Get(-1082045586)] = item.CookieId;
+                    dataRow[StringTable.Get(-1082045575)] = item.CookieHost;
+                    dataRow[StringTable.Get(-1082045682)] = item.CookieName;
+                    dataRow[StringTable.Get(-1082045665)] = item.CookieDatabasePath;
+                    dataTable.Rows.Add(dataRow);
+                } catch (Exception ex) {
+                    Console.WriteLine(ex.Message);
                 }
             }
         }
         if (firefoxCookieScanner != null) {
-            foreach (IItem item8 in firefoxCookieScanner.Items) {
+            foreach (IItem item in firefoxCookieScanner.Items) {
                 try {
-                    dataRow = dataTable4.NewRow();
+                    dataRow = dataTable.NewRow();
                     dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045644);
-                    dataRow[StringTable.Get(-1082045586)] = item8.CookieId;
-                    dataRow[StringTable.Get(-1082045575)] = item8.CookieHost;
-                    dataRow[StringTable.Get(-1082045682)] = item8.CookieName;
-                    dataRow[StringTable.Get(-1082045665)] = item8.CookieDatabasePath;
-                    dataTable4.Rows.Add(dataRow);
-                } catch (Exception ex9) {
-                    Console.WriteLine(ex9.Message);
+                    dataRow[StringTable.Get(-1082045586)] = item.CookieId;
+                    dataRow[StringTable.Get(-1082045575)] = item.CookieHost;
+                    dataRow[StringTable.Get(-1082045682)] = item.CookieName;
+                    dataRow[StringTable.Get(-1082045665)] = item.CookieDatabasePath;
+                    dataTable.Rows.Add(dataRow);
+                } catch (Exception ex) {
+                    Console.WriteLine(ex.Message);
                 }
             }
         }
 
         if (edgeCookieScanner != null) {
-            foreach (IItem item9 in edgeCookieScanner.Items) {
+            foreach (IItem item in edgeCookieScanner.Items) {
                 try {
-                    dataRow = dataTable4.NewRow();
+                    dataRow = dataTable.NewRow();
                     dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045751);
-                    dataRow[StringTable.Get(-1082045586)] = item9.CookieId;
-                    dataRow[StringTable.Get(-1082045575)] = item9.CookieHost;
-                    dataRow[StringTable.Get(-1082045682)] = item9.CookieName;
-                    dataRow[StringTable.Get(-1082045665)] = item9.CookieDatabasePath;
-                    dataTable4.Rows.Add(dataRow);
-                } catch (Exception ex10) {
-                    Console.WriteLine(ex10.Message);
+                    dataRow[StringTable.Get(-1082045586)] = item.CookieId;
+                    dataRow[StringTable.Get(-1082045575)] = item.CookieHost;
+                    dataRow[StringTable.Get(-1082045682)] = item.CookieName;
+                    dataRow[StringTable.Get(-1082045665)] = item.CookieDatabasePath;
+                    dataTable.Rows.Add(dataRow);
+                } catch (Exception ex) {
+                    Console.WriteLine(ex.Message);
                 }
             }
         }
 
-        Mutual.EncryptFile(dataTable4, Mutual.XmlCookiesErrorsDataPath);
+        Mutual.EncryptFile(dataTable, Mutual.XmlCookiesErrorsDataPath);
 
     }
 
@@ -335,16 +335,16 @@ public sealed partial class CleanerPanel : UserControl {
         var dataRow = dataTable.NewRow();
         dataRow[StringTable.Get(-1082053910)] = DateTime.Now;
 
-        int num = 0, num2 = 0;
+        int registryRetained = 0, registryLimit = 0;
         // RegistryErrorCount goes through the same licence rule as file categories. Its retained
         // and limit values are stored in counters 18 and 19 for the next scan.
-        registryCount = ComputeCleanableCount(RegistryErrorCount, out num, out num2, ScanKind.Registry);
+        registryCount = ComputeCleanableCount(RegistryErrorCount, out registryRetained, out registryLimit, ScanKind.Registry);
         dataRow[StringTable.Get(-1082053125)] = registryCount;
-        dataRow[StringTable.Get(-1082045972)] = num;
-        dataRow[StringTable.Get(-1082046078)] = num2;
+        dataRow[StringTable.Get(-1082045972)] = registryRetained;
+        dataRow[StringTable.Get(-1082046078)] = registryLimit;
 
-        MainForm.SetItemCount18(num);
-        MainForm.SetItemCount19(num2);
+        MainForm.SetItemCount18(registryRetained);
+        MainForm.SetItemCount19(registryLimit);
 
         dataTable.Rows.Add(dataRow);
         Mutual.EncryptFile(dataTable, Mutual.XmlRegistryErrorsPath);
@@ -398,14 +398,13 @@ public sealed partial class CleanerPanel : UserControl {
         this.actionButton.BoldText = false;
         // isCanceled leaves the page before anything is exported or shown.
         if (this.isCanceled) {
-            var profile = this.GetCurrentProfile();
-            profile.NavigateToPage(ActionKind.Home, null, null);
+            this.GetCurrentProfile().NavigateToPage(ActionKind.Home, null, null);
             return;
         }
         var flag = false;
         var flag2 = false;
-        var num = 0;
-        var num2 = 0;
+        var registryTotal = 0;
+        var fileTotal = 0;
         if (!this.isCancelRequested) {
             if (InvalidRegKeys.Count > 0) {
                 // Found keys are checked by default and added to registryTree before
@@ -415,73 +414,69 @@ public sealed partial class CleanerPanel : UserControl {
                     this.registryTree.Nodes.Add(section);
                 }
             }
-            var num8 = 0;
-            var num9 = 0;
-            var num10 = 0;
-            var num11 = 0;
-            var num12 = 0;
-            this.ExportRegistryErrors(out num8);
+            var registryCount = 0;
+            var recycleCount = 0;
+            var tempCount = 0;
+            var systemCount = 0;
+            var cookieCount = 0;
+            this.ExportRegistryErrors(out registryCount);
             // Registry export runs first so its counters are stored before the file counters. Each
             // method writes distinct MainForm counters.
-            this.ExportScanResults(out num9, out num10, out num11, out num12);
-            num = num8;
-            num2 = num9 + num10 + num11 + num12;
+            this.ExportScanResults(out recycleCount, out tempCount, out systemCount, out cookieCount);
+            registryTotal = registryCount;
+            fileTotal = recycleCount + tempCount + systemCount + cookieCount;
             // Without a licence, only the cookie count feeds the non-registry total, so temp, log
             // and cache findings do not count toward enabling the action button.
             if (!LicenseState.aun()) {
-                num2 = num12;
+                fileTotal = cookieCount;
             }
-            flag2 = (num2 > 0);
-            flag = (num > 0);
+            flag2 = (fileTotal > 0);
+            flag = (registryTotal > 0);
 
             LicenseState.atq(DateTime.Now);
         } else {
             // Cancel-request path: the registry count is treated as 0. Each group of categories is
             // read from the saved file only when one of its scanners is missing.
-            var num13 = 0;
-            var num14 = 0;
-            var num15 = 0;
-            var num16 = 0;
-            num = 0;
+            var recycleCount = 0;
+            var tempCount = 0;
+            var systemCount = 0;
+            var cookieCount = 0;
+            registryTotal = 0;
             if (recycleBinScanner == null) {
                 // Every group checks XmlFileErrorsPath, the summary file, so a missing file leaves
                 // that group at 0.
-                var xfile = File.Exists(Mutual.XmlFileErrorsPath);
-                if (xfile)
+                if (File.Exists(Mutual.XmlFileErrorsPath))
                 {
-                    num13 = this.ReadRecycleBinCount();
+                    recycleCount = this.ReadRecycleBinCount();
                 }
                 
             }
             if (sysTempScanner == null || ieTempFileScanner == null) {
-                var xfile = File.Exists(Mutual.XmlFileErrorsPath);
-                if (xfile)
+                if (File.Exists(Mutual.XmlFileErrorsPath))
                 {
-                    num14 = this.ReadTempCount();
+                    tempCount = this.ReadTempCount();
                 }
                 
             }
             if (sysLogScanner == null || memoryDumpScanner == null || thumbCacheScanner == null || searchIndexScanner == null) {
-                var xfile = File.Exists(Mutual.XmlFileErrorsPath);
-                if (xfile)
+                if (File.Exists(Mutual.XmlFileErrorsPath))
                 {
-                    num15 = this.ReadSystemCount();
+                    systemCount = this.ReadSystemCount();
                 }
                 
             }
             if (chromeCookieScanner == null || firefoxCookieScanner == null || edgeCookieScanner == null)
             {
-                var xfile = File.Exists(Mutual.XmlFileErrorsPath);
-                if (xfile)
+                if (File.Exists(Mutual.XmlFileErrorsPath))
                 {
-                    num16 = this.ReadCookieCount();
+                    cookieCount = this.ReadCookieCount();
                 }
                 
             }
 
-            num2 = num13 + num14 + num15 + num16;
-            flag2 = (num2 > 0);
-            flag = (num > 0);
+            fileTotal = recycleCount + tempCount + systemCount + cookieCount;
+            flag2 = (fileTotal > 0);
+            flag = (registryTotal > 0);
         }
         this.SetTitle(false);
         this.statusLabel.Visible = false;
@@ -492,20 +487,20 @@ public sealed partial class CleanerPanel : UserControl {
         this.detailsLabel.Visible = false;
         // num17 is the registry count plus the licence-adjusted file or cookie total. It drives
         // the text and the empty-result case below.
-        var num17 = num + num2;
+        var num17 = registryTotal + fileTotal;
         if (!LicenseState.aun()) {
             this.noticeLabel.Text = StringResources.ResourceText261();
             this.normalLabel.Text = string.Format(StringTable.Get(-1082047858), this.FormatItemCount(num17));
             // The shown count comes from the saved file through ReadCookieCount rather
             // than from num17.
-            var num18 = this.ReadCookieCount();
-            this.countLabel.Text = this.FormatItemCount(num18);
+            var cookieCount = this.ReadCookieCount();
+            this.countLabel.Text = this.FormatItemCount(cookieCount);
             this.actionButton.Enabled = true;
             this.detailsLabel.Visible = true;
         } else {
             this.noticeLabel.Text = string.Format(StringTable.Get(-1082043264), StringResources.ResourceText251(), string.Format(StringResources.ResourceText259(), this.FormatItemCount(num17)));
-            var num20 = this.ReadCookieCount();
-            this.cookieCountLabel.Text = this.FormatItemCount(num20);
+            var cookieCount = this.ReadCookieCount();
+            this.cookieCountLabel.Text = this.FormatItemCount(cookieCount);
             normalLabel.Visible = false;
             detailsLabel.Visible = false;   
             cookieSection.Visible = false;
@@ -515,13 +510,10 @@ public sealed partial class CleanerPanel : UserControl {
             buttonPanel.Visible = false;
             helpGroup.Visible = false;
         }
-        var dataGridView = this.noticeLabel;
-        var label = this.middleSeparator;
         // A chained assignment: the two separators, panelOne and noticeLabel all share the
         // visibility returned by LicenseState.aun().
         var flag3 = this.bottomSeparator.Visible = this.panelOne.Visible = LicenseState.aun();
-        var flag4 = label.Visible = flag3;
-        dataGridView.Visible = flag4;
+        this.noticeLabel.Visible = this.middleSeparator.Visible = flag3;
         this.contentPanel.Visible = true;
         this.footerNoteLabel.Visible = (flag || flag2);
         if (!LicenseState.aun()) {
