@@ -158,34 +158,33 @@ public sealed partial class CleanerPanel : UserControl
 
         // If the text in the label is a number, it is parsed and returned
 
-        var lab = this.detailLabel.Text;
-        bool flag1 = IsNumeric(lab);
-        int res = 0;
+        var text = this.detailLabel.Text;
+        int count = 0;
 
-        if (flag1)
+        if (IsNumeric(text))
         {
             // the number 0 is now replaced with the parsed labelvalue
-            res = ParseIntOrZero(lab);
+            count = ParseIntOrZero(text);
         }
-        this.countLabel.Text = res >= 0 ? this.FormatItemCount(res) : StringTable.Get(-1082037328);
+        this.countLabel.Text = count >= 0 ? this.FormatItemCount(count) : StringTable.Get(-1082037328);
         countLabel.Invalidate();
-        return res;
+        return count;
     }
 
     // Check if the input is a number
-    private static bool IsNumeric(string lab)
+    private static bool IsNumeric(string text)
     {
-        return int.TryParse(lab, out var _);
+        return int.TryParse(text, out var _);
     }
 
     // Parse user input value
-    private int ParseIntOrZero(string lab)
+    private int ParseIntOrZero(string text)
     {
         try
         {
             // Only reached after int.TryParse accepted the same text, so the catch returning 0 is
             // a guard that the shown call order does not hit.
-            return int.Parse(lab);
+            return int.Parse(text);
         }
         catch
         {
@@ -206,19 +205,19 @@ public sealed partial class CleanerPanel : UserControl
 
         // Every position and size below is multiplied by these two factors; for example, a factor
         // of 1.5 moves a control at X = 100 to X = 150.
-        var l = new Setup.LabelSetup(this.Size, null);
+        var layout = new Setup.LabelSetup(this.Size, null);
 
-        var forX = l.RelativeX;
-        var forY = l.RelativeY;
+        var forX = layout.RelativeX;
+        var forY = layout.RelativeY;
 
 
         foreach (Control c in this.Controls)
         {
             // Controls with these names keep their position and size; only the other direct
             // children are scaled.
-            bool blName = c.Name == StringTable.Get(-1082044328) || c.Name == StringTable.Get(-1082044319) || c.Name == StringTable.Get(-1082044306) || c.Name == StringTable.Get(-1082044297) || c.Name == StringTable.Get(-1082044292) || c.Name == StringTable.Get(-1082044411) || c.Name == StringTable.Get(-1082044389) || c.Name == StringTable.Get(-1082044370) || c.Name == StringTable.Get(-1082044355) || c.Name == StringTable.Get(-1082043443) || c.Name == StringTable.Get(-1082043418);
+            bool keepsBounds = c.Name == StringTable.Get(-1082044328) || c.Name == StringTable.Get(-1082044319) || c.Name == StringTable.Get(-1082044306) || c.Name == StringTable.Get(-1082044297) || c.Name == StringTable.Get(-1082044292) || c.Name == StringTable.Get(-1082044411) || c.Name == StringTable.Get(-1082044389) || c.Name == StringTable.Get(-1082044370) || c.Name == StringTable.Get(-1082044355) || c.Name == StringTable.Get(-1082043443) || c.Name == StringTable.Get(-1082043418);
 
-            if (blName) { continue; }
+            if (keepsBounds) { continue; }
             // Scaling uses the current bounds, so each resize multiplies on top of the last one
             // and the cast to int truncates each time.
             c.Location = new Point((int)(forX * c.Location.X), (int)(forY * c.Location.Y));
@@ -242,9 +241,9 @@ public sealed partial class CleanerPanel : UserControl
         resultsView.exportButton.Size = new Size((int)(forX * 136), (int)(forY * 31));
         var res = 0;
 
-        bool blFile = System.IO.File.Exists(Setup.Mutual.XmlRegistryErrorsPath) || System.IO.File.Exists(Setup.Mutual.XmlFileErrorsPath);
+        bool resultsExist = System.IO.File.Exists(Setup.Mutual.XmlRegistryErrorsPath) || System.IO.File.Exists(Setup.Mutual.XmlFileErrorsPath);
 
-        if (blFile)
+        if (resultsExist)
         {
             res = Setup.Mutual.LoadErrors;
         }

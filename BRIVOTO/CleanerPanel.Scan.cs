@@ -479,9 +479,9 @@ public sealed partial class CleanerPanel : UserControl
     {
         BackgroundWorker worker = sender as BackgroundWorker;
 
-        List<object> itemsList = e.Argument as List<object>;
-        int seconds = (int) itemsList[0];
-        List<string> messages = itemsList[1] as List<string>;
+        List<object> arguments = e.Argument as List<object>;
+        int seconds = (int) arguments[0];
+        List<string> messages = arguments[1] as List<string>;
 
         DateTime started = DateTime.Now;
         Random rnd = new Random();

@@ -240,34 +240,34 @@ public sealed partial class CleanerPanel : UserControl
         // The culture string picks language-specific fonts below. The first chain sets the details
         // label, the action button and the footer note; the second chain sets the notice and
         // normal label fonts, with a 10 pt default for any other culture.
-        string IetfIntls = Mutual.MyCultureInfo();
-        if (IetfIntls == StringTable.Get(-1082053826))
+        string culture = Mutual.MyCultureInfo();
+        if (culture == StringTable.Get(-1082053826))
         {
             detailsLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 11, FontStyle.Bold, GraphicsUnit.Point, 0);
             detailsLabel.Padding = new Padding(0, 0, 0, 0);
         }
-        else if (IetfIntls == StringTable.Get(-1082043046))
+        else if (culture == StringTable.Get(-1082043046))
         {
             detailsLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 11, FontStyle.Bold, GraphicsUnit.Point, 0);
             detailsLabel.Padding = new Padding(0, 0, 0, 0);
         }
-        else if (IetfIntls == StringTable.Get(-1082043059))
+        else if (culture == StringTable.Get(-1082043059))
         {
             detailsLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 11, FontStyle.Bold, GraphicsUnit.Point, 0);
             detailsLabel.Padding = new Padding(0, 0, 0, 0);
         }
-        else if (IetfIntls == StringTable.Get(-1082044342))
+        else if (culture == StringTable.Get(-1082044342))
         {
             detailsLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 11, FontStyle.Bold, GraphicsUnit.Point, 0);
             detailsLabel.Padding = new Padding(0, 0, 0, 0);
         }
-        else if (IetfIntls == StringTable.Get(-1082044227))
+        else if (culture == StringTable.Get(-1082044227))
         {
             // The last Font argument is the GDI character set; this branch changes only the button
             // and leaves the details label at its designer font.
             actionButton.Font = new Font(StringTable.Get(-1082033967), 9, FontStyle.Bold, GraphicsUnit.Point, 204);
         }
-        else if (IetfIntls == StringTable.Get(-1082044236))
+        else if (culture == StringTable.Get(-1082044236))
         {
             detailsLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 11, FontStyle.Bold, GraphicsUnit.Point, 0);
             detailsLabel.Padding = new Padding(0, 0, 0, 0);
@@ -276,30 +276,30 @@ public sealed partial class CleanerPanel : UserControl
             // font.
             footerNoteLabel.Font = new Font(StringTable.Get(-1082033967), 7, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 238);
         }
-        else if (IetfIntls == StringTable.Get(-1082043068))
+        else if (culture == StringTable.Get(-1082043068))
         {
             actionButton.Font = new Font(StringTable.Get(-1082033967), 8, FontStyle.Bold, GraphicsUnit.Point, 204);
         }
-        else if (IetfIntls == StringTable.Get(-1082047111))
+        else if (culture == StringTable.Get(-1082047111))
         {
             actionButton.Font = new Font(StringTable.Get(-1082033967), 8, FontStyle.Bold, GraphicsUnit.Point, 204);
         }
-        else if (IetfIntls == StringTable.Get(-1082044333))
+        else if (culture == StringTable.Get(-1082044333))
         {
             detailsLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 11, FontStyle.Bold, GraphicsUnit.Point, 0);
             detailsLabel.Padding = new Padding(0, 0, 0, 0);
         }
-        else if (IetfIntls == StringTable.Get(-1082053945))
+        else if (culture == StringTable.Get(-1082053945))
         {
             detailsLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 11, FontStyle.Bold, GraphicsUnit.Point, 0);
             detailsLabel.Padding = new Padding(0, 0, 0, 0);
         }
 
-        if (IetfIntls == StringTable.Get(-1082053940))
+        if (culture == StringTable.Get(-1082053940))
         {
             noticeLabel.StateCommon.Font = normalLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 13, FontStyle.Bold, GraphicsUnit.Point, 238);
         }
-        else if (IetfIntls == StringTable.Get(-1082044333))
+        else if (culture == StringTable.Get(-1082044333))
         {
             noticeLabel.StateCommon.Font = normalLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 9, FontStyle.Bold, GraphicsUnit.Point, 238);
         }
@@ -371,18 +371,18 @@ public sealed partial class CleanerPanel : UserControl
     {
         return isSilentMode;
     }
-    public void SetSilentMode(bool Iskljuci)
+    public void SetSilentMode(bool value)
     {
-        isSilentMode = Iskljuci;
+        isSilentMode = value;
     }
 
     public bool GetDetailedMode()
     {
         return isDetailedMode;
     }
-    public void SetDetailedMode(bool Iskljuci)
+    public void SetDetailedMode(bool value)
     {
-        isDetailedMode = Iskljuci;
+        isDetailedMode = value;
     }
 
     /// <summary>
