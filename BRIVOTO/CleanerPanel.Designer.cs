@@ -16,7 +16,7 @@ public sealed partial class CleanerPanel : UserControl
         this.statusLabel = new KryptonLabel();
         this.ActionLink = new KryptonLinkLabel();
         this.SizeLabel = new KryptonLabel();
-        this.cleanWorker = new System.ComponentModel.BackgroundWorker();
+        this.countdownWorker = new System.ComponentModel.BackgroundWorker();
         this.lineLabelOne = new KryptonWrapLabel();
         this.lineLabelTwo = new KryptonWrapLabel();
         this.lineLabelThree = new KryptonWrapLabel();
@@ -198,8 +198,8 @@ public sealed partial class CleanerPanel : UserControl
         this.SizeLabel.StateCommon.ShortText.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         this.SizeLabel.TabIndex = 110;
         this.SizeLabel.Values.Text = StringResources.ResourceText355();
-        this.cleanWorker.WorkerSupportsCancellation = true;
-        this.cleanWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.ScanWorkerDoWork);
+        this.countdownWorker.WorkerSupportsCancellation = true;
+        this.countdownWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnCountdownWorkerDoWork);
         this.lineLabelOne.AutoEllipsis = true;
         this.lineLabelOne.AutoSize = false;
         this.lineLabelOne.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));

@@ -565,14 +565,14 @@ public sealed partial class CleanerPanel : UserControl {
     }
 
     /// <summary>
-    /// While a scan or clean thread is alive, a click stops both workers and does nothing else. The
+    /// While a scan or section thread is alive, a click stops both workers and does nothing else. The
     /// buy link opens only when idle, unlicensed and configured.
     /// </summary>
     private void OnUpgradeClicked(object sender, EventArgs e) {
-        var flag = (this.scanThread != null && this.scanThread.IsAlive) || (this.cleanThread != null && this.cleanThread.IsAlive);
+        var flag = (this.scanThread != null && this.scanThread.IsAlive) || (this.sectionThread != null && this.sectionThread.IsAlive);
         if (flag) {
-            this.StopRegistryWorker();
-            this.StopFileWorker();
+            this.StopScanThread();
+            this.StopSectionThread();
             return;
         }
         if (this.GetCurrentProfile() != null) {

@@ -60,9 +60,9 @@ public sealed partial class CleanerPanel : UserControl
 
 	private void ForwardMouseUp(object sender, MouseEventArgs e)
 	{
-		// Mouse-up is ignored while a scan or clean thread is alive, so the profile cannot act on
+		// Mouse-up is ignored while a scan or section thread is alive, so the profile cannot act on
 		// clicks in the middle of work.
-		bool isBusy = (scanThread != null && scanThread.IsAlive) || (cleanThread != null && cleanThread.IsAlive);
+		bool isBusy = (scanThread != null && scanThread.IsAlive) || (sectionThread != null && sectionThread.IsAlive);
 		if (isBusy)
 		{
 			return;
@@ -612,12 +612,12 @@ public sealed partial class CleanerPanel : UserControl
 		bool licensed = LicenseState.IsLicensed();
 		if (licensed)
 		{
-			bool isBusy = (scanThread != null && scanThread.IsAlive) || (cleanThread != null && cleanThread.IsAlive);
+			bool isBusy = (scanThread != null && scanThread.IsAlive) || (sectionThread != null && sectionThread.IsAlive);
 			if (isBusy)
 			{
 				actionButton.Enabled = false;
-				StopRegistryWorker();
-				StopFileWorker();
+				StopScanThread();
+				StopSectionThread();
 				actionButton.Enabled = true;
 			}
 			else
@@ -638,12 +638,12 @@ public sealed partial class CleanerPanel : UserControl
 		bool unlicensed = !LicenseState.IsLicensed();
 		if (unlicensed)
 		{
-			bool workerRunning = (scanThread != null && scanThread.IsAlive) || (cleanThread != null && cleanThread.IsAlive);
+			bool workerRunning = (scanThread != null && scanThread.IsAlive) || (sectionThread != null && sectionThread.IsAlive);
 			if (workerRunning)
 			{
 				actionButton.Enabled = false;
-				StopRegistryWorker();
-				StopFileWorker();
+				StopScanThread();
+				StopSectionThread();
 				actionButton.Enabled = true;
 			}
 			else
@@ -727,7 +727,7 @@ public sealed partial class CleanerPanel : UserControl
 	/// </summary>
 	private void RunRepairDialog(object sender, EventArgs e)
 	{
-		bool isBusy = (scanThread != null && scanThread.IsAlive) || (cleanThread != null && cleanThread.IsAlive);
+		bool isBusy = (scanThread != null && scanThread.IsAlive) || (sectionThread != null && sectionThread.IsAlive);
 		if (isBusy)
 		{
 			return;
@@ -799,7 +799,7 @@ public sealed partial class CleanerPanel : UserControl
 		cleanedItems = Setup.Mutual.UbaciZapisOciscenihStavaka(Setup.Mutual.TipOcisceneStavke.Testiranje);
 		UnhookActionButtons();
 		UnsubscribeLinkClick();
-		StopRegistryWorker();
+		StopScanThread();
 		ClearErrorRecords();
 		ResetState();
 		RefreshChildControls();
@@ -824,7 +824,7 @@ public sealed partial class CleanerPanel : UserControl
 	/// The cleanup handler is detached for the duration, so clicks pumped by DoEvents cannot
 	/// re-enter OnCleanupClick and start a second stop or a new dialog.
 	/// </summary>
-	private void StopRegistryWorker()
+	private void StopScanThread()
 	{
 		bool noThread = scanThread == null;
 		if (!noThread)
@@ -848,19 +848,19 @@ public sealed partial class CleanerPanel : UserControl
 	}
 
 	/// <summary>
-	/// Same abort-and-pump wait as StopRegistryWorker, applied to the clean thread; the handler is
+	/// Same abort-and-pump wait as StopScanThread, applied to the section thread; the handler is
 	/// detached and reattached for the same re-entrancy reason.
 	/// </summary>
-	private void StopFileWorker()
+	private void StopSectionThread()
 	{
-		bool noThread = cleanThread == null;
+		bool noThread = sectionThread == null;
 		if (!noThread)
 		{
 			actionButton.Click -= new EventHandler(OnCleanupClick);
-			cleanThread.Abort();
+			sectionThread.Abort();
 			while (true)
 			{
-				bool isAlive = cleanThread.IsAlive;
+				bool isAlive = sectionThread.IsAlive;
 				if (!isAlive)
 				{
 					break;

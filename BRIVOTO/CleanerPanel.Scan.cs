@@ -404,17 +404,17 @@ public sealed partial class CleanerPanel : UserControl
         }
         catch (ThreadAbortException)
         {
-            // On abort, the clean thread and the countdown worker are stopped first. Then
+            // On abort, the section thread and the countdown worker are stopped first. Then
             // StartScanning runs before the closing log line.
             GetCurrentProfile().LogLine(StringTable.Get(-1082053200));
 
-            if (this.cleanThread != null && this.cleanThread.IsAlive)
+            if (this.sectionThread != null && this.sectionThread.IsAlive)
             {
-                this.cleanThread.Abort();
+                this.sectionThread.Abort();
             }
-            if (this.cleanWorker.IsBusy)
+            if (this.countdownWorker.IsBusy)
             {
-                this.cleanWorker.CancelAsync();
+                this.countdownWorker.CancelAsync();
             }
             this.StartScanning();
 
@@ -449,7 +449,7 @@ public sealed partial class CleanerPanel : UserControl
     /// </summary>
     private void CountdownDelay(int seconds, List<string> messages)
     {
-        if (this.cleanWorker.IsBusy)
+        if (this.countdownWorker.IsBusy)
         {
             return;
         }
@@ -460,11 +460,11 @@ public sealed partial class CleanerPanel : UserControl
         arguments.Add(seconds);
         arguments.Add(messages);
 
-        this.cleanWorker.RunWorkerAsync(arguments);
+        this.countdownWorker.RunWorkerAsync(arguments);
 
         // Polls every 50 ms until the worker ends. DoEvents keeps the message queue pumping while
         // it waits.
-        while (this.cleanWorker.IsBusy)
+        while (this.countdownWorker.IsBusy)
         {
             Application.DoEvents();
             Thread.Sleep(50);
@@ -475,7 +475,7 @@ public sealed partial class CleanerPanel : UserControl
     /// Worker body for CountdownDelay. It shows a randomly chosen message about every 50 ms until
     /// the time is up or cancellation is requested.
     /// </summary>
-    private void ScanWorkerDoWork(object sender, DoWorkEventArgs e)
+    private void OnCountdownWorkerDoWork(object sender, DoWorkEventArgs e)
     {
         BackgroundWorker worker = sender as BackgroundWorker;
 
@@ -951,10 +951,10 @@ public sealed partial class CleanerPanel : UserControl
         section.RootNode.SectionName = section.GetDescription();
         GetCurrentProfile().LogLine(section.GetDescription());
 
-        this.cleanThread = new Thread(currentSection.Scan);
-        this.cleanThread.IsBackground = true;
-        this.cleanThread.Start();
-        this.cleanThread.Join();
+        this.sectionThread = new Thread(currentSection.Scan);
+        this.sectionThread.IsBackground = true;
+        this.sectionThread.Start();
+        this.sectionThread.Join();
 
         // Short pause after the section thread ends, before its node count is read.
         Thread.Sleep(250);

@@ -22,7 +22,7 @@ public sealed partial class CleanerPanel : UserControl
     private int systemTotal;
     private int cookieTotal;
     private Thread scanThread;
-    private Thread cleanThread;
+    private Thread sectionThread;
     private List<ZapisOciscenihStavki> cleanedItems;
     private bool isCanceled;
     private bool isCancelRequested;
@@ -95,7 +95,7 @@ public sealed partial class CleanerPanel : UserControl
     public KryptonLabel SizeLabel;
     private KryptonWrapLabel recycleBinSizeLabel;
     private KryptonWrapLabel recycleBinCountLabel;
-    private BackgroundWorker cleanWorker;
+    private BackgroundWorker countdownWorker;
     private KryptonWrapLabel lineLabelOne;
     private KryptonWrapLabel lineLabelTwo;
     private KryptonWrapLabel lineLabelThree;
@@ -452,7 +452,7 @@ public sealed partial class CleanerPanel : UserControl
     }
 
     /// <summary>
-    /// BeginInvoke queues RefreshState on the UI thread without waiting, so scan and clean threads
+    /// BeginInvoke queues RefreshState on the UI thread without waiting, so scan and section threads
     /// can call this. It is skipped until the window handle exists, since BeginInvoke throws
     /// without one, and that update is then dropped, not deferred.
     /// </summary>
