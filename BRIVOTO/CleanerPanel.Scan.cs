@@ -422,9 +422,9 @@ public sealed partial class CleanerPanel : UserControl
         }
         finally
         {
-            // instanceCount is the running total that OnItemFound increments for each registry
+            // itemsScanned is the running total that OnItemFound increments for each registry
             // item examined.
-            InvalidRegKeys.ItemsScanned = instanceCount;
+            InvalidRegKeys.ItemsScanned = itemsScanned;
 
             TimeSpan elapsed = DateTime.Now.Subtract(started);
             GetCurrentProfile().LogLine(string.Format(StringTable.Get(-1082053283), elapsed.TotalSeconds));
@@ -927,12 +927,12 @@ public sealed partial class CleanerPanel : UserControl
     }
 
     /// <summary>
-    /// Called from the section's scan thread. instanceCount becomes the scanned total written out
+    /// Called from the section's scan thread. itemsScanned becomes the scanned total written out
     /// in RunScan.
     /// </summary>
     private void OnItemFound(string text)
     {
-        instanceCount++;
+        itemsScanned++;
         // Posted to the UI thread, which owns the label, without waiting.
         if (this.IsHandleCreated)
         {

@@ -29,7 +29,7 @@ public sealed partial class CleanerPanel : UserControl
     private bool isSilentMode;
     private bool isDetailedMode;
     private static AppState currentSection;
-    private static int instanceCount;
+    private static int itemsScanned;
 
     #region Scanners
 

@@ -41,10 +41,10 @@ public sealed class CurrentUserRunScanner : AppState
             Logger.WriteErrorLog(string.Format(StringTable.Get(-1082044172), ex.Message), 0);
             Console.WriteLine(ex.Message);
         }
-        catch (Exception ex2)
+        catch (Exception ex)
         {
-            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082044172), ex2.Message), 0);
-            Console.WriteLine(ex2.Message);
+            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082044172), ex.Message), 0);
+            Console.WriteLine(ex.Message);
         }
     }
 
@@ -92,14 +92,14 @@ public sealed class CurrentUserRunScanner : AppState
                     }
                     else if (!string.IsNullOrEmpty(subKeyName))
                     {
-                        RegistryKey registryKey2 = key.OpenSubKey(subKeyName);
-                        if (registryKey2 != null)
+                        RegistryKey childKey = key.OpenSubKey(subKeyName);
+                        if (childKey != null)
                         {
-                            keyFound(registryKey2.ToString());
+                            keyFound(childKey.ToString());
                             // Matching keys are not descended into; only non-matching keys
                             // recurse.
-                            ScanSubKeys(registryKey2);
-                            registryKey2.Close();
+                            ScanSubKeys(childKey);
+                            childKey.Close();
                         }
                     }
                 }
@@ -110,10 +110,10 @@ public sealed class CurrentUserRunScanner : AppState
                 }
             }
         }
-        catch (Exception ex2)
+        catch (Exception ex)
         {
-            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082044172), ex2.Message), 0);
-            Console.WriteLine(ex2.Message);
+            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082044172), ex.Message), 0);
+            Console.WriteLine(ex.Message);
         }
     }
 }

@@ -102,18 +102,18 @@ public sealed class LocalMachineRunScanner : AppState
             {
                 ScanRunKey(registryKey);
             }
-            using (RegistryKey registryKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.Get(-1082043979)))
+            using (RegistryKey registryKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.Get(-1082043979)))
             {
-                ScanRunKey(registryKey2);
+                ScanRunKey(registryKey);
             }
         }
         catch (System.Security.SecurityException ex)
         {
             Logger.WriteErrorLog(string.Format(StringTable.Get(-1082044065), ex.Message), 0);
         }
-        catch (Exception ex2)
+        catch (Exception ex)
         {
-            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082044065), ex2.Message), 0);
+            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082044065), ex.Message), 0);
         }
     }
 

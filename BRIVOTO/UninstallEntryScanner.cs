@@ -109,10 +109,10 @@ public sealed class UninstallEntryScanner : AppState
             Logger.WriteErrorLog(string.Format(StringTable.Get(-1082034536), ex.Message), 0);
             Console.WriteLine(ex.Message);
         }
-        catch (Exception ex2)
+        catch (Exception ex)
         {
-            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082034536), ex2.Message), 0);
-            Console.WriteLine(ex2.Message);
+            Logger.WriteErrorLog(string.Format(StringTable.Get(-1082034536), ex.Message), 0);
+            Console.WriteLine(ex.Message);
         }
     }
 
