@@ -776,7 +776,7 @@ public sealed partial class CleanerPanel : UserControl
         this.footerNoteLabel.TabIndex = 144;
         this.footerNoteLabel.Text = StringTable.Get(-1082055521);
         this.footerNoteLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-        this.footerNoteLabel.Click += new System.EventHandler(this.OnIdleTick);
+        this.footerNoteLabel.Click += new System.EventHandler(this.OnFooterNoteClick);
         this.normalLabel.AutoEllipsis = true;
         this.normalLabel.AutoSize = false;
         this.normalLabel.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 13F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));

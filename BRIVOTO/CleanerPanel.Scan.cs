@@ -983,7 +983,7 @@ public sealed partial class CleanerPanel : UserControl
     /// <summary>
     /// Opens the results panel only when the action bar's load worker is not busy.
     /// </summary>
-    private void OnIdleTick(object sender, EventArgs e)
+    private void OnFooterNoteClick(object sender, EventArgs e)
     {
         if (!this.resultsView.loadWorker.IsBusy)
         {
