@@ -169,7 +169,7 @@ public sealed partial class CleanerPanel : UserControl {
                     dataRow[StringTable.Get(-1082045481)] = StringTable.Get(-1082045471);
                     dataRow[StringTable.Get(-1082045500)] = fileItem.Description;
                     // Every row found is written, not the licence-reduced count shown to the user.
-                    dataRow[StringTable.Get(-1082053177)] = Convert.ToInt64((long)fileItem.Size);
+                    dataRow[StringTable.Get(-1082053177)] = (long)fileItem.Size;
                     dataTable.Rows.Add(dataRow);
                 } catch (Exception ex) {
                     Console.WriteLine(ex.Message);
