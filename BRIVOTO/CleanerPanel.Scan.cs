@@ -113,9 +113,9 @@ public sealed partial class CleanerPanel : UserControl
                         DateTime sectionStart = DateTime.Now;
                         List<string> messages = new List<string>();
 
-                        // Each AdvanceProgress call moves the progress bar forward by one, including for
-                        // sections whose flag is off. The bar's Maximum must therefore allow for
-                        // every step.
+                        // Each AdvanceProgress call moves the progress bar forward by one, including
+                        // for sections whose flag is off. The bar's Maximum must therefore allow
+                        // for every step.
                         this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.att())
@@ -775,8 +775,8 @@ public sealed partial class CleanerPanel : UserControl
     }
 
     /// <summary>
-    /// With e true, this completes the bar and the totals of the given kind. With e false, it
-    /// advances one step.
+    /// With finished true, this completes the bar and the totals of the given kind. With finished
+    /// false, it advances one step.
     /// </summary>
     private void SetStepProgress(bool finished, BrowserKind kind)
     {
@@ -981,7 +981,7 @@ public sealed partial class CleanerPanel : UserControl
     }
 
     /// <summary>
-    /// Opens the results panel only when the action bar's load worker is not busy.
+    /// Opens the results panel only when the results view's load worker is not busy.
     /// </summary>
     private void OnFooterNoteClick(object sender, EventArgs e)
     {
