@@ -16,7 +16,7 @@ public sealed partial class CleanerPanel : UserControl
         this.statusLabel = new KryptonLabel();
         this.ActionLink = new KryptonLinkLabel();
         this.SizeLabel = new KryptonLabel();
-        this.cleanWorker = new System.ComponentModel.BackgroundWorker();
+        this.countdownWorker = new System.ComponentModel.BackgroundWorker();
         this.lineLabelOne = new KryptonWrapLabel();
         this.lineLabelTwo = new KryptonWrapLabel();
         this.lineLabelThree = new KryptonWrapLabel();
@@ -95,7 +95,7 @@ public sealed partial class CleanerPanel : UserControl
         this.panelEight = new SectionPanel();
         this.nameLabel = new KryptonWrapLabel();
         this.countLabel = new KryptonWrapLabel();
-        this.actionBar = new ResultsView();
+        this.resultsView = new ResultsView();
         ((System.ComponentModel.ISupportInitialize)(this.iconBox)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.checkIconOne)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.checkIconTwo)).BeginInit();
@@ -198,8 +198,8 @@ public sealed partial class CleanerPanel : UserControl
         this.SizeLabel.StateCommon.ShortText.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         this.SizeLabel.TabIndex = 110;
         this.SizeLabel.Values.Text = StringResources.ResourceText355();
-        this.cleanWorker.WorkerSupportsCancellation = true;
-        this.cleanWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.ScanWorkerDoWork);
+        this.countdownWorker.WorkerSupportsCancellation = true;
+        this.countdownWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.OnCountdownWorkerDoWork);
         this.lineLabelOne.AutoEllipsis = true;
         this.lineLabelOne.AutoSize = false;
         this.lineLabelOne.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
@@ -776,7 +776,7 @@ public sealed partial class CleanerPanel : UserControl
         this.footerNoteLabel.TabIndex = 144;
         this.footerNoteLabel.Text = StringTable.Get(-1082055521);
         this.footerNoteLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-        this.footerNoteLabel.Click += new System.EventHandler(this.OnIdleTick);
+        this.footerNoteLabel.Click += new System.EventHandler(this.OnFooterNoteClick);
         this.normalLabel.AutoEllipsis = true;
         this.normalLabel.AutoSize = false;
         this.normalLabel.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 13F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
@@ -1032,13 +1032,13 @@ public sealed partial class CleanerPanel : UserControl
         this.countLabel.StateCommon.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 14F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
         this.countLabel.StateCommon.TextColor = System.Drawing.Color.Red;
         this.countLabel.Text = StringTable.Get(-1082058281);
-        this.actionBar.BackColor = System.Drawing.Color.Transparent;
-        this.actionBar.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-        this.actionBar.Location = new System.Drawing.Point(240, 80);
-        this.actionBar.Name = StringTable.Get(-1082058270);
-        this.actionBar.Size = new System.Drawing.Size(640, 442);
-        this.actionBar.TabIndex = 143;
-        this.actionBar.Visible = false;
+        this.resultsView.BackColor = System.Drawing.Color.Transparent;
+        this.resultsView.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+        this.resultsView.Location = new System.Drawing.Point(240, 80);
+        this.resultsView.Name = StringTable.Get(-1082058270);
+        this.resultsView.Size = new System.Drawing.Size(640, 442);
+        this.resultsView.TabIndex = 143;
+        this.resultsView.Visible = false;
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
         this.BackgroundImage = ((System.Drawing.Image)(Resources2.ResourceBitmap02()));
         this.Controls.Add(this.buttonPanel);
@@ -1085,7 +1085,7 @@ public sealed partial class CleanerPanel : UserControl
         this.Controls.Add(this.captionLabel);
         this.Controls.Add(this.statusLabel);
         this.Controls.Add(this.summaryPanel);
-        this.Controls.Add(this.actionBar);
+        this.Controls.Add(this.resultsView);
         this.DoubleBuffered = true;
         this.Name = StringTable.Get(-1082058260);
         this.Size = new System.Drawing.Size(900, 567);

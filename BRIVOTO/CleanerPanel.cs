@@ -17,19 +17,19 @@ public sealed partial class CleanerPanel : UserControl
     #region Declarations
 
     private int RegistryErrorCount;
-    private int itemsTotal;
-    private int fileCountA;
-    private int fileCountB;
-    private int browserItemCount;
+    private int recycleBinTotal;
+    private int tempTotal;
+    private int systemTotal;
+    private int cookieTotal;
     private Thread scanThread;
-    private Thread cleanThread;
+    private Thread sectionThread;
     private List<ZapisOciscenihStavki> cleanedItems;
     private bool isCanceled;
     private bool isCancelRequested;
     private bool isSilentMode;
     private bool isDetailedMode;
     private static AppState currentSection;
-    private static int instanceCount;
+    private static int itemsScanned;
 
     #region Scanners
 
@@ -48,23 +48,23 @@ public sealed partial class CleanerPanel : UserControl
 
     private MainForm currentProfile;
     private BackgroundWorker scanWorker;
-    private int filesFound;
-    private int filesDeleted;
-    private int filesSkipped;
-    private int foldersFound;
-    private int foldersDeleted;
-    private int errorCount;
-    private int lockedCount;
-    private long bytesFound;
-    private int ieTempSizeLevel;
-    private int registryDeleted;
-    private int registrySkipped;
-    private int cookieCount;
-    private int cacheCount;
+    private int ieTempCount;
+    private int sysTempCount;
     private int logCount;
-    private int dumpCount;
-    private int searchCount;
-    private int recycleBinSizeLevel;
+    private int memoryDumpCount;
+    private int thumbCacheCount;
+    private int searchIndexCount;
+    private int recycleBinCount;
+    private long recycleBinBytes;
+    private int ieTempShown;
+    private int sysTempShown;
+    private int tempShown;
+    private int thumbCacheShown;
+    private int logShown;
+    private int memoryDumpShown;
+    private int searchIndexShown;
+    private int systemShown;
+    private int recycleBinShown;
     private int recycleCount;
     private int previousTempTotal;
     private int previousSystemTotal;
@@ -77,9 +77,9 @@ public sealed partial class CleanerPanel : UserControl
     private bool chromeSelected;
     private bool firefoxSelected;
     private bool edgeSelected;
-    private bool isRunning;
-    private bool browserNotified;
-    private bool ignoreWarningShown;
+    private bool tempRowCleared;
+    private bool systemRowCleared;
+    private bool cookieRowCleared;
 
     #endregion
 
@@ -95,7 +95,7 @@ public sealed partial class CleanerPanel : UserControl
     public KryptonLabel SizeLabel;
     private KryptonWrapLabel recycleBinSizeLabel;
     private KryptonWrapLabel recycleBinCountLabel;
-    private BackgroundWorker cleanWorker;
+    private BackgroundWorker countdownWorker;
     private KryptonWrapLabel lineLabelOne;
     private KryptonWrapLabel lineLabelTwo;
     private KryptonWrapLabel lineLabelThree;
@@ -107,7 +107,7 @@ public sealed partial class CleanerPanel : UserControl
     private KryptonWrapLabel amountLabelOne;
     private KryptonWrapLabel amountLabelTwo;
     private KryptonWrapLabel amountLabelThree;
-    private ResultsView actionBar;
+    private ResultsView resultsView;
     private KryptonWrapLabel totalLabel;
     public Label NoteLabel;
     private KryptonWrapLabel hintLabel;
@@ -180,7 +180,7 @@ public sealed partial class CleanerPanel : UserControl
     private DataTable historyTable = new DataTable();
     private DataTable reportTable = new DataTable();
 
-    private DrvoUzor folderTree = new DrvoUzor();
+    private DrvoUzor registryTree = new DrvoUzor();
     /// <summary>
     /// Readonly so the same list is refilled per scan; only its contents change between runs.
     /// </summary>
@@ -240,34 +240,34 @@ public sealed partial class CleanerPanel : UserControl
         // The culture string picks language-specific fonts below. The first chain sets the details
         // label, the action button and the footer note; the second chain sets the notice and
         // normal label fonts, with a 10 pt default for any other culture.
-        string IetfIntls = Mutual.MyCultureInfo();
-        if (IetfIntls == StringTable.Get(-1082053826))
+        string culture = Mutual.MyCultureInfo();
+        if (culture == StringTable.Get(-1082053826))
         {
             detailsLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 11, FontStyle.Bold, GraphicsUnit.Point, 0);
             detailsLabel.Padding = new Padding(0, 0, 0, 0);
         }
-        else if (IetfIntls == StringTable.Get(-1082043046))
+        else if (culture == StringTable.Get(-1082043046))
         {
             detailsLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 11, FontStyle.Bold, GraphicsUnit.Point, 0);
             detailsLabel.Padding = new Padding(0, 0, 0, 0);
         }
-        else if (IetfIntls == StringTable.Get(-1082043059))
+        else if (culture == StringTable.Get(-1082043059))
         {
             detailsLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 11, FontStyle.Bold, GraphicsUnit.Point, 0);
             detailsLabel.Padding = new Padding(0, 0, 0, 0);
         }
-        else if (IetfIntls == StringTable.Get(-1082044342))
+        else if (culture == StringTable.Get(-1082044342))
         {
             detailsLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 11, FontStyle.Bold, GraphicsUnit.Point, 0);
             detailsLabel.Padding = new Padding(0, 0, 0, 0);
         }
-        else if (IetfIntls == StringTable.Get(-1082044227))
+        else if (culture == StringTable.Get(-1082044227))
         {
             // The last Font argument is the GDI character set; this branch changes only the button
             // and leaves the details label at its designer font.
             actionButton.Font = new Font(StringTable.Get(-1082033967), 9, FontStyle.Bold, GraphicsUnit.Point, 204);
         }
-        else if (IetfIntls == StringTable.Get(-1082044236))
+        else if (culture == StringTable.Get(-1082044236))
         {
             detailsLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 11, FontStyle.Bold, GraphicsUnit.Point, 0);
             detailsLabel.Padding = new Padding(0, 0, 0, 0);
@@ -276,30 +276,30 @@ public sealed partial class CleanerPanel : UserControl
             // font.
             footerNoteLabel.Font = new Font(StringTable.Get(-1082033967), 7, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 238);
         }
-        else if (IetfIntls == StringTable.Get(-1082043068))
+        else if (culture == StringTable.Get(-1082043068))
         {
             actionButton.Font = new Font(StringTable.Get(-1082033967), 8, FontStyle.Bold, GraphicsUnit.Point, 204);
         }
-        else if (IetfIntls == StringTable.Get(-1082047111))
+        else if (culture == StringTable.Get(-1082047111))
         {
             actionButton.Font = new Font(StringTable.Get(-1082033967), 8, FontStyle.Bold, GraphicsUnit.Point, 204);
         }
-        else if (IetfIntls == StringTable.Get(-1082044333))
+        else if (culture == StringTable.Get(-1082044333))
         {
             detailsLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 11, FontStyle.Bold, GraphicsUnit.Point, 0);
             detailsLabel.Padding = new Padding(0, 0, 0, 0);
         }
-        else if (IetfIntls == StringTable.Get(-1082053945))
+        else if (culture == StringTable.Get(-1082053945))
         {
             detailsLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 11, FontStyle.Bold, GraphicsUnit.Point, 0);
             detailsLabel.Padding = new Padding(0, 0, 0, 0);
         }
 
-        if (IetfIntls == StringTable.Get(-1082053940))
+        if (culture == StringTable.Get(-1082053940))
         {
             noticeLabel.StateCommon.Font = normalLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 13, FontStyle.Bold, GraphicsUnit.Point, 238);
         }
-        else if (IetfIntls == StringTable.Get(-1082044333))
+        else if (culture == StringTable.Get(-1082044333))
         {
             noticeLabel.StateCommon.Font = normalLabel.StateCommon.Font = new Font(StringTable.Get(-1082033967), 9, FontStyle.Bold, GraphicsUnit.Point, 238);
         }
@@ -369,22 +369,20 @@ public sealed partial class CleanerPanel : UserControl
 
     public bool GetSilentMode()
     {
-        bool cdd = isSilentMode;
-        return cdd;
+        return isSilentMode;
     }
-    public void SetSilentMode(bool Iskljuci)
+    public void SetSilentMode(bool value)
     {
-        isSilentMode = Iskljuci;
+        isSilentMode = value;
     }
 
     public bool GetDetailedMode()
     {
-        bool Iskljuci = isDetailedMode;
-        return Iskljuci;
+        return isDetailedMode;
     }
-    public void SetDetailedMode(bool Iskljuci)
+    public void SetDetailedMode(bool value)
     {
-        isDetailedMode = Iskljuci;
+        isDetailedMode = value;
     }
 
     /// <summary>
@@ -408,27 +406,27 @@ public sealed partial class CleanerPanel : UserControl
         if (InvalidRegKeys.Count > 0)
         {
             InvalidRegKeys = new BadRegKeyArray();
-            folderTree = new DrvoUzor();
+            registryTree = new DrvoUzor();
         }
-        filesFound = 0;
-        filesDeleted = 0;
-        filesSkipped = 0;
-        foldersFound = 0;
-        foldersDeleted = 0;
-        errorCount = 0;
-        lockedCount = 0;
-        bytesFound = 0;
-        ieTempSizeLevel = 0;
-        registryDeleted = 0;
-        registrySkipped = 0;
-        previousTempTotal = 0;
-        cookieCount = 0;
-        cacheCount = 0;
+        ieTempCount = 0;
+        sysTempCount = 0;
         logCount = 0;
-        dumpCount = 0;
-        searchCount = 0;
+        memoryDumpCount = 0;
+        thumbCacheCount = 0;
+        searchIndexCount = 0;
+        recycleBinCount = 0;
+        recycleBinBytes = 0;
+        ieTempShown = 0;
+        sysTempShown = 0;
+        tempShown = 0;
+        previousTempTotal = 0;
+        thumbCacheShown = 0;
+        logShown = 0;
+        memoryDumpShown = 0;
+        searchIndexShown = 0;
+        systemShown = 0;
         previousSystemTotal = 0;
-        recycleBinSizeLevel = 0;
+        recycleBinShown = 0;
         recycleCount = 0;
         chromeCookieCount = 0;
         firefoxCookieCount = 0;
@@ -439,22 +437,22 @@ public sealed partial class CleanerPanel : UserControl
         chromeSelected = false;
         firefoxSelected = false;
         edgeSelected = false;
-        // These three flags are cleared together so the warnings and notices they gate can be
-        // raised again in the next scan.
-        isRunning = browserNotified = ignoreWarningShown = false;
+        // These three flags are cleared together so each row's status can be cleared again in the
+        // next scan.
+        tempRowCleared = systemRowCleared = cookieRowCleared = false;
 
         // Every queued scanner is reset before the list is emptied; clearing first would leave the
         // scanners holding results from the previous run.
-        foreach (FileScanner ewfws in pendingScanners)
+        foreach (FileScanner scanner in pendingScanners)
         {
-            ewfws.Reset();
+            scanner.Reset();
         }
         // Emptying the list here is what lets BuildScannerList add each scanner once per scan.
         pendingScanners.Clear();
     }
 
     /// <summary>
-    /// BeginInvoke queues RefreshState on the UI thread without waiting, so scan and clean threads
+    /// BeginInvoke queues RefreshState on the UI thread without waiting, so scan and section threads
     /// can call this. It is skipped until the window handle exists, since BeginInvoke throws
     /// without one, and that update is then dropped, not deferred.
     /// </summary>

@@ -747,7 +747,7 @@ public sealed class MainForm : Form
                     string baseRegKey = item[StringTable.Get(-1082045890)].ToString();
                     string subRegKey = item[StringTable.Get(-1082044984)].ToString();
                     string valueName = item[StringTable.Get(-1082044971)].ToString();
-                    Brka brka = new Brka(problem, baseRegKey, subRegKey, valueName)
+                    BadRegKey brka = new BadRegKey(problem, baseRegKey, subRegKey, valueName)
                     {
                         SectionName = sectionName
                     };
@@ -844,7 +844,7 @@ public sealed class MainForm : Form
             {
                 badRegKeyArray.Add(groupF.RootNode);
             }
-            foreach (Brka node in badRegKeyArray)
+            foreach (BadRegKey node in badRegKeyArray)
             {
                 drvoUzor.Nodes.Add(node);
             }

@@ -40,7 +40,7 @@ public sealed partial class CleanerPanel : UserControl
     /// Runs one full scan: the registry sections one after another, then the file scanners. It
     /// signals completion through the finally block even when it is aborted.
     /// </summary>
-    private void RunScan(object e)
+    private void RunScan(object state)
     {
         this.actionButton.BoldText = true;
         // Short pause after the button change, before the scan begins.
@@ -58,7 +58,7 @@ public sealed partial class CleanerPanel : UserControl
         DateTime started = DateTime.Now;
         // Minimum length, in seconds, of each registry section group. A group that finishes sooner
         // is padded out by CountdownDelay.
-        int i = 15;
+        int minimumSeconds = 15;
         // Marks the scan as a critical region so the host can treat an abort here as affecting
         // more than this thread. It is closed again at the end of the method.
         Thread.BeginCriticalRegion();
@@ -113,54 +113,54 @@ public sealed partial class CleanerPanel : UserControl
                         DateTime sectionStart = DateTime.Now;
                         List<string> messages = new List<string>();
 
-                        // Each EndStep call moves the progress bar forward by one, including for
-                        // sections whose flag is off. The bar's Maximum must therefore allow for
-                        // every step.
-                        this.EndStep(BrowserKind.System);
+                        // Each AdvanceProgress call moves the progress bar forward by one, including
+                        // for sections whose flag is off. The bar's Maximum must therefore allow
+                        // for every step.
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.att())
                         {
                             // Counts the sections started. The matching group is added to
                             // InvalidRegKeys only if it found at least one node (see RunSection).
                             InvalidRegKeys.SectionCount++;
-                            BadRegKeyGroupA c = new BadRegKeyGroupA();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
-                            c.AddKeyFoundListener(new BadRegKeyGroupA.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new BadRegKeyGroupA.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            BadRegKeyGroupA section = new BadRegKeyGroupA();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new BadRegKeyGroupA.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new BadRegKeyGroupA.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.atv())
                         {
                             InvalidRegKeys.SectionCount++;
-                            BadRegKeyGroupI c = new BadRegKeyGroupI();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
-                            c.AddKeyFoundListener(new BadRegKeyGroupI.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new BadRegKeyGroupI.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            BadRegKeyGroupI section = new BadRegKeyGroupI();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new BadRegKeyGroupI.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new BadRegKeyGroupI.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.atw())
                         {
                             InvalidRegKeys.SectionCount++;
-                            LocalMachineRunScanner c = new LocalMachineRunScanner();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
-                            c.AddValueFoundListener(new LocalMachineRunScanner.ValueFoundHandler(this.OnItemFound));
-                            c.AddInvalidEntryListener(new LocalMachineRunScanner.InvalidEntryHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            LocalMachineRunScanner section = new LocalMachineRunScanner();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddValueFoundListener(new LocalMachineRunScanner.ValueFoundHandler(this.OnItemFound));
+                            section.AddInvalidEntryListener(new LocalMachineRunScanner.InvalidEntryHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
                         // TotalSeconds counts the whole time, so a group that took 1 min 5 s is not
@@ -168,11 +168,11 @@ public sealed partial class CleanerPanel : UserControl
                         TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
                         int seconds = (int) elapsed.TotalSeconds;
 
-                        // Pads the group up to i seconds. For example, a group that took 4 s is
-                        // followed by an 11 s countdown.
-                        if (seconds < i)
+                        // Pads the group up to minimumSeconds seconds. For example, a group that
+                        // took 4 s is followed by an 11 s countdown.
+                        if (seconds < minimumSeconds)
                         {
-                            this.CountdownDelay(i - seconds, messages);
+                            this.CountdownDelay(minimumSeconds - seconds, messages);
                         }
                     }
 
@@ -181,27 +181,27 @@ public sealed partial class CleanerPanel : UserControl
                         DateTime sectionStart = DateTime.Now;
                         List<string> messages = new List<string>();
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.atx())
                         {
                             InvalidRegKeys.SectionCount++;
-                            BadRegKeyGroupC c = new BadRegKeyGroupC();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
-                            c.AddKeyFoundListener(new BadRegKeyGroupC.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new BadRegKeyGroupC.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            BadRegKeyGroupC section = new BadRegKeyGroupC();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new BadRegKeyGroupC.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new BadRegKeyGroupC.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
                         TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
                         int seconds = (int) elapsed.TotalSeconds;
 
-                        if (seconds < i)
+                        if (seconds < minimumSeconds)
                         {
-                            this.CountdownDelay(i - seconds, messages);
+                            this.CountdownDelay(minimumSeconds - seconds, messages);
                         }
                     }
 
@@ -210,107 +210,107 @@ public sealed partial class CleanerPanel : UserControl
                         DateTime sectionStart = DateTime.Now;
                         List<string> messages = new List<string>();
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.atz())
                         {
                             InvalidRegKeys.SectionCount++;
 
-                            BadRegKeyGroupD c = new BadRegKeyGroupD();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
-                            c.AddKeyFoundListener(new BadRegKeyGroupD.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new BadRegKeyGroupD.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            BadRegKeyGroupD section = new BadRegKeyGroupD();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new BadRegKeyGroupD.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new BadRegKeyGroupD.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.aty())
                         {
                             InvalidRegKeys.SectionCount++;
 
-                            BadRegKeyGroupB c = new BadRegKeyGroupB();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
-                            c.AddKeyFoundListener(new BadRegKeyGroupB.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new BadRegKeyGroupB.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            BadRegKeyGroupB section = new BadRegKeyGroupB();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new BadRegKeyGroupB.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new BadRegKeyGroupB.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.aua())
                         {
                             InvalidRegKeys.SectionCount++;
 
-                            CurrentUserRunScanner c = new CurrentUserRunScanner();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
-                            c.AddKeyFoundListener(new CurrentUserRunScanner.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new CurrentUserRunScanner.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            CurrentUserRunScanner section = new CurrentUserRunScanner();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new CurrentUserRunScanner.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new CurrentUserRunScanner.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.aub())
                         {
                             InvalidRegKeys.SectionCount++;
 
-                            UninstallEntryScanner c = new UninstallEntryScanner();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
-                            c.AddNameFoundListener(new UninstallEntryScanner.NameFoundHandler(this.OnItemFound));
-                            c.AddInvalidUninstallListener(new UninstallEntryScanner.InvalidUninstallHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            UninstallEntryScanner section = new UninstallEntryScanner();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddNameFoundListener(new UninstallEntryScanner.NameFoundHandler(this.OnItemFound));
+                            section.AddInvalidUninstallListener(new UninstallEntryScanner.InvalidUninstallHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.auc())
                         {
                             InvalidRegKeys.SectionCount++;
-                            BadRegKeyGroupG c = new BadRegKeyGroupG();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
-                            c.AddKeyFoundListener(new BadRegKeyGroupG.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new BadRegKeyGroupG.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            BadRegKeyGroupG section = new BadRegKeyGroupG();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new BadRegKeyGroupG.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new BadRegKeyGroupG.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
-                        this.EndStep(BrowserKind.System);
+                        this.AdvanceProgress(BrowserKind.System);
 
                         if (LicenseState.aud())
                         {
                             InvalidRegKeys.SectionCount++;
 
-                            BadRegKeyGroupH c = new BadRegKeyGroupH();
-                            c.jh(GetCurrentProfile());
-                            c.jh(LicenseState.dbu());
-                            c.jh(LicenseState.auw());
-                            c.AddKeyFoundListener(new BadRegKeyGroupH.KeyFoundHandler(this.OnItemFound));
-                            c.AddInvalidKeyListener(new BadRegKeyGroupH.InvalidKeyHandler(this.TryAddRegistryItem));
-                            this.RunSection(c);
-                            messages.AddRange(c.jf);
+                            BadRegKeyGroupH section = new BadRegKeyGroupH();
+                            section.SetMainForm(GetCurrentProfile());
+                            section.SetIgnoreList(LicenseState.dbu());
+                            section.SetSkipRemovable(LicenseState.auw());
+                            section.AddKeyFoundListener(new BadRegKeyGroupH.KeyFoundHandler(this.OnItemFound));
+                            section.AddInvalidKeyListener(new BadRegKeyGroupH.InvalidKeyHandler(this.TryAddRegistryItem));
+                            this.RunSection(section);
+                            messages.AddRange(section.SeenKeys);
                         }
 
                         TimeSpan elapsed = DateTime.Now.Subtract(sectionStart);
                         int seconds = (int) elapsed.TotalSeconds;
 
-                        if (seconds < i)
+                        if (seconds < minimumSeconds)
                         {
-                            this.CountdownDelay(i - seconds, messages);
+                            this.CountdownDelay(minimumSeconds - seconds, messages);
                         }
                     }
                     // Refreshes the System counts once, after every registry group has run.
@@ -404,17 +404,17 @@ public sealed partial class CleanerPanel : UserControl
         }
         catch (ThreadAbortException)
         {
-            // On abort, the clean thread and the countdown worker are stopped first. Then
+            // On abort, the section thread and the countdown worker are stopped first. Then
             // StartScanning runs before the closing log line.
             GetCurrentProfile().LogLine(StringTable.Get(-1082053200));
 
-            if (this.cleanThread != null && this.cleanThread.IsAlive)
+            if (this.sectionThread != null && this.sectionThread.IsAlive)
             {
-                this.cleanThread.Abort();
+                this.sectionThread.Abort();
             }
-            if (this.cleanWorker.IsBusy)
+            if (this.countdownWorker.IsBusy)
             {
-                this.cleanWorker.CancelAsync();
+                this.countdownWorker.CancelAsync();
             }
             this.StartScanning();
 
@@ -422,12 +422,12 @@ public sealed partial class CleanerPanel : UserControl
         }
         finally
         {
-            // instanceCount is the running total that OnItemFound increments for each registry
+            // itemsScanned is the running total that OnItemFound increments for each registry
             // item examined.
-            InvalidRegKeys.ItemsScanned = instanceCount;
+            InvalidRegKeys.ItemsScanned = itemsScanned;
 
-            TimeSpan f2 = DateTime.Now.Subtract(started);
-            GetCurrentProfile().LogLine(string.Format(StringTable.Get(-1082053283), f2.TotalSeconds));
+            TimeSpan elapsed = DateTime.Now.Subtract(started);
+            GetCurrentProfile().LogLine(string.Format(StringTable.Get(-1082053283), elapsed.TotalSeconds));
             GetCurrentProfile().LogLine(string.Format(StringTable.Get(-1082053369), InvalidRegKeys.Count));
             GetCurrentProfile().LogLine(string.Format(StringTable.Get(-1082053337), InvalidRegKeys.ItemsScanned));
             GetCurrentProfile().LogLine(StringTable.Get(-1082053436) + DateTime.Now.ToString());
@@ -435,7 +435,7 @@ public sealed partial class CleanerPanel : UserControl
             // The finally block always moves the UI to its finished state and fills the progress
             // bar, whether the scan completed or was aborted.
             this.InvokeOnUiThread();
-            this.BeginStep(BrowserKind.System);
+            this.FinishProgress(BrowserKind.System);
         }
 
         // Reached only when no exception escapes. An abort is re-raised at the end of the catch
@@ -449,7 +449,7 @@ public sealed partial class CleanerPanel : UserControl
     /// </summary>
     private void CountdownDelay(int seconds, List<string> messages)
     {
-        if (this.cleanWorker.IsBusy)
+        if (this.countdownWorker.IsBusy)
         {
             return;
         }
@@ -460,11 +460,11 @@ public sealed partial class CleanerPanel : UserControl
         arguments.Add(seconds);
         arguments.Add(messages);
 
-        this.cleanWorker.RunWorkerAsync(arguments);
+        this.countdownWorker.RunWorkerAsync(arguments);
 
         // Polls every 50 ms until the worker ends. DoEvents keeps the message queue pumping while
         // it waits.
-        while (this.cleanWorker.IsBusy)
+        while (this.countdownWorker.IsBusy)
         {
             Application.DoEvents();
             Thread.Sleep(50);
@@ -475,13 +475,13 @@ public sealed partial class CleanerPanel : UserControl
     /// Worker body for CountdownDelay. It shows a randomly chosen message about every 50 ms until
     /// the time is up or cancellation is requested.
     /// </summary>
-    private void ScanWorkerDoWork(object e, DoWorkEventArgs cc)
+    private void OnCountdownWorkerDoWork(object sender, DoWorkEventArgs e)
     {
-        BackgroundWorker worker = e as BackgroundWorker;
+        BackgroundWorker worker = sender as BackgroundWorker;
 
-        List<object> itemsList = cc.Argument as List<object>;
-        int seconds = (int) itemsList[0];
-        List<string> messages = itemsList[1] as List<string>;
+        List<object> arguments = e.Argument as List<object>;
+        int seconds = (int) arguments[0];
+        List<string> messages = arguments[1] as List<string>;
 
         DateTime started = DateTime.Now;
         Random rnd = new Random();
@@ -526,25 +526,25 @@ public sealed partial class CleanerPanel : UserControl
     /// Runs on a scanner thread. Invoke blocks that thread until the labels are updated on the UI
     /// thread. In the second branch, UpdateCounts runs once for each label listed.
     /// </summary>
-    private void OnScannerFound(object e, FoundEventArgs args)
+    private void OnScannerFound(object sender, FoundEventArgs args)
     {
         if (!LicenseState.aun())
         {
             if (this.IsHandleCreated)
             {
-                this.cookieCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
+                this.cookieCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), sender, args);
             }
         }
         else
         {
             if (this.IsHandleCreated)
             {
-                this.hintLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
-                this.subHintLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
-                this.groupLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
-                this.footerLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
-                this.recycleBinCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
-                this.cookieCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), e, args);
+                this.hintLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), sender, args);
+                this.subHintLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), sender, args);
+                this.groupLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), sender, args);
+                this.footerLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), sender, args);
+                this.recycleBinCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), sender, args);
+                this.cookieCountLabel.Invoke(new Action<object, FoundEventArgs>(this.UpdateCounts), sender, args);
             }
         }
     }
@@ -553,9 +553,9 @@ public sealed partial class CleanerPanel : UserControl
     /// Runs on a scanner thread when a scanner starts. The tag chooses which UI action is run
     /// synchronously on the UI thread.
     /// </summary>
-    private void OnScannerStarted(object e)
+    private void OnScannerStarted(object sender)
     {
-        Scanner scanner = e as Scanner;
+        Scanner scanner = sender as Scanner;
         string tag = string.Empty;
 
         if (scanner != null)
@@ -566,26 +566,26 @@ public sealed partial class CleanerPanel : UserControl
 
         if (!LicenseState.aun())
         {
-            if (!this.ignoreWarningShown && (tag == StringTable.Get(-1082045855) || tag == StringTable.Get(-1082045835) || tag == StringTable.Get(-1082045938)))
+            if (!this.cookieRowCleared && (tag == StringTable.Get(-1082045855) || tag == StringTable.Get(-1082045835) || tag == StringTable.Get(-1082045938)))
             {
                 this.Invoke(new Action(this.ClearRowStatusC));
             }
         }
         else
         {
-            if (!this.isRunning && (tag == StringTable.Get(-1082045821) || tag == StringTable.Get(-1082045713)))
+            if (!this.tempRowCleared && (tag == StringTable.Get(-1082045821) || tag == StringTable.Get(-1082045713)))
             {
-                this.Invoke(new Action(this.ClearRowStatusA));
+                this.Invoke(new Action(this.ClearTempRowStatus));
             }
-            if (!this.browserNotified && (tag == StringTable.Get(-1082045802) || tag == StringTable.Get(-1082045787) || tag == StringTable.Get(-1082045767) || tag == StringTable.Get(-1082045873)))
+            if (!this.systemRowCleared && (tag == StringTable.Get(-1082045802) || tag == StringTable.Get(-1082045787) || tag == StringTable.Get(-1082045767) || tag == StringTable.Get(-1082045873)))
             {
-                this.Invoke(new Action(this.ClearRowStatusB));
+                this.Invoke(new Action(this.ClearSystemRowStatus));
             }
             if (tag == StringTable.Get(-1082045731))
             {
-                this.Invoke(new Action(this.ClearSecondaryLabels));
+                this.Invoke(new Action(this.ClearRecycleBinRowStatus));
             }
-            if (!this.ignoreWarningShown && (tag == StringTable.Get(-1082045855) || tag == StringTable.Get(-1082045835) || tag == StringTable.Get(-1082045938)))
+            if (!this.cookieRowCleared && (tag == StringTable.Get(-1082045855) || tag == StringTable.Get(-1082045835) || tag == StringTable.Get(-1082045938)))
             {
                 this.Invoke(new Action(this.ClearRowStatusD));
             }
@@ -596,9 +596,9 @@ public sealed partial class CleanerPanel : UserControl
     /// Recomputes every category total from the current scanner counts. It must run on the UI
     /// thread because it writes label text.
     /// </summary>
-    private void UpdateCounts(object e, FoundEventArgs args)
+    private void UpdateCounts(object sender, FoundEventArgs args)
     {
-        Scanner scanner = e as Scanner;
+        Scanner scanner = sender as Scanner;
         string tag = string.Empty;
 
         this.statusLabel.Text = args.Item.Description;
@@ -611,83 +611,83 @@ public sealed partial class CleanerPanel : UserControl
 
         if (this.ieTempFileScanner != null && LicenseState.auf() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045821))
         {
-            this.filesFound = this.ieTempFileScanner.Count;
-            this.ieTempSizeLevel = this.ComputeRetainedCount(this.filesFound, CategoryKind.InternetTemp);
+            this.ieTempCount = this.ieTempFileScanner.Count;
+            this.ieTempShown = this.ComputeRetainedCount(this.ieTempCount, CategoryKind.InternetTemp);
         }
         if (this.sysTempScanner != null && LicenseState.aue() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045713))
         {
-            this.filesDeleted = this.sysTempScanner.Count;
-            this.registryDeleted = this.ComputeRetainedCount(this.filesDeleted, CategoryKind.SystemTemp);
+            this.sysTempCount = this.sysTempScanner.Count;
+            this.sysTempShown = this.ComputeRetainedCount(this.sysTempCount, CategoryKind.SystemTemp);
         }
         // The temp totals are rebuilt whenever either temp scanner reports, from the latest values
         // of both.
         if (this.ieTempFileScanner != null && LicenseState.auf() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045821) || this.sysTempScanner != null && LicenseState.aue() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045713))
         {
-            this.fileCountA = this.filesDeleted + this.filesFound;
-            this.registrySkipped = this.ieTempSizeLevel + this.registryDeleted;
+            this.tempTotal = this.sysTempCount + this.ieTempCount;
+            this.tempShown = this.ieTempShown + this.sysTempShown;
 
             // The size label is refreshed only when the retained total grows. The previous total
             // is stored either way.
-            if (this.registrySkipped > this.previousTempTotal)
+            if (this.tempShown > this.previousTempTotal)
             {
                 this.hintLabel.Text = this.GetTempTotalSize().ToString();
             }
-            this.previousTempTotal = this.registrySkipped;
+            this.previousTempTotal = this.tempShown;
 
             // A zero total shows a fixed placeholder text instead of a count.
-            this.groupLabel.Text = this.registrySkipped > 0 ? this.FormatItemCount(this.registrySkipped) : StringTable.Get(-1082037328);
+            this.groupLabel.Text = this.tempShown > 0 ? this.FormatItemCount(this.tempShown) : StringTable.Get(-1082037328);
         }
 
         if (this.sysLogScanner != null && LicenseState.aug() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045802))
         {
-            this.filesSkipped = this.sysLogScanner.Count;
-            this.cacheCount = this.ComputeRetainedCount(this.filesSkipped, CategoryKind.Logs);
+            this.logCount = this.sysLogScanner.Count;
+            this.logShown = this.ComputeRetainedCount(this.logCount, CategoryKind.Logs);
         }
         if (this.memoryDumpScanner != null && LicenseState.auh() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045787))
         {
-            this.foldersFound = this.memoryDumpScanner.Count;
-            this.logCount = this.ComputeRetainedCount(this.foldersFound, CategoryKind.MemoryDumps);
+            this.memoryDumpCount = this.memoryDumpScanner.Count;
+            this.memoryDumpShown = this.ComputeRetainedCount(this.memoryDumpCount, CategoryKind.MemoryDumps);
         }
         if (this.thumbCacheScanner != null && LicenseState.auj() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045767))
         {
-            this.foldersDeleted = this.thumbCacheScanner.Count;
-            this.cookieCount = this.ComputeRetainedCount(this.foldersDeleted, CategoryKind.ThumbCache);
+            this.thumbCacheCount = this.thumbCacheScanner.Count;
+            this.thumbCacheShown = this.ComputeRetainedCount(this.thumbCacheCount, CategoryKind.ThumbCache);
         }
         if (this.searchIndexScanner != null && LicenseState.aui() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045873))
         {
-            this.errorCount = this.searchIndexScanner.Count;
-            this.dumpCount = this.ComputeRetainedCount(this.errorCount, CategoryKind.Search);
+            this.searchIndexCount = this.searchIndexScanner.Count;
+            this.searchIndexShown = this.ComputeRetainedCount(this.searchIndexCount, CategoryKind.Search);
         }
         // Same rule as for temp files: a report from any of the four system scanners rebuilds the
         // combined system total.
         if (this.sysLogScanner != null && LicenseState.aug() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045802) || this.memoryDumpScanner != null && LicenseState.auh() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045787) || this.thumbCacheScanner != null && LicenseState.auj() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045767) || this.searchIndexScanner != null && LicenseState.aui() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045873))
         {
-            this.fileCountB = this.filesSkipped + this.foldersFound + this.foldersDeleted + this.errorCount;
-            this.searchCount = this.cacheCount + this.logCount + this.cookieCount + this.dumpCount;
+            this.systemTotal = this.logCount + this.memoryDumpCount + this.thumbCacheCount + this.searchIndexCount;
+            this.systemShown = this.logShown + this.memoryDumpShown + this.thumbCacheShown + this.searchIndexShown;
 
-            if (this.searchCount > this.previousSystemTotal)
+            if (this.systemShown > this.previousSystemTotal)
             {
                 this.subHintLabel.Text = this.GetSystemTotalSize().ToString();
             }
-            this.previousSystemTotal = this.searchCount;
+            this.previousSystemTotal = this.systemShown;
 
-            this.footerLabel.Text = this.searchCount > 0 ? this.FormatItemCount(this.searchCount) : StringTable.Get(-1082037328);
+            this.footerLabel.Text = this.systemShown > 0 ? this.FormatItemCount(this.systemShown) : StringTable.Get(-1082037328);
         }
 
         if (this.recycleBinScanner != null && LicenseState.atq() && !string.IsNullOrEmpty(tag) && tag == StringTable.Get(-1082045731))
         {
-            this.lockedCount = this.recycleBinScanner.Count;
-            this.bytesFound = this.recycleBinScanner.SumSize();
-            this.recycleBinSizeLevel = this.ComputeRetainedCount(this.lockedCount, CategoryKind.RecycleBin);
+            this.recycleBinCount = this.recycleBinScanner.Count;
+            this.recycleBinBytes = this.recycleBinScanner.SumSize();
+            this.recycleBinShown = this.ComputeRetainedCount(this.recycleBinCount, CategoryKind.RecycleBin);
 
-            this.recycleBinCountLabel.Text = this.recycleBinSizeLevel > 0 ? this.FormatItemCount(this.recycleBinSizeLevel) : StringTable.Get(-1082037328);
+            this.recycleBinCountLabel.Text = this.recycleBinShown > 0 ? this.FormatItemCount(this.recycleBinShown) : StringTable.Get(-1082037328);
 
-            if (this.recycleBinSizeLevel > 0)
+            if (this.recycleBinShown > 0)
             {
                 // Makes the size non-negative before it is scaled and formatted.
-                this.bytesFound = Math.Abs(this.bytesFound);
+                this.recycleBinBytes = Math.Abs(this.recycleBinBytes);
 
-                long scaledBytes = this.ScaleToTenthLong(this.bytesFound);
+                long scaledBytes = this.ScaleToTenthLong(this.recycleBinBytes);
                 this.recycleBinSizeLabel.Text = Mutual.StrFormatByteSize(scaledBytes);
             }
             else
@@ -716,60 +716,57 @@ public sealed partial class CleanerPanel : UserControl
 
         if (this.chromeSelected || this.firefoxSelected || this.edgeSelected)
         {
-            this.browserItemCount = this.chromeCookieCount + this.firefoxCookieCount + this.edgeCookieCount;
+            this.cookieTotal = this.chromeCookieCount + this.firefoxCookieCount + this.edgeCookieCount;
 
-            this.cookieCountLabel.Text = this.browserItemCount > 0 ? this.FormatItemCount(this.browserItemCount) : StringTable.Get(-1082037328);
+            this.cookieCountLabel.Text = this.cookieTotal > 0 ? this.FormatItemCount(this.cookieTotal) : StringTable.Get(-1082037328);
         }
 
         // The overall count is the result-label count plus the retained totals from each category.
-        int total = this.UpdateResultLabel() + this.registrySkipped + this.searchCount + this.recycleBinSizeLevel + this.browserItemCount;
+        int total = this.UpdateResultLabel() + this.tempShown + this.systemShown + this.recycleBinShown + this.cookieTotal;
         this.countLabel.Text = total > 0 ? this.FormatItemCount(total) : StringTable.Get(-1082037328);
     }
 
     private RALNEZO.Size GetTempTotalSize()
     {
-        long cc = 0;
+        long bytes = 0;
 
         if (!LicenseState.aun())
         {
             // Without aun, each size is scaled by the category rule against the retained count.
             // With aun, the raw sizes are summed.
-            cc = (long) (this.ScaleSizeByRule(this.filesFound, this.ieTempFileScanner.Size, CategoryKind.InternetTemp) + this.ScaleSizeByRule(this.filesDeleted, this.sysTempScanner.Size, CategoryKind.SystemTemp));
+            bytes = (long) (this.ScaleSizeByRule(this.ieTempCount, this.ieTempFileScanner.Size, CategoryKind.InternetTemp) + this.ScaleSizeByRule(this.sysTempCount, this.sysTempScanner.Size, CategoryKind.SystemTemp));
         }
         else
         {
-            cc = (long) (this.ieTempFileScanner.Size + this.sysTempScanner.Size);
+            bytes = (long) (this.ieTempFileScanner.Size + this.sysTempScanner.Size);
         }
 
-        RALNEZO.Size size = new RALNEZO.Size(cc);
-        return size;
+        return new RALNEZO.Size(bytes);
     }
 
     private RALNEZO.Size ApplyTenPercent(RALNEZO.Size size)
     {
         // Math.Round rounds halves to even, so 12345 becomes 1234.
-        size = new RALNEZO.Size((long) Math.Round(((long) size)*0.1));
-        return size;
+        return new RALNEZO.Size((long) Math.Round(((long) size)*0.1));
     }
 
     private RALNEZO.Size GetSystemTotalSize()
     {
-        long cc = 0;
+        long bytes = 0;
 
         if (!LicenseState.aun())
         {
-            cc = (long) (this.ScaleSizeByRule(this.filesSkipped, this.sysLogScanner.Size, CategoryKind.Logs) + this.ScaleSizeByRule(this.foldersFound, this.memoryDumpScanner.Size, CategoryKind.MemoryDumps) + this.ScaleSizeByRule(this.foldersDeleted, this.thumbCacheScanner.Size, CategoryKind.ThumbCache) + this.ScaleSizeByRule(this.errorCount, this.searchIndexScanner.Size, CategoryKind.Search));
+            bytes = (long) (this.ScaleSizeByRule(this.logCount, this.sysLogScanner.Size, CategoryKind.Logs) + this.ScaleSizeByRule(this.memoryDumpCount, this.memoryDumpScanner.Size, CategoryKind.MemoryDumps) + this.ScaleSizeByRule(this.thumbCacheCount, this.thumbCacheScanner.Size, CategoryKind.ThumbCache) + this.ScaleSizeByRule(this.searchIndexCount, this.searchIndexScanner.Size, CategoryKind.Search));
         }
         else
         {
-            cc = (long) (this.sysLogScanner.Size + this.memoryDumpScanner.Size + this.thumbCacheScanner.Size + this.searchIndexScanner.Size);
+            bytes = (long) (this.sysLogScanner.Size + this.memoryDumpScanner.Size + this.thumbCacheScanner.Size + this.searchIndexScanner.Size);
         }
 
-        RALNEZO.Size size = new RALNEZO.Size(cc);
-        return size;
+        return new RALNEZO.Size(bytes);
     }
 
-    private void BeginStep(BrowserKind kind)
+    private void FinishProgress(BrowserKind kind)
     {
         if (this.IsHandleCreated)
         {
@@ -778,12 +775,12 @@ public sealed partial class CleanerPanel : UserControl
     }
 
     /// <summary>
-    /// With e true, this completes the bar and the totals of the given kind. With e false, it
-    /// advances one step.
+    /// With finished true, this completes the bar and the totals of the given kind. With finished
+    /// false, it advances one step.
     /// </summary>
-    private void SetStepProgress(bool e, BrowserKind kind)
+    private void SetStepProgress(bool finished, BrowserKind kind)
     {
-        if (e)
+        if (finished)
         {
             // Filling to Maximum marks the whole scan as finished, whatever steps remain.
             this.progressBar.Value = this.progressBar.Maximum;
@@ -794,19 +791,19 @@ public sealed partial class CleanerPanel : UserControl
             }
             else if (kind == BrowserKind.Temporary)
             {
-                this.ShowTertiaryTotal(true);
+                this.ShowTempTotal(true);
             }
             else if (kind == BrowserKind.Caches)
             {
-                this.ShowQuaternaryTotal(true);
+                this.ShowSystemTotal(true);
             }
             else if (kind == BrowserKind.Blue)
             {
-                this.ShowSecondaryTotal(true);
+                this.ShowRecycleBinTotal(true);
             }
             else if (kind == BrowserKind.Cookies)
             {
-                this.ShowFileErrorsTotal(true);
+                this.ShowCookieTotal(true);
             }
         }
         else
@@ -820,19 +817,19 @@ public sealed partial class CleanerPanel : UserControl
                 }
                 else if (kind == BrowserKind.Temporary)
                 {
-                    this.ShowTertiaryTotal(false);
+                    this.ShowTempTotal(false);
                 }
                 else if (kind == BrowserKind.Caches)
                 {
-                    this.ShowQuaternaryTotal(false);
+                    this.ShowSystemTotal(false);
                 }
                 else if (kind == BrowserKind.Blue)
                 {
-                    this.ShowSecondaryTotal(false);
+                    this.ShowRecycleBinTotal(false);
                 }
                 else if (kind == BrowserKind.Cookies)
                 {
-                    this.ShowFileErrorsTotal(false);
+                    this.ShowCookieTotal(false);
                 }
 
                 this.progressBar.Value += 1;
@@ -840,7 +837,7 @@ public sealed partial class CleanerPanel : UserControl
         }
     }
 
-    private void EndStep(BrowserKind kind)
+    private void AdvanceProgress(BrowserKind kind)
     {
         if (this.IsHandleCreated)
         {
@@ -913,7 +910,7 @@ public sealed partial class CleanerPanel : UserControl
 
         // Adds to whichever section RunSection set most recently. That is only valid while that
         // section's scan is running.
-        currentSection.RootNode.Nodes.Add(new Brka(name, rootKey, subKey, valueName));
+        currentSection.RootNode.Nodes.Add(new BadRegKey(name, rootKey, subKey, valueName));
         InvalidRegKeys.Problems++;
 
         if (!string.IsNullOrEmpty(valueName))
@@ -930,12 +927,12 @@ public sealed partial class CleanerPanel : UserControl
     }
 
     /// <summary>
-    /// Called from the section's scan thread. instanceCount becomes the scanned total written out
+    /// Called from the section's scan thread. itemsScanned becomes the scanned total written out
     /// in RunScan.
     /// </summary>
     private void OnItemFound(string text)
     {
-        instanceCount++;
+        itemsScanned++;
         // Posted to the UI thread, which owns the label, without waiting.
         if (this.IsHandleCreated)
         {
@@ -947,28 +944,28 @@ public sealed partial class CleanerPanel : UserControl
     /// Runs a single section synchronously: Join blocks the caller until the section's Scan
     /// returns.
     /// </summary>
-    public void RunSection(AppState e)
+    public void RunSection(AppState section)
     {
-        currentSection = e;
-        GetCurrentProfile().LogLine(StringTable.Get(-1082053530) + e.GetDescription());
-        e.RootNode.SectionName = e.GetDescription();
-        GetCurrentProfile().LogLine(e.GetDescription());
+        currentSection = section;
+        GetCurrentProfile().LogLine(StringTable.Get(-1082053530) + section.GetDescription());
+        section.RootNode.SectionName = section.GetDescription();
+        GetCurrentProfile().LogLine(section.GetDescription());
 
-        this.cleanThread = new Thread(currentSection.Scan);
-        this.cleanThread.IsBackground = true;
-        this.cleanThread.Start();
-        this.cleanThread.Join();
+        this.sectionThread = new Thread(currentSection.Scan);
+        this.sectionThread.IsBackground = true;
+        this.sectionThread.Start();
+        this.sectionThread.Join();
 
         // Short pause after the section thread ends, before its node count is read.
         Thread.Sleep(250);
 
         // Only sections that found at least one node are added to the results.
-        if (e.RootNode.Nodes.Count > 0)
+        if (section.RootNode.Nodes.Count > 0)
         {
-            InvalidRegKeys.Add(e.RootNode);
+            InvalidRegKeys.Add(section.RootNode);
         }
 
-        GetCurrentProfile().LogLine(StringTable.Get(-1082053508) + e.GetDescription());
+        GetCurrentProfile().LogLine(StringTable.Get(-1082053508) + section.GetDescription());
     }
 
     private void SetTitle(bool finished)
@@ -984,11 +981,11 @@ public sealed partial class CleanerPanel : UserControl
     }
 
     /// <summary>
-    /// Opens the results panel only when the action bar's load worker is not busy.
+    /// Opens the results panel only when the results view's load worker is not busy.
     /// </summary>
-    private void OnIdleTick(object e, EventArgs cc)
+    private void OnFooterNoteClick(object sender, EventArgs e)
     {
-        if (!this.actionBar.loadWorker.IsBusy)
+        if (!this.resultsView.loadWorker.IsBusy)
         {
             this.ShowPanel();
         }
@@ -996,15 +993,15 @@ public sealed partial class CleanerPanel : UserControl
 
     public void ShowPanel()
     {
-        this.actionBar.LoadResults();
-        this.actionBar.BringToFront();
-        this.actionBar.Visible = true;
+        this.resultsView.LoadResults();
+        this.resultsView.BringToFront();
+        this.resultsView.Visible = true;
         // The tree is read after LoadResults so that it reflects the newly loaded results.
-        this.folderTree = this.actionBar.GetTree();
+        this.registryTree = this.resultsView.GetTree();
     }
 
     public void HidePanel()
     {
-        this.actionBar.Visible = false;
+        this.resultsView.Visible = false;
     }
 }
