@@ -39,13 +39,13 @@ public sealed class ActivationDialog : Form
             // Replaces the white foreground set in InitializeComponent with black values and
             // orange captions.
             SetLabelForeColor();
-            _macCaption.Text = StringResources.ResourceText383() + DialogStrings.DOUBLE_DOT;
-            _durationCaption.Text = StringResources.ResourceText381() + DialogStrings.DOUBLE_DOT;
-            _activationCaption.Text = StringResources.ResourceText379() + DialogStrings.DOUBLE_DOT;
-            _keyCaption.Text = StringResources.ResourceText382() + DialogStrings.DOUBLE_DOT;
+            _macCaption.Text = StringResources.MacCaption() + DialogStrings.DOUBLE_DOT;
+            _durationCaption.Text = StringResources.DurationCaption() + DialogStrings.DOUBLE_DOT;
+            _activationCaption.Text = StringResources.ActivationCaption() + DialogStrings.DOUBLE_DOT;
+            _keyCaption.Text = StringResources.KeyCaption() + DialogStrings.DOUBLE_DOT;
             _versionMsg.Text = InitVersionText();
             var copyRightText = Setup.LabelSetup.LegalCopyright;
-            _copyrightLabel.Text = string.Format(DialogStrings.TWO_STRING_FORMAT, copyRightText, StringResources.ResourceText380());
+            _copyrightLabel.Text = string.Format(DialogStrings.TWO_STRING_FORMAT, copyRightText, StringResources.CopyrightSuffix());
 
             if (!string.IsNullOrEmpty(Setup.Reviver.GetMacFromRegistry))
             {
@@ -97,7 +97,7 @@ public sealed class ActivationDialog : Form
         // Convert.ToInt32 would throw FormatException on it.
         if (string.Equals(durationInMonths, ActivationTexts.DESC_UNDEFINED_VALUE, StringComparison.InvariantCultureIgnoreCase))
         {
-            result = StringResources.ResourceText378();
+            result = StringResources.UndefinedDurationText();
         }
         else
         {
@@ -106,8 +106,8 @@ public sealed class ActivationDialog : Form
             // with the plural year word, 12 gives 1 with the singular one.
             yearCount = totalMonths / 12;
             monthCount = totalMonths % 12;
-            yearValue = yearCount == 1 ? StringResources.ResourceText376() : StringResources.ResourceText377();
-            monthValue = monthCount == 1 ? StringResources.ResourceText374() : StringResources.ResourceText375();
+            yearValue = yearCount == 1 ? StringResources.YearSingular() : StringResources.YearPlural();
+            monthValue = monthCount == 1 ? StringResources.MonthSingular() : StringResources.MonthPlural();
 
             if (monthCount == 0)
             {
@@ -138,7 +138,7 @@ public sealed class ActivationDialog : Form
     /// </summary>
     private string InitVersionText()
     {
-        var result = string.Format(DialogStrings.VERSION_INFO_FORMAT, Setup.Mutual.VersionString, LicenseState.IsActivated() ? StringResources.ResourceText064() : StringResources.ResourceText065(), Setup.LabelSetup.LabelName);
+        var result = string.Format(DialogStrings.VERSION_INFO_FORMAT, Setup.Mutual.VersionString, LicenseState.IsActivated() ? StringResources.RegisteredEditionName() : StringResources.UnregisteredEditionName(), Setup.LabelSetup.LabelName);
 
         return result;
     }
@@ -343,7 +343,7 @@ public sealed class ActivationDialog : Form
         _key.Leave += OnLabelTrialVersionDeactivate;
         AutoScaleDimensions = new SizeF(96F, 96F);
         AutoScaleMode = AutoScaleMode.Dpi;
-        BackgroundImage = Resources2.ResourceBitmap66();
+        BackgroundImage = MediaResources.ActivationDialogBackground();
         ClientSize = new Size(550, 350);
         Controls.Add(_key);
         Controls.Add(_xButton);

@@ -6,53 +6,53 @@ using System.Drawing;
 /// </summary>
 public sealed class BannerImageSet
 {
-    public readonly Image RegisteredHomeBackground = ToPremultipliedImage(Resources2.ResourceBitmap01());
+    public readonly Image RegisteredHomeBackground = ToPremultipliedImage(MediaResources.HomePageBackground());
 
-    public readonly Image RegisteredCleanerBackground = ToPremultipliedImage(Resources2.ResourceBitmap02());
+    public readonly Image RegisteredCleanerBackground = ToPremultipliedImage(MediaResources.CleanerPageBackground());
 
-    public readonly Image RegisteredScanBackground = ToPremultipliedImage(Resources2.ResourceBitmap03());
+    public readonly Image RegisteredScanBackground = ToPremultipliedImage(MediaResources.ScanPageBackground());
 
-    public readonly Image RegisteredAfterBackground = ToPremultipliedImage(Resources2.ResourceBitmap04());
+    public readonly Image RegisteredAfterBackground = ToPremultipliedImage(MediaResources.AfterFixPageBackground());
 
-    public readonly Image RegisteredDeepCleanerBackground = ToPremultipliedImage(Resources2.ResourceBitmap05());
+    public readonly Image RegisteredDeepCleanerBackground = ToPremultipliedImage(MediaResources.DeepCleanerPageBackground());
 
-    public readonly Image RegisteredStartupBackground = ToPremultipliedImage(Resources2.ResourceBitmap07());
+    public readonly Image RegisteredStartupBackground = ToPremultipliedImage(MediaResources.StartupPageBackground());
 
-    public readonly Image RegisteredRestoreBackground = ToPremultipliedImage(Resources2.ResourceBitmap08());
+    public readonly Image RegisteredRestoreBackground = ToPremultipliedImage(MediaResources.RestorePageBackground());
 
-    public readonly Image RegisteredDuplicatesBackground = ToPremultipliedImage(Resources2.ResourceBitmap06());
+    public readonly Image RegisteredDuplicatesBackground = ToPremultipliedImage(MediaResources.DuplicatesPageBackground());
 
-    public readonly Image RegisteredBackupBackground = ToPremultipliedImage(Resources2.ResourceBitmap09());
+    public readonly Image RegisteredBackupBackground = ToPremultipliedImage(MediaResources.RegistrySettingsPageBackground());
 
-    public readonly Image RegisteredDefragBackground = ToPremultipliedImage(Resources2.ResourceBitmap10());
+    public readonly Image RegisteredDefragBackground = ToPremultipliedImage(MediaResources.FileSettingsPageBackground());
 
-    public readonly Image RegisteredCleanupBackground = ToPremultipliedImage(Resources2.ResourceBitmap11());
+    public readonly Image RegisteredCleanupBackground = ToPremultipliedImage(MediaResources.IgnoreListPageBackground());
 
-    public readonly Image RegisteredUtilityBackground = ToPremultipliedImage(Resources2.ResourceBitmap12());
+    public readonly Image RegisteredUtilityBackground = ToPremultipliedImage(MediaResources.GeneralSettingsPageBackground());
 
-    public readonly Image UnregisteredHomeBackground = ToPremultipliedImage(Resources2.ResourceBitmap01());
+    public readonly Image UnregisteredHomeBackground = ToPremultipliedImage(MediaResources.HomePageBackground());
 
-    public readonly Image UnregisteredCleanerBackground = ToPremultipliedImage(Resources2.ResourceBitmap02());
+    public readonly Image UnregisteredCleanerBackground = ToPremultipliedImage(MediaResources.CleanerPageBackground());
 
-    public readonly Image UnregisteredScanBackground = ToPremultipliedImage(Resources2.ResourceBitmap03());
+    public readonly Image UnregisteredScanBackground = ToPremultipliedImage(MediaResources.ScanPageBackground());
 
-    public readonly Image UnregisteredAfterBackground = ToPremultipliedImage(Resources2.ResourceBitmap04());
+    public readonly Image UnregisteredAfterBackground = ToPremultipliedImage(MediaResources.AfterFixPageBackground());
 
-    public readonly Image UnregisteredDeepCleanerBackground = ToPremultipliedImage(Resources2.ResourceBitmap05());
+    public readonly Image UnregisteredDeepCleanerBackground = ToPremultipliedImage(MediaResources.DeepCleanerPageBackground());
 
-    public readonly Image UnregisteredStartupBackground = ToPremultipliedImage(Resources2.ResourceBitmap07());
+    public readonly Image UnregisteredStartupBackground = ToPremultipliedImage(MediaResources.StartupPageBackground());
 
-    public readonly Image UnregisteredRestoreBackground = ToPremultipliedImage(Resources2.ResourceBitmap08());
+    public readonly Image UnregisteredRestoreBackground = ToPremultipliedImage(MediaResources.RestorePageBackground());
 
-    public readonly Image UnregisteredDuplicatesBackground = ToPremultipliedImage(Resources2.ResourceBitmap06());
+    public readonly Image UnregisteredDuplicatesBackground = ToPremultipliedImage(MediaResources.DuplicatesPageBackground());
 
-    public readonly Image UnregisteredBackupBackground = ToPremultipliedImage(Resources2.ResourceBitmap09());
+    public readonly Image UnregisteredBackupBackground = ToPremultipliedImage(MediaResources.RegistrySettingsPageBackground());
 
-    public readonly Image UnregisteredDefragBackground = ToPremultipliedImage(Resources2.ResourceBitmap10());
+    public readonly Image UnregisteredDefragBackground = ToPremultipliedImage(MediaResources.FileSettingsPageBackground());
 
-    public readonly Image UnregisteredCleanupBackground = ToPremultipliedImage(Resources2.ResourceBitmap11());
+    public readonly Image UnregisteredCleanupBackground = ToPremultipliedImage(MediaResources.IgnoreListPageBackground());
 
-    public readonly Image UnregisteredUtilityBackground = ToPremultipliedImage(Resources2.ResourceBitmap12());
+    public readonly Image UnregisteredUtilityBackground = ToPremultipliedImage(MediaResources.GeneralSettingsPageBackground());
 
     public BannerImageSet()
     {

@@ -35,9 +35,9 @@ public abstract class ChoiceDialog<T> : Form
             button.Location = new Point(x, 115);
             button.Size = new Size(80, 25);
             button.StateCommon.Content.ShortText.Color1 = Color.White;
-            button.StateNormal.Back.Image = Resources2.ResourceBitmap39();
-            button.StatePressed.Back.Image = Resources2.ResourceBitmap40();
-            button.StateTracking.Back.Image = Resources2.ResourceBitmap38();
+            button.StateNormal.Back.Image = MediaResources.DialogButtonImage();
+            button.StatePressed.Back.Image = MediaResources.DialogButtonPressedImage();
+            button.StateTracking.Back.Image = MediaResources.DialogButtonHoverImage();
             button.Values.Text = item.Text;
             T choice = item.Choice;
             button.Click += (sender, e) =>
@@ -49,7 +49,7 @@ public abstract class ChoiceDialog<T> : Form
             x += 90;
         }
 
-        BackgroundImage = Resources2.ResourceBitmap93();
+        BackgroundImage = MediaResources.DialogBackground();
         BackgroundImageLayout = ImageLayout.Stretch;
         ClientSize = new Size(380, 160);
         ControlBox = false;

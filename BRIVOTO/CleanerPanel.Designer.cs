@@ -189,7 +189,7 @@ public sealed partial class CleanerPanel : UserControl
         this.ActionLink.StateCommon.ShortText.Color1 = System.Drawing.Color.White;
         this.ActionLink.StateCommon.ShortText.Color2 = System.Drawing.Color.White;
         this.ActionLink.TabIndex = 106;
-        this.ActionLink.Values.Text = StringResources.ResourceText024();
+        this.ActionLink.Values.Text = StringResources.HelpLinkText();
         this.ActionLink.LinkClicked += new System.EventHandler(this.OnHelpLinkClick);
         this.SizeLabel.Location = new System.Drawing.Point(278, 536);
         this.SizeLabel.Name = StringTable.Get(-1082043857);
@@ -257,7 +257,7 @@ public sealed partial class CleanerPanel : UserControl
         this.lineLabelFive.Text = StringTable.Get(-1082053068);
         this.lineLabelFive.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
         this.iconBox.BackColor = System.Drawing.Color.Transparent;
-        this.iconBox.Image = ((System.Drawing.Image)(Resources2.ResourceBitmap48()));
+        this.iconBox.Image = ((System.Drawing.Image)(MediaResources.HelpMenuIcon()));
         this.iconBox.Location = new System.Drawing.Point(813, 538);
         this.iconBox.Margin = new System.Windows.Forms.Padding(0);
         this.iconBox.Name = StringTable.Get(-1082043805);
@@ -284,7 +284,7 @@ public sealed partial class CleanerPanel : UserControl
         this.VersionLabel.TabStop = true;
         this.VersionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
         this.checkIconOne.BackColor = System.Drawing.Color.Transparent;
-        this.checkIconOne.Image = ((System.Drawing.Image)(Resources2.ResourceBitmap71()));
+        this.checkIconOne.Image = ((System.Drawing.Image)(MediaResources.RegistryKeysCategoryIcon()));
         this.checkIconOne.Location = new System.Drawing.Point(244, 92);
         this.checkIconOne.Name = StringTable.Get(-1082056246);
         this.checkIconOne.Size = new System.Drawing.Size(60, 60);
@@ -292,7 +292,7 @@ public sealed partial class CleanerPanel : UserControl
         this.checkIconOne.TabIndex = 214;
         this.checkIconOne.TabStop = false;
         this.checkIconTwo.BackColor = System.Drawing.Color.Transparent;
-        this.checkIconTwo.Image = ((System.Drawing.Image)(Resources2.ResourceBitmap72()));
+        this.checkIconTwo.Image = ((System.Drawing.Image)(MediaResources.FileExtensionsCategoryIcon()));
         this.checkIconTwo.Location = new System.Drawing.Point(244, 164);
         this.checkIconTwo.Name = StringTable.Get(-1082056229);
         this.checkIconTwo.Size = new System.Drawing.Size(60, 60);
@@ -300,7 +300,7 @@ public sealed partial class CleanerPanel : UserControl
         this.checkIconTwo.TabIndex = 235;
         this.checkIconTwo.TabStop = false;
         this.checkIconThree.BackColor = System.Drawing.Color.Transparent;
-        this.checkIconThree.Image = ((System.Drawing.Image)(Resources2.ResourceBitmap69()));
+        this.checkIconThree.Image = ((System.Drawing.Image)(MediaResources.ProgramEntriesCategoryIcon()));
         this.checkIconThree.Location = new System.Drawing.Point(244, 236);
         this.checkIconThree.Name = StringTable.Get(-1082056215);
         this.checkIconThree.Size = new System.Drawing.Size(60, 60);
@@ -308,7 +308,7 @@ public sealed partial class CleanerPanel : UserControl
         this.checkIconThree.TabIndex = 236;
         this.checkIconThree.TabStop = false;
         this.checkIconFour.BackColor = System.Drawing.Color.Transparent;
-        this.checkIconFour.Image = ((System.Drawing.Image)(Resources2.ResourceBitmap70()));
+        this.checkIconFour.Image = ((System.Drawing.Image)(MediaResources.SharedDllsCategoryIcon()));
         this.checkIconFour.Location = new System.Drawing.Point(244, 308);
         this.checkIconFour.Name = StringTable.Get(-1082056200);
         this.checkIconFour.Size = new System.Drawing.Size(60, 60);
@@ -346,7 +346,7 @@ public sealed partial class CleanerPanel : UserControl
         this.footnoteLabel.TabIndex = 306;
         this.footnoteLabel.Text = StringTable.Get(-1082047102);
         this.warningIcon.BackColor = System.Drawing.Color.Transparent;
-        this.warningIcon.Image = ((System.Drawing.Image)(Resources2.ResourceBitmap73()));
+        this.warningIcon.Image = ((System.Drawing.Image)(MediaResources.CleanerWarningIcon()));
         this.warningIcon.Location = new System.Drawing.Point(244, 380);
         this.warningIcon.Name = StringTable.Get(-1082056367);
         this.warningIcon.Size = new System.Drawing.Size(60, 60);
@@ -451,7 +451,7 @@ public sealed partial class CleanerPanel : UserControl
         this.pathLabelTen.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         this.pathLabelTen.Click += new System.EventHandler(this.RunRepairDialog);
         this.statusIconThree.BackColor = System.Drawing.Color.Transparent;
-        this.statusIconThree.Image = ((System.Drawing.Image)(Resources2.ResourceBitmap21()));
+        this.statusIconThree.Image = ((System.Drawing.Image)(MediaResources.RepairLinkIcon()));
         this.statusIconThree.Location = new System.Drawing.Point(143, 0);
         this.statusIconThree.Margin = new System.Windows.Forms.Padding(0);
         this.statusIconThree.Name = StringTable.Get(-1082055691);
@@ -521,7 +521,7 @@ public sealed partial class CleanerPanel : UserControl
         this.pathLabelSeven.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         this.pathLabelSeven.Click += new System.EventHandler(this.RunRepairDialog);
         this.statusIconTwo.BackColor = System.Drawing.Color.Transparent;
-        this.statusIconTwo.Image = ((System.Drawing.Image)(Resources2.ResourceBitmap21()));
+        this.statusIconTwo.Image = ((System.Drawing.Image)(MediaResources.RepairLinkIcon()));
         this.statusIconTwo.Location = new System.Drawing.Point(143, 0);
         this.statusIconTwo.Margin = new System.Windows.Forms.Padding(0);
         this.statusIconTwo.Name = StringTable.Get(-1082055925);
@@ -591,7 +591,7 @@ public sealed partial class CleanerPanel : UserControl
         this.pathLabelFour.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         this.pathLabelFour.Click += new System.EventHandler(this.RunRepairDialog);
         this.statusIcon.BackColor = System.Drawing.Color.Transparent;
-        this.statusIcon.Image = ((System.Drawing.Image)(Resources2.ResourceBitmap21()));
+        this.statusIcon.Image = ((System.Drawing.Image)(MediaResources.RepairLinkIcon()));
         this.statusIcon.Location = new System.Drawing.Point(143, 0);
         this.statusIcon.Margin = new System.Windows.Forms.Padding(0);
         this.statusIcon.Name = StringTable.Get(-1082056041);
@@ -661,7 +661,7 @@ public sealed partial class CleanerPanel : UserControl
         this.descLabelTwo.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         this.descLabelTwo.Click += new System.EventHandler(this.RunRepairDialog);
         this.mainIcon.BackColor = System.Drawing.Color.Transparent;
-        this.mainIcon.Image = ((System.Drawing.Image)(Resources2.ResourceBitmap21()));
+        this.mainIcon.Image = ((System.Drawing.Image)(MediaResources.RepairLinkIcon()));
         this.mainIcon.Location = new System.Drawing.Point(143, 0);
         this.mainIcon.Margin = new System.Windows.Forms.Padding(0);
         this.mainIcon.Name = StringTable.Get(-1082055202);
@@ -1040,7 +1040,7 @@ public sealed partial class CleanerPanel : UserControl
         this.resultsView.TabIndex = 143;
         this.resultsView.Visible = false;
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-        this.BackgroundImage = ((System.Drawing.Image)(Resources2.ResourceBitmap02()));
+        this.BackgroundImage = ((System.Drawing.Image)(MediaResources.CleanerPageBackground()));
         this.Controls.Add(this.buttonPanel);
         this.Controls.Add(this.footerPanel);
         this.Controls.Add(this.detailsPanel);

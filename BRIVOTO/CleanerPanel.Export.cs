@@ -483,13 +483,13 @@ public sealed partial class CleanerPanel : UserControl {
         // Set here, but in the unlicensed branch below the button is forced on whatever the counts
         // are.
         this.actionButton.Enabled = (flag || flag2);
-        this.statusLabel.Text = StringResources.ResourceText260();
+        this.statusLabel.Text = StringResources.ScanCompletedStatus();
         this.detailsLabel.Visible = false;
         // num17 is the registry count plus the licence-adjusted file or cookie total. It drives
         // the text and the empty-result case below.
         var num17 = registryTotal + fileTotal;
         if (!LicenseState.aun()) {
-            this.noticeLabel.Text = StringResources.ResourceText261();
+            this.noticeLabel.Text = StringResources.UnlicensedResultNotice();
             this.normalLabel.Text = string.Format(StringTable.Get(-1082047858), this.FormatItemCount(num17));
             // The shown count comes from the saved file through ReadCookieCount rather
             // than from num17.
@@ -498,7 +498,7 @@ public sealed partial class CleanerPanel : UserControl {
             this.actionButton.Enabled = true;
             this.detailsLabel.Visible = true;
         } else {
-            this.noticeLabel.Text = string.Format(StringTable.Get(-1082043264), StringResources.ResourceText251(), string.Format(StringResources.ResourceText259(), this.FormatItemCount(num17)));
+            this.noticeLabel.Text = string.Format(StringTable.Get(-1082043264), StringResources.ResultNoticeCaption(), string.Format(StringResources.ResultCountFormat(), this.FormatItemCount(num17)));
             var cookieCount = this.ReadCookieCount();
             this.cookieCountLabel.Text = this.FormatItemCount(cookieCount);
             normalLabel.Visible = false;
@@ -530,7 +530,7 @@ public sealed partial class CleanerPanel : UserControl {
         // The sound plays only when LicenseState.aux() holds, something was found, no cancel was
         // requested, the culture matches that string, and detailed mode is off.
         if (LicenseState.aux() && (flag || flag2) && !this.isCancelRequested && Mutual.MyCultureInfo() == StringTable.Get(-1082053940) && !this.isDetailedMode) {
-            var soundPlayer = new SoundPlayer(Resources2.ResourceStream());
+            var soundPlayer = new SoundPlayer(MediaResources.ResourceStream());
             soundPlayer.Play();
         }
         if (!LicenseState.aun() && flag2) {
@@ -544,7 +544,7 @@ public sealed partial class CleanerPanel : UserControl {
             this.clearLink.Click -= this.OnUpgradeClicked;
             this.clearPanel.Visible = true;
             this.clearLink.Font = new Font(StringTable.Get(-1082034130), 10.25f, FontStyle.Bold);
-            this.clearLink.Text = StringResources.ResourceText405();
+            this.clearLink.Text = StringResources.NothingFoundText();
             this.normalLabel.Visible = false;
             return;
         }
@@ -559,7 +559,7 @@ public sealed partial class CleanerPanel : UserControl {
         this.clearLink.Click -= this.OnUpgradeClicked;
         this.clearPanel.Visible = false;
         this.clearLink.Font = new Font(StringTable.Get(-1082034130), 10.25f, FontStyle.Bold | FontStyle.Underline);
-        this.clearLink.Text = StringResources.ResourceText080();
+        this.clearLink.Text = StringResources.UpgradeLinkText();
         this.clearLink.Click += this.OnUpgradeClicked;
         this.normalLabel.Visible = true;
     }

@@ -262,7 +262,7 @@ public sealed partial class CleanerPanel : UserControl
             this.clearLink.Click -= new EventHandler(this.OnUpgradeClicked);
             this.clearPanel.Visible = false;
             this.clearLink.Font = new System.Drawing.Font(StringTable.Get(-1082034130), 10.25f, System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline);
-            this.clearLink.Text = StringResources.ResourceText080();
+            this.clearLink.Text = StringResources.UpgradeLinkText();
             if (actionButton.Enabled) { this.clearLink.Click += new EventHandler(this.OnUpgradeClicked); }
         }
 

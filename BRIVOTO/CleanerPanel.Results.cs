@@ -232,7 +232,7 @@ public sealed partial class CleanerPanel : UserControl
 		bool unlicensedView = !LicenseState.IsLicensed();
 		if (unlicensedView)
 		{
-			noticeLabel.Text = StringResources.ResourceText261();
+			noticeLabel.Text = StringResources.UnlicensedResultNotice();
 			total = cookieTotal;
 			totalText = FormatItemCount(total);
 			normalLabel.Text = string.Format(StringTable.Get(-1082047858), totalText);
@@ -240,7 +240,7 @@ public sealed partial class CleanerPanel : UserControl
 		}
 		else
 		{
-			noticeLabel.Text = string.Format(StringTable.Get(-1082043264), StringResources.ResourceText251(), string.Format(StringResources.ResourceText259(), totalText));
+			noticeLabel.Text = string.Format(StringTable.Get(-1082043264), StringResources.ResultNoticeCaption(), string.Format(StringResources.ResultCountFormat(), totalText));
 			normalLabel.Visible = false;
 			// Licensed users can act only when something was found; unlicensed users always get an
 			// enabled button.
@@ -560,7 +560,7 @@ public sealed partial class CleanerPanel : UserControl
 	{
 		RegistryErrorCount = (recycleBinTotal = (tempTotal = (systemTotal = (cookieTotal = 0))));
 		progressBar.Value = 0;
-		actionButton.Text = StringResources.ResourceText258();
+		actionButton.Text = StringResources.ActionButtonInitialText();
 		actionButton.Enabled = true;
 		string emptyText;
 		cookieCountLabel.Text = (countLabel.Text = emptyText = StringTable.Get(-1082048259));
@@ -571,7 +571,7 @@ public sealed partial class CleanerPanel : UserControl
 		if (!LicenseState.IsLicensed())
 		{
 			clearLink.Font = new Font(StringTable.Get(-1082034130), 10.25f, FontStyle.Bold);
-			clearLink.Text = StringResources.ResourceText372();
+			clearLink.Text = StringResources.RepairLinkText();
 			clearPanel.Visible = true;
 		}
 		if (LicenseState.IsLicensed())

@@ -65,7 +65,7 @@ public sealed partial class CleanerPanel : UserControl
 
         try
         {
-            GetCurrentProfile().LogMessage(StringResources.ResourceText264() + DateTime.Now.ToString());
+            GetCurrentProfile().LogMessage(StringResources.ScanStartLogPrefix() + DateTime.Now.ToString());
 
             if (!LicenseState.aun())
             {
@@ -972,11 +972,11 @@ public sealed partial class CleanerPanel : UserControl
     {
         if (finished)
         {
-            this.actionButton.Text = StringResources.ResourceText263().Trim();
+            this.actionButton.Text = StringResources.ActionButtonFinishedText().Trim();
         }
         else
         {
-            this.actionButton.Text = StringResources.ResourceText262().Trim();
+            this.actionButton.Text = StringResources.ActionButtonText().Trim();
         }
     }
 

@@ -200,22 +200,22 @@ public sealed partial class CleanerPanel : UserControl
 
         //Toolkit jezik
         nameLabel.Text = StringResources.ResourceText255();
-        detailsLabel.Text = StringResources.ResourceText266() + StringTable.Get(-1082040453);
-        headerLabel.Text = StringResources.ResourceText246();
-        lineLabelTwo.Text = StringResources.ResourceText249();
-        lineLabelThree.Text = StringResources.ResourceText250();
-        lineLabelFour.Text = StringResources.ResourceText245();
-        captionLabel.Text = StringResources.ResourceText406();
-        summaryLabel.Text = StringResources.ResourceText248();
-        lineLabelFive.Text = StringResources.ResourceText253();
-        lineLabelOne.Text = StringResources.ResourceText256();
+        detailsLabel.Text = StringResources.UnlicensedResultCaption() + StringTable.Get(-1082040453);
+        headerLabel.Text = StringResources.FileExtensionsCategoryDetail();
+        lineLabelTwo.Text = StringResources.RegistryKeysCategory();
+        lineLabelThree.Text = StringResources.FileExtensionsCategory();
+        lineLabelFour.Text = StringResources.ProgramEntriesCategory();
+        captionLabel.Text = StringResources.RegistryKeysCategoryDetail();
+        summaryLabel.Text = StringResources.ProgramEntriesCategoryDetail();
+        lineLabelFive.Text = StringResources.SharedDllsCategory();
+        lineLabelOne.Text = StringResources.SharedDllsCategoryDetail();
         amountLabelTwo.Text = StringResources.ResourceText257() + StringTable.Get(-1082040453);
-        footerNoteLabel.Text = StringResources.ResourceText407();
-        infoLabelOne.Text = StringResources.ResourceText437();
-        infoLabelTwo.Text = StringResources.ResourceText247();
+        footerNoteLabel.Text = StringResources.ItemsFoundFootnote();
+        infoLabelOne.Text = StringResources.CleanerWarningNote();
+        infoLabelTwo.Text = StringResources.CleanerWarningDetail();
         // One caption is shared by these five labels; the chained assignment keeps them identical.
-        descLabelOne.Text = pathLabelSix.Text = pathLabelThree.Text = pathLabelNine.Text = clearPanel.Text = StringResources.ResourceText265() + StringTable.Get(-1082040453);
-        descLabelTwo.Text = pathLabelFour.Text = pathLabelSeven.Text = pathLabelTen.Text = StringResources.ResourceText372();
+        descLabelOne.Text = pathLabelSix.Text = pathLabelThree.Text = pathLabelNine.Text = clearPanel.Text = StringResources.RepairLinkCaption() + StringTable.Get(-1082040453);
+        descLabelTwo.Text = pathLabelFour.Text = pathLabelSeven.Text = pathLabelTen.Text = StringResources.RepairLinkText();
         amountLabelOne.Text = amountLabelThree.Text = totalLabel.Text = StringResources.ResourceText252() + StringTable.Get(-1082040453);
         sizeLabelTwo.Text = StringResources.ResourceText257() + StringTable.Get(-1082040453);
 

@@ -12,7 +12,7 @@ public sealed class CurrentUserRunScanner : AppState
 {
     public override string GetDisplayName()
     {
-        return StringResources.ResourceText527();
+        return StringResources.CurrentUserRunScannerName();
     }
 
     public override string GetDescription()
@@ -85,7 +85,7 @@ public sealed class CurrentUserRunScanner : AppState
                             {
                                 // The listener result is ignored; the reported path comes from the
                                 // string table, not from the value read.
-                                invalidKey(StringResources.ResourceText036(), registryKey.Name, StringTable.Get(-1082044252), BrowserKind.System);
+                                invalidKey(StringResources.InvalidStartupEntryName(), registryKey.Name, StringTable.Get(-1082044252), BrowserKind.System);
                             }
                             registryKey.Close();
                         }

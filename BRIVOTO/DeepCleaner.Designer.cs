@@ -278,10 +278,10 @@ namespace BRIVOTO
             PhoneNoteLabel = Add(this, new Label { BackColor = Color.Transparent, Font = new Font("Arial", 9F), ForeColor = Color.White, TextAlign = ContentAlignment.MiddleCenter }, 540, 60, 360, 17);
             VersionLabel = Add(this, new KryptonLabel(), 278, 536, 67, 21);
             VersionLabel.Values.Text = StringResources.ResourceText355();
-            menuButton = Add(this, new PictureBox { BackColor = Color.Transparent, Image = Resources2.ResourceBitmap48() }, 813, 538, 15, 15);
+            menuButton = Add(this, new PictureBox { BackColor = Color.Transparent, Image = MediaResources.HelpMenuIcon() }, 813, 538, 15, 15);
             menuButton.Click += ShowMenuForLabel;
             HelpLink = Add(this, new KryptonLinkLabel(), 830, 536, 36, 20);
-            HelpLink.Values.Text = StringResources.ResourceText024();
+            HelpLink.Values.Text = StringResources.HelpLinkText();
             HelpLink.LinkClicked += ShowMenuForLabel;
 
             AutoScaleMode = AutoScaleMode.None;
@@ -316,7 +316,7 @@ namespace BRIVOTO
             var panel = Add(optionsPanel, new KryptonPanel { BackColor = Color.Transparent }, 0, top, 220, 22 + 20 * count);
             label.Name = StringTable.Get(nameId);
             label.Font = new Font("Verdana", 9F, FontStyle.Bold);
-            label.Image = Resources2.ResourceBitmap23();
+            label.Image = MediaResources.SectionIcon();
             label.ImageAlign = ContentAlignment.MiddleRight;
             label.MouseEnter += ApplyHoverIcons;
             label.MouseLeave += ApplyPlainIcons;

@@ -52,17 +52,17 @@ namespace BRIVOTO
             {
                 checkbox.Checked = false;
                 checkbox.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-                checkbox.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-                checkbox.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-                checkbox.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+                checkbox.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+                checkbox.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+                checkbox.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
             }
             else
             {
                 checkbox.Checked = true;
                 checkbox.StateCommon.ShortText.Color1 = Color.Black;
-                checkbox.Images.CheckedNormal = Resources2.ResourceBitmap84();
-                checkbox.Images.CheckedTracking = Resources2.ResourceBitmap84();
-                checkbox.Images.CheckedPressed = Resources2.ResourceBitmap84();
+                checkbox.Images.CheckedNormal = MediaResources.CheckBoxCheckedImage();
+                checkbox.Images.CheckedTracking = MediaResources.CheckBoxCheckedImage();
+                checkbox.Images.CheckedPressed = MediaResources.CheckBoxCheckedImage();
             }
 
             UpdateSelectAllState();
@@ -83,9 +83,9 @@ namespace BRIVOTO
                     ((KryptonCheckBox) control).CheckedChanged -= OnOptionCheckedChanged;
                     ((KryptonCheckBox) control).Checked = false;
                     ((KryptonCheckBox) control).StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-                    ((KryptonCheckBox) control).Images.UncheckedNormal = Resources2.ResourceBitmap89();
-                    ((KryptonCheckBox) control).Images.UncheckedTracking = Resources2.ResourceBitmap89();
-                    ((KryptonCheckBox) control).Images.UncheckedPressed = Resources2.ResourceBitmap89();
+                    ((KryptonCheckBox) control).Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+                    ((KryptonCheckBox) control).Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+                    ((KryptonCheckBox) control).Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
                     if (control == riskyOptionCheckBox1
                         || control == riskyOptionCheckBox2
                         || control == riskyOptionCheckBox3
@@ -123,9 +123,9 @@ namespace BRIVOTO
                     ((KryptonCheckBox) control).CheckedChanged -= OnOptionCheckedChanged;
                     ((KryptonCheckBox) control).Checked = true;
                     ((KryptonCheckBox) control).StateCommon.ShortText.Color1 = Color.Black;
-                    ((KryptonCheckBox) control).Images.CheckedNormal = Resources2.ResourceBitmap84();
-                    ((KryptonCheckBox) control).Images.CheckedTracking = Resources2.ResourceBitmap84();
-                    ((KryptonCheckBox) control).Images.CheckedPressed = Resources2.ResourceBitmap84();
+                    ((KryptonCheckBox) control).Images.CheckedNormal = MediaResources.CheckBoxCheckedImage();
+                    ((KryptonCheckBox) control).Images.CheckedTracking = MediaResources.CheckBoxCheckedImage();
+                    ((KryptonCheckBox) control).Images.CheckedPressed = MediaResources.CheckBoxCheckedImage();
                     if (control == riskyOptionCheckBox1
                         || control == riskyOptionCheckBox2
                         || control == riskyOptionCheckBox3
@@ -203,31 +203,31 @@ namespace BRIVOTO
         {
             var checkbox = (KryptonCheckBox) sender;
             if (checkbox == riskyOptionCheckBox1 || checkbox == riskyOptionCheckBox2 || checkbox == riskyOptionCheckBox3 || checkbox == riskyOptionCheckBox4)
-                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText216()}";
+                warningText = $@"{checkbox.Text}{StringResources.RiskyOptionNameSuffix()}{Environment.NewLine}{StringResources.RiskyOptionWarning()}{Environment.NewLine}{StringResources.RiskyOptions1To4Note()}";
             if (checkbox == riskyOptionCheckBox5)
-                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText220()}";
+                warningText = $@"{checkbox.Text}{StringResources.RiskyOptionNameSuffix()}{Environment.NewLine}{StringResources.RiskyOptionWarning()}{Environment.NewLine}{StringResources.RiskyOption5Note()}";
             if (checkbox == riskyOptionCheckBox6)
-                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText221()}";
+                warningText = $@"{checkbox.Text}{StringResources.RiskyOptionNameSuffix()}{Environment.NewLine}{StringResources.RiskyOptionWarning()}{Environment.NewLine}{StringResources.RiskyOption6Note()}";
             if (checkbox == riskyOptionCheckBox7 || checkbox == riskyOptionCheckBox8 || checkbox == riskyOptionCheckBox9)
-                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText118()}";
+                warningText = $@"{checkbox.Text}{StringResources.RiskyOptionNameSuffix()}{Environment.NewLine}{StringResources.RiskyOptionWarning()}{Environment.NewLine}{StringResources.RiskyOptions7To9Note()}";
             if (checkbox == riskyOptionCheckBox10)
-                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText117()}";
+                warningText = $@"{checkbox.Text}{StringResources.RiskyOptionNameSuffix()}{Environment.NewLine}{StringResources.RiskyOptionWarning()}{Environment.NewLine}{StringResources.RiskyOption10Note()}";
             if (checkbox == riskyOptionCheckBox11)
-                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText119()}";
+                warningText = $@"{checkbox.Text}{StringResources.RiskyOptionNameSuffix()}{Environment.NewLine}{StringResources.RiskyOptionWarning()}{Environment.NewLine}{StringResources.RiskyOption11Note()}";
             if (checkbox == riskyOptionCheckBox12)
-                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText122()}";
+                warningText = $@"{checkbox.Text}{StringResources.RiskyOptionNameSuffix()}{Environment.NewLine}{StringResources.RiskyOptionWarning()}{Environment.NewLine}{StringResources.RiskyOption12Note()}";
             if (checkbox == riskyOptionCheckBox13)
-                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText115()}";
+                warningText = $@"{checkbox.Text}{StringResources.RiskyOptionNameSuffix()}{Environment.NewLine}{StringResources.RiskyOptionWarning()}{Environment.NewLine}{StringResources.RiskyOption13Note()}";
             if (checkbox == riskyOptionCheckBox14)
-                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText114()}";
+                warningText = $@"{checkbox.Text}{StringResources.RiskyOptionNameSuffix()}{Environment.NewLine}{StringResources.RiskyOptionWarning()}{Environment.NewLine}{StringResources.RiskyOption14Note()}";
             if (checkbox == riskyOptionCheckBox15)
-                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText121()}";
+                warningText = $@"{checkbox.Text}{StringResources.RiskyOptionNameSuffix()}{Environment.NewLine}{StringResources.RiskyOptionWarning()}{Environment.NewLine}{StringResources.RiskyOption15Note()}";
             if (checkbox == riskyOptionCheckBox16)
-                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText120()}";
+                warningText = $@"{checkbox.Text}{StringResources.RiskyOptionNameSuffix()}{Environment.NewLine}{StringResources.RiskyOptionWarning()}{Environment.NewLine}{StringResources.RiskyOption16Note()}";
             if (checkbox == riskyOptionCheckBox17)
-                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText116()}";
+                warningText = $@"{checkbox.Text}{StringResources.RiskyOptionNameSuffix()}{Environment.NewLine}{StringResources.RiskyOptionWarning()}{Environment.NewLine}{StringResources.RiskyOption17Note()}";
             if (checkbox == riskyOptionCheckBox18 || checkbox == riskyOptionCheckBox19)
-                warningText = $@"{checkbox.Text}{StringResources.ResourceText222()}{Environment.NewLine}{StringResources.ResourceText102()}{Environment.NewLine}{StringResources.ResourceText113()}";
+                warningText = $@"{checkbox.Text}{StringResources.RiskyOptionNameSuffix()}{Environment.NewLine}{StringResources.RiskyOptionWarning()}{Environment.NewLine}{StringResources.RiskyOptions18And19Note()}";
             ConfirmOption(checkbox, warningText);
         }
 
@@ -241,9 +241,9 @@ namespace BRIVOTO
                     checkBox.CheckedChanged -= OnOptionCheckedChanged;
                     checkBox.Checked = true;
                     checkBox.StateCommon.ShortText.Color1 = Color.Black;
-                    checkBox.Images.CheckedNormal = Resources2.ResourceBitmap84();
-                    checkBox.Images.CheckedTracking = Resources2.ResourceBitmap84();
-                    checkBox.Images.CheckedPressed = Resources2.ResourceBitmap84();
+                    checkBox.Images.CheckedNormal = MediaResources.CheckBoxCheckedImage();
+                    checkBox.Images.CheckedTracking = MediaResources.CheckBoxCheckedImage();
+                    checkBox.Images.CheckedPressed = MediaResources.CheckBoxCheckedImage();
                     checkBox.CheckedChanged += OnOptionCheckedChanged;
                 }
                 else
@@ -251,9 +251,9 @@ namespace BRIVOTO
                     checkBox.CheckedChanged -= OnOptionCheckedChanged;
                     checkBox.Checked = false;
                     checkBox.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-                    checkBox.Images.CheckedNormal = Resources2.ResourceBitmap89();
-                    checkBox.Images.CheckedTracking = Resources2.ResourceBitmap89();
-                    checkBox.Images.CheckedPressed = Resources2.ResourceBitmap89();
+                    checkBox.Images.CheckedNormal = MediaResources.CheckBoxUncheckedImage();
+                    checkBox.Images.CheckedTracking = MediaResources.CheckBoxUncheckedImage();
+                    checkBox.Images.CheckedPressed = MediaResources.CheckBoxUncheckedImage();
                     checkBox.CheckedChanged += OnOptionCheckedChanged;
                 }
 
@@ -266,9 +266,9 @@ namespace BRIVOTO
                     checkBox.CheckedChanged -= OnOptionCheckedChanged;
                     checkBox.Checked = false;
                     checkBox.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-                    checkBox.Images.CheckedNormal = Resources2.ResourceBitmap89();
-                    checkBox.Images.CheckedTracking = Resources2.ResourceBitmap89();
-                    checkBox.Images.CheckedPressed = Resources2.ResourceBitmap89();
+                    checkBox.Images.CheckedNormal = MediaResources.CheckBoxUncheckedImage();
+                    checkBox.Images.CheckedTracking = MediaResources.CheckBoxUncheckedImage();
+                    checkBox.Images.CheckedPressed = MediaResources.CheckBoxUncheckedImage();
                     checkBox.CheckedChanged += OnOptionCheckedChanged;
                 }
             }

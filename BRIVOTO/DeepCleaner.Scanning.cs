@@ -432,7 +432,7 @@ namespace BRIVOTO {
                 _seconds = Math.Round(_seconds, 2);
                 // The rounded seconds are written between two copies of the same separator string,
                 // with the resource text in between.
-                _text = _text + _seconds.ToString() + StringTable.Get(-1082047399) + StringResources.ResourceText123() + StringTable.Get(-1082047399);
+                _text = _text + _seconds.ToString() + StringTable.Get(-1082047399) + StringResources.SecondsUnit() + StringTable.Get(-1082047399);
             }
             return _text;
         }

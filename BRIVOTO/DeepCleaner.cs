@@ -16,93 +16,93 @@ namespace BRIVOTO
     {
         private void ApplyLabelTexts()
         {
-            headerLabel1.Text = StringResources.ResourceText139();
-            headerLabel2.Text = StringResources.ResourceText138();
+            headerLabel1.Text = StringResources.DeepCleanerTitle();
+            headerLabel2.Text = StringResources.DeepCleanerSubtitle();
             headerLabel3.Text = StringResources.ResourceText415();
-            headerLabel4.Text = StringResources.ResourceText180();
-            infoLink1.Text = StringResources.ResourceText130();
-            infoLink2.Text = StringResources.ResourceText182();
-            headerLabel5.Text = StringResources.ResourceText134();
+            headerLabel4.Text = StringResources.DeepCleanerSecondListHeader();
+            infoLink1.Text = StringResources.DeepCleanerInfoLinks1And5Text();
+            infoLink2.Text = StringResources.DeepCleanerInfoLink2Text();
+            headerLabel5.Text = StringResources.DeepCleanerOptionsHeader();
             // The section caption is built from a table format string filled with two resource
             // texts. The format must use no more than two placeholders.
             sectionLabel1.Text = string.Format(StringTable.Get(-1082047204), StringResources.ResourceText243(), StringResources.ResourceText157());
-            groupOneOption1.Text = StringResources.ResourceText194();
-            groupOneOption2.Text = StringResources.ResourceText152();
+            groupOneOption1.Text = StringResources.WindowsTempOption();
+            groupOneOption2.Text = StringResources.WindowsSystemTempOption();
             groupOneOption3.Text = StringResources.ResourceText142();
-            groupOneOption4.Text = StringResources.ResourceText176();
-            groupOneOption5.Text = StringResources.ResourceText154();
-            groupOneOption6.Text = StringResources.ResourceText159();
-            groupOneOption7.Text = StringResources.ResourceText133();
-            groupOneOption8.Text = StringResources.ResourceText185();
-            sectionLabel2.Text = StringResources.ResourceText203();
-            groupTwoOption1.Text = StringResources.ResourceText393();
-            groupTwoOption2.Text = StringResources.ResourceText181();
-            groupTwoOption3.Text = StringResources.ResourceText174();
-            groupTwoOption4.Text = StringResources.ResourceText195();
-            groupTwoOption5.Text = StringResources.ResourceText169();
-            sectionLabel3.Text = StringResources.ResourceText191();
-            groupThreeOption1.Text = StringResources.ResourceText147();
-            groupThreeOption2.Text = StringResources.ResourceText193();
-            groupThreeOption3.Text = StringResources.ResourceText140();
-            groupThreeOption4.Text = StringResources.ResourceText160();
-            groupThreeOption5.Text = StringResources.ResourceText136();
-            groupThreeOption6.Text = StringResources.ResourceText204();
-            groupThreeOption7.Text = StringResources.ResourceText201();
-            groupThreeOption8.Text = StringResources.ResourceText145();
-            groupThreeOption9.Text = StringResources.ResourceText150();
-            groupThreeOption10.Text = StringResources.ResourceText190();
-            groupThreeOption11.Text = StringResources.ResourceText143();
-            sectionLabel4.Text = StringResources.ResourceText129();
-            groupFourOption1.Text = StringResources.ResourceText202();
-            groupFourOption2.Text = StringResources.ResourceText148();
-            groupFourOption3.Text = StringResources.ResourceText207();
-            groupFourOption4.Text = StringResources.ResourceText153();
-            infoLink3.Text = StringResources.ResourceText135();
-            infoLink4.Text = StringResources.ResourceText196();
-            infoLink5.Text = StringResources.ResourceText130();
-            infoLink6.Text = StringResources.ResourceText137();
-            infoLink7.Text = StringResources.ResourceText179();
-            pageLabel1.Text = StringResources.ResourceText144();
-            pageLabel2.Text = StringResources.ResourceText170();
-            pageLabel3.Text = StringResources.ResourceText131();
-            pageLabel4.Text = StringResources.ResourceText124();
-            pageLabel5.Text = StringResources.ResourceText125();
+            groupOneOption4.Text = StringResources.RecycleBinOption();
+            groupOneOption5.Text = StringResources.WindowsLogsOption();
+            groupOneOption6.Text = StringResources.DeepCleanerGroups1And6Option6();
+            groupOneOption7.Text = StringResources.WindowsUserLogsOption();
+            groupOneOption8.Text = StringResources.WindowsInstallerOption();
+            sectionLabel2.Text = StringResources.DeepCleanerSection2Title();
+            groupTwoOption1.Text = StringResources.DeepCleanerGroup2Option1();
+            groupTwoOption2.Text = StringResources.DeepCleanerGroup2Option2();
+            groupTwoOption3.Text = StringResources.DeepCleanerGroup2Option3();
+            groupTwoOption4.Text = StringResources.DeepCleanerGroup2Option4();
+            groupTwoOption5.Text = StringResources.DeepCleanerGroup2Option5();
+            sectionLabel3.Text = StringResources.DeepCleanerSection3Title();
+            groupThreeOption1.Text = StringResources.DeepCleanerGroup3Option1();
+            groupThreeOption2.Text = StringResources.DeepCleanerGroup3Option2();
+            groupThreeOption3.Text = StringResources.DeepCleanerGroup3Option3();
+            groupThreeOption4.Text = StringResources.DeepCleanerGroup3Option4();
+            groupThreeOption5.Text = StringResources.DeepCleanerGroup3Option5();
+            groupThreeOption6.Text = StringResources.DeepCleanerGroup3Option6();
+            groupThreeOption7.Text = StringResources.DeepCleanerGroup3Option7();
+            groupThreeOption8.Text = StringResources.DeepCleanerGroup3Option8();
+            groupThreeOption9.Text = StringResources.DeepCleanerGroup3Option9();
+            groupThreeOption10.Text = StringResources.DeepCleanerGroup3Option10();
+            groupThreeOption11.Text = StringResources.DeepCleanerGroup3Option11();
+            sectionLabel4.Text = StringResources.DeepCleanerSection4Title();
+            groupFourOption1.Text = StringResources.DeepCleanerGroup4Option1();
+            groupFourOption2.Text = StringResources.DeepCleanerGroup4Option2();
+            groupFourOption3.Text = StringResources.DeepCleanerGroup4Option3();
+            groupFourOption4.Text = StringResources.DeepCleanerGroup4Option4();
+            infoLink3.Text = StringResources.DeepCleanerInfoLink3Text();
+            infoLink4.Text = StringResources.DeepCleanerInfoLink4Text();
+            infoLink5.Text = StringResources.DeepCleanerInfoLinks1And5Text();
+            infoLink6.Text = StringResources.DeepCleanerInfoLink6Text();
+            infoLink7.Text = StringResources.DeepCleanerResetDefaultsLinkText();
+            pageLabel1.Text = StringResources.DeepCleanerPageLabel1();
+            pageLabel2.Text = StringResources.DeepCleanerPageLabel2();
+            pageLabel3.Text = StringResources.DeepCleanerPageLabel3();
+            pageLabel4.Text = StringResources.DeepCleanerPageLabel4();
+            pageLabel5.Text = StringResources.DeepCleanerPageLabel5();
             // Both lists share the first two column captions, and only the found list has a third
             // column.
-            foundDescriptionColumn.Text = cleanedDescriptionColumn.Text = StringResources.ResourceText168();
-            foundSizeColumn.Text = cleanedSizeColumn.Text = StringResources.ResourceText188();
-            foundPathColumn.Text = StringResources.ResourceText172();
+            foundDescriptionColumn.Text = cleanedDescriptionColumn.Text = StringResources.DescriptionColumnHeader();
+            foundSizeColumn.Text = cleanedSizeColumn.Text = StringResources.SizeColumnHeader();
+            foundPathColumn.Text = StringResources.FullPathColumnHeader();
             sectionLabel5.Text = StringResources.ResourceText149();
-            groupFiveOption1.Text = StringResources.ResourceText156();
-            groupFiveOption2.Text = StringResources.ResourceText158();
+            groupFiveOption1.Text = StringResources.DeepCleanerGroups5And6Option1();
+            groupFiveOption2.Text = StringResources.DeepCleanerGroups5And6Option2();
             groupFiveOption3.Text = StringResources.ResourceText142();
-            groupFiveOption4.Text = StringResources.ResourceText146();
-            groupFiveOption5.Text = StringResources.ResourceText186();
-            groupFiveOption6.Text = StringResources.ResourceText187();
-            groupFiveOption7.Text = StringResources.ResourceText183();
-            groupFiveOption8.Text = StringResources.ResourceText184();
-            groupFiveOption9.Text = StringResources.ResourceText141();
+            groupFiveOption4.Text = StringResources.DeepCleanerGroups5And6Option4();
+            groupFiveOption5.Text = StringResources.DeepCleanerGroups5And6Option5();
+            groupFiveOption6.Text = StringResources.DeepCleanerGroup5Option6();
+            groupFiveOption7.Text = StringResources.DeepCleanerGroups5And6Option7();
+            groupFiveOption8.Text = StringResources.DeepCleanerGroups5And6Option8();
+            groupFiveOption9.Text = StringResources.DeepCleanerGroups5And6Option9();
             sectionLabel6.Text = StringResources.ResourceText151();
             // Group six repeats group five's texts except option six, so a change to one group's
             // option text may also belong in the other.
-            groupSixOption1.Text = StringResources.ResourceText156();
-            groupSixOption2.Text = StringResources.ResourceText158();
+            groupSixOption1.Text = StringResources.DeepCleanerGroups5And6Option1();
+            groupSixOption2.Text = StringResources.DeepCleanerGroups5And6Option2();
             groupSixOption3.Text = StringResources.ResourceText142();
-            groupSixOption4.Text = StringResources.ResourceText146();
-            groupSixOption5.Text = StringResources.ResourceText186();
-            groupSixOption6.Text = StringResources.ResourceText159();
-            groupSixOption7.Text = StringResources.ResourceText183();
-            groupSixOption8.Text = StringResources.ResourceText184();
-            groupSixOption9.Text = StringResources.ResourceText141();
-            sectionLabel7.Text = StringResources.ResourceText132();
-            groupSevenOption1.Text = StringResources.ResourceText127();
-            groupSevenOption2.Text = StringResources.ResourceText171();
-            groupSevenOption3.Text = StringResources.ResourceText189();
-            groupSevenOption4.Text = StringResources.ResourceText206();
-            sectionLabel8.Text = StringResources.ResourceText197();
-            groupEightOption1.Text = StringResources.ResourceText126();
-            groupEightOption2.Text = StringResources.ResourceText192();
-            groupEightOption3.Text = StringResources.ResourceText200();
+            groupSixOption4.Text = StringResources.DeepCleanerGroups5And6Option4();
+            groupSixOption5.Text = StringResources.DeepCleanerGroups5And6Option5();
+            groupSixOption6.Text = StringResources.DeepCleanerGroups1And6Option6();
+            groupSixOption7.Text = StringResources.DeepCleanerGroups5And6Option7();
+            groupSixOption8.Text = StringResources.DeepCleanerGroups5And6Option8();
+            groupSixOption9.Text = StringResources.DeepCleanerGroups5And6Option9();
+            sectionLabel7.Text = StringResources.DeepCleanerSection7Title();
+            groupSevenOption1.Text = StringResources.DeepCleanerGroup7Option1();
+            groupSevenOption2.Text = StringResources.DeepCleanerGroup7Option2();
+            groupSevenOption3.Text = StringResources.DeepCleanerGroup7Option3();
+            groupSevenOption4.Text = StringResources.DeepCleanerGroup7Option4();
+            sectionLabel8.Text = StringResources.DeepCleanerSection8Title();
+            groupEightOption1.Text = StringResources.DeepCleanerGroup8Option1();
+            groupEightOption2.Text = StringResources.DeepCleanerGroup8Option2();
+            groupEightOption3.Text = StringResources.DeepCleanerGroup8Option3();
             // List styling is reapplied on every text refresh, so theme fonts and colours follow
             // each time the labels are relocalized.
             ApplyListStyles();
@@ -282,17 +282,17 @@ namespace BRIVOTO
             bool isSecondInfo = sender == infoLink2 || sender == infoLink6;
             if (isSecondInfo)
             {
-                message = string.Format(StringResources.ResourceText217());
+                message = string.Format(StringResources.DeepCleanerInfoLinks2And6Message());
             }
             else if (sender == infoLink1)
             {
                 // Both links use the same table format: the first text, a line break passed as an
                 // argument, then a link-specific second text.
-                message = string.Format(StringTable.Get(-1082044947), StringResources.ResourceText094(), Environment.NewLine, StringResources.ResourceText095());
+                message = string.Format(StringTable.Get(-1082044947), StringResources.DeepCleanerInfoIntro(), Environment.NewLine, StringResources.DeepCleanerInfoLink1Detail());
             }
             else if (sender == infoLink5)
             {
-                message = string.Format(StringTable.Get(-1082044947), StringResources.ResourceText094(), Environment.NewLine, StringResources.ResourceText218());
+                message = string.Format(StringTable.Get(-1082044947), StringResources.DeepCleanerInfoIntro(), Environment.NewLine, StringResources.DeepCleanerInfoLink5Detail());
             }
 
             // The dialog is kept in a field, so it replaces any earlier reference each time; it is
@@ -319,42 +319,42 @@ namespace BRIVOTO
         {
             if (sender == sectionLabel1)
             {
-                sectionLabel1.Image = Resources2.ResourceBitmap22();
+                sectionLabel1.Image = MediaResources.SectionHoverIcon();
             }
 
             if (sender == sectionLabel2)
             {
-                sectionLabel2.Image = Resources2.ResourceBitmap22();
+                sectionLabel2.Image = MediaResources.SectionHoverIcon();
             }
 
             if (sender == sectionLabel3)
             {
-                sectionLabel3.Image = Resources2.ResourceBitmap22();
+                sectionLabel3.Image = MediaResources.SectionHoverIcon();
             }
 
             if (sender == sectionLabel4)
             {
-                sectionLabel4.Image = Resources2.ResourceBitmap22();
+                sectionLabel4.Image = MediaResources.SectionHoverIcon();
             }
 
             if (sender == sectionLabel5)
             {
-                sectionLabel5.Image = Resources2.ResourceBitmap22();
+                sectionLabel5.Image = MediaResources.SectionHoverIcon();
             }
 
             if (sender == sectionLabel6)
             {
-                sectionLabel6.Image = Resources2.ResourceBitmap22();
+                sectionLabel6.Image = MediaResources.SectionHoverIcon();
             }
 
             if (sender == sectionLabel7)
             {
-                sectionLabel7.Image = Resources2.ResourceBitmap22();
+                sectionLabel7.Image = MediaResources.SectionHoverIcon();
             }
 
             if (sender == sectionLabel8)
             {
-                sectionLabel8.Image = Resources2.ResourceBitmap22();
+                sectionLabel8.Image = MediaResources.SectionHoverIcon();
             }
         }
 
@@ -365,42 +365,42 @@ namespace BRIVOTO
         {
             if (sender == sectionLabel1)
             {
-                sectionLabel1.Image = Resources2.ResourceBitmap23();
+                sectionLabel1.Image = MediaResources.SectionIcon();
             }
 
             if (sender == sectionLabel2)
             {
-                sectionLabel2.Image = Resources2.ResourceBitmap23();
+                sectionLabel2.Image = MediaResources.SectionIcon();
             }
 
             if (sender == sectionLabel3)
             {
-                sectionLabel3.Image = Resources2.ResourceBitmap23();
+                sectionLabel3.Image = MediaResources.SectionIcon();
             }
 
             if (sender == sectionLabel4)
             {
-                sectionLabel4.Image = Resources2.ResourceBitmap23();
+                sectionLabel4.Image = MediaResources.SectionIcon();
             }
 
             if (sender == sectionLabel5)
             {
-                sectionLabel5.Image = Resources2.ResourceBitmap23();
+                sectionLabel5.Image = MediaResources.SectionIcon();
             }
 
             if (sender == sectionLabel6)
             {
-                sectionLabel6.Image = Resources2.ResourceBitmap23();
+                sectionLabel6.Image = MediaResources.SectionIcon();
             }
 
             if (sender == sectionLabel7)
             {
-                sectionLabel7.Image = Resources2.ResourceBitmap23();
+                sectionLabel7.Image = MediaResources.SectionIcon();
             }
 
             if (sender == sectionLabel8)
             {
-                sectionLabel8.Image = Resources2.ResourceBitmap23();
+                sectionLabel8.Image = MediaResources.SectionIcon();
             }
         }
 
@@ -533,9 +533,9 @@ namespace BRIVOTO
                         ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).CheckedChanged -= OnOptionCheckedChanged;
                         ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Checked = true;
                         ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).StateCommon.ShortText.Color1 = Color.Black;
-                        ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.CheckedNormal = Resources2.ResourceBitmap84();
-                        ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.CheckedTracking = Resources2.ResourceBitmap84();
-                        ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.CheckedPressed = Resources2.ResourceBitmap84();
+                        ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.CheckedNormal = MediaResources.CheckBoxCheckedImage();
+                        ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.CheckedTracking = MediaResources.CheckBoxCheckedImage();
+                        ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.CheckedPressed = MediaResources.CheckBoxCheckedImage();
 
                         // For the boxes in this list the handler is still run, once and directly,
                         // with null event args. Any change to OnOptionCheckedChanged must accept a
@@ -575,9 +575,9 @@ namespace BRIVOTO
                             ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).CheckedChanged -= OnOptionCheckedChanged;
                             ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Checked = false;
                             ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-                            ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.UncheckedNormal = Resources2.ResourceBitmap89();
-                            ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.UncheckedTracking = Resources2.ResourceBitmap89();
-                            ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.UncheckedPressed = Resources2.ResourceBitmap89();
+                            ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+                            ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+                            ((ComponentFactory.Krypton.Toolkit.KryptonCheckBox)control).Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
                             // This list must match the list in the checking branch, so the same
                             // boxes get the direct handler call whichever way the group is
                             // switched.
@@ -735,13 +735,13 @@ namespace BRIVOTO
             // The options reset to off are given the grey text and unchecked images explicitly, so
             // they look the same as boxes cleared through the group menu.
             groupOneOption7.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupOneOption7.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupOneOption7.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupOneOption7.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupOneOption7.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupOneOption7.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupOneOption7.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
             groupOneOption8.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupOneOption8.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupOneOption8.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupOneOption8.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupOneOption8.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupOneOption8.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupOneOption8.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
         }
 
         /// <summary>
@@ -755,9 +755,9 @@ namespace BRIVOTO
             groupTwoOption4.Checked = true;
             groupTwoOption5.Checked = false;
             groupTwoOption5.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupTwoOption5.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupTwoOption5.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupTwoOption5.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupTwoOption5.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupTwoOption5.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupTwoOption5.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
         }
 
         /// <summary>
@@ -778,25 +778,25 @@ namespace BRIVOTO
             groupThreeOption10.Checked = false;
             groupThreeOption11.Checked = false;
             groupThreeOption7.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupThreeOption7.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupThreeOption7.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupThreeOption7.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupThreeOption7.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupThreeOption7.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupThreeOption7.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
             groupThreeOption8.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupThreeOption8.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupThreeOption8.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupThreeOption8.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupThreeOption8.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupThreeOption8.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupThreeOption8.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
             groupThreeOption9.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupThreeOption9.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupThreeOption9.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupThreeOption9.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupThreeOption9.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupThreeOption9.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupThreeOption9.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
             groupThreeOption10.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupThreeOption10.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupThreeOption10.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupThreeOption10.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupThreeOption10.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupThreeOption10.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupThreeOption10.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
             groupThreeOption11.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupThreeOption11.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupThreeOption11.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupThreeOption11.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupThreeOption11.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupThreeOption11.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupThreeOption11.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
         }
 
         /// <summary>
@@ -809,21 +809,21 @@ namespace BRIVOTO
             groupFourOption3.Checked = false;
             groupFourOption4.Checked = false;
             groupFourOption1.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupFourOption1.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupFourOption1.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupFourOption1.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupFourOption1.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupFourOption1.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupFourOption1.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
             groupFourOption2.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupFourOption2.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupFourOption2.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupFourOption2.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupFourOption2.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupFourOption2.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupFourOption2.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
             groupFourOption3.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupFourOption3.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupFourOption3.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupFourOption3.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupFourOption3.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupFourOption3.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupFourOption3.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
             groupFourOption4.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupFourOption4.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupFourOption4.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupFourOption4.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupFourOption4.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupFourOption4.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupFourOption4.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
         }
 
         /// <summary>
@@ -842,21 +842,21 @@ namespace BRIVOTO
             groupFiveOption8.Checked = false;
             groupFiveOption9.Checked = false;
             groupFiveOption6.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupFiveOption6.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupFiveOption6.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupFiveOption6.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupFiveOption6.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupFiveOption6.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupFiveOption6.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
             groupFiveOption7.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupFiveOption7.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupFiveOption7.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupFiveOption7.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupFiveOption7.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupFiveOption7.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupFiveOption7.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
             groupFiveOption8.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupFiveOption8.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupFiveOption8.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupFiveOption8.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupFiveOption8.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupFiveOption8.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupFiveOption8.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
             groupFiveOption9.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupFiveOption9.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupFiveOption9.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupFiveOption9.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupFiveOption9.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupFiveOption9.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupFiveOption9.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
         }
 
         /// <summary>
@@ -875,17 +875,17 @@ namespace BRIVOTO
             groupSixOption8.Checked = false;
             groupSixOption9.Checked = false;
             groupSixOption7.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupSixOption7.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupSixOption7.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupSixOption7.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupSixOption7.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupSixOption7.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupSixOption7.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
             groupSixOption8.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupSixOption8.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupSixOption8.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupSixOption8.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupSixOption8.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupSixOption8.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupSixOption8.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
             groupSixOption9.StateCommon.ShortText.Color1 = Color.FromArgb(150, 150, 150);
-            groupSixOption9.Images.UncheckedNormal = Resources2.ResourceBitmap89();
-            groupSixOption9.Images.UncheckedTracking = Resources2.ResourceBitmap89();
-            groupSixOption9.Images.UncheckedPressed = Resources2.ResourceBitmap89();
+            groupSixOption9.Images.UncheckedNormal = MediaResources.CheckBoxUncheckedImage();
+            groupSixOption9.Images.UncheckedTracking = MediaResources.CheckBoxUncheckedImage();
+            groupSixOption9.Images.UncheckedPressed = MediaResources.CheckBoxUncheckedImage();
         }
 
         /// <summary>

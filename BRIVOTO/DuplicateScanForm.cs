@@ -37,14 +37,14 @@ public sealed class DuplicateScanForm : Form
     {
         InitializeComponent();
 
-        Icon = Resources2.ResourceIcon();
+        Icon = MediaResources.ResourceIcon();
         results = new DsDuplicates();
         owner = ownerPage as Duplicates;
 
         // Centres the form on the given area, offset by x and y. For example, an 800x600 area and
         // a 380x190 form give (210 + x, 205 + y).
         Location = new Point(bounds.Width / 2 - Width / 2 + x, bounds.Height / 2 - Height / 2 + y);
-        btnCancel.Text = StringResources.ResourceText271();
+        btnCancel.Text = StringResources.DialogCancelText();
 
         files = fileList;
         progressBar.Maximum = fileCount = fileList.Count;
@@ -54,8 +54,8 @@ public sealed class DuplicateScanForm : Form
         {
             lblTitle.StateCommon.ShortText.Font = new Font(StringTable.Get(-1082033967), 10.0F);
         }
-        lblProgress.Text = string.Format(StringResources.ResourceText226(), fileCount);
-        lblTitle.Text = StringResources.ResourceText390();
+        lblProgress.Text = string.Format(StringResources.DuplicateScanStartProgress(), fileCount);
+        lblTitle.Text = StringResources.DuplicateScanTitle();
     }
 
     /// <summary>
@@ -74,7 +74,7 @@ public sealed class DuplicateScanForm : Form
     void ReportProgress(int index, int total, object item)
     {
         progressBar.Value = index;
-        lblProgress.Text = string.Format(StringResources.ResourceText227(), index, total);
+        lblProgress.Text = string.Format(StringResources.DuplicateScanProgress(), index, total);
 
         if(item != null)
         {
@@ -206,7 +206,7 @@ public sealed class DuplicateScanForm : Form
             ParentFileItem group = new ParentFileItem(row);
             progressBar.Invoke((MethodInvoker)(() => this.ReportProgress(i, totalRows, group)));
 
-            lblTitle.Invoke((MethodInvoker)(() => lblTitle.Text = StringResources.ResourceText390()));
+            lblTitle.Invoke((MethodInvoker)(() => lblTitle.Text = StringResources.DuplicateScanTitle()));
         }
     }
 
@@ -306,7 +306,7 @@ public sealed class DuplicateScanForm : Form
         //
         AutoScaleDimensions = new SizeF(6F, 13F);
         AutoScaleMode = AutoScaleMode.Font;
-        BackgroundImage = Resources2.ResourceBitmap93();
+        BackgroundImage = MediaResources.DialogBackground();
         BackgroundImageLayout = ImageLayout.Stretch;
         ClientSize = new Size(380, 190);
         Controls.Add(lblTitle);

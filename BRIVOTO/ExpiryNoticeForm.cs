@@ -20,7 +20,7 @@ public sealed class ExpiryNoticeForm : Form
     {
         InitializeComponent();
 
-        Icon = Resources2.ResourceIcon();
+        Icon = MediaResources.ResourceIcon();
 
         SetMessage(status, expiryTimestamp);
         messageLabel.StateCommon.TextColor = Color.FromArgb(248, 153, 57);
@@ -34,9 +34,9 @@ public sealed class ExpiryNoticeForm : Form
     {
         InitializeComponent();
 
-        Icon = Resources2.ResourceIcon();
+        Icon = MediaResources.ResourceIcon();
 
-        messageLabel.Text = StringResources.ResourceText386();
+        messageLabel.Text = StringResources.DefaultKeyStatusMessage();
     }
 
     private void SetMessage(Setup.KeyStatusEnum status, long expiryTimestamp)
@@ -48,7 +48,7 @@ public sealed class ExpiryNoticeForm : Form
 
         // The default text is written first, so any status the switch does not name still ends
         // with a message.
-        messageLabel.Text = StringResources.ResourceText386();
+        messageLabel.Text = StringResources.DefaultKeyStatusMessage();
         switch (status)
         {
             // These four error statuses all share one message.
@@ -56,20 +56,20 @@ public sealed class ExpiryNoticeForm : Form
             case Setup.KeyStatusEnum.PartiallyCorrupted:
             case Setup.KeyStatusEnum.NetworkError:
             case Setup.KeyStatusEnum.EmptyError:
-                messageLabel.Text = StringResources.ResourceText385();
+                messageLabel.Text = StringResources.KeyCheckErrorMessage();
                 break;
             case Setup.KeyStatusEnum.ExpiredKey:
-                messageLabel.Text = StringResources.ResourceText387();
+                messageLabel.Text = StringResources.KeyExpiredMessage();
                 break;
             case Setup.KeyStatusEnum.ExpiringKey:
-                messageLabel.Text = string.Format(StringResources.ResourceText384(), formattedDate);
+                messageLabel.Text = string.Format(StringResources.KeyExpiringMessage(), formattedDate);
                 break;
             case Setup.KeyStatusEnum.Ok:
             case Setup.KeyStatusEnum.None:
-                messageLabel.Text = StringResources.ResourceText386();
+                messageLabel.Text = StringResources.DefaultKeyStatusMessage();
                 break;
             default:
-                messageLabel.Text = StringResources.ResourceText386();
+                messageLabel.Text = StringResources.DefaultKeyStatusMessage();
                 break;
         }
     }
@@ -114,7 +114,7 @@ public sealed class ExpiryNoticeForm : Form
         messageLabel.StateCommon.TextColor = Color.FromArgb(251, 173, 43);
         messageLabel.Text = StringTable.Get(-1082058520);
         iconPictureBox.BackColor = Color.Transparent;
-        iconPictureBox.Image = Resources2.ResourceBitmap36();
+        iconPictureBox.Image = MediaResources.ExpiryNoticeIcon();
         iconPictureBox.Location = new Point(28, 75);
         iconPictureBox.Name = StringTable.Get(-1082058659);
         iconPictureBox.Size = new Size(81, 73);
@@ -123,7 +123,7 @@ public sealed class ExpiryNoticeForm : Form
         iconPictureBox.TabStop = false;
         AutoScaleDimensions = new SizeF(6F, 13F);
         AutoScaleMode = AutoScaleMode.Font;
-        BackgroundImage = Resources2.ResourceBitmap13();
+        BackgroundImage = MediaResources.ExpiryNoticeBackground();
         BackgroundImageLayout = ImageLayout.Stretch;
         ClientSize = new Size(510, 312);
         Controls.Add(iconPictureBox);

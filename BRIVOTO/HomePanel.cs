@@ -68,27 +68,27 @@ public sealed class HomePanel : UserControl
 	public HomePanel()
 	{
 		InitializeComponent();
-		fixButton.Text = StringResources.ResourceText365();
+		fixButton.Text = StringResources.FixButtonText();
 		lastScanCaptionLabel.Text = StringResources.ResourceText355();
 		// The scan button text depends on the licence. RefreshStatus sets it again because the
 		// licence state can change after construction.
-		scanButton.Text = (LicenseState.IsRegistered() ? StringResources.ResourceText358() : StringResources.ResourceText431());
-		scanTitleLabel.Text = StringResources.ResourceText357();
+		scanButton.Text = (LicenseState.IsRegistered() ? StringResources.ScanButtonText() : StringResources.UnregisteredScanButtonText());
+		scanTitleLabel.Text = StringResources.HomeScanTitle();
 		lastScanCaptionLabel.Text = StringResources.ResourceText355();
-		lastScanDateLabel.Text = StringResources.ResourceText353();
-		errorsCaptionLabel.Text = StringResources.ResourceText354();
-		errorCountLabel.Text = StringResources.ResourceText359();
-		errorsHintLabel.Text = StringResources.ResourceText356();
-		scanHintLabel.Text = StringResources.ResourceText352();
-		buyLinkLabel.Text = StringResources.ResourceText024();
+		lastScanDateLabel.Text = StringResources.LastScanDatePlaceholder();
+		errorsCaptionLabel.Text = StringResources.ErrorsCaption();
+		errorCountLabel.Text = StringResources.ErrorCountPlaceholder();
+		errorsHintLabel.Text = StringResources.ErrorsHint();
+		scanHintLabel.Text = StringResources.ScanHint();
+		buyLinkLabel.Text = StringResources.HelpLinkText();
 		editionLabel.Text = StringResources.ResourceText355();
-		statusLabel.Text = StringResources.ResourceText361();
-		registerTitleLabel.Text = StringResources.ResourceText349();
-		registerTextLabel.Text = StringResources.ResourceText348();
+		statusLabel.Text = StringResources.LowErrorsStatus();
+		registerTitleLabel.Text = StringResources.RegisterPanelTitle();
+		registerTextLabel.Text = StringResources.RegisterPanelText();
 		// Without a licence the register panel is shown in place of the status banner;
 		// UpdateStatusPanel keeps this in step later.
 		registerPanel.Visible = !LicenseState.IsRegistered();
-		registerLinkLabel.Text = StringResources.ResourceText304();
+		registerLinkLabel.Text = StringResources.RegisterLinkText();
 		string culture = Mutual.MyCultureInfo();
 		string fontName = StringTable.Get(-1082033967);
 		// Font sizes are tuned per interface language so the translated texts fit their fixed-size
@@ -210,7 +210,7 @@ public sealed class HomePanel : UserControl
 	{
 		// Counters default to 0 and dates to DateTime.MinValue, so a file that is absent or fails
 		// to read adds nothing.
-		scanButton.Text = (LicenseState.IsRegistered() ? StringResources.ResourceText358() : StringResources.ResourceText431());
+		scanButton.Text = (LicenseState.IsRegistered() ? StringResources.ScanButtonText() : StringResources.UnregisteredScanButtonText());
 		int totalErrors = 0;
 		int registryErrors = 0;
 		int fileErrors = 0;
@@ -271,15 +271,15 @@ public sealed class HomePanel : UserControl
 				{
 					// Both reads failed, so the count label falls back to its placeholder text and
 					// the status is drawn as if there were zero errors.
-					lastScanDateLabel.Text = StringResources.ResourceText364();
-					errorCountLabel.Text = StringResources.ResourceText359();
+					lastScanDateLabel.Text = StringResources.NoLastScanText();
+					errorCountLabel.Text = StringResources.ErrorCountPlaceholder();
 					UpdateStatusPanel(totalErrors);
 					return;
 				}
 				errorCountLabel.Text = totalErrors.ToString();
 				// The shown date comes from LicenseState, not from the dates read out of the
 				// files; DateTime.MinValue means no scan has been recorded.
-				lastScanDateLabel.Text = ((LicenseState.GetLastScanDate() > DateTime.MinValue) ? LicenseState.GetLastScanDate().ToShortDateString() : StringResources.ResourceText364());
+				lastScanDateLabel.Text = ((LicenseState.GetLastScanDate() > DateTime.MinValue) ? LicenseState.GetLastScanDate().ToShortDateString() : StringResources.NoLastScanText());
 				UpdateStatusPanel(totalErrors);
 			}
 			else
@@ -309,20 +309,20 @@ public sealed class HomePanel : UserControl
 				}
 				else
 				{
-					lastScanDateLabel.Text = StringResources.ResourceText364();
-					errorCountLabel.Text = StringResources.ResourceText359();
+					lastScanDateLabel.Text = StringResources.NoLastScanText();
+					errorCountLabel.Text = StringResources.ErrorCountPlaceholder();
 					UpdateStatusPanel(totalErrors);
 					return;
 				}
 				errorCountLabel.Text = totalErrors.ToString();
-				lastScanDateLabel.Text = ((LicenseState.GetLastScanDate() > DateTime.MinValue) ? LicenseState.GetLastScanDate().ToShortDateString() : StringResources.ResourceText364());
+				lastScanDateLabel.Text = ((LicenseState.GetLastScanDate() > DateTime.MinValue) ? LicenseState.GetLastScanDate().ToShortDateString() : StringResources.NoLastScanText());
 				UpdateStatusPanel(totalErrors);
 			}
 		}
 		else
 		{
-			lastScanDateLabel.Text = ((LicenseState.GetLastScanDate() > DateTime.MinValue) ? LicenseState.GetLastScanDate().ToShortDateString() : StringResources.ResourceText364());
-			errorCountLabel.Text = StringResources.ResourceText359();
+			lastScanDateLabel.Text = ((LicenseState.GetLastScanDate() > DateTime.MinValue) ? LicenseState.GetLastScanDate().ToShortDateString() : StringResources.NoLastScanText());
+			errorCountLabel.Text = StringResources.ErrorCountPlaceholder();
 			UpdateStatusPanel(totalErrors);
 		}
 	}
@@ -373,22 +373,22 @@ public sealed class HomePanel : UserControl
 		case 0:
 			statusLabel.BackColor = Color.FromArgb(73, 185, 112);
 			statusLabel.ForeColor = Color.White;
-			statusLabel.Text = StringResources.ResourceText361();
+			statusLabel.Text = StringResources.LowErrorsStatus();
 			break;
 		case 1:
 			statusLabel.BackColor = Color.FromArgb(255, 229, 153);
 			statusLabel.ForeColor = Color.Black;
-			statusLabel.Text = StringResources.ResourceText362();
+			statusLabel.Text = StringResources.MediumErrorsStatus();
 			break;
 		case 2:
 			statusLabel.BackColor = Color.FromArgb(251, 173, 43);
 			statusLabel.ForeColor = Color.Black;
-			statusLabel.Text = StringResources.ResourceText360();
+			statusLabel.Text = StringResources.HighErrorsStatus();
 			break;
 		case 3:
 			statusLabel.BackColor = Color.FromArgb(251, 173, 43);
 			statusLabel.ForeColor = Color.Black;
-			statusLabel.Text = StringResources.ResourceText360();
+			statusLabel.Text = StringResources.HighErrorsStatus();
 			break;
 		}
 	}
@@ -647,7 +647,7 @@ public sealed class HomePanel : UserControl
 		scanTitleLabel.StateCommon.ShortText.Color1 = System.Drawing.Color.Black;
 		scanTitleLabel.StateCommon.ShortText.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 15f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 		scanTitleLabel.TabIndex = 0;
-		scanTitleLabel.Values.Text = StringResources.ResourceText357();
+		scanTitleLabel.Values.Text = StringResources.HomeScanTitle();
 		errorsCaptionLabel.AutoEllipsis = true;
 		errorsCaptionLabel.AutoSize = false;
 		errorsCaptionLabel.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 238);
@@ -703,7 +703,7 @@ public sealed class HomePanel : UserControl
 		buyLinkLabel.StateCommon.ShortText.Color1 = System.Drawing.Color.White;
 		buyLinkLabel.StateCommon.ShortText.Color2 = System.Drawing.Color.White;
 		buyLinkLabel.TabIndex = 106;
-		buyLinkLabel.Values.Text = StringResources.ResourceText024();
+		buyLinkLabel.Values.Text = StringResources.HelpLinkText();
 		buyLinkLabel.LinkClicked += OnBuyLinkClicked;
 		editionLabel.Location = new System.Drawing.Point(278, 536);
 		editionLabel.Name = StringTable.Get(-1082043857);
@@ -721,7 +721,7 @@ public sealed class HomePanel : UserControl
 		bannerPicture.TabStop = false;
 		bannerPicture.Click += OnBannerClick;
 		checkedPicture.BackColor = System.Drawing.Color.Transparent;
-		checkedPicture.Image = Resources2.ResourceBitmap95();
+		checkedPicture.Image = MediaResources.ErrorCountIcon();
 		checkedPicture.Location = new System.Drawing.Point(258, 263);
 		checkedPicture.Name = StringTable.Get(-1082043412);
 		checkedPicture.Size = new System.Drawing.Size(22, 22);
@@ -729,14 +729,14 @@ public sealed class HomePanel : UserControl
 		checkedPicture.TabIndex = 6;
 		checkedPicture.TabStop = false;
 		bulletPicture.BackColor = System.Drawing.Color.Transparent;
-		bulletPicture.Image = Resources2.ResourceBitmap55();
+		bulletPicture.Image = MediaResources.ErrorHintBulletImage();
 		bulletPicture.Location = new System.Drawing.Point(537, 267);
 		bulletPicture.Name = StringTable.Get(-1082059758);
 		bulletPicture.Size = new System.Drawing.Size(16, 12);
 		bulletPicture.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
 		bulletPicture.TabIndex = 122;
 		bulletPicture.TabStop = false;
-		nextArrowPicture.Image = Resources2.ResourceBitmap48();
+		nextArrowPicture.Image = MediaResources.HelpMenuIcon();
 		nextArrowPicture.Location = new System.Drawing.Point(813, 538);
 		nextArrowPicture.Name = StringTable.Get(-1082043805);
 		nextArrowPicture.Size = new System.Drawing.Size(15, 15);
@@ -786,7 +786,7 @@ public sealed class HomePanel : UserControl
 		lastScanPanel.Size = new System.Drawing.Size(321, 24);
 		lastScanPanel.TabIndex = 168;
 		uncheckedPicture.BackColor = System.Drawing.Color.Transparent;
-		uncheckedPicture.Image = Resources2.ResourceBitmap54();
+		uncheckedPicture.Image = MediaResources.LastScanIcon();
 		uncheckedPicture.Location = new System.Drawing.Point(0, 3);
 		uncheckedPicture.Margin = new System.Windows.Forms.Padding(0, 3, 0, 0);
 		uncheckedPicture.Name = StringTable.Get(-1082058792);
@@ -812,7 +812,7 @@ public sealed class HomePanel : UserControl
 		lastScanDateLabel.StateCommon.ShortText.Color1 = System.Drawing.Color.FromArgb(248, 153, 57);
 		lastScanDateLabel.StateCommon.ShortText.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 11.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 		lastScanDateLabel.TabIndex = 2;
-		lastScanDateLabel.Values.Text = StringResources.ResourceText353();
+		lastScanDateLabel.Values.Text = StringResources.LastScanDatePlaceholder();
 		registerPanel.BackColor = System.Drawing.Color.FromArgb(255, 229, 153);
 		registerPanel.ColumnCount = 1;
 		registerPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100f));
@@ -897,7 +897,7 @@ public sealed class HomePanel : UserControl
 		fixButton.Click += OnFixButtonClick;
 		base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 		base.BackColor = System.Drawing.Color.Transparent;
-		base.BackgroundImage = Resources2.ResourceBitmap01();
+		base.BackgroundImage = MediaResources.HomePageBackground();
 		base.Controls.Add(lastScanPanel);
 		base.Controls.Add(registerPanel);
 		base.Controls.Add(subtitleLabel);

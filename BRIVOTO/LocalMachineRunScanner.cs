@@ -83,7 +83,7 @@ public sealed class LocalMachineRunScanner : AppState
 
     public override string GetDisplayName()
     {
-        return StringResources.ResourceText526();
+        return StringResources.LocalMachineRunScannerName();
     }
 
     public override string GetDescription()
@@ -147,7 +147,7 @@ public sealed class LocalMachineRunScanner : AppState
             {
                 // Invalid-entry listeners must also be registered, and their bool result is
                 // ignored here.
-                invalidEntry(StringResources.ResourceText036(), key.ToString(), valueName, BrowserKind.System);
+                invalidEntry(StringResources.InvalidStartupEntryName(), key.ToString(), valueName, BrowserKind.System);
             }
         }
     }

@@ -214,7 +214,7 @@ public sealed class MainForm : Form
         InitializeComponent();
         StartExitWatcher();
         // The window and the tray share one icon resource.
-        base.Icon = (trayIcon.Icon = Resources2.ResourceIcon());
+        base.Icon = (trayIcon.Icon = MediaResources.ResourceIcon());
         // The tray icon starts hidden. It appears in Shown, or when the window hides to the tray.
         SetTrayIconVisible(false);
         string labelName = trayIcon.Text = (base.Text = LabelSetup.LabelName);
@@ -281,10 +281,10 @@ public sealed class MainForm : Form
         restorePanel = new SystemRestoreControl(CloneNavLabel(HomeNavLabel), CloneNavLabel(ScanNavLabel), CloneNavLabel(CleanNavLabel), CloneNavLabel(ToolsNavLabel), CloneNavLabel(SettingsNavLabel), CloneRenewLabel(RenewLabel), CloneInfoLabel(ComputerNameLabel), CloneInfoLabel(MotherboardLabel), CloneInfoLabel(ProcessorLabel), CloneInfoLabel(OsLabel), CloneInfoLabel(MemoryLabel));
         AttachNavHandlers(restorePanel);
         // The four tabbed panels share the same four tab captions.
-        backupPanel.FirstTabLabel.Text = defragPanel.FirstTabLabel.Text = cleanupPanel.FirstTabLabel.Text = utilityPanel.FirstTabLabel.Text = StringResources.ResourceText429();
-        backupPanel.SecondTabLabel.Text = defragPanel.SecondTabLabel.Text = cleanupPanel.SecondTabLabel.Text = utilityPanel.SecondTabLabel.Text = StringResources.ResourceText424();
-        backupPanel.ThirdTabLabel.Text = defragPanel.ThirdTabLabel.Text = cleanupPanel.ThirdTabLabel.Text = utilityPanel.ThirdTabLabel.Text = StringResources.ResourceText430();
-        backupPanel.FourthTabLabel.Text = defragPanel.FourthTabLabel.Text = cleanupPanel.FourthTabLabel.Text = utilityPanel.FourthTabLabel.Text = StringResources.ResourceText425();
+        backupPanel.FirstTabLabel.Text = defragPanel.FirstTabLabel.Text = cleanupPanel.FirstTabLabel.Text = utilityPanel.FirstTabLabel.Text = StringResources.RegistrySettingsTabText();
+        backupPanel.SecondTabLabel.Text = defragPanel.SecondTabLabel.Text = cleanupPanel.SecondTabLabel.Text = utilityPanel.SecondTabLabel.Text = StringResources.FileSettingsTabText();
+        backupPanel.ThirdTabLabel.Text = defragPanel.ThirdTabLabel.Text = cleanupPanel.ThirdTabLabel.Text = utilityPanel.ThirdTabLabel.Text = StringResources.IgnoreListTabText();
+        backupPanel.FourthTabLabel.Text = defragPanel.FourthTabLabel.Text = cleanupPanel.FourthTabLabel.Text = utilityPanel.FourthTabLabel.Text = StringResources.GeneralSettingsTabText();
         ApplyBackgrounds();
         LoadBanners();
         ApplyVersionLabels();
@@ -858,13 +858,13 @@ public sealed class MainForm : Form
 
     public void ApplyMenuLabels()
     {
-        exitMenuItem.Text = StringResources.ResourceText418();
-        supportMenuItem.Text = StringResources.ResourceText073();
-        settingsMenuItem.Text = StringResources.ResourceText069();
-        updateMenuItem.Text = StringResources.ResourceText068();
-        helpMenuItem.Text = StringResources.ResourceText067();
-        activateMenuItem.Text = StringResources.ResourceText370();
-        uninstallMenuItem.Text = StringResources.ResourceText074();
+        exitMenuItem.Text = StringResources.CloseText();
+        supportMenuItem.Text = StringResources.SupportMenuText();
+        settingsMenuItem.Text = StringResources.SettingsMenuText();
+        updateMenuItem.Text = StringResources.UpdateMenuText();
+        helpMenuItem.Text = StringResources.HelpMenuText();
+        activateMenuItem.Text = StringResources.ActivateMenuText();
+        uninstallMenuItem.Text = StringResources.UninstallMenuText();
         if (LicenseState.IsRegistered())
         {
             // Activation shows only for registered users. It starts hidden in InitializeComponent
@@ -1155,12 +1155,12 @@ public sealed class MainForm : Form
         Font computerNameFont = new Font(StringTable.Get(-1082033967), 10.25f, FontStyle.Regular);
         // Only the left padding is set. -1 leaves the other sides unspecified.
         Padding padding = new Padding(5, -1, -1, -1);
-        HomeNavLabel = CreateNavLabel(homeNavLocation, StringTable.Get(-1082044328), navFont, Color.White, StringResources.ResourceText515(), padding);
-        ScanNavLabel = CreateNavLabel(scanNavLocation, StringTable.Get(-1082044319), navFont, Color.White, StringResources.ResourceText392(), padding);
-        CleanNavLabel = CreateNavLabel(cleanNavLocation, StringTable.Get(-1082044306), navFont, Color.White, StringResources.ResourceText101(), padding);
-        ToolsNavLabel = CreateNavLabel(toolsNavLocation, StringTable.Get(-1082044297), navFont, Color.White, StringResources.ResourceText521(), padding);
-        SettingsNavLabel = CreateNavLabel(settingsNavLocation, StringTable.Get(-1082044292), navFont, Color.White, StringResources.ResourceText422(), padding);
-        RenewLabel = CreateRenewLabel(renewLocation, StringTable.Get(-1082044411), renewFont, Color.Yellow, Config.NeedsRenewal ? StringResources.ResourceText403() : StringResources.ResourceText398());
+        HomeNavLabel = CreateNavLabel(homeNavLocation, StringTable.Get(-1082044328), navFont, Color.White, StringResources.HomeNavText(), padding);
+        ScanNavLabel = CreateNavLabel(scanNavLocation, StringTable.Get(-1082044319), navFont, Color.White, StringResources.ScanNavText(), padding);
+        CleanNavLabel = CreateNavLabel(cleanNavLocation, StringTable.Get(-1082044306), navFont, Color.White, StringResources.CleanNavText(), padding);
+        ToolsNavLabel = CreateNavLabel(toolsNavLocation, StringTable.Get(-1082044297), navFont, Color.White, StringResources.ToolsSectionName(), padding);
+        SettingsNavLabel = CreateNavLabel(settingsNavLocation, StringTable.Get(-1082044292), navFont, Color.White, StringResources.SettingsNavText(), padding);
+        RenewLabel = CreateRenewLabel(renewLocation, StringTable.Get(-1082044411), renewFont, Color.Yellow, Config.NeedsRenewal ? StringResources.RenewButtonText() : StringResources.ActivateButtonText());
         ComputerNameLabel = CreateComputerNameLabel(computerNameLocation, StringTable.Get(-1082044389), computerNameFont, Color.White, Config.CompName);
         MotherboardLabel = CreateInfoLabel(motherboardLocation, StringTable.Get(-1082044370), infoFont, Color.White, string.Format(StringTable.Get(-1082044947), Config.Manufacturer, Environment.NewLine, Config.Model));
         OsLabel = CreateInfoLabel(osLocation, StringTable.Get(-1082043443), infoFont, Color.White, string.Format(StringTable.Get(-1082043264), Config.NameOs, Mutual.Is64BitOS ? StringTable.Get(-1082045042) : StringTable.Get(-1082044931)));
@@ -1397,7 +1397,7 @@ public sealed class MainForm : Form
         }
         // Visibility follows the raw config value, not the split result.
         bool hasPhone = !string.IsNullOrEmpty(Config.PhoneNum);
-        Bitmap phoneImage = Resources2.ResourceBitmap65();
+        Bitmap phoneImage = MediaResources.PhoneIcon();
         foreach (Label label in phoneLabels)
         {
             label.ForeColor = Color.White;
@@ -1482,7 +1482,7 @@ public sealed class MainForm : Form
             startupPanel.VersionLabel,
             afterPanel.VersionLabel
         };
-        string versionText = string.Format(StringTable.Get(-1082033910), Mutual.VersionString, LicenseState.IsRegistered() ? StringResources.ResourceText064() : StringResources.ResourceText065(), LabelSetup.LabelName);
+        string versionText = string.Format(StringTable.Get(-1082033910), Mutual.VersionString, LicenseState.IsRegistered() ? StringResources.RegisteredEditionName() : StringResources.UnregisteredEditionName(), LabelSetup.LabelName);
         foreach (KryptonLabel label in versionLabels)
         {
             label.Text = versionText;
@@ -2075,8 +2075,8 @@ public sealed class MainForm : Form
 
     private void PromptForcedUpdate()
     {
-        string message = string.Format(StringResources.ResourceText066(), LabelSetup.LabelName);
-        MessageDialog messageDialog = new MessageDialog(this, message, StringResources.ResourceText071(), true, true);
+        string message = string.Format(StringResources.ForcedUpdateMessage(), LabelSetup.LabelName);
+        MessageDialog messageDialog = new MessageDialog(this, message, StringResources.UpdateQuestion(), true, true);
         // Either answer closes the app. Only Yes starts the update first.
         if (messageDialog.ShowDialog() != DialogResult.Yes)
         {
@@ -2097,8 +2097,8 @@ public sealed class MainForm : Form
         // The prompt date is saved before the dialog, so declining still waits the full interval
         // before the next prompt.
         LicenseState.SetUpdatePromptDate(DateTime.Now);
-        string message = string.Format(StringResources.ResourceText072(), LabelSetup.LabelName);
-        MessageDialog messageDialog = new MessageDialog(this, message, StringResources.ResourceText071(), true, false);
+        string message = string.Format(StringResources.UpdateAvailableMessage(), LabelSetup.LabelName);
+        MessageDialog messageDialog = new MessageDialog(this, message, StringResources.UpdateQuestion(), true, false);
         if (messageDialog.ShowDialog() == DialogResult.Yes)
         {
             forceClose = true;
@@ -2111,13 +2111,13 @@ public sealed class MainForm : Form
     {
         if (!available)
         {
-            string message = string.Format(StringResources.ResourceText070(), LabelSetup.LabelName);
-            MessageDialog messageDialog = new MessageDialog(this, message, StringResources.ResourceText071(), false, false);
+            string message = string.Format(StringResources.NoUpdateAvailableMessage(), LabelSetup.LabelName);
+            MessageDialog messageDialog = new MessageDialog(this, message, StringResources.UpdateQuestion(), false, false);
             messageDialog.ShowDialog(this);
             return;
         }
-        string updateMessage = string.Format(StringResources.ResourceText072(), LabelSetup.LabelName);
-        MessageDialog updateDialog = new MessageDialog(this, updateMessage, StringResources.ResourceText071(), true, false);
+        string updateMessage = string.Format(StringResources.UpdateAvailableMessage(), LabelSetup.LabelName);
+        MessageDialog updateDialog = new MessageDialog(this, updateMessage, StringResources.UpdateQuestion(), true, false);
         if (updateDialog.ShowDialog() == DialogResult.Yes)
         {
             forceClose = true;
@@ -2740,7 +2740,7 @@ public sealed class MainForm : Form
         trayMenu.Opening += TrayMenu_Opening;
         exitMenuItem.Name = StringTable.Get(-1082044720);
         exitMenuItem.Size = new Size(103, 22);
-        exitMenuItem.Text = StringResources.ResourceText418();
+        exitMenuItem.Text = StringResources.CloseText();
         ContextMenu.Items.AddRange(new KryptonContextMenuItemBase[1]
         {
             menuItems
@@ -2762,11 +2762,11 @@ public sealed class MainForm : Form
         });
         supportMenuItem.Text = StringTable.Get(-1082044700);
         supportMenuItem.Click += SupportMenuItem_Click;
-        settingsMenuItem.Text = StringResources.ResourceText069();
+        settingsMenuItem.Text = StringResources.SettingsMenuText();
         settingsMenuItem.Click += SettingsMenuItem_Click;
-        updateMenuItem.Text = StringResources.ResourceText068();
+        updateMenuItem.Text = StringResources.UpdateMenuText();
         updateMenuItem.Click += UpdateMenuItem_Click;
-        helpMenuItem.Text = StringResources.ResourceText067();
+        helpMenuItem.Text = StringResources.HelpMenuText();
         helpMenuItem.Click += HelpMenuItem_Click;
         uninstallMenuItem.Text = StringTable.Get(-1082044682);
         uninstallMenuItem.Click += UninstallMenuItem_Click;

@@ -39,20 +39,20 @@ public class MessageDialog : Form
             _cancelButton.Visible = isDeleting;
             if (isDeleting)
             {
-                _acceptButton.Text = StringResources.ResourceText524();
-                _cancelButton.Text = StringResources.ResourceText371();
+                _acceptButton.Text = StringResources.UpdateAcceptButtonText();
+                _cancelButton.Text = StringResources.UpdateDeclineButtonText();
             }
             else
             {
-                _acceptButton.Text = StringResources.ResourceText373();
+                _acceptButton.Text = StringResources.OkButtonText();
             }
 
             // Checked after the isDeleting branch so its texts win; the cancel text shows only
             // when isDeleting made that button visible.
             if (updprog)
             {
-                _acceptButton.Text = StringResources.ResourceText388();
-                _cancelButton.Text = StringResources.ResourceText078();
+                _acceptButton.Text = StringResources.ForcedUpdateAcceptButtonText();
+                _cancelButton.Text = StringResources.CancelButtonText();
             }
 
             TopMost = false;
@@ -196,9 +196,9 @@ public class MessageDialog : Form
         _cancelButton.StateCommon.Border.Rounding = 0;
         _cancelButton.StateCommon.Content.ShortText.Color1 = Color.White;
         _cancelButton.StateCommon.Content.ShortText.Font = new Font(DialogStrings.ARIAL_FAMILY, 10F, FontStyle.Bold, GraphicsUnit.Point, 238);
-        _cancelButton.StateNormal.Back.Image = Resources2.ResourceBitmap63();
-        _cancelButton.StatePressed.Back.Image = Resources2.ResourceBitmap64();
-        _cancelButton.StateTracking.Back.Image = Resources2.ResourceBitmap62();
+        _cancelButton.StateNormal.Back.Image = MediaResources.CancelButtonImage();
+        _cancelButton.StatePressed.Back.Image = MediaResources.CancelButtonPressedImage();
+        _cancelButton.StateTracking.Back.Image = MediaResources.CancelButtonHoverImage();
         _cancelButton.TabIndex = 40;
         _cancelButton.Values.Text = ControlTexts.CANCEL;
         _cancelButton.Click += OnButtonCancelClick;
@@ -213,15 +213,15 @@ public class MessageDialog : Form
         _acceptButton.StateCommon.Border.Rounding = 0;
         _acceptButton.StateCommon.Content.ShortText.Color1 = Color.White;
         _acceptButton.StateCommon.Content.ShortText.Font = new Font(DialogStrings.ARIAL_FAMILY, 10F, FontStyle.Bold, GraphicsUnit.Point, 238);
-        _acceptButton.StateNormal.Back.Image = Resources2.ResourceBitmap39();
-        _acceptButton.StatePressed.Back.Image = Resources2.ResourceBitmap40();
-        _acceptButton.StateTracking.Back.Image = Resources2.ResourceBitmap38();
+        _acceptButton.StateNormal.Back.Image = MediaResources.DialogButtonImage();
+        _acceptButton.StatePressed.Back.Image = MediaResources.DialogButtonPressedImage();
+        _acceptButton.StateTracking.Back.Image = MediaResources.DialogButtonHoverImage();
         _acceptButton.TabIndex = 39;
         _acceptButton.Values.Text = ControlTexts.OK;
         _acceptButton.Click += OnButtonAcceptClick;
         AutoScaleDimensions = new SizeF(7F, 18F);
         AutoScaleMode = AutoScaleMode.Font;
-        BackgroundImage = Resources2.ResourceBitmap93();
+        BackgroundImage = MediaResources.DialogBackground();
         BackgroundImageLayout = ImageLayout.Stretch;
         ClientSize = new Size(380, 190);
         ControlBox = false;

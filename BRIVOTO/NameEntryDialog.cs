@@ -34,18 +34,18 @@ public sealed class NameEntryDialog : KryptonForm
     {
         targetListBox = listBox;
         InitializeComponent();
-        Icon = Resources2.ResourceIcon();
+        Icon = MediaResources.ResourceIcon();
         // This runs after InitializeComponent, so the combo box opens on its first item instead of
         // the designer text.
         typeComboBox.SelectedIndex = 0;
-        okButton.Text = StringResources.ResourceText373();
-        cancelButton.Text = StringResources.ResourceText078();
-        typeLabel.Text = StringResources.ResourceText274();
-        nameLabel.Text = StringResources.ResourceText275();
+        okButton.Text = StringResources.OkButtonText();
+        cancelButton.Text = StringResources.CancelButtonText();
+        typeLabel.Text = StringResources.EntryTypeCaption();
+        nameLabel.Text = StringResources.EntryNameCaption();
         // These later assignments are the button texts that stay.
-        cancelButton.Text = StringResources.ResourceText271();
-        okButton.Text = StringResources.ResourceText273();
-        Text = StringResources.ResourceText270();
+        cancelButton.Text = StringResources.DialogCancelText();
+        okButton.Text = StringResources.NameEntryOkButtonText();
+        Text = StringResources.NameEntryDialogTitle();
         // The culture string is compared by exact, case-sensitive equality.
         var isMatchingCulture = Setup.Mutual.MyCultureInfo() == StringTable.Get(-1082058244);
         if (isMatchingCulture)
@@ -54,7 +54,7 @@ public sealed class NameEntryDialog : KryptonForm
         }
         else
         {
-            hintLabel.Text = string.Format(StringResources.ResourceText272(),
+            hintLabel.Text = string.Format(StringResources.NameEntryHint(),
                 Setup.LabelSetup.CompanyNameNoSpace);
         }
     }
@@ -69,7 +69,7 @@ public sealed class NameEntryDialog : KryptonForm
         // On a duplicate, DialogResult is left unset, so the dialog stays open for editing.
         if (exists)
         {
-            KryptonMessageBox.Show(StringResources.ResourceText269(),
+            KryptonMessageBox.Show(StringResources.DuplicateEntryMessage(),
                 LabelSetup.LabelName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
         else
@@ -123,7 +123,7 @@ public sealed class NameEntryDialog : KryptonForm
         typeLabel.Size = new Size(88, 20);
         typeLabel.StateCommon.ShortText.Color1 = Color.Black;
         typeLabel.TabIndex = 0;
-        typeLabel.Values.Text = StringResources.ResourceText274();
+        typeLabel.Values.Text = StringResources.EntryTypeCaption();
         typeComboBox.DropDownWidth = 340;
         typeComboBox.Items.AddRange(new object[]
         {
@@ -144,7 +144,7 @@ public sealed class NameEntryDialog : KryptonForm
         nameLabel.Size = new Size(118, 20);
         nameLabel.StateCommon.ShortText.Color1 = Color.Black;
         nameLabel.TabIndex = 2;
-        nameLabel.Values.Text = StringResources.ResourceText275();
+        nameLabel.Values.Text = StringResources.EntryNameCaption();
         nameTextBox.Location = new Point(12, 111);
         nameTextBox.Name = StringTable.Get(-1082058481);
         nameTextBox.PaletteMode = PaletteMode.ProfessionalSystem;
@@ -156,7 +156,7 @@ public sealed class NameEntryDialog : KryptonForm
         hintLabel.Size = new Size(133, 20);
         hintLabel.StateCommon.ShortText.Color1 = Color.Black;
         hintLabel.TabIndex = 4;
-        hintLabel.Values.Text = StringResources.ResourceText272();
+        hintLabel.Values.Text = StringResources.NameEntryHint();
         cancelButton.DialogResult = DialogResult.Cancel;
         cancelButton.Location = new Point(246, 178);
         cancelButton.Name = StringTable.Get(-1082053767);

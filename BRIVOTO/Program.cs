@@ -67,7 +67,7 @@ internal static class Program {
         // The licence check runs before the single-instance mutex is taken, so a failing copy
         // exits without holding it.
         if ((LicenseCheck.avk() == false)) {
-            global::System.Windows.Forms.MessageBox.Show(string.Format(StringResources.ResourceText391(), Setup.LabelSetup.LabelNameNoSpace), global::System.Windows.Forms.Application.ProductName, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Hand);
+            global::System.Windows.Forms.MessageBox.Show(string.Format(StringResources.LicenseCheckFailedMessage(), Setup.LabelSetup.LabelNameNoSpace), global::System.Windows.Forms.Application.ProductName, global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Hand);
             global::System.Windows.Forms.Application.Exit();
             return;
         }

@@ -69,7 +69,7 @@ partial class RenewalDialog
         lbl_EnterKey.StateCommon.ShortText.Font = new System.Drawing.Font(StringTable.Get(-1082033967), 10F, System.Drawing.FontStyle.Bold);
         lbl_EnterKey.StateCommon.ShortText.TextH = ComponentFactory.Krypton.Toolkit.PaletteRelativeAlign.Center;
         lbl_EnterKey.TabIndex = 6;
-        lbl_EnterKey.Values.Text = StringResources.ResourceText396();
+        lbl_EnterKey.Values.Text = StringResources.EnterKeyCaption();
         // 
         // lbl_RightTitle
         // 
@@ -229,7 +229,7 @@ partial class RenewalDialog
         // 
         AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-        BackgroundImage = Resources2.ResourceBitmap78();
+        BackgroundImage = MediaResources.RenewalDialogBackground();
         BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
         ClientSize = new System.Drawing.Size(473, 391);
         Controls.Add(txt_Key4);

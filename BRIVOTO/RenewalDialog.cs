@@ -19,23 +19,23 @@ public sealed partial class RenewalDialog : Form
     public RenewalDialog(bool renewal)
     {
         InitializeComponent();
-        Icon = Resources2.ResourceIcon();
+        Icon = MediaResources.ResourceIcon();
         Shown += OnShown;
-        btn_Activate.Text = StringResources.ResourceText398();
+        btn_Activate.Text = StringResources.ActivateButtonText();
         // Empty when no key is registered yet.
         Setup.Global.CurrentRegistrationKey = Setup.Mutual.RegisteredKey == null ? string.Empty : Setup.Mutual.RegisteredKey.ToString();
 
         if (renewal)
-            btn_Buy.Text = StringResources.ResourceText403();
+            btn_Buy.Text = StringResources.RenewButtonText();
         else
-            btn_Buy.Text = StringResources.ResourceText400();
+            btn_Buy.Text = StringResources.BuyButtonText();
 
-        lbl_Header.Text = string.Format(StringResources.ResourceText399(), Setup.LabelSetup.LabelName);
-        lbl_LeftTitle.Text = StringResources.ResourceText395();
-        lbl_LeftContent.Text = StringResources.ResourceText394();
-        lbl_EnterKey.Text = StringResources.ResourceText396();
-        lbl_RightTitle.Text = StringResources.ResourceText397();
-        lbl_RightContent.Text = string.Format(StringResources.ResourceText401(), Setup.LabelSetup.LabelName);
+        lbl_Header.Text = string.Format(StringResources.RenewalDialogHeader(), Setup.LabelSetup.LabelName);
+        lbl_LeftTitle.Text = StringResources.RenewalLeftTitle();
+        lbl_LeftContent.Text = StringResources.RenewalLeftText();
+        lbl_EnterKey.Text = StringResources.EnterKeyCaption();
+        lbl_RightTitle.Text = StringResources.RenewalRightTitle();
+        lbl_RightContent.Text = string.Format(StringResources.RenewalRightText(), Setup.LabelSetup.LabelName);
 
         string culture = Setup.Mutual.MyCultureInfo();
         // Two cultures get smaller fonts.
@@ -96,7 +96,7 @@ public sealed partial class RenewalDialog : Form
         }
 
         if (showError)
-            MessageBox.Show(StringResources.ResourceText402());
+            MessageBox.Show(StringResources.InvalidKeyMessage());
         return false;
     }
 

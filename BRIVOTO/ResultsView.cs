@@ -53,16 +53,16 @@ public sealed class ResultsView : UserControl
     public ResultsView()
     {
         InitializeComponent();
-        exportButton.Text = StringResources.ResourceText419();
-        closeButton.Text = StringResources.ResourceText418();
+        exportButton.Text = StringResources.ExportButtonText();
+        closeButton.Text = StringResources.CloseText();
         selectAllCheckBox.Text = StringResources.ResourceText415();
-        saveFileDialog.Title = StringResources.ResourceText413();
-        titleLabel.Text = StringResources.ResourceText411();
-        compIndexColumn.HeaderText = StringResources.ResourceText409();
-        issueColumn.HeaderText = StringResources.ResourceText410();
-        issueInfoColumn.HeaderText = StringResources.ResourceText421();
-        fixLinkColumn.HeaderText = StringResources.ResourceText420();
-        fixStringColumn.HeaderText = StringResources.ResourceText408();
+        saveFileDialog.Title = StringResources.ExportDialogTitle();
+        titleLabel.Text = StringResources.ResultsTitle();
+        compIndexColumn.HeaderText = StringResources.SectionIndexColumnHeader();
+        issueColumn.HeaderText = StringResources.IssueColumnHeader();
+        issueInfoColumn.HeaderText = StringResources.IssueInfoColumnHeader();
+        fixLinkColumn.HeaderText = StringResources.FixLinkColumnHeader();
+        fixStringColumn.HeaderText = StringResources.FixStringColumnHeader();
         // The select-all box is hidden and unchecked; the panel offers no per-row selection.
         selectAllCheckBox.Enabled = selectAllCheckBox.Checked = selectAllCheckBox.Visible = false;
         saveFileDialog.DefaultExt = StringTable.Get(-1082001212);
@@ -338,10 +338,10 @@ public sealed class ResultsView : UserControl
                     dataRow["RowIndex"] = index;
                     dataRow["compIndex"] = i;
                     dataRow["compIssue"] = entry.Problem;
-                    dataRow["compIssueType"] = Resources2.ResourceBitmap20();
+                    dataRow["compIssueType"] = MediaResources.IssueTypeIcon();
                     // Strips anything that looks like an HTML tag, lazily matched, so rich
                     // resource text shows as plain text in the grid.
-                    dataRow["compIssueInfo"] = Regex.Replace(StringResources.ResourceText249(), "<.*?>", "");
+                    dataRow["compIssueInfo"] = Regex.Replace(StringResources.RegistryKeysCategory(), "<.*?>", "");
                     dataRow["compFixLnk"] = String.Format("{0} - {1}", entry.baseRegKey, entry.subRegKey);
                     dataRow["compFixStr"] = entry.Data;
                     resultsTable.Rows.Add(dataRow);
@@ -370,7 +370,7 @@ public sealed class ResultsView : UserControl
                 object key = null;
                 var dataRow = resultsTable.NewRow();
                 dataRow["RowIndex"] = index;
-                dataRow["compIssueType"] = Resources2.ResourceBitmap20();
+                dataRow["compIssueType"] = MediaResources.IssueTypeIcon();
                 key = fileRow[StringTable.Get(-1082045481)];
                 dataRow["compIssueInfo"] = GetIssueDescription(key);
                 dataRow["compFixLnk"] = fileRow[StringTable.Get(-1082045500)];
@@ -408,7 +408,7 @@ public sealed class ResultsView : UserControl
                 object key = null;
                 var dataRow = resultsTable.NewRow();
                 dataRow["RowIndex"] = index;
-                dataRow["compIssueType"] = Resources2.ResourceBitmap20();
+                dataRow["compIssueType"] = MediaResources.IssueTypeIcon();
                 key = cookieRow[StringTable.Get(-1082045481)];
                 dataRow["compIssueInfo"] = GetIssueDescription(key);
                 dataRow["compFixLnk"] = cookieRow[StringTable.Get(-1082045682)];
@@ -450,11 +450,11 @@ public sealed class ResultsView : UserControl
     private object GetIssueDescription(object obj)
     {
         if (obj.Equals("MissingSharedDLLs"))
-            return Regex.Replace(StringResources.ResourceText253(), "<.*?>", "");
+            return Regex.Replace(StringResources.SharedDllsCategory(), "<.*?>", "");
         if (obj.Equals("InvalidFileExtension") || obj.Equals("InvalidFileProgId"))
-            return Regex.Replace(StringResources.ResourceText250(), "<.*?>", "");
+            return Regex.Replace(StringResources.FileExtensionsCategory(), "<.*?>", "");
         if (obj.Equals("InvalidSoftwareApplication") || obj.Equals("InvalidWindowsService") || obj.Equals("InvalidStartupProgram") || obj.Equals("InvalidUninstallProgram"))
-            return Regex.Replace(StringResources.ResourceText245(), "<.*?>", "");
+            return Regex.Replace(StringResources.ProgramEntriesCategory(), "<.*?>", "");
         if (obj.Equals("InvalidActiveXControl"))
             return Regex.Replace(string.Format(StringTable.Get(-1082043264), StringResources.ResourceText151(), StringResources.ResourceText142()), "<.*?>", "");
         if (obj.Equals("InvalidDeviceDriver"))
@@ -607,7 +607,7 @@ public sealed class ResultsView : UserControl
         // compIndexColumn
         // 
         compIndexColumn.DataPropertyName = "compIndex";
-        compIndexColumn.HeaderText = StringResources.ResourceText409();
+        compIndexColumn.HeaderText = StringResources.SectionIndexColumnHeader();
         compIndexColumn.Name = StringTable.Get(-1082001384);
         compIndexColumn.Visible = false;
         compIndexColumn.Width = 46;
@@ -624,7 +624,7 @@ public sealed class ResultsView : UserControl
         // 
         issueColumn.DataPropertyName = "compIssue";
         issueColumn.FillWeight = 50F;
-        issueColumn.HeaderText = StringResources.ResourceText410();
+        issueColumn.HeaderText = StringResources.IssueColumnHeader();
         issueColumn.Name = StringTable.Get(-1082001355);
         issueColumn.Visible = false;
         issueColumn.Width = 62;
@@ -651,7 +651,7 @@ public sealed class ResultsView : UserControl
         // fixStringColumn
         // 
         fixStringColumn.DataPropertyName = "compFixStr";
-        fixStringColumn.HeaderText = StringResources.ResourceText408();
+        fixStringColumn.HeaderText = StringResources.FixStringColumnHeader();
         fixStringColumn.Name = StringTable.Get(-1082000499);
         fixStringColumn.ReadOnly = true;
         fixStringColumn.Width = 60;
@@ -660,23 +660,23 @@ public sealed class ResultsView : UserControl
         // 
         palette.BasePaletteMode = PaletteMode.ProfessionalSystem;
         palette.BaseRenderMode = RendererMode.Professional;
-        palette.Images.CheckBox.CheckedDisabled = Resources2.ResourceBitmap86();
-        palette.Images.CheckBox.CheckedNormal = Resources2.ResourceBitmap84();
-        palette.Images.CheckBox.CheckedPressed = Resources2.ResourceBitmap84();
-        palette.Images.CheckBox.CheckedTracking = Resources2.ResourceBitmap84();
-        palette.Images.CheckBox.UncheckedDisabled = Resources2.ResourceBitmap89();
-        palette.Images.CheckBox.UncheckedNormal = Resources2.ResourceBitmap87();
-        palette.Images.CheckBox.UncheckedPressed = Resources2.ResourceBitmap87();
-        palette.Images.CheckBox.UncheckedTracking = Resources2.ResourceBitmap87();
+        palette.Images.CheckBox.CheckedDisabled = MediaResources.CheckBoxCheckedDisabledImage();
+        palette.Images.CheckBox.CheckedNormal = MediaResources.CheckBoxCheckedImage();
+        palette.Images.CheckBox.CheckedPressed = MediaResources.CheckBoxCheckedImage();
+        palette.Images.CheckBox.CheckedTracking = MediaResources.CheckBoxCheckedImage();
+        palette.Images.CheckBox.UncheckedDisabled = MediaResources.CheckBoxUncheckedImage();
+        palette.Images.CheckBox.UncheckedNormal = MediaResources.ResultsCheckBoxUncheckedImage();
+        palette.Images.CheckBox.UncheckedPressed = MediaResources.ResultsCheckBoxUncheckedImage();
+        palette.Images.CheckBox.UncheckedTracking = MediaResources.ResultsCheckBoxUncheckedImage();
         // 
         // selectAllCheckBox
         // 
-        selectAllCheckBox.Images.CheckedNormal = Resources2.ResourceBitmap84();
-        selectAllCheckBox.Images.CheckedPressed = Resources2.ResourceBitmap84();
-        selectAllCheckBox.Images.CheckedTracking = Resources2.ResourceBitmap84();
-        selectAllCheckBox.Images.UncheckedNormal = Resources2.ResourceBitmap87();
-        selectAllCheckBox.Images.UncheckedPressed = Resources2.ResourceBitmap87();
-        selectAllCheckBox.Images.UncheckedTracking = Resources2.ResourceBitmap87();
+        selectAllCheckBox.Images.CheckedNormal = MediaResources.CheckBoxCheckedImage();
+        selectAllCheckBox.Images.CheckedPressed = MediaResources.CheckBoxCheckedImage();
+        selectAllCheckBox.Images.CheckedTracking = MediaResources.CheckBoxCheckedImage();
+        selectAllCheckBox.Images.UncheckedNormal = MediaResources.ResultsCheckBoxUncheckedImage();
+        selectAllCheckBox.Images.UncheckedPressed = MediaResources.ResultsCheckBoxUncheckedImage();
+        selectAllCheckBox.Images.UncheckedTracking = MediaResources.ResultsCheckBoxUncheckedImage();
         selectAllCheckBox.LabelStyle = LabelStyle.NormalControl;
         selectAllCheckBox.Location = new Point(28, 392);
         selectAllCheckBox.Name = StringTable.Get(-1082000481);
@@ -694,7 +694,7 @@ public sealed class ResultsView : UserControl
         // The filter is a hidden string; under the StringTable stand-in it is an id's text, which
         // is no valid filter, and the dialog keeps its default.
         try { saveFileDialog.Filter = StringTable.Get(-1082000454); } catch (ArgumentException) { }
-        saveFileDialog.Title = StringResources.ResourceText413();
+        saveFileDialog.Title = StringResources.ExportDialogTitle();
         // 
         // titleLabel
         // 
@@ -704,7 +704,7 @@ public sealed class ResultsView : UserControl
         titleLabel.StateCommon.ShortText.Color1 = Color.Black;
         titleLabel.StateCommon.ShortText.Font = new Font(StringTable.Get(-1082033967), 15F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(238)));
         titleLabel.TabIndex = 50;
-        titleLabel.Values.Text = StringResources.ResourceText411();
+        titleLabel.Values.Text = StringResources.ResultsTitle();
         // 
         // loadWorker
         // 

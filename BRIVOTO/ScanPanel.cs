@@ -27,7 +27,7 @@ public class PagePanel : UserControl
     {
         this.sideLabels = sideLabels;
         HelpLink = new KryptonLinkLabel { Location = new Point(830, 536), Name = StringTable.Get(-1082043800), Size = new Size(36, 20) };
-        HelpLink.Values.Text = StringResources.ResourceText024();
+        HelpLink.Values.Text = StringResources.HelpLinkText();
         HelpLink.LinkClicked += (sender, e) => FormRef.ContextMenu.Show(HelpLink);
         PhoneLabel = new Label { BackColor = Color.Transparent, Font = new Font("Verdana", 15F, FontStyle.Bold), Location = new Point(645, 25), Name = StringTable.Get(-1082042911), Size = new Size(185, 32), TextAlign = ContentAlignment.MiddleCenter };
         PhoneNoteLabel = new Label { BackColor = Color.Transparent, Font = new Font("Arial", 9F), ForeColor = Color.White, Location = new Point(540, 60), Name = StringTable.Get(-1082043007), Size = new Size(360, 17), TextAlign = ContentAlignment.MiddleCenter };
@@ -94,7 +94,7 @@ public sealed class ScanPanel : PagePanel
         resultsList = new ListView { Font = new Font("Arial", 8.75F), FullRowSelect = true, Location = new Point(239, 100), Size = new Size(650, 370), View = View.Details };
         resultsList.Columns.Add("Problem", 250);
         resultsList.Columns.Add("Location", 395);
-        fixButton = new AccentButton { Font = new Font("Verdana", 10F, FontStyle.Bold), Location = new Point(751, 480), Size = new Size(124, 30), Text = StringResources.ResourceText365(), TextColor = Color.White };
+        fixButton = new AccentButton { Font = new Font("Verdana", 10F, FontStyle.Bold), Location = new Point(751, 480), Size = new Size(124, 30), Text = StringResources.FixButtonText(), TextColor = Color.White };
         fixButton.Click += OnFixButtonClick;
         Controls.Add(resultsList);
         Controls.Add(fixButton);

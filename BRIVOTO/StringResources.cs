@@ -146,7 +146,7 @@ internal sealed class StringResources {
     internal static string ResourceText023() {
         return GetResourceManager().GetString(StringTable.Get(-1082004845), resourceCulture);
     }
-    internal static string ResourceText024() {
+    internal static string HelpLinkText() {
         return GetResourceManager().GetString(StringTable.Get(-1082004925), resourceCulture);
     }
     internal static string ResourceText025() {
@@ -182,7 +182,7 @@ internal sealed class StringResources {
     internal static string ResourceText035() {
         return GetResourceManager().GetString(StringTable.Get(-1082003602), resourceCulture);
     }
-    internal static string ResourceText036() {
+    internal static string InvalidStartupEntryName() {
         return GetResourceManager().GetString(StringTable.Get(-1082003677), resourceCulture);
     }
     internal static string ResourceText037() {
@@ -197,122 +197,122 @@ internal sealed class StringResources {
     internal static string ResourceText040() {
         return GetResourceManager().GetString(StringTable.Get(-1082003870), resourceCulture);
     }
-    internal static string ResourceText041() {
+    internal static string UninstallScannerName() {
         return GetResourceManager().GetString(StringTable.Get(-1082003945), resourceCulture);
     }
-    internal static string ResourceText042() {
+    internal static string InvalidUninstallEntryName() {
         return GetResourceManager().GetString(StringTable.Get(-1082007086), resourceCulture);
     }
-    internal static string ResourceText043() {
+    internal static string CreateRestorePointButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082007161), resourceCulture);
     }
-    internal static string ResourceText044() {
+    internal static string CreatingRestorePointStatus() {
         return GetResourceManager().GetString(StringTable.Get(-1082007135), resourceCulture);
     }
-    internal static string ResourceText045() {
+    internal static string RestorePointDateColumnHeader() {
         return GetResourceManager().GetString(StringTable.Get(-1082007203), resourceCulture);
     }
-    internal static string ResourceText046() {
+    internal static string RestorePointDescriptionColumnHeader() {
         return GetResourceManager().GetString(StringTable.Get(-1082007293), resourceCulture);
     }
-    internal static string ResourceText047() {
+    internal static string RestorePageDescription() {
         return GetResourceManager().GetString(StringTable.Get(-1082007261), resourceCulture);
     }
-    internal static string ResourceText048() {
+    internal static string ProtectionSwitchCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082007421), resourceCulture);
     }
-    internal static string ResourceText049() {
+    internal static string NewRestorePointDescriptionCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082007378), resourceCulture);
     }
-    internal static string ResourceText050() {
+    internal static string RestorePointCreatedStatus() {
         return GetResourceManager().GetString(StringTable.Get(-1082007448), resourceCulture);
     }
-    internal static string ResourceText051() {
+    internal static string DefaultRestorePointDescription() {
         return GetResourceManager().GetString(StringTable.Get(-1082007504), resourceCulture);
     }
-    internal static string ResourceText052() {
+    internal static string RestorePointTooRecentMessage() {
         return GetResourceManager().GetString(StringTable.Get(-1082006546), resourceCulture);
     }
-    internal static string ResourceText053() {
+    internal static string ResetRestorePointsWarning() {
         return GetResourceManager().GetString(StringTable.Get(-1082006778), resourceCulture);
     }
-    internal static string ResourceText054() {
+    internal static string DeleteRestorePointsQuestion() {
         return GetResourceManager().GetString(StringTable.Get(-1082006874), resourceCulture);
     }
-    internal static string ResourceText055() {
+    internal static string DeleteRestorePointsWarning() {
         return GetResourceManager().GetString(StringTable.Get(-1082006939), resourceCulture);
     }
-    internal static string ResourceText056() {
+    internal static string DeleteRestorePointFailedMessage() {
         return GetResourceManager().GetString(StringTable.Get(-1082006073), resourceCulture);
     }
-    internal static string ResourceText057() {
+    internal static string ProtectionOffCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082006122), resourceCulture);
     }
-    internal static string ResourceText058() {
+    internal static string ProtectionOnCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082006196), resourceCulture);
     }
-    internal static string ResourceText059() {
+    internal static string ProtectionOffStatus() {
         return GetResourceManager().GetString(StringTable.Get(-1082006267), resourceCulture);
     }
-    internal static string ResourceText060() {
+    internal static string ProtectionOnStatus() {
         return GetResourceManager().GetString(StringTable.Get(-1082006324), resourceCulture);
     }
-    internal static string ResourceText061() {
+    internal static string DisableProtectionWarning() {
         return GetResourceManager().GetString(StringTable.Get(-1082006378), resourceCulture);
     }
-    internal static string ResourceText062() {
+    internal static string DisableProtectionQuestion() {
         return GetResourceManager().GetString(StringTable.Get(-1082006421), resourceCulture);
     }
-    internal static string ResourceText063() {
+    internal static string NoRestorePointSelectedMessage() {
         return GetResourceManager().GetString(StringTable.Get(-1082005566), resourceCulture);
     }
-    internal static string ResourceText064() {
+    internal static string RegisteredEditionName() {
         return GetResourceManager().GetString(StringTable.Get(-1082005606), resourceCulture);
     }
-    internal static string ResourceText065() {
+    internal static string UnregisteredEditionName() {
         return GetResourceManager().GetString(StringTable.Get(-1082005695), resourceCulture);
     }
-    internal static string ResourceText066() {
+    internal static string ForcedUpdateMessage() {
         return GetResourceManager().GetString(StringTable.Get(-1082005650), resourceCulture);
     }
-    internal static string ResourceText067() {
+    internal static string HelpMenuText() {
         return GetResourceManager().GetString(StringTable.Get(-1082005768), resourceCulture);
     }
-    internal static string ResourceText068() {
+    internal static string UpdateMenuText() {
         return GetResourceManager().GetString(StringTable.Get(-1082005855), resourceCulture);
     }
-    internal static string ResourceText069() {
+    internal static string SettingsMenuText() {
         return GetResourceManager().GetString(StringTable.Get(-1082005926), resourceCulture);
     }
-    internal static string ResourceText070() {
+    internal static string NoUpdateAvailableMessage() {
         return GetResourceManager().GetString(StringTable.Get(-1082006007), resourceCulture);
     }
-    internal static string ResourceText071() {
+    internal static string UpdateQuestion() {
         return GetResourceManager().GetString(StringTable.Get(-1082009145), resourceCulture);
     }
-    internal static string ResourceText072() {
+    internal static string UpdateAvailableMessage() {
         return GetResourceManager().GetString(StringTable.Get(-1082009113), resourceCulture);
     }
-    internal static string ResourceText073() {
+    internal static string SupportMenuText() {
         return GetResourceManager().GetString(StringTable.Get(-1082009164), resourceCulture);
     }
-    internal static string ResourceText074() {
+    internal static string UninstallMenuText() {
         return GetResourceManager().GetString(StringTable.Get(-1082009242), resourceCulture);
     }
     /// <summary>
     /// This accessor and the next pass integers far outside the span of their neighbours. They
     /// still resolve through StringTable exactly like the rest.
     /// </summary>
-    internal static string ResourceText075() {
+    internal static string RestoreFixSelectedButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082042843), resourceCulture);
     }
-    internal static string ResourceText076() {
+    internal static string RestoreDeleteSelectedButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082042862), resourceCulture);
     }
     internal static string ResourceText077() {
         return GetResourceManager().GetString(StringTable.Get(-1082009309), resourceCulture);
     }
-    internal static string ResourceText078() {
+    internal static string CancelButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082009300), resourceCulture);
     }
     /// <summary>
@@ -322,7 +322,7 @@ internal sealed class StringResources {
     internal static string ResourceText079() {
         return GetResourceManager().GetString(StringTable.Get(-1082000203), resourceCulture);
     }
-    internal static string ResourceText080() {
+    internal static string UpgradeLinkText() {
         return GetResourceManager().GetString(StringTable.Get(-1082009287), resourceCulture);
     }
     internal static string ResourceText081() {
@@ -364,10 +364,10 @@ internal sealed class StringResources {
     internal static string ResourceText093() {
         return GetResourceManager().GetString(StringTable.Get(-1082008146), resourceCulture);
     }
-    internal static string ResourceText094() {
+    internal static string DeepCleanerInfoIntro() {
         return GetResourceManager().GetString(StringTable.Get(-1082008213), resourceCulture);
     }
-    internal static string ResourceText095() {
+    internal static string DeepCleanerInfoLink1Detail() {
         return GetResourceManager().GetString(StringTable.Get(-1082008304), resourceCulture);
     }
     internal static string ResourceText096() {
@@ -385,10 +385,10 @@ internal sealed class StringResources {
     internal static string ResourceText100() {
         return GetResourceManager().GetString(StringTable.Get(-1082008552), resourceCulture);
     }
-    internal static string ResourceText101() {
+    internal static string CleanNavText() {
         return GetResourceManager().GetString(StringTable.Get(-1082007615), resourceCulture);
     }
-    internal static string ResourceText102() {
+    internal static string RiskyOptionWarning() {
         return GetResourceManager().GetString(StringTable.Get(-1082007599), resourceCulture);
     }
     internal static string ResourceText103() {
@@ -421,148 +421,148 @@ internal sealed class StringResources {
     internal static string ResourceText112() {
         return GetResourceManager().GetString(StringTable.Get(-1082011351), resourceCulture);
     }
-    internal static string ResourceText113() {
+    internal static string RiskyOptions18And19Note() {
         return GetResourceManager().GetString(StringTable.Get(-1082011404), resourceCulture);
     }
-    internal static string ResourceText114() {
+    internal static string RiskyOption14Note() {
         return GetResourceManager().GetString(StringTable.Get(-1082011616), resourceCulture);
     }
-    internal static string ResourceText115() {
+    internal static string RiskyOption13Note() {
         return GetResourceManager().GetString(StringTable.Get(-1082010725), resourceCulture);
     }
-    internal static string ResourceText116() {
+    internal static string RiskyOption17Note() {
         return GetResourceManager().GetString(StringTable.Get(-1082010863), resourceCulture);
     }
-    internal static string ResourceText117() {
+    internal static string RiskyOption10Note() {
         return GetResourceManager().GetString(StringTable.Get(-1082010986), resourceCulture);
     }
-    internal static string ResourceText118() {
+    internal static string RiskyOptions7To9Note() {
         return GetResourceManager().GetString(StringTable.Get(-1082011089), resourceCulture);
     }
-    internal static string ResourceText119() {
+    internal static string RiskyOption11Note() {
         return GetResourceManager().GetString(StringTable.Get(-1082010180), resourceCulture);
     }
-    internal static string ResourceText120() {
+    internal static string RiskyOption16Note() {
         return GetResourceManager().GetString(StringTable.Get(-1082010388), resourceCulture);
     }
-    internal static string ResourceText121() {
+    internal static string RiskyOption15Note() {
         return GetResourceManager().GetString(StringTable.Get(-1082010616), resourceCulture);
     }
-    internal static string ResourceText122() {
+    internal static string RiskyOption12Note() {
         return GetResourceManager().GetString(StringTable.Get(-1082009693), resourceCulture);
     }
-    internal static string ResourceText123() {
+    internal static string SecondsUnit() {
         return GetResourceManager().GetString(StringTable.Get(-1082009892), resourceCulture);
     }
-    internal static string ResourceText124() {
+    internal static string DeepCleanerPageLabel4() {
         return GetResourceManager().GetString(StringTable.Get(-1082009976), resourceCulture);
     }
-    internal static string ResourceText125() {
+    internal static string DeepCleanerPageLabel5() {
         return GetResourceManager().GetString(StringTable.Get(-1082009933), resourceCulture);
     }
-    internal static string ResourceText126() {
+    internal static string DeepCleanerGroup8Option1() {
         return GetResourceManager().GetString(StringTable.Get(-1082009995), resourceCulture);
     }
-    internal static string ResourceText127() {
+    internal static string DeepCleanerGroup7Option1() {
         return GetResourceManager().GetString(StringTable.Get(-1082010083), resourceCulture);
     }
     internal static string ResourceText128() {
         return GetResourceManager().GetString(StringTable.Get(-1082013225), resourceCulture);
     }
-    internal static string ResourceText129() {
+    internal static string DeepCleanerSection4Title() {
         return GetResourceManager().GetString(StringTable.Get(-1082013301), resourceCulture);
     }
-    internal static string ResourceText130() {
+    internal static string DeepCleanerInfoLinks1And5Text() {
         return GetResourceManager().GetString(StringTable.Get(-1082013263), resourceCulture);
     }
-    internal static string ResourceText131() {
+    internal static string DeepCleanerPageLabel3() {
         return GetResourceManager().GetString(StringTable.Get(-1082013346), resourceCulture);
     }
-    internal static string ResourceText132() {
+    internal static string DeepCleanerSection7Title() {
         return GetResourceManager().GetString(StringTable.Get(-1082013428), resourceCulture);
     }
-    internal static string ResourceText133() {
+    internal static string WindowsUserLogsOption() {
         return GetResourceManager().GetString(StringTable.Get(-1082013378), resourceCulture);
     }
-    internal static string ResourceText134() {
+    internal static string DeepCleanerOptionsHeader() {
         return GetResourceManager().GetString(StringTable.Get(-1082013446), resourceCulture);
     }
-    internal static string ResourceText135() {
+    internal static string DeepCleanerInfoLink3Text() {
         return GetResourceManager().GetString(StringTable.Get(-1082013525), resourceCulture);
     }
-    internal static string ResourceText136() {
+    internal static string DeepCleanerGroup3Option5() {
         return GetResourceManager().GetString(StringTable.Get(-1082013610), resourceCulture);
     }
-    internal static string ResourceText137() {
+    internal static string DeepCleanerInfoLink6Text() {
         return GetResourceManager().GetString(StringTable.Get(-1082013687), resourceCulture);
     }
-    internal static string ResourceText138() {
+    internal static string DeepCleanerSubtitle() {
         return GetResourceManager().GetString(StringTable.Get(-1082013648), resourceCulture);
     }
-    internal static string ResourceText139() {
+    internal static string DeepCleanerTitle() {
         return GetResourceManager().GetString(StringTable.Get(-1082012897), resourceCulture);
     }
-    internal static string ResourceText140() {
+    internal static string DeepCleanerGroup3Option3() {
         return GetResourceManager().GetString(StringTable.Get(-1082012958), resourceCulture);
     }
-    internal static string ResourceText141() {
+    internal static string DeepCleanerGroups5And6Option9() {
         return GetResourceManager().GetString(StringTable.Get(-1082013047), resourceCulture);
     }
     internal static string ResourceText142() {
         return GetResourceManager().GetString(StringTable.Get(-1082012996), resourceCulture);
     }
-    internal static string ResourceText143() {
+    internal static string DeepCleanerGroup3Option11() {
         return GetResourceManager().GetString(StringTable.Get(-1082013083), resourceCulture);
     }
-    internal static string ResourceText144() {
+    internal static string DeepCleanerPageLabel1() {
         return GetResourceManager().GetString(StringTable.Get(-1082013160), resourceCulture);
     }
-    internal static string ResourceText145() {
+    internal static string DeepCleanerGroup3Option8() {
         return GetResourceManager().GetString(StringTable.Get(-1082012199), resourceCulture);
     }
-    internal static string ResourceText146() {
+    internal static string DeepCleanerGroups5And6Option4() {
         return GetResourceManager().GetString(StringTable.Get(-1082012284), resourceCulture);
     }
-    internal static string ResourceText147() {
+    internal static string DeepCleanerGroup3Option1() {
         return GetResourceManager().GetString(StringTable.Get(-1082012230), resourceCulture);
     }
-    internal static string ResourceText148() {
+    internal static string DeepCleanerGroup4Option2() {
         return GetResourceManager().GetString(StringTable.Get(-1082012311), resourceCulture);
     }
     internal static string ResourceText149() {
         return GetResourceManager().GetString(StringTable.Get(-1082012385), resourceCulture);
     }
-    internal static string ResourceText150() {
+    internal static string DeepCleanerGroup3Option9() {
         return GetResourceManager().GetString(StringTable.Get(-1082012476), resourceCulture);
     }
     internal static string ResourceText151() {
         return GetResourceManager().GetString(StringTable.Get(-1082012432), resourceCulture);
     }
-    internal static string ResourceText152() {
+    internal static string WindowsSystemTempOption() {
         return GetResourceManager().GetString(StringTable.Get(-1082012509), resourceCulture);
     }
-    internal static string ResourceText153() {
+    internal static string DeepCleanerGroup4Option4() {
         return GetResourceManager().GetString(StringTable.Get(-1082012600), resourceCulture);
     }
-    internal static string ResourceText154() {
+    internal static string WindowsLogsOption() {
         return GetResourceManager().GetString(StringTable.Get(-1082012549), resourceCulture);
     }
     internal static string ResourceText155() {
         return GetResourceManager().GetString(StringTable.Get(-1082012632), resourceCulture);
     }
-    internal static string ResourceText156() {
+    internal static string DeepCleanerGroups5And6Option1() {
         return GetResourceManager().GetString(StringTable.Get(-1082011690), resourceCulture);
     }
     internal static string ResourceText157() {
         return GetResourceManager().GetString(StringTable.Get(-1082011770), resourceCulture);
     }
-    internal static string ResourceText158() {
+    internal static string DeepCleanerGroups5And6Option2() {
         return GetResourceManager().GetString(StringTable.Get(-1082011723), resourceCulture);
     }
-    internal static string ResourceText159() {
+    internal static string DeepCleanerGroups1And6Option6() {
         return GetResourceManager().GetString(StringTable.Get(-1082011797), resourceCulture);
     }
-    internal static string ResourceText160() {
+    internal static string DeepCleanerGroup3Option4() {
         return GetResourceManager().GetString(StringTable.Get(-1082011869), resourceCulture);
     }
     internal static string ResourceText161() {
@@ -586,31 +586,31 @@ internal sealed class StringResources {
     internal static string ResourceText167() {
         return GetResourceManager().GetString(StringTable.Get(-1082015249), resourceCulture);
     }
-    internal static string ResourceText168() {
+    internal static string DescriptionColumnHeader() {
         return GetResourceManager().GetString(StringTable.Get(-1082015333), resourceCulture);
     }
-    internal static string ResourceText169() {
+    internal static string DeepCleanerGroup2Option5() {
         return GetResourceManager().GetString(StringTable.Get(-1082015299), resourceCulture);
     }
-    internal static string ResourceText170() {
+    internal static string DeepCleanerPageLabel2() {
         return GetResourceManager().GetString(StringTable.Get(-1082015376), resourceCulture);
     }
-    internal static string ResourceText171() {
+    internal static string DeepCleanerGroup7Option2() {
         return GetResourceManager().GetString(StringTable.Get(-1082015440), resourceCulture);
     }
-    internal static string ResourceText172() {
+    internal static string FullPathColumnHeader() {
         return GetResourceManager().GetString(StringTable.Get(-1082015521), resourceCulture);
     }
     internal static string ResourceText173() {
         return GetResourceManager().GetString(StringTable.Get(-1082015604), resourceCulture);
     }
-    internal static string ResourceText174() {
+    internal static string DeepCleanerGroup2Option3() {
         return GetResourceManager().GetString(StringTable.Get(-1082015561), resourceCulture);
     }
     internal static string ResourceText175() {
         return GetResourceManager().GetString(StringTable.Get(-1082015640), resourceCulture);
     }
-    internal static string ResourceText176() {
+    internal static string RecycleBinOption() {
         return GetResourceManager().GetString(StringTable.Get(-1082015721), resourceCulture);
     }
     internal static string ResourceText177() {
@@ -619,61 +619,61 @@ internal sealed class StringResources {
     internal static string ResourceText178() {
         return GetResourceManager().GetString(StringTable.Get(-1082014735), resourceCulture);
     }
-    internal static string ResourceText179() {
+    internal static string DeepCleanerResetDefaultsLinkText() {
         return GetResourceManager().GetString(StringTable.Get(-1082014815), resourceCulture);
     }
-    internal static string ResourceText180() {
+    internal static string DeepCleanerSecondListHeader() {
         return GetResourceManager().GetString(StringTable.Get(-1082014888), resourceCulture);
     }
-    internal static string ResourceText181() {
+    internal static string DeepCleanerGroup2Option2() {
         return GetResourceManager().GetString(StringTable.Get(-1082014962), resourceCulture);
     }
-    internal static string ResourceText182() {
+    internal static string DeepCleanerInfoLink2Text() {
         return GetResourceManager().GetString(StringTable.Get(-1082014916), resourceCulture);
     }
-    internal static string ResourceText183() {
+    internal static string DeepCleanerGroups5And6Option7() {
         return GetResourceManager().GetString(StringTable.Get(-1082014999), resourceCulture);
     }
-    internal static string ResourceText184() {
+    internal static string DeepCleanerGroups5And6Option8() {
         return GetResourceManager().GetString(StringTable.Get(-1082015072), resourceCulture);
     }
-    internal static string ResourceText185() {
+    internal static string WindowsInstallerOption() {
         return GetResourceManager().GetString(StringTable.Get(-1082015152), resourceCulture);
     }
-    internal static string ResourceText186() {
+    internal static string DeepCleanerGroups5And6Option5() {
         return GetResourceManager().GetString(StringTable.Get(-1082015231), resourceCulture);
     }
-    internal static string ResourceText187() {
+    internal static string DeepCleanerGroup5Option6() {
         return GetResourceManager().GetString(StringTable.Get(-1082015186), resourceCulture);
     }
-    internal static string ResourceText188() {
+    internal static string SizeColumnHeader() {
         return GetResourceManager().GetString(StringTable.Get(-1082014243), resourceCulture);
     }
-    internal static string ResourceText189() {
+    internal static string DeepCleanerGroup7Option3() {
         return GetResourceManager().GetString(StringTable.Get(-1082014329), resourceCulture);
     }
-    internal static string ResourceText190() {
+    internal static string DeepCleanerGroup3Option10() {
         return GetResourceManager().GetString(StringTable.Get(-1082014290), resourceCulture);
     }
-    internal static string ResourceText191() {
+    internal static string DeepCleanerSection3Title() {
         return GetResourceManager().GetString(StringTable.Get(-1082014368), resourceCulture);
     }
-    internal static string ResourceText192() {
+    internal static string DeepCleanerGroup8Option2() {
         return GetResourceManager().GetString(StringTable.Get(-1082014456), resourceCulture);
     }
-    internal static string ResourceText193() {
+    internal static string DeepCleanerGroup3Option2() {
         return GetResourceManager().GetString(StringTable.Get(-1082014411), resourceCulture);
     }
-    internal static string ResourceText194() {
+    internal static string WindowsTempOption() {
         return GetResourceManager().GetString(StringTable.Get(-1082014486), resourceCulture);
     }
-    internal static string ResourceText195() {
+    internal static string DeepCleanerGroup2Option4() {
         return GetResourceManager().GetString(StringTable.Get(-1082014560), resourceCulture);
     }
-    internal static string ResourceText196() {
+    internal static string DeepCleanerInfoLink4Text() {
         return GetResourceManager().GetString(StringTable.Get(-1082014639), resourceCulture);
     }
-    internal static string ResourceText197() {
+    internal static string DeepCleanerSection8Title() {
         return GetResourceManager().GetString(StringTable.Get(-1082014718), resourceCulture);
     }
     internal static string ResourceText198() {
@@ -682,28 +682,28 @@ internal sealed class StringResources {
     internal static string ResourceText199() {
         return GetResourceManager().GetString(StringTable.Get(-1082013737), resourceCulture);
     }
-    internal static string ResourceText200() {
+    internal static string DeepCleanerGroup8Option3() {
         return GetResourceManager().GetString(StringTable.Get(-1082013700), resourceCulture);
     }
-    internal static string ResourceText201() {
+    internal static string DeepCleanerGroup3Option7() {
         return GetResourceManager().GetString(StringTable.Get(-1082013774), resourceCulture);
     }
-    internal static string ResourceText202() {
+    internal static string DeepCleanerGroup4Option1() {
         return GetResourceManager().GetString(StringTable.Get(-1082013845), resourceCulture);
     }
-    internal static string ResourceText203() {
+    internal static string DeepCleanerSection2Title() {
         return GetResourceManager().GetString(StringTable.Get(-1082013921), resourceCulture);
     }
-    internal static string ResourceText204() {
+    internal static string DeepCleanerGroup3Option6() {
         return GetResourceManager().GetString(StringTable.Get(-1082014003), resourceCulture);
     }
     internal static string ResourceText205() {
         return GetResourceManager().GetString(StringTable.Get(-1082014080), resourceCulture);
     }
-    internal static string ResourceText206() {
+    internal static string DeepCleanerGroup7Option4() {
         return GetResourceManager().GetString(StringTable.Get(-1082014022), resourceCulture);
     }
-    internal static string ResourceText207() {
+    internal static string DeepCleanerGroup4Option3() {
         return GetResourceManager().GetString(StringTable.Get(-1082014100), resourceCulture);
     }
     internal static string ResourceText208() {
@@ -730,25 +730,25 @@ internal sealed class StringResources {
     internal static string ResourceText215() {
         return GetResourceManager().GetString(StringTable.Get(-1082017764), resourceCulture);
     }
-    internal static string ResourceText216() {
+    internal static string RiskyOptions1To4Note() {
         return GetResourceManager().GetString(StringTable.Get(-1082016790), resourceCulture);
     }
-    internal static string ResourceText217() {
+    internal static string DeepCleanerInfoLinks2And6Message() {
         return GetResourceManager().GetString(StringTable.Get(-1082016927), resourceCulture);
     }
-    internal static string ResourceText218() {
+    internal static string DeepCleanerInfoLink5Detail() {
         return GetResourceManager().GetString(StringTable.Get(-1082016966), resourceCulture);
     }
     internal static string ResourceText219() {
         return GetResourceManager().GetString(StringTable.Get(-1082017128), resourceCulture);
     }
-    internal static string ResourceText220() {
+    internal static string RiskyOption5Note() {
         return GetResourceManager().GetString(StringTable.Get(-1082017219), resourceCulture);
     }
-    internal static string ResourceText221() {
+    internal static string RiskyOption6Note() {
         return GetResourceManager().GetString(StringTable.Get(-1082016407), resourceCulture);
     }
-    internal static string ResourceText222() {
+    internal static string RiskyOptionNameSuffix() {
         return GetResourceManager().GetString(StringTable.Get(-1082016638), resourceCulture);
     }
     internal static string ResourceText223() {
@@ -757,13 +757,13 @@ internal sealed class StringResources {
     internal static string ResourceText224() {
         return GetResourceManager().GetString(StringTable.Get(-1082016701), resourceCulture);
     }
-    internal static string ResourceText225() {
+    internal static string DeleteSelectedPointsButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082016669), resourceCulture);
     }
-    internal static string ResourceText226() {
+    internal static string DuplicateScanStartProgress() {
         return GetResourceManager().GetString(StringTable.Get(-1082016660), resourceCulture);
     }
-    internal static string ResourceText227() {
+    internal static string DuplicateScanProgress() {
         return GetResourceManager().GetString(StringTable.Get(-1082016740), resourceCulture);
     }
     internal static string ResourceText228() {
@@ -817,31 +817,31 @@ internal sealed class StringResources {
     internal static string ResourceText244() {
         return GetResourceManager().GetString(StringTable.Get(-1082018854), resourceCulture);
     }
-    internal static string ResourceText245() {
+    internal static string ProgramEntriesCategory() {
         return GetResourceManager().GetString(StringTable.Get(-1082018821), resourceCulture);
     }
-    internal static string ResourceText246() {
+    internal static string FileExtensionsCategoryDetail() {
         return GetResourceManager().GetString(StringTable.Get(-1082018920), resourceCulture);
     }
-    internal static string ResourceText247() {
+    internal static string CleanerWarningDetail() {
         return GetResourceManager().GetString(StringTable.Get(-1082018961), resourceCulture);
     }
-    internal static string ResourceText248() {
+    internal static string ProgramEntriesCategoryDetail() {
         return GetResourceManager().GetString(StringTable.Get(-1082019122), resourceCulture);
     }
-    internal static string ResourceText249() {
+    internal static string RegistryKeysCategory() {
         return GetResourceManager().GetString(StringTable.Get(-1082019167), resourceCulture);
     }
-    internal static string ResourceText250() {
+    internal static string FileExtensionsCategory() {
         return GetResourceManager().GetString(StringTable.Get(-1082019260), resourceCulture);
     }
-    internal static string ResourceText251() {
+    internal static string ResultNoticeCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082019214), resourceCulture);
     }
     internal static string ResourceText252() {
         return GetResourceManager().GetString(StringTable.Get(-1082019299), resourceCulture);
     }
-    internal static string ResourceText253() {
+    internal static string SharedDllsCategory() {
         return GetResourceManager().GetString(StringTable.Get(-1082018360), resourceCulture);
     }
     internal static string ResourceText254() {
@@ -850,37 +850,37 @@ internal sealed class StringResources {
     internal static string ResourceText255() {
         return GetResourceManager().GetString(StringTable.Get(-1082018388), resourceCulture);
     }
-    internal static string ResourceText256() {
+    internal static string SharedDllsCategoryDetail() {
         return GetResourceManager().GetString(StringTable.Get(-1082018452), resourceCulture);
     }
     internal static string ResourceText257() {
         return GetResourceManager().GetString(StringTable.Get(-1082018542), resourceCulture);
     }
-    internal static string ResourceText258() {
+    internal static string ActionButtonInitialText() {
         return GetResourceManager().GetString(StringTable.Get(-1082018518), resourceCulture);
     }
-    internal static string ResourceText259() {
+    internal static string ResultCountFormat() {
         return GetResourceManager().GetString(StringTable.Get(-1082018605), resourceCulture);
     }
-    internal static string ResourceText260() {
+    internal static string ScanCompletedStatus() {
         return GetResourceManager().GetString(StringTable.Get(-1082018567), resourceCulture);
     }
-    internal static string ResourceText261() {
+    internal static string UnlicensedResultNotice() {
         return GetResourceManager().GetString(StringTable.Get(-1082018653), resourceCulture);
     }
-    internal static string ResourceText262() {
+    internal static string ActionButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082018701), resourceCulture);
     }
-    internal static string ResourceText263() {
+    internal static string ActionButtonFinishedText() {
         return GetResourceManager().GetString(StringTable.Get(-1082018790), resourceCulture);
     }
-    internal static string ResourceText264() {
+    internal static string ScanStartLogPrefix() {
         return GetResourceManager().GetString(StringTable.Get(-1082017853), resourceCulture);
     }
-    internal static string ResourceText265() {
+    internal static string RepairLinkCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082017806), resourceCulture);
     }
-    internal static string ResourceText266() {
+    internal static string UnlicensedResultCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082017915), resourceCulture);
     }
     internal static string ResourceText267() {
@@ -889,25 +889,25 @@ internal sealed class StringResources {
     internal static string ResourceText268() {
         return GetResourceManager().GetString(StringTable.Get(-1082017935), resourceCulture);
     }
-    internal static string ResourceText269() {
+    internal static string DuplicateEntryMessage() {
         return GetResourceManager().GetString(StringTable.Get(-1082018027), resourceCulture);
     }
-    internal static string ResourceText270() {
+    internal static string NameEntryDialogTitle() {
         return GetResourceManager().GetString(StringTable.Get(-1082018083), resourceCulture);
     }
-    internal static string ResourceText271() {
+    internal static string DialogCancelText() {
         return GetResourceManager().GetString(StringTable.Get(-1082018161), resourceCulture);
     }
-    internal static string ResourceText272() {
+    internal static string NameEntryHint() {
         return GetResourceManager().GetString(StringTable.Get(-1082018118), resourceCulture);
     }
-    internal static string ResourceText273() {
+    internal static string NameEntryOkButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082018184), resourceCulture);
     }
-    internal static string ResourceText274() {
+    internal static string EntryTypeCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082018269), resourceCulture);
     }
-    internal static string ResourceText275() {
+    internal static string EntryNameCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082021417), resourceCulture);
     }
     internal static string ResourceText276() {
@@ -994,7 +994,7 @@ internal sealed class StringResources {
     internal static string ResourceText303() {
         return GetResourceManager().GetString(StringTable.Get(-1082020147), resourceCulture);
     }
-    internal static string ResourceText304() {
+    internal static string RegisterLinkText() {
         return GetResourceManager().GetString(StringTable.Get(-1082020210), resourceCulture);
     }
     internal static string ResourceText305() {
@@ -1126,10 +1126,10 @@ internal sealed class StringResources {
     internal static string ResourceText347() {
         return GetResourceManager().GetString(StringTable.Get(-1082025456), resourceCulture);
     }
-    internal static string ResourceText348() {
+    internal static string RegisterPanelText() {
         return GetResourceManager().GetString(StringTable.Get(-1082025422), resourceCulture);
     }
-    internal static string ResourceText349() {
+    internal static string RegisterPanelTitle() {
         return GetResourceManager().GetString(StringTable.Get(-1082024456), resourceCulture);
     }
     internal static string ResourceText350() {
@@ -1138,46 +1138,46 @@ internal sealed class StringResources {
     internal static string ResourceText351() {
         return GetResourceManager().GetString(StringTable.Get(-1082024623), resourceCulture);
     }
-    internal static string ResourceText352() {
+    internal static string ScanHint() {
         return GetResourceManager().GetString(StringTable.Get(-1082024695), resourceCulture);
     }
-    internal static string ResourceText353() {
+    internal static string LastScanDatePlaceholder() {
         return GetResourceManager().GetString(StringTable.Get(-1082024663), resourceCulture);
     }
-    internal static string ResourceText354() {
+    internal static string ErrorsCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082024746), resourceCulture);
     }
     internal static string ResourceText355() {
         return GetResourceManager().GetString(StringTable.Get(-1082024829), resourceCulture);
     }
-    internal static string ResourceText356() {
+    internal static string ErrorsHint() {
         return GetResourceManager().GetString(StringTable.Get(-1082024791), resourceCulture);
     }
-    internal static string ResourceText357() {
+    internal static string HomeScanTitle() {
         return GetResourceManager().GetString(StringTable.Get(-1082024868), resourceCulture);
     }
-    internal static string ResourceText358() {
+    internal static string ScanButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082024949), resourceCulture);
     }
-    internal static string ResourceText359() {
+    internal static string ErrorCountPlaceholder() {
         return GetResourceManager().GetString(StringTable.Get(-1082024898), resourceCulture);
     }
-    internal static string ResourceText360() {
+    internal static string HighErrorsStatus() {
         return GetResourceManager().GetString(StringTable.Get(-1082023967), resourceCulture);
     }
-    internal static string ResourceText361() {
+    internal static string LowErrorsStatus() {
         return GetResourceManager().GetString(StringTable.Get(-1082024032), resourceCulture);
     }
-    internal static string ResourceText362() {
+    internal static string MediumErrorsStatus() {
         return GetResourceManager().GetString(StringTable.Get(-1082024103), resourceCulture);
     }
     internal static string ResourceText363() {
         return GetResourceManager().GetString(StringTable.Get(-1082024170), resourceCulture);
     }
-    internal static string ResourceText364() {
+    internal static string NoLastScanText() {
         return GetResourceManager().GetString(StringTable.Get(-1082024133), resourceCulture);
     }
-    internal static string ResourceText365() {
+    internal static string FixButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082024228), resourceCulture);
     }
     internal static string ResourceText366() {
@@ -1192,140 +1192,140 @@ internal sealed class StringResources {
     internal static string ResourceText369() {
         return GetResourceManager().GetString(StringTable.Get(-1082024259), resourceCulture);
     }
-    internal static string ResourceText370() {
+    internal static string ActivateMenuText() {
         return GetResourceManager().GetString(StringTable.Get(-1082024363), resourceCulture);
     }
-    internal static string ResourceText371() {
+    internal static string UpdateDeclineButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082024331), resourceCulture);
     }
-    internal static string ResourceText372() {
+    internal static string RepairLinkText() {
         return GetResourceManager().GetString(StringTable.Get(-1082024446), resourceCulture);
     }
     /// <summary>
     /// The integer here lies outside the span of its neighbours. It is resolved through StringTable
     /// like every other key.
     /// </summary>
-    internal static string ResourceText373() {
+    internal static string OkButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082058557), resourceCulture);
     }
-    internal static string ResourceText374() {
+    internal static string MonthSingular() {
         return GetResourceManager().GetString(StringTable.Get(-1082024429), resourceCulture);
     }
-    internal static string ResourceText375() {
+    internal static string MonthPlural() {
         return GetResourceManager().GetString(StringTable.Get(-1082024411), resourceCulture);
     }
-    internal static string ResourceText376() {
+    internal static string YearSingular() {
         return GetResourceManager().GetString(StringTable.Get(-1082024388), resourceCulture);
     }
-    internal static string ResourceText377() {
+    internal static string YearPlural() {
         return GetResourceManager().GetString(StringTable.Get(-1082027567), resourceCulture);
     }
-    internal static string ResourceText378() {
+    internal static string UndefinedDurationText() {
         return GetResourceManager().GetString(StringTable.Get(-1082027541), resourceCulture);
     }
-    internal static string ResourceText379() {
+    internal static string ActivationCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082027523), resourceCulture);
     }
-    internal static string ResourceText380() {
+    internal static string CopyrightSuffix() {
         return GetResourceManager().GetString(StringTable.Get(-1082027615), resourceCulture);
     }
-    internal static string ResourceText381() {
+    internal static string DurationCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082027698), resourceCulture);
     }
-    internal static string ResourceText382() {
+    internal static string KeyCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082027661), resourceCulture);
     }
-    internal static string ResourceText383() {
+    internal static string MacCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082027754), resourceCulture);
     }
-    internal static string ResourceText384() {
+    internal static string KeyExpiringMessage() {
         return GetResourceManager().GetString(StringTable.Get(-1082027727), resourceCulture);
     }
-    internal static string ResourceText385() {
+    internal static string KeyCheckErrorMessage() {
         return GetResourceManager().GetString(StringTable.Get(-1082027904), resourceCulture);
     }
-    internal static string ResourceText386() {
+    internal static string DefaultKeyStatusMessage() {
         return GetResourceManager().GetString(StringTable.Get(-1082027930), resourceCulture);
     }
-    internal static string ResourceText387() {
+    internal static string KeyExpiredMessage() {
         return GetResourceManager().GetString(StringTable.Get(-1082027043), resourceCulture);
     }
-    internal static string ResourceText388() {
+    internal static string ForcedUpdateAcceptButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082027182), resourceCulture);
     }
     internal static string ResourceText389() {
         return GetResourceManager().GetString(StringTable.Get(-1082027152), resourceCulture);
     }
-    internal static string ResourceText390() {
+    internal static string DuplicateScanTitle() {
         return GetResourceManager().GetString(StringTable.Get(-1082027259), resourceCulture);
     }
-    internal static string ResourceText391() {
+    internal static string LicenseCheckFailedMessage() {
         return GetResourceManager().GetString(StringTable.Get(-1082027304), resourceCulture);
     }
-    internal static string ResourceText392() {
+    internal static string ScanNavText() {
         return GetResourceManager().GetString(StringTable.Get(-1082027348), resourceCulture);
     }
-    internal static string ResourceText393() {
+    internal static string DeepCleanerGroup2Option1() {
         return GetResourceManager().GetString(StringTable.Get(-1082027331), resourceCulture);
     }
-    internal static string ResourceText394() {
+    internal static string RenewalLeftText() {
         return GetResourceManager().GetString(StringTable.Get(-1082027409), resourceCulture);
     }
-    internal static string ResourceText395() {
+    internal static string RenewalLeftTitle() {
         return GetResourceManager().GetString(StringTable.Get(-1082027500), resourceCulture);
     }
-    internal static string ResourceText396() {
+    internal static string EnterKeyCaption() {
         return GetResourceManager().GetString(StringTable.Get(-1082026536), resourceCulture);
     }
-    internal static string ResourceText397() {
+    internal static string RenewalRightTitle() {
         return GetResourceManager().GetString(StringTable.Get(-1082026611), resourceCulture);
     }
-    internal static string ResourceText398() {
+    internal static string ActivateButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082026679), resourceCulture);
     }
-    internal static string ResourceText399() {
+    internal static string RenewalDialogHeader() {
         return GetResourceManager().GetString(StringTable.Get(-1082026750), resourceCulture);
     }
-    internal static string ResourceText400() {
+    internal static string BuyButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082026798), resourceCulture);
     }
-    internal static string ResourceText401() {
+    internal static string RenewalRightText() {
         return GetResourceManager().GetString(StringTable.Get(-1082026879), resourceCulture);
     }
-    internal static string ResourceText402() {
+    internal static string InvalidKeyMessage() {
         return GetResourceManager().GetString(StringTable.Get(-1082026022), resourceCulture);
     }
-    internal static string ResourceText403() {
+    internal static string RenewButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082026055), resourceCulture);
     }
     internal static string ResourceText404() {
         return GetResourceManager().GetString(StringTable.Get(-1082026168), resourceCulture);
     }
-    internal static string ResourceText405() {
+    internal static string NothingFoundText() {
         return GetResourceManager().GetString(StringTable.Get(-1082026152), resourceCulture);
     }
-    internal static string ResourceText406() {
+    internal static string RegistryKeysCategoryDetail() {
         return GetResourceManager().GetString(StringTable.Get(-1082026116), resourceCulture);
     }
-    internal static string ResourceText407() {
+    internal static string ItemsFoundFootnote() {
         return GetResourceManager().GetString(StringTable.Get(-1082026293), resourceCulture);
     }
-    internal static string ResourceText408() {
+    internal static string FixStringColumnHeader() {
         return GetResourceManager().GetString(StringTable.Get(-1082026242), resourceCulture);
     }
-    internal static string ResourceText409() {
+    internal static string SectionIndexColumnHeader() {
         return GetResourceManager().GetString(StringTable.Get(-1082026331), resourceCulture);
     }
-    internal static string ResourceText410() {
+    internal static string IssueColumnHeader() {
         return GetResourceManager().GetString(StringTable.Get(-1082026416), resourceCulture);
     }
-    internal static string ResourceText411() {
+    internal static string ResultsTitle() {
         return GetResourceManager().GetString(StringTable.Get(-1082026494), resourceCulture);
     }
     internal static string ResourceText412() {
         return GetResourceManager().GetString(StringTable.Get(-1082026433), resourceCulture);
     }
-    internal static string ResourceText413() {
+    internal static string ExportDialogTitle() {
         return GetResourceManager().GetString(StringTable.Get(-1082029586), resourceCulture);
     }
     internal static string ResourceText414() {
@@ -1340,28 +1340,28 @@ internal sealed class StringResources {
     internal static string ResourceText417() {
         return GetResourceManager().GetString(StringTable.Get(-1082029783), resourceCulture);
     }
-    internal static string ResourceText418() {
+    internal static string CloseText() {
         return GetResourceManager().GetString(StringTable.Get(-1082029867), resourceCulture);
     }
-    internal static string ResourceText419() {
+    internal static string ExportButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082029831), resourceCulture);
     }
-    internal static string ResourceText420() {
+    internal static string FixLinkColumnHeader() {
         return GetResourceManager().GetString(StringTable.Get(-1082029914), resourceCulture);
     }
-    internal static string ResourceText421() {
+    internal static string IssueInfoColumnHeader() {
         return GetResourceManager().GetString(StringTable.Get(-1082030004), resourceCulture);
     }
-    internal static string ResourceText422() {
+    internal static string SettingsNavText() {
         return GetResourceManager().GetString(StringTable.Get(-1082029962), resourceCulture);
     }
     internal static string ResourceText423() {
         return GetResourceManager().GetString(StringTable.Get(-1082030079), resourceCulture);
     }
-    internal static string ResourceText424() {
+    internal static string FileSettingsTabText() {
         return GetResourceManager().GetString(StringTable.Get(-1082029120), resourceCulture);
     }
-    internal static string ResourceText425() {
+    internal static string GeneralSettingsTabText() {
         return GetResourceManager().GetString(StringTable.Get(-1082029061), resourceCulture);
     }
     internal static string ResourceText426() {
@@ -1373,13 +1373,13 @@ internal sealed class StringResources {
     internal static string ResourceText428() {
         return GetResourceManager().GetString(StringTable.Get(-1082029298), resourceCulture);
     }
-    internal static string ResourceText429() {
+    internal static string RegistrySettingsTabText() {
         return GetResourceManager().GetString(StringTable.Get(-1082029370), resourceCulture);
     }
-    internal static string ResourceText430() {
+    internal static string IgnoreListTabText() {
         return GetResourceManager().GetString(StringTable.Get(-1082029323), resourceCulture);
     }
-    internal static string ResourceText431() {
+    internal static string UnregisteredScanButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082029398), resourceCulture);
     }
     internal static string ResourceText432() {
@@ -1397,7 +1397,7 @@ internal sealed class StringResources {
     internal static string ResourceText436() {
         return GetResourceManager().GetString(StringTable.Get(-1082028635), resourceCulture);
     }
-    internal static string ResourceText437() {
+    internal static string CleanerWarningNote() {
         return GetResourceManager().GetString(StringTable.Get(-1082028720), resourceCulture);
     }
     internal static string ResourceText438() {
@@ -1418,7 +1418,7 @@ internal sealed class StringResources {
     internal static string ResourceText443() {
         return GetResourceManager().GetString(StringTable.Get(-1082028043), resourceCulture);
     }
-    internal static string ResourceText444() {
+    internal static string ResetRestorePointsButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082028110), resourceCulture);
     }
     internal static string ResourceText445() {
@@ -1602,7 +1602,7 @@ internal sealed class StringResources {
     internal static string ResourceText503() {
         return GetResourceManager().GetString(StringTable.Get(-1082099183), resourceCulture);
     }
-    internal static string ResourceText504() {
+    internal static string CreatePointTabText() {
         return GetResourceManager().GetString(StringTable.Get(-1082099138), resourceCulture);
     }
     internal static string ResourceText505() {
@@ -1635,7 +1635,7 @@ internal sealed class StringResources {
     internal static string ResourceText514() {
         return GetResourceManager().GetString(StringTable.Get(-1082098600), resourceCulture);
     }
-    internal static string ResourceText515() {
+    internal static string HomeNavText() {
         return GetResourceManager().GetString(StringTable.Get(-1082098683), resourceCulture);
     }
     internal static string ResourceText516() {
@@ -1653,7 +1653,7 @@ internal sealed class StringResources {
     internal static string ResourceText520() {
         return GetResourceManager().GetString(StringTable.Get(-1082097889), resourceCulture);
     }
-    internal static string ResourceText521() {
+    internal static string ToolsSectionName() {
         return GetResourceManager().GetString(StringTable.Get(-1082098012), resourceCulture);
     }
     internal static string ResourceText522() {
@@ -1662,16 +1662,16 @@ internal sealed class StringResources {
     internal static string ResourceText523() {
         return GetResourceManager().GetString(StringTable.Get(-1082098102), resourceCulture);
     }
-    internal static string ResourceText524() {
+    internal static string UpdateAcceptButtonText() {
         return GetResourceManager().GetString(StringTable.Get(-1082098077), resourceCulture);
     }
     internal static string ResourceText525() {
         return GetResourceManager().GetString(StringTable.Get(-1082098055), resourceCulture);
     }
-    internal static string ResourceText526() {
+    internal static string LocalMachineRunScannerName() {
         return GetResourceManager().GetString(StringTable.Get(-1082098134), resourceCulture);
     }
-    internal static string ResourceText527() {
+    internal static string CurrentUserRunScannerName() {
         return GetResourceManager().GetString(StringTable.Get(-1082101284), resourceCulture);
     }
     internal static string ResourceText528() {

@@ -49,24 +49,24 @@ public sealed class SystemRestoreControl : UserControl
     {
         InitializeComponent();
 
-        imageList.Images.Add(ImageKeys.UserAccount, Resources2.ResourceBitmap88());
-        imageList.Images.Add(ImageKeys.Computer, Resources2.ResourceBitmap85());
+        imageList.Images.Add(ImageKeys.UserAccount, MediaResources.RestorePointUserIcon());
+        imageList.Images.Add(ImageKeys.Computer, MediaResources.RestorePointComputerIcon());
         headingLabel.ForeColor = Color.FromArgb(130, 160, 186);
-        introLabel.Text = StringResources.ResourceText047();
-        createPointButton.Text = StringResources.ResourceText504();
-        fixSelectedMButton.Text = StringResources.ResourceText075();
-        deleteSelectedButton.Text = StringResources.ResourceText076();
-        createNowButton.Text = StringResources.ResourceText043();
-        frequencyLabel.Text = StringResources.ResourceText044();
-        protectionLabel.Text = StringResources.ResourceText048();
-        commentLabel.Text = StringResources.ResourceText049();
+        introLabel.Text = StringResources.RestorePageDescription();
+        createPointButton.Text = StringResources.CreatePointTabText();
+        fixSelectedMButton.Text = StringResources.RestoreFixSelectedButtonText();
+        deleteSelectedButton.Text = StringResources.RestoreDeleteSelectedButtonText();
+        createNowButton.Text = StringResources.CreateRestorePointButtonText();
+        frequencyLabel.Text = StringResources.CreatingRestorePointStatus();
+        protectionLabel.Text = StringResources.ProtectionSwitchCaption();
+        commentLabel.Text = StringResources.NewRestorePointDescriptionCaption();
         commentTextBox.Text = String.Empty;
-        removeSelectedButton.Text = StringResources.ResourceText225();
-        headingLabel.Text = StringResources.ResourceText521();
-        restorePointDateColumn.Text = StringResources.ResourceText045();
-        restorePointDescriptionColumn.Text = StringResources.ResourceText046();
+        removeSelectedButton.Text = StringResources.DeleteSelectedPointsButtonText();
+        headingLabel.Text = StringResources.ToolsSectionName();
+        restorePointDateColumn.Text = StringResources.RestorePointDateColumnHeader();
+        restorePointDescriptionColumn.Text = StringResources.RestorePointDescriptionColumnHeader();
         footerLabel.Text = StringResources.ResourceText355();
-        helpLinkLabel.Text = StringResources.ResourceText024();
+        helpLinkLabel.Text = StringResources.HelpLinkText();
 
         switch (Mutual.MyCultureInfo())
         {
@@ -94,7 +94,7 @@ public sealed class SystemRestoreControl : UserControl
         if (Mutual.IsXp)
         {
             restorePointList.CheckBoxes = false;
-            removeSelectedButton.Text = StringResources.ResourceText444();
+            removeSelectedButton.Text = StringResources.ResetRestorePointsButtonText();
         }
 
         InitializeListview();
@@ -140,7 +140,7 @@ public sealed class SystemRestoreControl : UserControl
 
         if (restorePointList.CheckedItems.Count == 0)
         {
-            var text = StringResources.ResourceText063();
+            var text = StringResources.NoRestorePointSelectedMessage();
             infoDialog = new InfoDialog(text, FormRef, false);
             infoDialog.ShowDialog();
             return;
@@ -230,7 +230,7 @@ public sealed class SystemRestoreControl : UserControl
         // XP needs no checked items because its path resets all points at once.
         if (restorePointList.CheckedItems.Count == 0 && !Mutual.IsXp)
         {
-            var text = StringResources.ResourceText063();
+            var text = StringResources.NoRestorePointSelectedMessage();
             infoDialog = new InfoDialog(text, FormRef, false);
             infoDialog.ShowDialog();
         }
@@ -241,18 +241,18 @@ public sealed class SystemRestoreControl : UserControl
             {
                 text = String.Format(
                     MessageFormats.Str_f_p_15,
-                    StringResources.ResourceText053(),
+                    StringResources.ResetRestorePointsWarning(),
                     Environment.NewLine,
-                    StringResources.ResourceText054());
+                    StringResources.DeleteRestorePointsQuestion());
                 confirmDialog = new ConfirmDialog(text, FormRef, true, false);
             }
             else
             {
                 text = String.Format(
                     MessageFormats.Str_f_p_15,
-                    StringResources.ResourceText055(),
+                    StringResources.DeleteRestorePointsWarning(),
                     Environment.NewLine,
-                    StringResources.ResourceText054());
+                    StringResources.DeleteRestorePointsQuestion());
                 confirmDialog = new ConfirmDialog(text, FormRef, true, false);
             }
 
@@ -297,7 +297,7 @@ public sealed class SystemRestoreControl : UserControl
                     catch (Exception err)
                     {
                         Logger.WriteErrorLog(err.StackTrace);
-                        var message = StringResources.ResourceText056();
+                        var message = StringResources.DeleteRestorePointFailedMessage();
                         infoDialog = new InfoDialog(message, FormRef, false);
                         infoDialog.ShowDialog();
                         break;
@@ -347,13 +347,13 @@ public sealed class SystemRestoreControl : UserControl
     {
         if (state)
         {
-            frequencyLabel.Text = StringResources.ResourceText060();
-            protectionLabel.Text = StringResources.ResourceText058();
+            frequencyLabel.Text = StringResources.ProtectionOnStatus();
+            protectionLabel.Text = StringResources.ProtectionOnCaption();
         }
         else
         {
-            frequencyLabel.Text = StringResources.ResourceText059();
-            protectionLabel.Text = StringResources.ResourceText057();
+            frequencyLabel.Text = StringResources.ProtectionOffStatus();
+            protectionLabel.Text = StringResources.ProtectionOffCaption();
         }
         // Creating a point is only allowed while protection is on.
         createNowButton.Enabled = state;
@@ -479,7 +479,7 @@ public sealed class SystemRestoreControl : UserControl
                 var tooClose = (DateTime.Now - last).TotalHours < 24.0;
                 if (withinOneDay && tooClose)
                 {
-                    var text = StringResources.ResourceText052();
+                    var text = StringResources.RestorePointTooRecentMessage();
                     infoDialog = new InfoDialog(text, FormRef, false);
                     infoDialog.ShowDialog();
                     return;
@@ -493,10 +493,10 @@ public sealed class SystemRestoreControl : UserControl
         comment = commentTextBox.Text;
         // An empty description is replaced by a default resource text before the label name is
         // appended to it.
-        if (commentTextBox.Text == String.Empty) comment = StringResources.ResourceText051();
+        if (commentTextBox.Text == String.Empty) comment = StringResources.DefaultRestorePointDescription();
         commentTextBox.Enabled = false;
         frequencyLabel.Visible = true;
-        frequencyLabel.Text = StringResources.ResourceText044();
+        frequencyLabel.Text = StringResources.CreatingRestorePointStatus();
         protectionCheckBox.Enabled = false;
         protectionLabel.Enabled = false;
         Cursor = Cursors.WaitCursor;
@@ -545,13 +545,13 @@ public sealed class SystemRestoreControl : UserControl
     }
     private void RestoreWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
-        frequencyLabel.Text = StringResources.ResourceText050();
+        frequencyLabel.Text = StringResources.RestorePointCreatedStatus();
         Cursor = Cursors.Default;
         removeSelectedButton.Enabled = true;
         createNowButton.Enabled = true;
         protectionCheckBox.Enabled = true;
         protectionLabel.Enabled = true;
-        createNowButton.Text = StringResources.ResourceText043();
+        createNowButton.Text = StringResources.CreateRestorePointButtonText();
         commentTextBox.Enabled = true;
         commentTextBox.Text = String.Empty;
         restorePointList.BeginUpdate();
@@ -573,9 +573,9 @@ public sealed class SystemRestoreControl : UserControl
         {
             var message = String.Format(
                 MessageFormats.Str_f_p_15,
-                StringResources.ResourceText061(),
+                StringResources.DisableProtectionWarning(),
                 Environment.NewLine,
-                StringResources.ResourceText062());
+                StringResources.DisableProtectionQuestion());
             confirmDialog = new ConfirmDialog(message, FormRef, true, false);
             if (confirmDialog.ShowDialog() != DialogResult.Yes)
             {
@@ -723,7 +723,7 @@ public sealed class SystemRestoreControl : UserControl
         // info
         // 
         info.BackColor = Color.Transparent;
-        info.Image = Resources2.ResourceBitmap48();
+        info.Image = MediaResources.HelpMenuIcon();
         info.Location = new Point(813, 538);
         info.Margin = new Padding(0);
         info.Name = "info";
@@ -745,7 +745,7 @@ public sealed class SystemRestoreControl : UserControl
         helpLinkLabel.StateCommon.ShortText.Color1 = Color.White;
         helpLinkLabel.StateCommon.ShortText.Color2 = Color.White;
         helpLinkLabel.TabIndex = 121;
-        helpLinkLabel.Values.Text = StringResources.ResourceText024();
+        helpLinkLabel.Values.Text = StringResources.HelpLinkText();
         helpLinkLabel.LinkClicked += HelpLinkLabel_LinkClicked;
         // 
         // titleLabel
@@ -835,14 +835,14 @@ public sealed class SystemRestoreControl : UserControl
         // 
         // protectionCheckBox
         // 
-        protectionCheckBox.Images.CheckedDisabled = Resources2.ResourceBitmap75();
-        protectionCheckBox.Images.CheckedNormal = Resources2.ResourceBitmap74();
-        protectionCheckBox.Images.CheckedPressed = Resources2.ResourceBitmap74();
-        protectionCheckBox.Images.CheckedTracking = Resources2.ResourceBitmap74();
-        protectionCheckBox.Images.UncheckedDisabled = Resources2.ResourceBitmap77();
-        protectionCheckBox.Images.UncheckedNormal = Resources2.ResourceBitmap76();
-        protectionCheckBox.Images.UncheckedPressed = Resources2.ResourceBitmap76();
-        protectionCheckBox.Images.UncheckedTracking = Resources2.ResourceBitmap76();
+        protectionCheckBox.Images.CheckedDisabled = MediaResources.ProtectionSwitchOnDisabledImage();
+        protectionCheckBox.Images.CheckedNormal = MediaResources.ProtectionSwitchOnImage();
+        protectionCheckBox.Images.CheckedPressed = MediaResources.ProtectionSwitchOnImage();
+        protectionCheckBox.Images.CheckedTracking = MediaResources.ProtectionSwitchOnImage();
+        protectionCheckBox.Images.UncheckedDisabled = MediaResources.ProtectionSwitchOffDisabledImage();
+        protectionCheckBox.Images.UncheckedNormal = MediaResources.ProtectionSwitchOffImage();
+        protectionCheckBox.Images.UncheckedPressed = MediaResources.ProtectionSwitchOffImage();
+        protectionCheckBox.Images.UncheckedTracking = MediaResources.ProtectionSwitchOffImage();
         protectionCheckBox.LabelStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.NormalControl;
         protectionCheckBox.Location = new Point(240, 451);
         protectionCheckBox.Name = "panel2Button";
@@ -990,7 +990,7 @@ public sealed class SystemRestoreControl : UserControl
         // UserControl2
         // 
         AutoScaleMode = AutoScaleMode.None;
-        BackgroundImage = Resources2.ResourceBitmap08();
+        BackgroundImage = MediaResources.RestorePageBackground();
         Controls.Add(captionLabel);
         Controls.Add(protectionLabel);
         Controls.Add(protectionCheckBox);

@@ -79,7 +79,7 @@ public sealed class UninstallEntryScanner : AppState
 
     public override string GetDisplayName()
     {
-        return StringResources.ResourceText041();
+        return StringResources.UninstallScannerName();
     }
 
     public override string GetDescription()
@@ -141,7 +141,7 @@ public sealed class UninstallEntryScanner : AppState
                     {
                         // Path is passed empty; the full key name joins the parent name and subkey
                         // with a separator from the string table.
-                        invalidUninstall(StringResources.ResourceText042(), key.Name + StringTable.Get(-1082037819) + subKeyName, string.Empty, BrowserKind.System);
+                        invalidUninstall(StringResources.InvalidUninstallEntryName(), key.Name + StringTable.Get(-1082037819) + subKeyName, string.Empty, BrowserKind.System);
                     }
                 }
             }

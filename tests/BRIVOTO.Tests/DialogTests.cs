@@ -85,7 +85,7 @@ public class DialogTests : IDisposable {
         var notice = Answer<ExpiryNoticeForm>(() => Call(dialog, "OnActivateClick", null, EventArgs.Empty));
 
         Assert.NotNull(notice);
-        Assert.Equal(StringResources.ResourceText385(), ((Label)Field(notice, "messageLabel")).Text);
+        Assert.Equal(StringResources.KeyCheckErrorMessage(), ((Label)Field(notice, "messageLabel")).Text);
         Assert.False(LicenseState.IsRegistered());
     }
 

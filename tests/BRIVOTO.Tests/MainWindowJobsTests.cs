@@ -138,7 +138,7 @@ public class MainWindowJobsTests : IDisposable {
         try {
             var notice = DialogTests.Answer<MessageDialog>(() => DialogTests.Call(form, "UpdateMenuItem_Click", null, EventArgs.Empty));
 
-            Assert.Equal(string.Format(StringResources.ResourceText070(), LabelSetup.LabelName), ((Label)DialogTests.Field(notice, "_errorMessage")).Text);
+            Assert.Equal(string.Format(StringResources.NoUpdateAvailableMessage(), LabelSetup.LabelName), ((Label)DialogTests.Field(notice, "_errorMessage")).Text);
             // The answer came from the server's data, not from a failed request.
             Assert.Equal(logged, File.Exists(errorLog) ? new FileInfo(errorLog).Length : 0);
         } finally {

@@ -1,16 +1,16 @@
 [System.Diagnostics.DebuggerNonUserCode]
 [System.CodeDom.Compiler.GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
-internal sealed class Resources2 {
+internal sealed class MediaResources {
     private static global::System.Resources.ResourceManager resourceMan;
     
     private static global::System.Globalization.CultureInfo resourceCulture;
 
-    internal Resources2() {
+    internal MediaResources() {
     }
     
     internal static global::System.Resources.ResourceManager GetResourceManager() {
         if ((resourceMan == null)) {
-            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(StringTable.Get(-1082062267), typeof(Resources2).Assembly);
+            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(StringTable.Get(-1082062267), typeof(MediaResources).Assembly);
             resourceMan = temp;
         }
         return resourceMan;
@@ -24,67 +24,67 @@ internal sealed class Resources2 {
         resourceCulture = value;
     }
  
-    internal static global::System.Drawing.Bitmap ResourceBitmap01() {
+    internal static global::System.Drawing.Bitmap HomePageBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082062236), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
           
-    internal static global::System.Drawing.Bitmap ResourceBitmap02() {
+    internal static global::System.Drawing.Bitmap CleanerPageBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082062222), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
         
-    internal static global::System.Drawing.Bitmap ResourceBitmap03() {
+    internal static global::System.Drawing.Bitmap ScanPageBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082062210), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
         
-    internal static global::System.Drawing.Bitmap ResourceBitmap04() {
+    internal static global::System.Drawing.Bitmap AfterFixPageBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082062326), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
  
-    internal static global::System.Drawing.Bitmap ResourceBitmap05() {
+    internal static global::System.Drawing.Bitmap DeepCleanerPageBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082062314), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
    
-    internal static global::System.Drawing.Bitmap ResourceBitmap06() {
+    internal static global::System.Drawing.Bitmap DuplicatesPageBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082062308), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
          
-    internal static global::System.Drawing.Bitmap ResourceBitmap07() {
+    internal static global::System.Drawing.Bitmap StartupPageBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082062294), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }      
         
-    internal static global::System.Drawing.Bitmap ResourceBitmap08() {
+    internal static global::System.Drawing.Bitmap RestorePageBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082062282), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
       
-    internal static global::System.Drawing.Bitmap ResourceBitmap09() {
+    internal static global::System.Drawing.Bitmap RegistrySettingsPageBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082061374), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
     
-    internal static global::System.Drawing.Bitmap ResourceBitmap10() {
+    internal static global::System.Drawing.Bitmap FileSettingsPageBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082061362), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
     
-    internal static global::System.Drawing.Bitmap ResourceBitmap11() {
+    internal static global::System.Drawing.Bitmap IgnoreListPageBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082061350), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
     
-    internal static global::System.Drawing.Bitmap ResourceBitmap12() {
+    internal static global::System.Drawing.Bitmap GeneralSettingsPageBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082061338), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
       
-    internal static global::System.Drawing.Bitmap ResourceBitmap13() {
+    internal static global::System.Drawing.Bitmap ExpiryNoticeBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082061326), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
@@ -119,22 +119,22 @@ internal sealed class Resources2 {
         return ((global::System.Drawing.Bitmap)(obj));
     }
     
-    internal static global::System.Drawing.Bitmap ResourceBitmap20() {
+    internal static global::System.Drawing.Bitmap IssueTypeIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082061442), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
    
-    internal static global::System.Drawing.Bitmap ResourceBitmap21() {
+    internal static global::System.Drawing.Bitmap RepairLinkIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082061554), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
    
-    internal static global::System.Drawing.Bitmap ResourceBitmap22() {
+    internal static global::System.Drawing.Bitmap SectionHoverIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082061534), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
   
-    internal static global::System.Drawing.Bitmap ResourceBitmap23() {
+    internal static global::System.Drawing.Bitmap SectionIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082061517), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
@@ -199,7 +199,7 @@ internal sealed class Resources2 {
         return ((global::System.Drawing.Bitmap)(obj));
     }
    
-    internal static global::System.Drawing.Bitmap ResourceBitmap36() {
+    internal static global::System.Drawing.Bitmap ExpiryNoticeIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082060851), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
@@ -209,17 +209,17 @@ internal sealed class Resources2 {
         return ((global::System.Drawing.Bitmap)(obj));
     }
       
-    internal static global::System.Drawing.Bitmap ResourceBitmap38() {
+    internal static global::System.Drawing.Bitmap DialogButtonHoverImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082060809), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
      
-    internal static global::System.Drawing.Bitmap ResourceBitmap39() {
+    internal static global::System.Drawing.Bitmap DialogButtonImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082060923), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
     
-    internal static global::System.Drawing.Bitmap ResourceBitmap40() {
+    internal static global::System.Drawing.Bitmap DialogButtonPressedImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082060904), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
@@ -259,7 +259,7 @@ internal sealed class Resources2 {
         return ((global::System.Drawing.Bitmap)(obj));
     }
      
-    internal static global::System.Drawing.Bitmap ResourceBitmap48() {
+    internal static global::System.Drawing.Bitmap HelpMenuIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082061015), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
@@ -294,12 +294,12 @@ internal sealed class Resources2 {
         return ((global::System.Drawing.Bitmap)(obj));
     }
   
-    internal static global::System.Drawing.Bitmap ResourceBitmap54() {
+    internal static global::System.Drawing.Bitmap LastScanIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082061155), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
    
-    internal static global::System.Drawing.Bitmap ResourceBitmap55() {
+    internal static global::System.Drawing.Bitmap ErrorHintBulletImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082061139), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
@@ -334,27 +334,27 @@ internal sealed class Resources2 {
         return ((global::System.Drawing.Bitmap)(obj));
     }
    
-    internal static global::System.Drawing.Bitmap ResourceBitmap62() {
+    internal static global::System.Drawing.Bitmap CancelButtonHoverImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082061258), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
       
-    internal static global::System.Drawing.Bitmap ResourceBitmap63() {
+    internal static global::System.Drawing.Bitmap CancelButtonImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064443), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
       
-    internal static global::System.Drawing.Bitmap ResourceBitmap64() {
+    internal static global::System.Drawing.Bitmap CancelButtonPressedImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064423), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
        
-    internal static global::System.Drawing.Bitmap ResourceBitmap65() {
+    internal static global::System.Drawing.Bitmap PhoneIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064404), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
     
-    internal static global::System.Drawing.Bitmap ResourceBitmap66() {
+    internal static global::System.Drawing.Bitmap ActivationDialogBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064510), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
@@ -374,52 +374,52 @@ internal sealed class Resources2 {
         return obj;
     }
   
-    internal static global::System.Drawing.Bitmap ResourceBitmap69() {
+    internal static global::System.Drawing.Bitmap ProgramEntriesCategoryIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064560), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
     
-    internal static global::System.Drawing.Bitmap ResourceBitmap70() {
+    internal static global::System.Drawing.Bitmap SharedDllsCategoryIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064535), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
     
-    internal static global::System.Drawing.Bitmap ResourceBitmap71() {
+    internal static global::System.Drawing.Bitmap RegistryKeysCategoryIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064640), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
       
-    internal static global::System.Drawing.Bitmap ResourceBitmap72() {
+    internal static global::System.Drawing.Bitmap FileExtensionsCategoryIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064609), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
     
-    internal static global::System.Drawing.Bitmap ResourceBitmap73() {
+    internal static global::System.Drawing.Bitmap CleanerWarningIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064581), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
       
-    internal static global::System.Drawing.Bitmap ResourceBitmap74() {
+    internal static global::System.Drawing.Bitmap ProtectionSwitchOnImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064682), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
     
-    internal static global::System.Drawing.Bitmap ResourceBitmap75() {
+    internal static global::System.Drawing.Bitmap ProtectionSwitchOnDisabledImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064676), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
     
-    internal static global::System.Drawing.Bitmap ResourceBitmap76() {
+    internal static global::System.Drawing.Bitmap ProtectionSwitchOffImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064663), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
    
-    internal static global::System.Drawing.Bitmap ResourceBitmap77() {
+    internal static global::System.Drawing.Bitmap ProtectionSwitchOffDisabledImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064649), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
   
-    internal static global::System.Drawing.Bitmap ResourceBitmap78() {
+    internal static global::System.Drawing.Bitmap RenewalDialogBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064768), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
@@ -449,32 +449,32 @@ internal sealed class Resources2 {
         return ((global::System.Drawing.Bitmap)(obj));
     }
   
-    internal static global::System.Drawing.Bitmap ResourceBitmap84() {
+    internal static global::System.Drawing.Bitmap CheckBoxCheckedImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064859), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
    
-    internal static global::System.Drawing.Bitmap ResourceBitmap85() {
+    internal static global::System.Drawing.Bitmap RestorePointComputerIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064840), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
   
-    internal static global::System.Drawing.Bitmap ResourceBitmap86() {
+    internal static global::System.Drawing.Bitmap CheckBoxCheckedDisabledImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082063920), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
     
-    internal static global::System.Drawing.Bitmap ResourceBitmap87() {
+    internal static global::System.Drawing.Bitmap ResultsCheckBoxUncheckedImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082063892), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
     
-    internal static global::System.Drawing.Bitmap ResourceBitmap88() {
+    internal static global::System.Drawing.Bitmap RestorePointUserIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082063999), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
    
-    internal static global::System.Drawing.Bitmap ResourceBitmap89() {
+    internal static global::System.Drawing.Bitmap CheckBoxUncheckedImage() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082063969), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
@@ -494,7 +494,7 @@ internal sealed class Resources2 {
         return ((global::System.Drawing.Bitmap)(obj));
     }
   
-    internal static global::System.Drawing.Bitmap ResourceBitmap93() {
+    internal static global::System.Drawing.Bitmap DialogBackground() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064026), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
@@ -504,7 +504,7 @@ internal sealed class Resources2 {
         return ((global::System.Drawing.Bitmap)(obj));
     }
    
-    internal static global::System.Drawing.Bitmap ResourceBitmap95() {
+    internal static global::System.Drawing.Bitmap ErrorCountIcon() {
         object obj = GetResourceManager().GetObject(StringTable.Get(-1082064111), resourceCulture);
         return ((global::System.Drawing.Bitmap)(obj));
     }
