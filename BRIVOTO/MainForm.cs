@@ -747,54 +747,54 @@ public sealed class MainForm : Form
                     string baseRegKey = item[StringTable.Get(-1082045890)].ToString();
                     string subRegKey = item[StringTable.Get(-1082044984)].ToString();
                     string valueName = item[StringTable.Get(-1082044971)].ToString();
-                    BadRegKey brka = new BadRegKey(problem, baseRegKey, subRegKey, valueName)
+                    BadRegKey badRegKey = new BadRegKey(problem, baseRegKey, subRegKey, valueName)
                     {
                         SectionName = sectionName
                     };
-                    brka.CheckState = CheckState.Checked;
+                    badRegKey.CheckState = CheckState.Checked;
                     if (groupA.GetDescription() == sectionName)
                     {
-                        groupA.RootNode.Nodes.Add(brka);
+                        groupA.RootNode.Nodes.Add(badRegKey);
                     }
                     else if (groupB.GetDescription() == sectionName)
                     {
-                        groupB.RootNode.Nodes.Add(brka);
+                        groupB.RootNode.Nodes.Add(badRegKey);
                     }
                     else if (groupC.GetDescription() == sectionName)
                     {
-                        groupC.RootNode.Nodes.Add(brka);
+                        groupC.RootNode.Nodes.Add(badRegKey);
                     }
                     else if (groupD.GetDescription() == sectionName)
                     {
-                        groupD.RootNode.Nodes.Add(brka);
+                        groupD.RootNode.Nodes.Add(badRegKey);
                     }
                     else if (uninstallEntries.GetDescription() == sectionName)
                     {
-                        uninstallEntries.RootNode.Nodes.Add(brka);
+                        uninstallEntries.RootNode.Nodes.Add(badRegKey);
                     }
                     else if (groupF.GetDescription() == sectionName)
                     {
-                        groupF.RootNode.Nodes.Add(brka);
+                        groupF.RootNode.Nodes.Add(badRegKey);
                     }
                     else if (groupG.GetDescription() == sectionName)
                     {
-                        groupG.RootNode.Nodes.Add(brka);
+                        groupG.RootNode.Nodes.Add(badRegKey);
                     }
                     else if (groupH.GetDescription() == sectionName)
                     {
-                        groupH.RootNode.Nodes.Add(brka);
+                        groupH.RootNode.Nodes.Add(badRegKey);
                     }
                     else if (groupI.GetDescription() == sectionName)
                     {
-                        groupI.RootNode.Nodes.Add(brka);
+                        groupI.RootNode.Nodes.Add(badRegKey);
                     }
                     else if (localMachineRun.GetDescription() == sectionName)
                     {
-                        localMachineRun.RootNode.Nodes.Add(brka);
+                        localMachineRun.RootNode.Nodes.Add(badRegKey);
                     }
                     else if (currentUserRun.GetDescription() == sectionName)
                     {
-                        currentUserRun.RootNode.Nodes.Add(brka);
+                        currentUserRun.RootNode.Nodes.Add(badRegKey);
                     }
                 }
             }
