@@ -303,10 +303,10 @@ internal sealed class StringResources {
     /// This accessor and the next pass integers far outside the span of their neighbours. They
     /// still resolve through StringTable exactly like the rest.
     /// </summary>
-    internal static string RestoreFixSelectedButtonText() {
+    internal static string RestoreHomeTabText() {
         return GetResourceManager().GetString(StringTable.Get(-1082042843), resourceCulture);
     }
-    internal static string RestoreDeleteSelectedButtonText() {
+    internal static string RestoreThirdTabText() {
         return GetResourceManager().GetString(StringTable.Get(-1082042862), resourceCulture);
     }
     internal static string ResourceText077() {

@@ -25,8 +25,8 @@ public sealed class SystemRestoreControl : UserControl
     private PictureBox info;
     public Label titleLabel;
     private AccentButton removeSelectedButton;
-    private LinkButton deleteSelectedButton;
-    private LinkButton fixSelectedMButton;
+    private LinkButton thirdTabButton;
+    private LinkButton homeTabButton;
     private LinkButton createPointButton;
     private KryptonLabel headingLabel;
     public ObjectListView restorePointList;
@@ -54,8 +54,8 @@ public sealed class SystemRestoreControl : UserControl
         headingLabel.ForeColor = Color.FromArgb(130, 160, 186);
         introLabel.Text = StringResources.RestorePageDescription();
         createPointButton.Text = StringResources.CreatePointTabText();
-        fixSelectedMButton.Text = StringResources.RestoreFixSelectedButtonText();
-        deleteSelectedButton.Text = StringResources.RestoreDeleteSelectedButtonText();
+        homeTabButton.Text = StringResources.RestoreHomeTabText();
+        thirdTabButton.Text = StringResources.RestoreThirdTabText();
         createNowButton.Text = StringResources.CreateRestorePointButtonText();
         frequencyLabel.Text = StringResources.CreatingRestorePointStatus();
         protectionLabel.Text = StringResources.ProtectionSwitchCaption();
@@ -76,16 +76,16 @@ public sealed class SystemRestoreControl : UserControl
             case "de":
                 // Some languages get a smaller bold font on these buttons; cultures not listed
                 // keep the designer font.
-                fixSelectedMButton.Font = new Font("Verdana", 8, FontStyle.Bold, GraphicsUnit.Point, 204);
+                homeTabButton.Font = new Font("Verdana", 8, FontStyle.Bold, GraphicsUnit.Point, 204);
                 break;
             case "es":
-                fixSelectedMButton.Font = new Font("Verdana", 8, FontStyle.Bold, GraphicsUnit.Point, 204);
-                deleteSelectedButton.Font = new Font("Verdana", 8, FontStyle.Bold, GraphicsUnit.Point, 204);
+                homeTabButton.Font = new Font("Verdana", 8, FontStyle.Bold, GraphicsUnit.Point, 204);
+                thirdTabButton.Font = new Font("Verdana", 8, FontStyle.Bold, GraphicsUnit.Point, 204);
                 break;
             case "fr":
             case "it":
             case "pt-PT":
-                deleteSelectedButton.Font = new Font("Verdana", 8, FontStyle.Bold, GraphicsUnit.Point, 204);
+                thirdTabButton.Font = new Font("Verdana", 8, FontStyle.Bold, GraphicsUnit.Point, 204);
                 break;
         }
 
@@ -213,7 +213,7 @@ public sealed class SystemRestoreControl : UserControl
     {
         FormRef.NavigateToPage(ActionKind.CreateRestorePoint, null, null);
     }
-    private void FixSelectedMButton_Click(object sender, EventArgs e)
+    private void HomeTabButton_Click(object sender, EventArgs e)
     {
         FormRef.NavigateToPage(ActionKind.Home, null, null);
     }
@@ -702,8 +702,8 @@ public sealed class SystemRestoreControl : UserControl
         restorePointDateColumn = new OLVColumn();
         restorePointDescriptionColumn = new OLVColumn();
         createNowButton = new AccentButton();
-        deleteSelectedButton = new LinkButton();
-        fixSelectedMButton = new LinkButton();
+        thirdTabButton = new LinkButton();
+        homeTabButton = new LinkButton();
         createPointButton = new LinkButton();
         removeSelectedButton = new AccentButton();
         ((System.ComponentModel.ISupportInitialize)(info)).BeginInit();
@@ -933,32 +933,32 @@ public sealed class SystemRestoreControl : UserControl
         createNowButton.TextColor = Color.White;
         createNowButton.Click += CreateNowButton_Click;
         // 
-        // deleteSelectedButton
+        // thirdTabButton
         // 
-        deleteSelectedButton.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-        deleteSelectedButton.BackColor = Color.Transparent;
-        deleteSelectedButton.BackgroundImageLayout = ImageLayout.Stretch;
-        deleteSelectedButton.BorderColor = Color.White;
-        deleteSelectedButton.Cursor = Cursors.Hand;
-        deleteSelectedButton.Location = new Point(706, 84);
-        deleteSelectedButton.Margin = new Padding(0);
-        deleteSelectedButton.Name = "deleteSelectedButton";
-        deleteSelectedButton.Size = new Size(152, 27);
-        deleteSelectedButton.TabIndex = 159;
+        thirdTabButton.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+        thirdTabButton.BackColor = Color.Transparent;
+        thirdTabButton.BackgroundImageLayout = ImageLayout.Stretch;
+        thirdTabButton.BorderColor = Color.White;
+        thirdTabButton.Cursor = Cursors.Hand;
+        thirdTabButton.Location = new Point(706, 84);
+        thirdTabButton.Margin = new Padding(0);
+        thirdTabButton.Name = "deleteSelectedButton";
+        thirdTabButton.Size = new Size(152, 27);
+        thirdTabButton.TabIndex = 159;
         // 
-        // fixSelectedMButton
+        // homeTabButton
         // 
-        fixSelectedMButton.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-        fixSelectedMButton.BackColor = Color.Transparent;
-        fixSelectedMButton.BackgroundImageLayout = ImageLayout.Stretch;
-        fixSelectedMButton.BorderColor = Color.White;
-        fixSelectedMButton.Cursor = Cursors.Hand;
-        fixSelectedMButton.Location = new Point(550, 84);
-        fixSelectedMButton.Margin = new Padding(0);
-        fixSelectedMButton.Name = "fixSelectedMButton";
-        fixSelectedMButton.Size = new Size(152, 27);
-        fixSelectedMButton.TabIndex = 158;
-        fixSelectedMButton.Click += FixSelectedMButton_Click;
+        homeTabButton.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+        homeTabButton.BackColor = Color.Transparent;
+        homeTabButton.BackgroundImageLayout = ImageLayout.Stretch;
+        homeTabButton.BorderColor = Color.White;
+        homeTabButton.Cursor = Cursors.Hand;
+        homeTabButton.Location = new Point(550, 84);
+        homeTabButton.Margin = new Padding(0);
+        homeTabButton.Name = "fixSelectedMButton";
+        homeTabButton.Size = new Size(152, 27);
+        homeTabButton.TabIndex = 158;
+        homeTabButton.Click += HomeTabButton_Click;
         // 
         // createPointButton
         // 
@@ -1001,8 +1001,8 @@ public sealed class SystemRestoreControl : UserControl
         Controls.Add(introLabel);
         Controls.Add(restorePointList);
         Controls.Add(headingLabel);
-        Controls.Add(deleteSelectedButton);
-        Controls.Add(fixSelectedMButton);
+        Controls.Add(thirdTabButton);
+        Controls.Add(homeTabButton);
         Controls.Add(createPointButton);
         Controls.Add(titleLabel);
         Controls.Add(removeSelectedButton);
