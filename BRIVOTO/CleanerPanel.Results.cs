@@ -287,7 +287,7 @@ public sealed partial class CleanerPanel : UserControl
 	}
 
 	/// <summary>
-	/// Each Read*FileErrorCount reopens and decrypts the file-errors result, reads one or more
+	/// Each Read*Count reopens and decrypts the file-errors result, reads one or more
 	/// columns of row 0, and stores the sum in its backing field as a side effect. Any read or
 	/// conversion failure returns 0 but leaves the field holding the last value assigned, which may
 	/// be a partial sum.

@@ -202,7 +202,7 @@ public sealed class ResultsView : UserControl
         windowsCache = 0;
     }
 
-    private void CountFileErrorTotals(out int activeXCount, out int deviceDriverCount, out int genericErrorCount, out int errorCountTotal)
+    private void CountFileErrorTotals(out int activeX, out int deviceDriver, out int genericError, out int total)
     {
         var fileExists = System.IO.File.Exists(Mutual.XmlFileErrorsPath);
         if (fileExists)
@@ -212,11 +212,11 @@ public sealed class ResultsView : UserControl
 
             try
             {
-                // Sum of the three group caps; for example 4 + 2 + 1 gives errorCountTotal = 7.
-                activeXCount = Convert.ToInt32(fileCountsTable.Rows[0]["ntdb"]);
-                deviceDriverCount = Convert.ToInt32(fileCountsTable.Rows[0]["hj"]);
-                genericErrorCount = Convert.ToInt32(fileCountsTable.Rows[0]["tp"]);
-                errorCountTotal = activeXCount + deviceDriverCount + genericErrorCount;
+                // Sum of the three group caps; for example 4 + 2 + 1 gives total = 7.
+                activeX = Convert.ToInt32(fileCountsTable.Rows[0]["ntdb"]);
+                deviceDriver = Convert.ToInt32(fileCountsTable.Rows[0]["hj"]);
+                genericError = Convert.ToInt32(fileCountsTable.Rows[0]["tp"]);
+                total = activeX + deviceDriver + genericError;
                 return;
             }
             catch (Exception ex)
@@ -224,10 +224,10 @@ public sealed class ResultsView : UserControl
                 Logger.WriteErrorLog(ex.StackTrace);
             }
         }
-        activeXCount = 0;
-        deviceDriverCount = 0;
-        genericErrorCount = 0;
-        errorCountTotal = 0;
+        activeX = 0;
+        deviceDriver = 0;
+        genericError = 0;
+        total = 0;
     }
 
     private int CountSystemTempFiles()
