@@ -24,8 +24,17 @@ namespace BrightIdeasSoftware
         public void AddObjects(ICollection modelObjects)
         {
             if (modelObjects == null) return;
-            foreach (object modelObject in modelObjects)
-                AddObject(modelObject);
+            // One layout for the whole batch: Mono's ListView measures every row again on each single add.
+            BeginUpdate();
+            try
+            {
+                foreach (object modelObject in modelObjects)
+                    AddObject(modelObject);
+            }
+            finally
+            {
+                EndUpdate();
+            }
         }
 
         /// <summary>
